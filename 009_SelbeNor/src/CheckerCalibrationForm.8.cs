@@ -1,0 +1,6 @@
+namespace SelbeNor
+{
+    partial class CheckerCalibrationForm : SharedForm
+    {
+    }
+}

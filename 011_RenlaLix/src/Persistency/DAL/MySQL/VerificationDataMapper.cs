@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
+using RenlaLix.Persistency.DAL.MySQL;
+using RenlaLix.Persistency.Model;
+
+namespace Persistency.DAL.MySQL
+{
+    /// <summary>
+    /// Summary description for VerificationDataMapper.
+    /// </summary>
+    internal class VerificationDataMapper : MySQLDAL
+	{
+        /// <summary>
+        /// Rows of VerificationData go to this table; the columns in Set must exist in it.
+        /// </summary>
+        private string m_tableName = "calibrationData";
+        private const string DATABASE = "db_name";
+        private const string PASSWORD = "<password>";
+        private const string SERVERHOST = "db.example";
+        private const string USERNAME = "db_user";
+
+		/// <summary>
+		/// Connection settings are the constants above, not the XML configuration file.
+		/// </summary>
+		public VerificationDataMapper() : base(SERVERHOST, USERNAME, DATABASE, PASSWORD){}
+
+        public override List<object> Get()
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Returns an empty list when the timestamp is not later than the cut-off, or when the
+        /// lookup throws; lookup failures are logged as warnings, not rethrown.
+        /// </summary>
+        public override List<object> Get(object obj)
+        {
+            VerificationData verificationData = obj as VerificationData;
+            if (verificationData == null) throw new Exception("Passed object is not of VerificationData type");
+
+            List<object> objs = new List<object>();
+
+            // Timestamps at or before the cut-off, including DateTime.MinValue of a fresh object,
+            // are treated as unset and skip the lookup.
+            if (verificationData.m_timestamp.CompareTo(new DateTime(2000, 1, 1, 10, 1, 10)) > 0)
+            {
+                try
+                {
+                    // The list gets one entry per successful lookup, even if no row matched.
+                    VerificationData cm = new VerificationData();
+                    GetVerificationDataOnTimeStamp(verificationData.m_timestamp, cm);
+                    objs.Add(cm);
+                }
+                catch (Exception ex)
+                {
+                    SingletonLogger.Logger.Log.Instance.LogMsg("Filtering on timestamp failed: " + ex.Message, SingletonLogger.Logger.Log.Level.WARNING);
+                }
+            }
+            return objs;
+        }
+
+        public override object GetFromStorage(Guid oid)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Inserts one measurement row; it also sets the calling thread's culture as a side effect
+        /// that outlives this call.
+        /// </summary>
+        public override void Set(object obj)
+        {
+            string query = null;
+            // With en-US the floats are formatted with a dot as decimal separator, so the SQL text
+            // parses as numbers, for example 12.5 rather than 12,5.
+            CultureInfo customCulture = new CultureInfo("en-US");
+            Thread.CurrentThread.CurrentCulture = customCulture;
+            Thread.CurrentThread.CurrentUICulture = customCulture;
+
+            VerificationData vd = obj as VerificationData;
+
+            if (vd == null) throw new Exception("Passed object is not of VerificationData type");
+
+            try
+            {
+                // Every stored row is marked active, whatever the caller passed in.
+                vd.m_active = true;
+                // Column order here must match the order of the values appended below.
+                query = string.Format(" insert into {0} (sessionId, inputTypeId, inputChannel, inputLevel, inputFreqDown, inputFreqTop, temperature, output0dB, output10dB, output20dB, output30dB, output40dB, output50dB, output60dB, output70dB, output80dB, output90dB, active, datetime) ", m_tableName);
+                string queryVal = string.Format(" values ({0},{1},{2},{3},{4},{5},{6}", vd.m_sessionId, vd.m_type, vd.m_inputChannel, vd.m_inputLevel, vd.m_inputFreqDown, vd.m_inputFreqTop, vd.m_temperature);
+                queryVal += string.Format(",{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}", vd.m_output0dB, vd.m_output10dB, vd.m_output20dB, vd.m_output30dB, vd.m_output40dB, vd.m_output50dB, vd.m_output60dB, vd.m_output70dB, vd.m_output80dB, vd.m_output90dB);
+                // A bool formats as True or False, which MySQL reads as 1 or 0. The "hh" pattern
+                // gives a 12-hour clock with no AM/PM marker, so 14:05 is stored as 02:05.
+                queryVal += string.Format(",{0},'{1}');", vd.m_active, vd.m_timestamp.ToString("yyyy-MM-dd hh:mm:ss"));
+
+                query += queryVal;
+
+                ExecuteNonQuery(query);
+            }
+            catch (Exception ex)
+            {
+                // The full query text is put into the message so the failing statement can be
+                // seen.
+                throw new Exception(string.Format("Exception during query {0}: {1}", query, ex.Message));
+            }
+        }
+        public override void Remove(object obj, bool isRealDelete)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override void RecreateDatabase()
+        {
+            throw new Exception("Recreation not allowed of " + m_tableName);
+        }
+
+        /// <summary>
+        /// Builds the table one column at a time; the column names differ from those that Set
+        /// inserts into.
+        /// </summary>
+        public void CreateTable()
+        {
+            string query = null;
+            try
+            {
+                query = string.Format("CREATE TABLE {0} (", m_tableName);
+
+                query += string.Format("id int unsigned AUTO_INCREMENT primary key,");
+                query += string.Format("sessionId INTEGER, ");
+                query += string.Format("upperFrequency INTEGER, ");
+                query += string.Format("lowerFrequency INTEGER, ");
+                query += string.Format("signalType INTEGER, ");
+                query += string.Format("stage1ch1_0dB FLOAT, ");
+                query += string.Format("stage1ch1_30dB FLOAT, ");
+                query += string.Format("stage1ch2_0dB FLOAT, ");
+                query += string.Format("stage1ch2_30dB FLOAT, ");
+                query += string.Format("stage1ch3_0dB FLOAT, ");
+                query += string.Format("stage1ch3_30dB FLOAT, ");
+                query += string.Format("stage2_0dB FLOAT, ");
+                query += string.Format("stage2_10dB FLOAT, ");
+                query += string.Format("stage2_20dB FLOAT, ");
+                query += string.Format("stage2_30dB FLOAT, ");
+                query += string.Format("stage3_0dB FLOAT, ");
+                query += string.Format("stage3_10dB FLOAT, ");
+                query += string.Format("stage3_20dB FLOAT, ");
+                query += string.Format("stage3_30dB FLOAT, ");
+                query += string.Format("pot1 INTEGER, ");
+                query += string.Format("pot2 INTEGER, ");
+                query += string.Format("vgnd_0dB FLOAT, ");
+                query += string.Format("mixer FLOAT, ");
+
+                query += string.Format("active INTEGER; ");
+                query += string.Format("datetime TIMESTAMP; ");
+
+                ExecuteNonQuery(query);
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(string.Format("Exception during query {0}: {1}", query, ex.Message));
+            }
+        }
+
+        public void DropTable()
+        {
+            string query = null;
+            try
+            {
+                query = "DROP TABLE " + m_tableName;
+
+                ExecuteNonQuery(query);
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(string.Format("Exception during query {0}: {1}", query, ex.Message));
+            }
+        }
+
+        public void GetVerificationDataOnTimeStamp(DateTime dt, VerificationData cm)
+        {
+
+        }
+
+        /// <summary>
+        /// Returns an empty list when no rows match; rows are read but not converted.
+        /// </summary>
+        public List<VerificationData> GetVerificationDataOnSessionId(int session)
+        {
+            string query = null;
+            MySql.Data.MySqlClient.MySqlDataReader dataReader;
+            List<VerificationData> verificationDataList = new List<VerificationData>();
+
+            try
+            {
+                query = string.Format("SELECT * FROM {0} WHERE sessionId='{1}';", m_tableName, session);
+
+                // The reader is closed only when no exception is thrown before the close.
+                dataReader = GetSQLReader(query);
+                while (dataReader.Read())
+                {
+                    if (dataReader.HasRows)
+                    {
+                    }
+                }
+                dataReader.Close();
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(string.Format("Exception during query {0}: {1}", query, ex.Message));
+            }
+
+            return verificationDataList;
+        }
+
+        public static string className
+        {
+            get { return m_className; }
+        }
+        private static string m_className = "VerificationData";
+    }
+}
