@@ -1,5 +1,4 @@
 using System;
-using PortController.NET;
 using System.Threading;
 using System.Windows.Forms;
 using KeithleyControl.Keithley.Packet;
