@@ -6,6 +6,6 @@ set -e
 here=$(cd "$(dirname "$0")" && pwd)
 [ -f "$here/ptyshim.so" ] || gcc -shared -fPIC -o "$here/ptyshim.so" "$here/ptyshim.c" -ldl
 n=${1:?port number}
-socat pty,raw,echo=0,link=/dev/ttyUSB$n pty,raw,echo=0,link=/tmp/vport$n &
+socat pty,raw,echo=0,link=/dev/ttyUSB$n pty,raw,echo=0,link=/tmp/vport$n >/dev/null 2>&1 &
 for i in $(seq 50); do [ -e /dev/ttyUSB$n ] && [ -e /tmp/vport$n ] && break; sleep 0.1; done
 echo $!
