@@ -21,7 +21,7 @@ namespace KeithleyControl
             }
 
             // FindString returns -1 when no item starts with "COM2". Setting SelectedIndex to -1
-            // leaves the combo box with no selection.
+            // leaves the combo box with no selection, and Open then reports the missing port.
             int fi = combo_SerialPorts.FindString("COM2");
             combo_SerialPorts.SelectedIndex = fi;
             // The action buttons stay disabled until a port is opened, because every action talks
@@ -34,7 +34,7 @@ namespace KeithleyControl
 
         private void btn_Open_Click(object sender, EventArgs e)
         {
-            m_keithley.OpenPort((string)this.combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex]);
+            m_keithley.OpenPort((string)this.combo_SerialPorts.SelectedItem);
             btn_Open.Enabled = false;
             btn_Close.Enabled = true;
             grpActions.Enabled = true;

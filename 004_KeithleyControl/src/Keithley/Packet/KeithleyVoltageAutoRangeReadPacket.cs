@@ -3,8 +3,8 @@ using System;
 namespace KeithleyControl.Keithley.Packet
 {
     /// <summary>
-    /// AC sends several lines that reset the meter, set reading and units output, select dB units
-    /// and the AC voltage function; DC is a single measure query.
+    /// AC sends several lines that reset the meter, set reading and units output, select volt units
+    /// and the AC voltage function, then read; DC is a single measure query.
     /// </summary>
     public class KeithleyVoltageAutoRangeReadPacket : BasePacket
     {
@@ -17,8 +17,9 @@ namespace KeithleyControl.Keithley.Packet
                 // ToByte.
                 p_command = "*RST" + System.Environment.NewLine
                             + ":FORM:ELEM READ,UNITS" + System.Environment.NewLine
-                            + ":UNIT:VOLT:AC DB" + System.Environment.NewLine
-                            + ":SENSE:FUNC 'VOLT:AC'";
+                            + ":UNIT:VOLT:AC V" + System.Environment.NewLine
+                            + ":SENSE:FUNC 'VOLT:AC'" + System.Environment.NewLine
+                            + ":READ?";
             }
             else if (voltage == VoltageType.DC)
                     p_command = ":meas:volt:dc?";
