@@ -18,7 +18,7 @@ namespace VigilantManagement
     {
         private const string HTTP_PROTOCOL = "http://";
         private const string URL_SYSTEM_INFO = "rest/info/system";
-        private const string URL_CALIB = "ftp.vendor.example/pub/Products/VIGILANT/Vigilant/Calibration/";
+        private static readonly string URL_CALIB = Properties.VigilantManagement.Default.Vigilant_CalibrationServer + "/pub/Products/VIGILANT/Vigilant/Calibration/";
 
         private string m_linkAPI;
         private string m_vigilantID;

@@ -6,6 +6,5 @@ namespace GARRALIA.SharedClasses.Enums
         UNKNOWN = 0,
         USB_FIRMWARE = 1,
         SDTSonaVuApp = 2,
-        VigilantManagementApp = 3,
     }
 }
