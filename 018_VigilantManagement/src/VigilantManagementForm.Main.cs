@@ -77,6 +77,7 @@ namespace VigilantManagement
             cbIPAddress.SelectedIndex = 0;
 
             m_loggedOnContact = LookupContactInfo();
+            picComPCWWW.Image = m_loggedOnContact != null ? Resources.status_checked : Resources.error;
             LoadUserSettings();
 
             ResetControls();
@@ -121,6 +122,8 @@ namespace VigilantManagement
             }
 
             m_vigilantConnected = true;
+            picComDevicePC.Image = Resources.status_checked;
+            tableLayoutEquipmentInfo.Visible = true;
             labelDeviceConnectedStatus.Text = DEVICE_CONNECTED_TEXT;
             pbDeviceConnectedStatus.Image = Resources.status_checked;
             tbTopPanelEquNo.Text = m_vigilant.FullSerial.ToString();
@@ -414,6 +417,8 @@ namespace VigilantManagement
             m_calibReportPath = string.Empty;
 
             tbTopPanelEquNo.Text = "-";
+            picComDevicePC.Image = Resources.error;
+            tableLayoutEquipmentInfo.Visible = false;
             foreach (TextBoxBase tb in new TextBoxBase[] { tbEqNo, tbPcbSerialId, tbPcbNo, tbIssue, tbDeviceType, tbFirmware,
                 tbDeviceCalibDate, tbBatchNo, tbBatchMonth, tbBatchYear, tbAssignedCompanyID, tbDealerPoNo, tbGARRALIAOrderNo,
                 tbDeviceComment, tbPcbComment, tbExtranetPcbComment, tbExtranetDeviceComment })

@@ -28,20 +28,18 @@ namespace VigilantManagement.Properties
             set { this["Size_Log_Vigilant"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("10.8.2.150;192.168.0.150")]
         public string Vigilant_IPAddresses
         {
             get { return ((string)(this["Vigilant_IPAddresses"])); }
-            set { this["Vigilant_IPAddresses"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("ftp.vendor.example")]
         public string Vigilant_CalibrationServer
         {
             get { return ((string)(this["Vigilant_CalibrationServer"])); }
-            set { this["Vigilant_CalibrationServer"] = value; }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
