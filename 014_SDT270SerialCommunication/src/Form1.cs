@@ -133,16 +133,45 @@ namespace SDT270SerialCommunication
                 sdt270com.ProgramDevice((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex], "192.168.1.50","192.168.1.1", "192.168.1.1");
                 Log.Instance.LogMsg("Programmed device.");
 
+                // Start stays disabled until ThreadFinished runs.
+                btn_Start.Enabled = false;
+                btn_Stop.Enabled = true;
             }
             catch(Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }
 
-            // Start stays disabled until ThreadFinished runs.
-            btn_Start.Enabled = false;
-            btn_Stop.Enabled = true;
+        }
 
+        private void btn_HaltBootup_Click(object sender, EventArgs e)
+        {
+            // Catch the boot loader prompt while the device is powered up or reset.
+            try
+            {
+                sdt270com.HaltMonitorOnDevice((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex]);
+                btn_Start.Enabled = false;
+                btn_Stop.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            // Wait for the Linux login prompt of the starting device.
+            try
+            {
+                sdt270com.FollowDeviceStartupThread((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex]);
+                btn_Start.Enabled = false;
+                btn_Stop.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void btn_Stop_Click(object sender, EventArgs e)

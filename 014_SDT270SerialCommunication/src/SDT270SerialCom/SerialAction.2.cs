@@ -1,4 +1,3 @@
-using PortController.NET;
 using SDT270SerialCommunication.SDT270SerialCom.Model;
 using System.Windows.Forms;
 
