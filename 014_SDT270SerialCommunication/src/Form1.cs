@@ -104,6 +104,13 @@ namespace SDT270SerialCommunication
         public void ThreadFinished(string msg, int code)
         {
             LocalDelegateThreadFinished Synchronizer = new LocalDelegateThreadFinished(ThreadFinished);
+            // The worker thread's call only hands over to the UI thread, so the status and the box
+            // come once.
+            if (btn_Start.InvokeRequired)
+            {
+                btn_Start.Invoke(Synchronizer, new Object[] { msg, code });
+                return;
+            }
             UpdateStatus(msg);
             // A nonzero code marks failure and also raises a message box.
             if (code != 0)
@@ -111,9 +118,6 @@ namespace SDT270SerialCommunication
                 UpdateStatus(msg);
                 MessageBox.Show(msg);
             }
-            if (btn_Start.InvokeRequired)
-                btn_Start.Invoke(Synchronizer, new Object[] { msg, code });
-            else
             {
                 // This is the only place outside the constructor that re-enables Start.
                 btn_Start.Enabled = true;
