@@ -22,7 +22,7 @@ namespace SDT270SerialCommunication.Tests
 
         private static string MakeTftpRoot()
         {
-            string root = Path.Combine(Path.GetTempPath(), "sdt270-tftp-" + Process.GetCurrentProcess().Id);
+            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tftpboot");
             Directory.CreateDirectory(Path.Combine(root, "jdoe"));
             foreach (var file in new[] { Tuple.Create("sdt270.bit.r366", 200000), Tuple.Create("uImage.r819", 900000),
                 Tuple.Create("bootfs.arm_nofpu.jffs2.r819", 2000000), Tuple.Create("rootfs.arm_nofpu.jffs2.r824", 12000000) })
@@ -97,6 +97,8 @@ namespace SDT270SerialCommunication.Tests
                 Device.Dispose();
                 m_socat.Kill();
                 m_socat.WaitForExit(2000);
+                File.Delete(Port);
+                File.Delete(Port.Replace("/dev/ttyUSB", "/tmp/vport"));
             }
         }
 
