@@ -118,11 +118,9 @@ namespace SDT270SerialCommunication
                 UpdateStatus(msg);
                 MessageBox.Show(msg);
             }
-            {
-                // This is the only place outside the constructor that re-enables Start.
-                btn_Start.Enabled = true;
-                btn_Stop.Enabled = false;
-            }
+            // This is the only place outside the constructor that re-enables Start.
+            btn_Start.Enabled = true;
+            btn_Stop.Enabled = false;
 
         }
 
