@@ -104,6 +104,13 @@ namespace SDT270SerialCommunication
         public void ThreadFinished(string msg, int code)
         {
             LocalDelegateThreadFinished Synchronizer = new LocalDelegateThreadFinished(ThreadFinished);
+            // The worker thread's call only hands over to the UI thread, so the status and the box
+            // come once.
+            if (btn_Start.InvokeRequired)
+            {
+                btn_Start.Invoke(Synchronizer, new Object[] { msg, code });
+                return;
+            }
             UpdateStatus(msg);
             // A nonzero code marks failure and also raises a message box.
             if (code != 0)
@@ -111,14 +118,9 @@ namespace SDT270SerialCommunication
                 UpdateStatus(msg);
                 MessageBox.Show(msg);
             }
-            if (btn_Start.InvokeRequired)
-                btn_Start.Invoke(Synchronizer, new Object[] { msg, code });
-            else
-            {
-                // This is the only place outside the constructor that re-enables Start.
-                btn_Start.Enabled = true;
-                btn_Stop.Enabled = false;
-            }
+            // This is the only place outside the constructor that re-enables Start.
+            btn_Start.Enabled = true;
+            btn_Stop.Enabled = false;
 
         }
 
@@ -133,16 +135,45 @@ namespace SDT270SerialCommunication
                 sdt270com.ProgramDevice((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex], "192.168.1.50","192.168.1.1", "192.168.1.1");
                 Log.Instance.LogMsg("Programmed device.");
 
+                // Start stays disabled until ThreadFinished runs.
+                btn_Start.Enabled = false;
+                btn_Stop.Enabled = true;
             }
             catch(Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }
 
-            // Start stays disabled until ThreadFinished runs.
-            btn_Start.Enabled = false;
-            btn_Stop.Enabled = true;
+        }
 
+        private void btn_HaltBootup_Click(object sender, EventArgs e)
+        {
+            // Catch the boot loader prompt while the device is powered up or reset.
+            try
+            {
+                sdt270com.HaltMonitorOnDevice((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex]);
+                btn_Start.Enabled = false;
+                btn_Stop.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            // Wait for the Linux login prompt of the starting device.
+            try
+            {
+                sdt270com.FollowDeviceStartupThread((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex]);
+                btn_Start.Enabled = false;
+                btn_Stop.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void btn_Stop_Click(object sender, EventArgs e)
