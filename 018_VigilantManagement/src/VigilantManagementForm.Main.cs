@@ -213,6 +213,15 @@ namespace VigilantManagement
                 cbDemo.Checked = m_tmpCbDemo;
                 tbDeviceComment.Text = m_tmpInputDeviceComment;
             }
+            // The notes beside the inputs tell where their values come from.
+            string deviceNote = m_deviceRegistered ? DEVICE_INFO_FROM_EXTRANET : string.Empty;
+            labelAssignInfo.Text = deviceNote;
+            labelDealerPoNoInfo.Text = deviceNote;
+            labelGARRALIAPoInfo.Text = deviceNote;
+            labelDemoInfo.Text = deviceNote;
+            labelDeviceCommentInfo.Text = deviceNote;
+            labelPcbCommentInfo.Text = m_pcbRegistered ? DEVICE_INFO_FROM_EXTRANET : string.Empty;
+            labelDeviceInfoText.Visible = !m_deviceRegistered;
 
             if (m_pcbRegistered && m_deviceInfoExtranet != null)
             {
