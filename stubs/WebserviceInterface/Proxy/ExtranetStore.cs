@@ -48,6 +48,7 @@ namespace WebserviceInterface
             if (!File.Exists(path))
             {
                 string seed = Path.Combine(Path.GetDirectoryName(typeof(ExtranetStore).Assembly.Location), "extranet-seed.xml");
+                if (!File.Exists(seed)) seed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "extranet-seed.xml");
                 XDocument fresh = File.Exists(seed) ? XDocument.Load(seed) : new XDocument(new XElement("extranet"));
                 string dir = Path.GetDirectoryName(path);
                 if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
