@@ -122,11 +122,6 @@ namespace SharedFormsClasses.Server
     internal static class NamespaceMarker { }
 }
 
-namespace SharedFormsClasses.Style
-{
-    internal static class NamespaceMarker { }
-}
-
 namespace SharedFormsClasses.Trees
 {
     internal static class NamespaceMarker { }

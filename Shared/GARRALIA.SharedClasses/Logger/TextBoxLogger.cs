@@ -27,14 +27,8 @@ namespace SingletonLogger.Logger
             }
         }
 
-        /// <summary>Appends a line (with date and time) in the given colour.</summary>
-        public static void AppendText(RichTextBox box, string text, Color color)
-        {
-            AppendText(box, text, color, false, true);
-        }
-
-        /// <summary>Appends a text in the given colour, bold or not, as a new line with date and time or as plain text.</summary>
-        public static void AppendText(RichTextBox box, string text, Color color, bool bold, bool newLineWithDateTime)
+        /// <summary>Appends a text in the given colour, bold or not, as a new line with date and time (default) or as plain text.</summary>
+        public static void AppendText(RichTextBox box, string text, Color color, bool bold = false, bool newLineWithDateTime = true)
         {
             if (box == null || box.IsDisposed) return;
             if (box.InvokeRequired)
