@@ -6,7 +6,8 @@ using GARRALIA.SharedClasses.Enums;
 namespace SingletonLogger.Logger
 {
     /// <summary>
-    /// Writes coloured lines into a form's log box (RichTextBox), from any thread. Part of the
+    /// Writes coloured lines into a form's log box (RichTextBox), from any thread; also usable as
+    /// box.AppendText(text, colour, bold, newLine). Part of the
     /// logging library; kept in this assembly because it takes the LogLevel of this library.
     /// </summary>
     public static partial class TextBoxLogger
@@ -28,7 +29,7 @@ namespace SingletonLogger.Logger
         }
 
         /// <summary>Appends a text in the given colour, bold or not, as a new line with date and time (default) or as plain text.</summary>
-        public static void AppendText(RichTextBox box, string text, Color color, bool bold = false, bool newLineWithDateTime = true)
+        public static void AppendText(this RichTextBox box, string text, Color color, bool bold = false, bool newLineWithDateTime = true)
         {
             if (box == null || box.IsDisposed) return;
             if (box.InvokeRequired)
@@ -53,7 +54,7 @@ namespace SingletonLogger.Logger
         }
 
         /// <summary>As AppendText; the first flag also writes the text into the application's log (file and observers).</summary>
-        public static void AppendText(RichTextBox box, bool writeInFile, string text, Color color, bool bold = false, bool newLineWithDateTime = true)
+        public static void AppendText(this RichTextBox box, bool writeInFile, string text, Color color, bool bold = false, bool newLineWithDateTime = true)
         {
             if (writeInFile) Log.Instance.LogMsg(text);
             AppendText(box, text, color, bold, newLineWithDateTime);
