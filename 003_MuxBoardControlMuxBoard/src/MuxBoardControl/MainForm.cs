@@ -56,11 +56,13 @@ using System.Windows.Forms;
         {
             try
             {
-                m_muxBoard.Open((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex]);
-                // The buttons switch only after Open returns without throwing, so a failed open
-                // leaves Open enabled.
-                this.btn_Open.Enabled = false;
-                this.btn_Close.Enabled = true;
+                // The buttons switch only when Open returns 0, so a failed open (-1, shown in the
+                // log window) leaves Open enabled.
+                if (m_muxBoard.Open((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex]) == 0)
+                {
+                    this.btn_Open.Enabled = false;
+                    this.btn_Close.Enabled = true;
+                }
             }
             catch(Exception ex)
             {

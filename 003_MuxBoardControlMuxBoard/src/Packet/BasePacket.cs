@@ -16,9 +16,10 @@ namespace MuxBoardControl.MuxBoard.Packet
         private bool m_validcrc;
 
         /// <summary>
-        /// Smallest buffer the byte-array constructor accepts: slave id, function code and length.
+        /// Smallest buffer the byte-array constructor accepts: slave id, function code, length and
+        /// the byte after them, which it reads.
         /// </summary>
-        private const int MINSIZE = 3;
+        private const int MINSIZE = 4;
 
         /// <summary>
         /// Constructor
