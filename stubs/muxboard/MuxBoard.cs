@@ -151,10 +151,10 @@ namespace MuxBoardStandIn
         }
 
         /// <summary>
-        /// Reads requests from the line (header, then length data bytes and the CRC) and writes the answers,
-        /// until the stream ends.
+        /// Reads requests from the line (header, then length data bytes and the CRC) and writes the answers
+        /// to the other stream on the same line, until the line ends.
         /// </summary>
-        public void Serve(Stream line, TextWriter log)
+        public void Serve(Stream line, Stream answers, TextWriter log)
         {
             while (true)
             {
@@ -171,8 +171,8 @@ namespace MuxBoardStandIn
                         answer == null ? "(none)" : BitConverter.ToString(answer));
                 if (answer != null)
                 {
-                    line.Write(answer, 0, answer.Length);
-                    line.Flush();
+                    answers.Write(answer, 0, answer.Length);
+                    answers.Flush();
                 }
             }
         }

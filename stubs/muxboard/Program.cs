@@ -10,10 +10,12 @@ namespace MuxBoardStandIn
         static void Main(string[] args)
         {
             string path = args.Length > 0 ? args[0] : "/tmp/vport30";
-            using (FileStream line = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+            // One stream each way: Mono's FileStream shares one buffer between reads and writes.
+            using (FileStream line = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1))
+            using (FileStream answers = new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1))
             {
                 Console.WriteLine("Mux board stand-in on " + path);
-                new MuxBoard().Serve(line, Console.Out);
+                new MuxBoard().Serve(line, answers, Console.Out);
             }
         }
     }
