@@ -2,22 +2,16 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using Dorreren.ApplicationLogger;
-using Dorreren.Core;
-using Dorreren.DTO;
-using Dorreren.Resources;
+// The Dorreren.* usings are dropped: nothing of this part comes from them and no such library is in the tree.
 using SDT.SharedClasses.Controls;
 using SDT.SharedClasses.Enums;
 using SDT.SharedClasses.Settings;
 using SharedFormsClasses.Controls;
 using WebserviceInterface;
 using Newtonsoft.Json;
-using Dorreren.Resources.Settings;
 using SDT.SharedClasses.Helpers;
 using SyviVel.Properties;
-using Dorreren.Systems.SyviVel;
 using SingletonLogger;
-using Dorreren;
 using Infragistics.Win;
 
 namespace SyviVel

@@ -6,5 +6,6 @@ namespace GARRALIA.SharedClasses.Enums
         Production = 0,
         Staging = 1,
         Development = 2,
+        PROD = Production,
     }
 }

@@ -6,5 +6,7 @@ namespace GARRALIA.SharedClasses.Enums
         UNKNOWN = 0,
         USB_FIRMWARE = 1,
         SDTSonaVuApp = 2,
+        TOOLMANAGEMENT = 101,
+        PC_Extranet_One = 102,
     }
 }

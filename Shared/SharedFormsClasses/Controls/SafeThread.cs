@@ -92,7 +92,6 @@ namespace SharedFormsClasses.Controls
         }
 
         public static void InvokeMethod(Control c, ThreadStart method) { InvokeMethod(c, method, true); }
-        public static void InvokeMethod(Control c, Action method, bool wait) { InvokeMethod(c, new ThreadStart(method), wait); }
 
         /// <summary>Shows a message box owned by the form, on the form's thread, and returns the answer.</summary>
         public static DialogResult ShowModalMessageBox(Form owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)

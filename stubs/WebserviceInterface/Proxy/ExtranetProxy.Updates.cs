@@ -12,7 +12,7 @@ namespace WebserviceInterface
         /// <summary>Stores an update request; objects[0] is the UpdateRequestResponse.</summary>
         public SDT.SharedClasses.ExtranetResponse CreateUpdateRequest(HardwareUpdateRequest request)
         {
-            if (request == null || request.deviceInfo == null) return Error("Update request without device.");
+            if (request == null || (request.deviceInfo == null && request.thirdPartydeviceInfo == null)) return Error("Update request without device.");
             return ExtranetStore.Use(true, root =>
             {
                 string code = request.updatingSoftwareInfo.softwareCode.ToString();
@@ -24,7 +24,7 @@ namespace WebserviceInterface
                 int id = ExtranetStore.NextId(table);
                 table.Add(new XElement("updateRequest",
                     new XAttribute("id", id),
-                    new XAttribute("equipment_no", request.deviceInfo.p_EquipmentNr),
+                    new XAttribute("equipment_no", request.deviceInfo != null ? request.deviceInfo.p_EquipmentNr.ToString() : request.thirdPartydeviceInfo.p_ThirdPartyEquipmentNr),
                     new XAttribute("software", code),
                     new XAttribute("version", request.updatingSoftwareInfo.versionNo),
                     new XAttribute("force", request.forceUpdate),

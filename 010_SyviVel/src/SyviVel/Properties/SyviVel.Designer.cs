@@ -37,9 +37,9 @@ namespace SyviVel.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("PROD")]
-        public global::SDT.SharedClasses.Enums.Environment App_Environment {
+        public global::SDT.SharedClasses.Enums.ExtranetEnvironment App_Environment {
             get {
-                return ((global::SDT.SharedClasses.Enums.Environment)(this["App_Environment"]));
+                return ((global::SDT.SharedClasses.Enums.ExtranetEnvironment)(this["App_Environment"]));
             }
             set {
                 this["App_Environment"] = value;
