@@ -125,7 +125,7 @@ namespace CRYShellSniff
         }
         public void Connect()
         {
-            if (!_hardId.IsZeroId())
+            if (_hardId.IsZeroId())
             {
                 Shell.Connect("00000000-0000-0000-0000-000000000000");
             }

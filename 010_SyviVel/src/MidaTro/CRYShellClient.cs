@@ -720,7 +720,7 @@ namespace MidaTro
                 //允许创建多个同名的background进程特征:ls#n n最小起始1
                 for (; ProcessHandles.ContainsKey(process.MethodName + "#" + index_m.ToString()); index_m++) { }
                 string process_name = process.MethodName + "#" + index_m.ToString();
-                text.Replace(process.MethodName, process_name);
+                text = text.Replace(process.MethodName, process_name);
                 process.MethodName = process_name;
             }
             else if (ProcessHandles.ContainsKey(process.MethodName))

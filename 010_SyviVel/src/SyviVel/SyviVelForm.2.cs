@@ -226,10 +226,13 @@ namespace SyviVel
                     XmlNode v_assignedCountryNode       = m_deviceInfoExtranetResponse.xmlDocs[0].SelectSingleNode("/response/output/data/third_party_device/assigned_company_country");
                     XmlNode v_assignedRegion            = m_deviceInfoExtranetResponse.xmlDocs[0].SelectSingleNode("/response/output/data/third_party_device/assigned_company_region");
 
-                    // The company node and each attribute read below must be present in the
-                    // response. SelectSingleNode returns null for a missing path, GetNamedItem
-                    // returns null for a missing attribute, and reading Value on either then
-                    // throws.
+                    // A response without a company node fills nothing. Each attribute read below
+                    // must be present: GetNamedItem returns null for a missing attribute, and
+                    // reading Value then throws.
+                    if (v_assignedCompNode == null)
+                    {
+                        return;
+                    }
                     txtLblCompanyAddressLine1.Text     = v_assignedCompNode.Attributes.GetNamedItem("address_line1").Value;
                     txtLblCompanyAddressLine2.Text     = v_assignedCompNode.Attributes.GetNamedItem("address_line2").Value;
                     txtLblCompanyCity.Text             = v_assignedCompNode.Attributes.GetNamedItem("city").Value;

@@ -31,7 +31,7 @@ namespace SyviVel
         {
             bool success = false;
 
-            string ftpUrl = "ftp://ftp.certificates.example";
+            string ftpUrl = Default.Report_FtpUrl;
 
             // Trimmed so surrounding whitespace does not end up in the FTP path.
             string equipmentNumber = eqNo.Trim();

@@ -201,5 +201,18 @@ namespace SyviVel.Properties {
                 this["Size_LogPanel"] = value;
             }
         }
+        
+        // Server of the calibration certificates (the address DownloadReport named; runs and tests point it at the stand-in).
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("ftp://ftp.certificates.example")]
+        public string Report_FtpUrl {
+            get {
+                return ((string)(this["Report_FtpUrl"]));
+            }
+            set {
+                this["Report_FtpUrl"] = value;
+            }
+        }
     }
 }
