@@ -1,0 +1,215 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using GARRALIA.SharedClasses;
+using WebserviceInterface.Forms;
+using Xunit;
+
+namespace SyviVel.Tests
+{
+    /// <summary>
+    /// SyviVel's jobs as the user clicks them, against the MIDATRO and certificate server stand-ins
+    /// and the Extranet stand-in (one class: the MIDATRO's port 6000 is shared).
+    /// </summary>
+    public class JobTests
+    {
+        [Fact]
+        public void SignInHandsTheExtranetToTheForm()
+        {
+            using (Bench b = new Bench())
+            {
+                ExtranetLogin login = Ui.Run(() => new ExtranetLogin("SyviVel", ExtranetLogin.GetExtranetHost()));
+                Assert.True(Ui.Run(() => login.SignIn("operator", "operator123")));
+                b.Open();
+                Assert.Contains("Logged on as Olivia Operator (GARRALIA)", b.Log);
+                Assert.Equal("127.0.10.1", b.Text("tbIPAddress"));
+            }
+        }
+
+        [Fact]
+        public void ConnectReadsTheMidatroAndItsNewestCertificate()
+        {
+            using (Bench b = new Bench())
+            {
+                b.Open();
+                b.Connect();
+                Assert.Equal("MIDATRO 23A000123 connected", b.Text("labelDeviceConnectedStatus"));
+                Assert.Equal("23A000123", b.Text("tbTPEqNo"));
+                Assert.Equal(Bench.Device.HardId, b.Text("tbPcbSerialId"));
+                Assert.Equal("MIDATRO_22_0_NTAS_7_ARC", b.Text("tbDeviceType"));
+                Assert.Equal("6.0.0.7", b.Text("tbFirmware"));
+                Assert.Equal("10", b.Text("tbBatchMonth"));
+                Assert.Equal("23", b.Text("tbBatchYear"));
+                // The newest certificate's date replaces the device's own calibration date.
+                Assert.Equal("2025-02-20", b.Text("tbDeviceCalibDate"));
+                string report = b.Get<string>("m_calibReportPath");
+                Assert.EndsWith("Certificate_23A000123_250220.pdf", report);
+                Assert.Equal("%PDF-1.4 newest", File.ReadAllText(report));
+                Assert.Contains("Third party device not found", b.Log);
+                Assert.False(Bench.Device.LoggedIn);
+            }
+        }
+
+        [Fact]
+        public void DisconnectResetsTheForm()
+        {
+            using (Bench b = new Bench())
+            {
+                b.Open();
+                b.Connect();
+                b.Click("btnDisconnect_Click");
+                Assert.Equal("MIDATRO not connected", b.Text("labelDeviceConnectedStatus"));
+                Assert.False(b.Get<bool>("m_deviceConnected"));
+                Assert.Equal(string.Empty, b.Text("tbTPEqNo"));
+                Assert.StartsWith("How to proceed:", b.Log);
+            }
+        }
+
+        [Fact]
+        public void SaveRegistersTheDeviceWithItsCalibrationAndCertificate()
+        {
+            using (Bench b = new Bench())
+            {
+                b.Open();
+                b.Connect();
+                b.Set("tbAssignedCompanyID", "2");
+                b.Set("tbDealerPoNo", "PO-4711");
+                b.Save();
+                Assert.Contains("equipment_no=\"23A000123\"", b.Data);
+                Assert.Contains("po_no=\"PO-4711\"", b.Data);
+                // Registered: the lookup after it creates the calibration of the certificate and stores the PDF.
+                Assert.Contains("last_calibration=\"2025-02-20T00:00:00\"", b.Data);
+                Assert.Contains("name=\"Certificate_23A000123_250220.pdf\"", b.Data);
+                Assert.Equal("23A000123", b.Text("tbExtranetTPEqNo"));
+                Assert.Equal("2. Dealer Example, Victor Viewer", b.Text("txtLblAssignedToTitle"));
+                Assert.Equal("Hampshire", b.Text("txtLblCompanyRegion"));
+                Assert.Contains("Report stored on database", b.Log);
+            }
+        }
+
+        [Fact]
+        public void LookupOfARegisteredDeviceAsksForTheFirmwareUpdate()
+        {
+            using (Bench b = new Bench())
+            {
+                b.Open();
+                b.Connect();
+                b.Set("tbAssignedCompanyID", "1");
+                b.Save();
+                Bench.Device.Version = "6.0.0.8";
+                b.Click("btnDisconnect_Click");
+                b.Connect();
+                Assert.Contains("<updateRequest id=\"1\" equipment_no=\"23A000123\" software=\"PC_Extranet_One\"", b.Data);
+                Assert.Contains("Update request 1: PC_Extranet_One version 5 is up to date.", b.Log);
+                Assert.Equal("6007", b.Text("tbExtranetFirmware"));
+                Assert.Equal("(from Extranet)", b.Text("labelDealerPoNoInfo"));
+            }
+        }
+
+        [Fact]
+        public void LinksAndReportOpenWhatTheExtranetAndTheDownloadGave()
+        {
+            using (Bench b = new Bench())
+            {
+                b.Open();
+                b.Connect();
+                b.Save();
+                b.Call("lnkExtranetDevice_LinkClicked", null, null);
+                b.Call("lnkExtranetCompanies_LinkClicked", null, null);
+                b.Click("btnViewReport_Click");
+                Assert.Contains("Navigating to http://localhost/devices/1", b.Log);
+                Assert.Contains("Navigating to http://localhost/companies/1", b.Log);
+                Assert.Contains("Open document to " + b.Get<string>("m_calibReportPath"), b.Log);
+            }
+        }
+
+        [Fact]
+        public void ClosingKeepsTheInputs()
+        {
+            using (Bench b = new Bench())
+            {
+                b.Open();
+                b.Connect();
+                b.Set("tbDealerPoNo", "PO-0815");
+                Ui.Run(() => b.Form.Close());
+                b.Form = null;
+                Assert.Equal("23A000123", Bench.Settings["Input_EqNo"]);
+                Assert.Equal("PO-0815", Bench.Settings["Input_PONo"]);
+            }
+        }
+
+        [Fact]
+        public void NoDeviceAtTheAddressFailsTheConnection()
+        {
+            using (Bench b = new Bench())
+            {
+                Bench.Setting("Input_IPAddress", "127.0.10.2");
+                b.Open();
+                b.Connect();
+                Assert.Contains("Connection to the MIDATRO failed", b.Log);
+                Assert.Equal("MIDATRO not connected", b.Text("labelDeviceConnectedStatus"));
+                Assert.True(Ui.Run(() => b.Get<Button>("btnConnect").Enabled));
+            }
+        }
+
+        [Fact]
+        public void WrongDevicePasswordIsRefused()
+        {
+            using (Bench b = new Bench())
+            {
+                Bench.Device.User = "calib";
+                Bench.Device.Password = "secret";
+                Bench.Setting("Input_Login", "calib");
+                Bench.Setting("Input_Password", "wrong");
+                b.Open();
+                b.Connect();
+                Assert.Contains("the MIDATRO refused the login of user 'calib'", b.Log);
+                Assert.False(b.Get<bool>("m_deviceConnected"));
+            }
+        }
+
+        [Fact]
+        public void WithoutCertificateTheDeviceDateStays()
+        {
+            using (Bench b = new Bench(certificates: false))
+            {
+                b.Open();
+                b.Connect();
+                Assert.Contains("Calibration report seems not existing.", b.Log);
+                Assert.Equal("No calibration certificate found", b.Text("tbReadingReportInfo"));
+                Assert.Equal("2024-03-15", b.Text("tbDeviceCalibDate"));
+            }
+        }
+
+        [Fact]
+        public void SaveListsTheWrongFieldsAndStoresNothing()
+        {
+            using (Bench b = new Bench())
+            {
+                b.Open();
+                b.Connect();
+                b.Set("tbBatchMonth", "13");
+                b.Set("tbAssignedCompanyID", string.Empty);
+                b.Save();
+                Assert.Contains("Please enter a correct Batch month! company ID!", b.Log);
+                Assert.DoesNotContain("third_party_device ", b.Data);
+            }
+        }
+
+        [Fact]
+        public void UserWithoutRightsCannotSave()
+        {
+            using (Bench b = new Bench("viewer", "viewer123"))
+            {
+                b.Open();
+                b.Connect();
+                Assert.False(Ui.Run(() => b.Get<Control>("ultraGroupBoxDeviceInfo").Enabled));
+                System.Threading.Thread closer = new System.Threading.Thread(() => { for (int i = 0; i < 25; i++) { System.Threading.Thread.Sleep(200); Ui.CloseDialogs(); } });
+                closer.Start();
+                b.Click("btnSaveDeviceInfo_Click");
+                closer.Join();
+                Assert.Contains("You do not have the necessary right to do this action.", b.Log);
+            }
+        }
+    }
+}
