@@ -211,5 +211,23 @@ namespace SyviVel.Tests
                 Assert.Contains("You do not have the necessary right to do this action.", b.Log);
             }
         }
+
+        [Fact]
+        public void ASecondBackgroundCommandOfOneNameGoesOutRenamed()
+        {
+            Stubs.CRYShellDevice.CRYShellDevice device = Bench.Device;
+            MidaTro.CRYShellClient shell = new MidaTro.CRYShellClient { IPAddress = Bench.Ip };
+            System.Threading.ManualResetEvent greeted = new System.Threading.ManualResetEvent(false);
+            shell.Connected += (s, e) => greeted.Set();
+            shell.Connect();
+            Assert.True(greeted.WaitOne(5000));
+            shell.SendLineProcess("sys uname -a", true, true).SetProcess(h => { });
+            MidaTro.CRYShellClient.ProcessBase second = shell.SendLineProcess("sys uname -a", true, true);
+            second.SetProcess(h => { });
+            second.wait();
+            shell.Close();
+            Assert.Equal("sys#1", second.RequestMethod);
+            lock (device.Received) Assert.Contains(device.Received, l => l.StartsWith("sys#1 uname -a "));
+        }
     }
 }
