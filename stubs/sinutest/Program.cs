@@ -1,0 +1,37 @@
+// Stand-in for the SinuTest signal generator board: console host.
+//   mono stubs/sinutest/bin/Debug/sinutest.exe /tmp/vport70 [--slave 0xAA] [--keithley]
+// serves the board on the device end of a serial kit pair (stubs/serial/vport.sh 70) until killed;
+// --keithley answers function 11 with the Keithley ID (earlier boards) instead of the firmware version.
+using System;
+using System.Threading;
+
+namespace SinuTestStandIn
+{
+    static class Program
+    {
+        static int Main(string[] args)
+        {
+            if (args.Length < 1)
+            {
+                Console.Error.WriteLine("usage: sinutest.exe <device port, e.g. /tmp/vport70> [--slave 0xAA] [--keithley]");
+                return 2;
+            }
+            var board = new SinuTestBoard();
+            for (int i = 1; i < args.Length; i++)
+            {
+                if (args[i] == "--slave" && i + 1 < args.Length)
+                    board.SlaveId = Convert.ToByte(args[++i], 16);
+                else if (args[i] == "--keithley")
+                    board.Function11Mode = SinuTestBoard.Function11.KeithleyId;
+            }
+            using (var server = new SinuTestServer(args[0], board))
+            {
+                server.Log = line => { Console.WriteLine(line); Console.WriteLine("   state: " + board); };
+                server.Start();
+                Console.WriteLine("SinuTest stand-in on {0}, slave 0x{1:X2}, 19200 baud", args[0], board.SlaveId);
+                Thread.Sleep(Timeout.Infinite);
+            }
+            return 0;
+        }
+    }
+}
