@@ -33,7 +33,11 @@ namespace SinuTestStandIn
 
         public void Dispose()
         {
-            try { if (!m_socat.HasExited) m_socat.Kill(); m_socat.WaitForExit(1000); } catch (Exception) { }
+            // SIGTERM lets socat remove its two links; a kill would leave them behind
+            try { Process.Start("kill", m_socat.Id.ToString()).WaitForExit(1000); } catch (Exception) { }
+            try { if (!m_socat.WaitForExit(1000)) m_socat.Kill(); } catch (Exception) { }
+            foreach (string link in new[] { ProgramPort, DevicePort })
+                try { if (File.Exists(link)) File.Delete(link); } catch (Exception) { }
         }
     }
 }
