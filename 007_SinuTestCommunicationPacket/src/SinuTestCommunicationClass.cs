@@ -12,7 +12,7 @@ namespace SinuTestCommunication
 	/// Driver of the SinuTest signal generator board over a serial port (RS485 class in RS232 mode,
 	/// 19200 baud): the later revision of AldeRen.SinuTestCommunication (001) on this library's packets.
 	/// </summary>
-	public class SinuTestCommunicationClass
+	public partial class SinuTestCommunicationClass
 	{    
 		RS485 m_rs485;
 
