@@ -35,6 +35,9 @@ namespace SinuTestCommunicationPacket.Tests
         }
     }
 
+    // One collection: each driver makes its WinForms traffic log window, which Mono's WinForms does
+    // not take from two threads at once.
+    [Collection("SinuTest driver")]
     public class SinuTestDriverTests : IClassFixture<BoardFixture>
     {
         private readonly BoardFixture f;
@@ -166,6 +169,7 @@ namespace SinuTestCommunicationPacket.Tests
         }
     }
 
+    [Collection("SinuTest driver")]
     public class SinuTestRuleTests
     {
         [Fact]
