@@ -66,10 +66,10 @@ namespace nBlue_Programmer
                 //Sort Available COM ports;
                 Array.Sort(ports, (string strA, string strB) =>
                 {
-                    // Assumes names are "COM" followed by digits. Sorting by the number puts COM2
+                    // Sorts by the number the name ends in ("COM2", "/dev/ttyUSB2"). That puts COM2
                     // before COM10, where a string sort would not.
-                    int commandAsInt32A = Int32.Parse(strA.Substring(3));
-                    int commandAsInt32B = Int32.Parse(strB.Substring(3));
+                    int commandAsInt32A = PortNumber(strA);
+                    int commandAsInt32B = PortNumber(strB);
                     return commandAsInt32A.CompareTo(commandAsInt32B);
                 });
                 //Add Ports To Serial ComboBox
@@ -160,6 +160,15 @@ namespace nBlue_Programmer
                 hexFileParser = new HexFileParser();
                 drawFlashPanel();
             }
+        }
+        /// <summary>
+        /// The number a port name ends in: "COM3" gives 3, "/dev/ttyUSB120" gives 120.
+        /// </summary>
+        private static int PortNumber(string name)
+        {
+            int i = name.Length;
+            while (i > 0 && char.IsDigit(name[i - 1])) i--;
+            return i < name.Length ? Int32.Parse(name.Substring(i)) : 0;
         }
         private void buttonBrowse_Click(object sender, EventArgs e)
         {
@@ -1998,8 +2007,8 @@ namespace nBlue_Programmer
                     Array.Sort(ports, (string strA, string strB) =>
                     {
                         // Same numeric order as in Form1_Load.
-                        int commandAsInt32A = Int32.Parse(strA.Substring(3));
-                        int commandAsInt32B = Int32.Parse(strB.Substring(3));
+                        int commandAsInt32A = PortNumber(strA);
+                        int commandAsInt32B = PortNumber(strB);
                         return commandAsInt32A.CompareTo(commandAsInt32B);
                     });
 
@@ -2023,8 +2032,8 @@ namespace nBlue_Programmer
                         // index 2, and since 7 > 4 it moves to COM7.
                         if (difference == 2)
                         {
-                            int x = Convert.ToInt32(ports[index].Substring(3));
-                            int y = Convert.ToInt32(ports[index + 1].Substring(3));
+                            int x = PortNumber(ports[index]);
+                            int y = PortNumber(ports[index + 1]);
                             if (y > x)
                             {
                                 index++;
@@ -2265,10 +2274,10 @@ namespace nBlue_Programmer
                 loadHexFile();
                 if (buttonProgram.Enabled == true)
                 {
-                    if (comboBoxPort.Text.StartsWith("COM") == true)
+                    if (comboBoxPort.Text.StartsWith("COM") == true || comboBoxPort.Text.StartsWith("/dev/") == true)
                     {
                         // OTA is not offered for D2 files, and a port not starting with "COM"
-                        // blocks programming.
+                        // (or "/dev/" on Linux) blocks programming.
                         if (tabControl1.SelectedTab == otaPage && hexFileParser.Target == Module.D2)
                         {
                             buttonProgram.Enabled = false;

@@ -13,6 +13,7 @@ namespace nBlue_Programmer
         APP_BAUD_230400,
         APP_BAUD_460800,
         APP_BAUD_921600,
-        APP_BAUD_MAX
+        APP_BAUD_MAX,
+        APP_BAUD_COUNT = APP_BAUD_MAX
     }
 }

@@ -5,6 +5,11 @@ namespace MelmeZa.BLE
     /// </summary>
     public enum BrspState : int
     {
+        /// <summary>
+        /// No answer yet to a mode request; set by the host, never sent by the module.
+        /// </summary>
+        None = -1,
+
         CommandMode = 0,
         DataMode = 1,
         RemoteCommandMode = 2,

@@ -1473,9 +1473,9 @@ namespace MelmeZa.BLE
             {
                 return true;
             }
-            // The reader thread is released after OK, and state stays CommandMode until a BRSP
-            // event reports otherwise.
-            this.BrspState = BrspState.CommandMode;
+            // The reader thread is released after OK, and state stays None until a BRSP event
+            // reports the answer.
+            this.BrspState = BrspState.None;
             if (this.SendCommand("ATMRC"))
             {
                 this.autoEvent.Set();
@@ -1496,7 +1496,7 @@ namespace MelmeZa.BLE
             {
                 return true;
             }
-            this.BrspState = BrspState.CommandMode;
+            this.BrspState = BrspState.None;
             if (this.SendCommand("ATMFU"))
             {
                 return true;
