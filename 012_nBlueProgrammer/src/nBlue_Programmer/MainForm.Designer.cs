@@ -39,7 +39,7 @@ namespace nBlue_Programmer
             this.backgroundWorker = new System.ComponentModel.BackgroundWorker();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.textBoxStatus = new System.Windows.Forms.TextBox();
-            this.serialPort = new System.IO.Ports.SerialPort(this.components);
+            this.serialPort = new SerialKit.NetSerialPort(this.components);
             this.serialTimer = new System.Windows.Forms.Timer(this.components);
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
@@ -566,7 +566,7 @@ namespace nBlue_Programmer
         private System.Windows.Forms.OpenFileDialog openFileDialog;
         private System.Windows.Forms.TextBox textBoxStatus;
         private System.Windows.Forms.PictureBox pictureBox1;
-        private System.IO.Ports.SerialPort serialPort;
+        private SerialKit.NetSerialPort serialPort;
         private System.Windows.Forms.Timer serialTimer;
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.CheckBox checkBoxSpeed;

@@ -20,7 +20,7 @@ namespace MelmeZa.BLE
         private AutoResetEvent autoEvent;
         private BackgroundWorker commandModeThread;
         private BackgroundWorker eventHandlerThread;
-        private SerialPort serialPort;
+        private SerialKit.NetSerialPort serialPort;
         private string lastCommand;
         private Queue<string> responseQueue;
 
@@ -130,7 +130,7 @@ namespace MelmeZa.BLE
             this.eventHandlerThread = new BackgroundWorker();
             this.eventHandlerThread.WorkerSupportsCancellation = true;
             this.eventHandlerThread.DoWork += new DoWorkEventHandler(this.eventHandlerThread_DoWork);
-            this.serialPort = new SerialPort();
+            this.serialPort = new SerialKit.NetSerialPort();
             this.serialPort.PortName = portName;
             // 0x1c200 is 115200 baud. The read buffer is 0x800 (2048 bytes) and the write buffer
             // is 0x3e8 (1000 bytes).
