@@ -64,14 +64,19 @@ namespace BleBootloader
             Console.WriteLine(s);
         }
 
+        private readonly byte[] rx = new byte[4096];
+        private int rxPos, rxLen;
+
+        /// <summary>Next byte from the port, read in blocks; a read of nothing is retried.</summary>
         int Next()
         {
-            while (!stop)
+            while (rxPos == rxLen)
             {
-                try { return port.ReadByte(); }
+                if (stop) throw new ObjectDisposedException("port");
+                try { rxLen = port.Read(rx, 0, rx.Length); rxPos = 0; }
                 catch (TimeoutException) { }
             }
-            throw new ObjectDisposedException("port");
+            return rx[rxPos++];
         }
 
         byte[] Take(int n)
