@@ -205,7 +205,7 @@ namespace BleDongle
             paired = true;
             if (s == PairState.Authenticated) link.Bonded = true;
             Note("paired with " + link.Addr + " (" + s + ")");
-            Later(50, () => Line("PAIRED," + (int)s));
+            Later(50, () => Line("PAIRED,0," + (int)s));
         }
 
         void Discover()
@@ -277,7 +277,7 @@ namespace BleDongle
                 answer = wanted;
             Note("mode request " + wanted + " -> " + answer);
             Thread.Sleep(20);
-            Line("BRSP," + (int)answer);
+            Line("BRSP,0," + (int)answer);
             if (answer == BrspState.RemoteCommandMode) remoteMode = true;
             if (answer == BrspState.FirmwareUpdateMode) FirmwareUpdate();
         }
