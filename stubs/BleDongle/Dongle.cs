@@ -180,6 +180,10 @@ namespace BleDongle
                     break;
                 case "ATMFU": ModeRequest(BrspState.FirmwareUpdateMode); break;
                 case "ATMRC": ModeRequest(BrspState.RemoteCommandMode); break;
+                case "+++":
+                    Line("OK");
+                    if (remoteMode) { remoteMode = false; Line("BRSP,0," + (int)BrspState.CommandMode); }
+                    break;
                 case "ATPLE":
                     if (!connected) { Line("ERR"); break; }
                     Line("OK");
