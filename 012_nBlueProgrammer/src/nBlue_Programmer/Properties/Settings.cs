@@ -12,6 +12,16 @@ namespace nBlue_Programmer.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Form1_FormClosing refills RecentFiles in place. Mono saves a collection that still
+        /// counts as its default value only once it is assigned, so it is assigned to itself here.
+        /// </summary>
+        protected override void OnSettingsSaving(object sender, global::System.ComponentModel.CancelEventArgs e)
+        {
+            this["RecentFiles"] = this["RecentFiles"];
+            base.OnSettingsSaving(sender, e);
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string Port
