@@ -14,13 +14,15 @@ namespace BleBootloader
     public class BootloaderModule
     {
         public byte[] Flash = new byte[ModuleConstants.FlashSizeS2];
-        public bool InBootloader { get; private set; }
+        public bool InBootloader { get; set; }
         public Module HwId = Module.S2;
         public string TypeName = "BR-LE4.0-S2";
         public byte BlVersion = 2;
         public int LedFlash = -1;
         public int BaudCode = -1;
         public readonly List<string> Log = new List<string>();
+        /// <summary>Also write the log to the console (the stand-in run as a program).</summary>
+        public bool Echo;
 
         private SerialPort port;
         private volatile bool stop;
@@ -61,7 +63,7 @@ namespace BleBootloader
         void Note(string s)
         {
             lock (Log) Log.Add(s);
-            Console.WriteLine(s);
+            if (Echo) Console.WriteLine(s);
         }
 
         private readonly byte[] rx = new byte[4096];

@@ -10,6 +10,7 @@ namespace BleBootloader
         static void Main(string[] args)
         {
             BootloaderModule m = new BootloaderModule(args.Length > 1 ? args[1] : "ECFE7E000001");
+            m.Echo = true;
             m.Start(args.Length > 0 ? args[0] : "/tmp/vport120");
             Console.WriteLine("module on " + (args.Length > 0 ? args[0] : "/tmp/vport120") + " (application running)");
             Thread.Sleep(Timeout.Infinite);

@@ -46,6 +46,8 @@ namespace BleDongle
         public string Passkey = "0";
         public List<RemoteDevice> Remotes = new List<RemoteDevice>();
         public readonly List<string> Log = new List<string>();
+        /// <summary>Also write the log to the console (the stand-in run as a program).</summary>
+        public bool Echo;
 
         private SerialPort port;
         private volatile bool stop;
@@ -91,7 +93,7 @@ namespace BleDongle
         void Note(string s)
         {
             lock (Log) Log.Add(s);
-            Console.WriteLine(s);
+            if (Echo) Console.WriteLine(s);
         }
 
         private readonly byte[] rx = new byte[4096];
@@ -180,10 +182,7 @@ namespace BleDongle
                     break;
                 case "ATMFU": ModeRequest(BrspState.FirmwareUpdateMode); break;
                 case "ATMRC": ModeRequest(BrspState.RemoteCommandMode); break;
-                case "+++":
-                    Line("OK");
-                    if (remoteMode) { remoteMode = false; Line("BRSP,0," + (int)BrspState.CommandMode); }
-                    break;
+                case "+++": Line("OK"); remoteMode = false; break;
                 case "ATPLE":
                     if (!connected) { Line("ERR"); break; }
                     Line("OK");

@@ -11,6 +11,7 @@ namespace BleDongle
         {
             string port = args.Length > 0 ? args[0] : "/tmp/vport121";
             Dongle d = new Dongle();
+            d.Echo = true;
             d.Start(port);
             Console.WriteLine("dongle on " + port + "; remotes: " + string.Join(", ", d.Remotes.ConvertAll(r => r.Addr + " " + r.Name)));
             Thread.Sleep(Timeout.Infinite);

@@ -1198,7 +1198,7 @@ namespace nBlue_Programmer
                                         {
                                             af = new AuthenticationForm(module.Passkey);
                                         }
-                                        af.ShowDialog();
+                                        Invoke((MethodInvoker)(() => af.ShowDialog())); // shown on the UI thread
                                         if (ps == MelmeZa.BLE.PairState.PairingPKReq)
                                         {
                                             module.PasskeyResponse(0, af.Passkey);
@@ -1282,7 +1282,7 @@ namespace nBlue_Programmer
                                             {
                                                 af = new AuthenticationForm(module.Passkey);
                                             }
-                                            af.ShowDialog();
+                                            Invoke((MethodInvoker)(() => af.ShowDialog())); // shown on the UI thread
                                             if (ps == MelmeZa.BLE.PairState.PairingPKReq)
                                             {
                                                 module.PasskeyResponse(0, af.Passkey);
@@ -1553,7 +1553,7 @@ namespace nBlue_Programmer
                                     {
                                         af = new AuthenticationForm(module.Passkey);
                                     }
-                                    af.ShowDialog();
+                                    Invoke((MethodInvoker)(() => af.ShowDialog())); // shown on the UI thread
                                     if (ps == MelmeZa.BLE.PairState.PairingPKReq)
                                     {
                                         module.PasskeyResponse(0, af.Passkey);

@@ -1,0 +1,91 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace nBlue_Programmer.Tests
+{
+    /// <summary>The checks the jobs rest on and their error paths.</summary>
+    [Collection("bench")]
+    public class RuleTests
+    {
+        private readonly Bench b;
+        public RuleTests(Bench bench) { b = bench; }
+
+        TabPage Tab(string name) { return b.Field<TabPage>(name); }
+
+        [Fact]
+        public void Ota_AddressNotTwelveHexDigits_IsRefused()
+        {
+            Assert.Equal("Invalid Target Device Address!", b.Await(b.Click(Tab("otaPage"), Bench.OtaPort, b.Hex, "ECFE7E00B0ZZ")));
+        }
+
+        [Fact]
+        public void Uart_PortThatIsNotThere_CannotBeOpened()
+        {
+            string s = b.Await(b.Click(Tab("serialPage"), "/dev/ttyUSB129", b.Hex));
+            b.Idle();
+            Assert.Equal("Failed to open /dev/ttyUSB129.", s);
+        }
+
+        [Fact]
+        public void Uart_ModuleOfAnotherType_IsNotProgrammed()
+        {
+            b.Module.InBootloader = false;
+            b.Module.TypeName = "BR-LE4.0-S3";
+            try
+            {
+                string s = b.Run(Tab("serialPage"), Bench.UartPort, b.Hex);
+                Assert.Equal("Firmware not compatible with detected module!", s);
+            }
+            finally { b.Module.TypeName = "BR-LE4.0-S2"; }
+        }
+
+        [Fact]
+        public void Uart_AddressOfAnotherMaker_IsNotProgrammed()
+        {
+            byte[] own = b.Module.Flash.Skip(0x3FFEA).Take(6).ToArray();
+            new byte[] { 0x55, 0x44, 0x33, 0x22, 0x11, 0x00 }.CopyTo(b.Module.Flash, 0x3FFEA);
+            try
+            {
+                string s = b.Run(Tab("serialPage"), Bench.UartPort, b.Hex);
+                Assert.Equal("Module OUI Invalid!", s);
+            }
+            finally { own.CopyTo(b.Module.Flash, 0x3FFEA); }
+        }
+
+        [Fact]
+        public void LoadFile_AtleEzLocksTheApplicationPages()
+        {
+            int mark = b.Statuses.Count;
+            bool enabled = b.Ui(() =>
+            {
+                b.Field<TabControl>("tabControl1").SelectedTab = Tab("serialPage");
+                b.Field<ComboBox>("comboBoxPort").Text = Bench.UartPort;
+                b.Field<ComboBox>("comboBoxPath").Text = b.Hex;
+                b.Field<CheckBox>("checkBoxWillMode").Checked = true;
+                bool e = b.Field<Button>("buttonProgram").Enabled;
+                b.Field<CheckBox>("checkBoxWillMode").Checked = false;
+                return e;
+            });
+            Assert.False(enabled);
+            Assert.Equal("Firmware conflicts with locked flash pages!", b.Await(mark));
+        }
+
+        [Fact]
+        public void LoadFile_RecordChecksumWrong_IsReported()
+        {
+            string bad = Path.Combine(Path.GetTempPath(), "nblue012_bad.hex");
+            string[] lines = Bench.HexLines(0x1810, 64).ToArray();
+            lines[1] = lines[1].Substring(0, lines[1].Length - 2) + "00";
+            File.WriteAllLines(bad, lines);
+            int mark = b.Statuses.Count;
+            b.Ui(() =>
+            {
+                b.Field<ComboBox>("comboBoxPort").Text = Bench.UartPort;
+                b.Field<ComboBox>("comboBoxPath").Text = bad;
+            });
+            Assert.Equal("File corrupted!  CRC error detected.", b.Await(mark));
+        }
+    }
+}
