@@ -72,7 +72,8 @@ namespace nBlue_Programmer.Tests
 
         public void Kill(int pid)
         {
-            try { Process.GetProcessById(pid).Kill(); } catch { }
+            // SIGTERM, so socat removes its links.
+            try { Process.Start("kill", pid.ToString()).WaitForExit(); } catch { }
             socats.Remove(pid);
         }
 
