@@ -469,7 +469,7 @@ namespace CyriRia
 			// USB mode ignores the text box and uses a fixed address.
 			if ( btn_USB.Checked )
 			{
-				m_IPaddress = "192.168.200.1";
+				m_IPaddress = Properties.Settings.Default.DeviceAddress;
 				return;
 			}
 

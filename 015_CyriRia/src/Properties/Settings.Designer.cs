@@ -12,5 +12,16 @@ namespace CyriRia.Properties {
                 return defaultInstance;
             }
         }
+
+        /// <summary>
+        /// Address of the device on the USB network (runs and tests point it at a stand-in).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("192.168.200.1")]
+        public string DeviceAddress {
+            get {
+                return ((string)(this["DeviceAddress"]));
+            }
+        }
     }
 }

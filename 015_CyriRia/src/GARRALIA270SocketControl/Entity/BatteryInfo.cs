@@ -1,4 +1,4 @@
-namespace MisaRel.Communication.GARRALIA270.Messages
+namespace CyriRia.GARRALIA270SocketControl.Entity
 {
     /// <summary>
     /// ReadBatteryInfo passes this instance on, so the caller sees whatever fields get set on it.

@@ -1,4 +1,4 @@
-namespace MisaRel.Communication.GARRALIA270.Messages
+namespace CyriRia.GARRALIA270SocketControl.Entity
 {
     /// <summary>
     /// Plain field container that the wrapper hands straight to the digital transfer.

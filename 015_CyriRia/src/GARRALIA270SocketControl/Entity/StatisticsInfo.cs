@@ -1,4 +1,4 @@
-namespace MisaRel.Communication.GARRALIA270.Messages
+namespace CyriRia.GARRALIA270SocketControl.Entity
 {
     public class StatisticsInfo
     {

@@ -1,0 +1,14 @@
+namespace GARRALIA.SharedClasses
+{
+    /// <summary>
+    /// Calibration compensation stored in a device: offset and gain correction per amplification
+    /// step, and the virtual ground potentiometers.
+    /// </summary>
+    public class CompensationInfo
+    {
+        public float[] p_Offset { get; set; }
+        public float[] p_Gain { get; set; }
+        public int p_Pot1 { get; set; }
+        public int p_Pot2 { get; set; }
+    }
+}
