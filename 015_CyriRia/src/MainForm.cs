@@ -504,8 +504,6 @@ namespace CyriRia
 			} catch ( Exception ex )
 			{
 				MessageBox.Show( "No correct IP address:" + ex.Message );
-				// The error is reported and then rethrown, so it still leaves the click handler.
-				throw ex;
 			}
 		}
 
@@ -859,10 +857,10 @@ namespace CyriRia
 		{
 			try
 			{
-				int returncode = 0;
+				int count = 0;
 				int rpm = 0;
-				commControl.ReadRPM(100, ref rpm, ref returncode);
-				MessageBox.Show(string.Format("count {0} rpm {1}", rpm, returncode));
+				commControl.ReadRPM(100, ref count, ref rpm);
+				MessageBox.Show(string.Format("count {0} rpm {1}", count, rpm));
 			} catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message);

@@ -1,0 +1,22 @@
+// Stands in for a GARRALIA270 device: starts GARRALIA270Device on the address given
+// (default 127.0.0.1) and serves until Enter or end of input.
+using System;
+using System.Threading;
+
+namespace GARRALIA270Stub
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            string address = args.Length > 0 ? args[0] : "127.0.0.1";
+            using (GARRALIA270Device device = new GARRALIA270Device(address))
+            {
+                device.Start();
+                Console.WriteLine("GARRALIA270 stand-in on {0}: update 3491, analog 3492, digital 3493.", address);
+                if (Console.In.ReadLine() == null)
+                    Thread.Sleep(Timeout.Infinite);
+            }
+        }
+    }
+}
