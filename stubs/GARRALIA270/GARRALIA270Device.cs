@@ -79,7 +79,6 @@ namespace GARRALIA270Stub
             foreach (int port in new[] { UPDATE_PORT, ANALOG_PORT, DIGITAL_PORT })
             {
                 TcpListener l = new TcpListener(Address, port);
-                l.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 l.Start();
                 m_listeners.Add(l);
                 Thread t = new Thread(() => AcceptLoop(l)) { IsBackground = true, Name = "accept " + port };
