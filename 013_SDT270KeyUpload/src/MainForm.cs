@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using CyriRia.SDT270SocketControl.ObmeRexCommunication; 
 using CyriRia.SDT270SocketControl.SDT270UpdateCommunication;
+using CyriRia.SDT270SocketControl.Synchronisation.Base;
 using SingletonLogger.Logger;
 
 namespace SDT270KeyUpload
@@ -76,7 +77,7 @@ namespace SDT270KeyUpload
         {
             if (btn_USB.Checked == true)
             {
-                m_IPaddress = "192.168.200.1";
+                m_IPaddress = Properties.Settings.Default.UsbAddress;
             }
             else
             {
@@ -340,7 +341,7 @@ namespace SDT270KeyUpload
             txt_IPAddress.Text = _ip;
             // Only the exact USB address selects USB. Any other address unchecks it, so
             // ValidateIPAddress reads the text box.
-            if (_ip == "192.168.200.1")
+            if (_ip == Properties.Settings.Default.UsbAddress)
             {
                 btn_USB.Checked = true;
             }

@@ -1,5 +1,6 @@
 // Stands in for FSM.DotNetSSH (SshShell, SshExec, Scp), which is not on NuGet: the same calls,
-// handed on to SSH.NET with password sign-in on port 22 (or the host's ":port" suffix).
+// handed on to SSH.NET with password sign-in on port 22 (FSM_SSH_PORT in the environment or
+// SshBase.DefaultPort set another port, for device stand-ins).
 using System;
 using System.IO;
 using Renci.SshNet;
@@ -9,17 +10,16 @@ namespace FSM.DotNetSSH
     public abstract class SshBase : IDisposable
     {
         protected string m_host;
-        protected int m_port = 22;
+        /// <summary>
+        /// Port of the remote SSH server: 22 unless FSM_SSH_PORT says otherwise.
+        /// </summary>
+        public static int DefaultPort = int.Parse(Environment.GetEnvironmentVariable("FSM_SSH_PORT") ?? "22");
+
+        protected int m_port = DefaultPort;
         protected string m_user;
 
         protected SshBase(string host, string user)
         {
-            int colon = host.LastIndexOf(':');
-            if (colon > 0)
-            {
-                m_port = int.Parse(host.Substring(colon + 1));
-                host = host.Substring(0, colon);
-            }
             m_host = host;
             m_user = user;
         }

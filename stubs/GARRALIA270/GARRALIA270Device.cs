@@ -1,6 +1,6 @@
 // Stands in for a GARRALIA270 (older name SDT270) device on the network: its update service
 // (TCP 3491, backup 3493), its analog channel (TCP 3492) and its digital record channel
-// (TCP 3493). It decodes the framing of CyriRia's AnalogMessages/DigitalMessages and answers
+// (TCP 3493) and its root shell (SSH, GARRALIA270Ssh.cs). It decodes the framing of CyriRia's AnalogMessages/DigitalMessages and answers
 // from its own state: clock, sensor setup and gain, potentiometers, laser, rotation, measured
 // RMS, temperatures, running processes, files and stored keys and records.
 using System;
@@ -16,7 +16,7 @@ using CyriRia.SDT270SocketControl.Synchronisation.Base;
 
 namespace GARRALIA270Stub
 {
-    public class GARRALIA270Device : IDisposable
+    public partial class GARRALIA270Device : IDisposable
     {
         public const int UPDATE_PORT = 3491;
         public const int ANALOG_PORT = 3492;
@@ -57,7 +57,9 @@ namespace GARRALIA270Stub
         public int KernelVersion = 2634;
         public long PcbId = 2710001;
         public int PcbIssue = 3;
-        public readonly HashSet<string> Processes = new HashSet<string> { "garralia270app", "updateserver" };
+        /// <summary>Running processes by name, with their pid.</summary>
+        public readonly Dictionary<string, int> Processes = new Dictionary<string, int> { { "garralia270app", 812 }, { "updateserver", 640 } };
+        private int m_nextPid = 900;
         public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
         public readonly Dictionary<string, string> Records = new Dictionary<string, string>();
         public readonly List<string> Commands = new List<string>();
@@ -89,6 +91,7 @@ namespace GARRALIA270Stub
         public void Dispose()
         {
             m_running = false;
+            StopSsh();
             foreach (TcpListener l in m_listeners)
                 l.Stop();
             m_listeners.Clear();

@@ -1,5 +1,5 @@
 // Stands in for a GARRALIA270 device: starts GARRALIA270Device on the address given
-// (default 127.0.0.1) and serves until Enter or end of input.
+// (default 127.0.0.1), SSH on the port given second (default 22), and serves until Enter.
 using System;
 using System.Threading;
 
@@ -12,8 +12,10 @@ namespace GARRALIA270Stub
             string address = args.Length > 0 ? args[0] : "127.0.0.1";
             using (GARRALIA270Device device = new GARRALIA270Device(address))
             {
+                int sshPort = args.Length > 1 ? int.Parse(args[1]) : 22;
                 device.Start();
-                Console.WriteLine("GARRALIA270 stand-in on {0}: update 3491, analog 3492, digital 3493.", address);
+                device.StartSsh(sshPort);
+                Console.WriteLine("GARRALIA270 stand-in on {0}: update 3491, analog 3492, digital 3493, ssh {1}.", address, sshPort);
                 if (Console.In.ReadLine() == null)
                     Thread.Sleep(Timeout.Infinite);
             }

@@ -16,5 +16,18 @@ namespace SDT270KeyUpload.Properties
                 return defaultInstance;
             }
         }
+
+        /// <summary>
+        /// Fixed address of the device on the USB network (runs and tests point it at a stand-in).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("192.168.200.1")]
+        public string UsbAddress
+        {
+            get
+            {
+                return ((string)(this["UsbAddress"]));
+            }
+        }
     }
 }
