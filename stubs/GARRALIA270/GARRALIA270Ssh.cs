@@ -1,5 +1,5 @@
 // Stands in for the GARRALIA270 device's SSH server (root sign-in): commands run over exec
-// (pidof, date, acadctest, test -f, killall) and lines typed into the shell (start a program,
+// (pidof, date, acadctest, test -f, killall, scp -f) and lines typed into the shell (start a program,
 // kill a pid) are answered from the device's state.
 using System;
 using System.Linq;
@@ -63,7 +63,12 @@ namespace GARRALIA270Stub
             StringBuilder line = new StringBuilder();
             channel.Request += (s, re) =>
             {
-                if (re.RequestType == ChannelRequestTypes.Command)
+                if (re.RequestType == ChannelRequestTypes.Command && re.Request.ConvertTo<CommandRequestMessage>().Command.StartsWith("scp -pf "))
+                {
+                    re.IsAuthorized = true;
+                    SendFile(channel, re.Request.ConvertTo<CommandRequestMessage>().Command.Substring(8).Trim('"', '\''));
+                }
+                else if (re.RequestType == ChannelRequestTypes.Command)
                 {
                     string command = re.Request.ConvertTo<CommandRequestMessage>().Command;
                     re.IsAuthorized = true;
@@ -100,6 +105,40 @@ namespace GARRALIA270Stub
                         }
                         channel.AdjustWindow((uint)data.Count);
                     };
+                }
+            };
+        }
+
+        /// <summary>
+        /// Source side of "scp -f": after each zero byte from the client, the next step goes out
+        /// (file header, then contents and a zero byte, then the end).
+        /// </summary>
+        private void SendFile(SshChannel channel, string path)
+        {
+            byte[] content;
+            lock (m_lock)
+                Files.TryGetValue(path, out content);
+            int step = 0;
+            channel.DataReceived += async (s, data) =>
+            {
+                channel.AdjustWindow((uint)data.Count);
+                foreach (byte b in data.ToArray())
+                {
+                    if (b != 0)
+                        continue;
+                    step++;
+                    if (content == null)
+                    {
+                        await channel.SendAsync(Microsoft.DevTunnels.Ssh.Buffer.From(Encoding.ASCII.GetBytes("\x01scp: " + path + ": No such file or directory\n")), CancellationToken.None);
+                        await channel.CloseAsync(1u, CancellationToken.None);
+                    }
+                    else if (step == 1)
+                        await channel.SendAsync(Microsoft.DevTunnels.Ssh.Buffer.From(Encoding.ASCII.GetBytes(
+                            "C0644 " + content.Length + " " + System.IO.Path.GetFileName(path) + "\n")), CancellationToken.None);
+                    else if (step == 2)
+                        await channel.SendAsync(Microsoft.DevTunnels.Ssh.Buffer.From(content.Concat(new byte[] { 0 }).ToArray()), CancellationToken.None);
+                    else
+                        await channel.CloseAsync(0u, CancellationToken.None);
                 }
             };
         }
