@@ -1,8 +1,8 @@
 namespace GARRALIA.SharedClasses
 {
     /// <summary>
-    /// Calibration compensation stored in a device: offset and gain correction per amplification
-    /// step, and the virtual ground potentiometers.
+    /// Calibration compensation stored in a GARRALIA270: offset and gain correction per
+    /// amplification step, and the virtual ground potentiometers.
     /// </summary>
     public class CompensationInfo
     {

@@ -1,0 +1,13 @@
+namespace GARRALIA.SharedClasses.Enums
+{
+    /// <summary>Lifetime warranty state of a device as the Extranet reports it.</summary>
+    public enum LifetimeWarrantyStatus
+    {
+        LW_UNKNOWN = 0,
+        LTW_NOT_POSSIBLE = 1,
+        MY_INSTALLATION = 2, LW_ACTIVE = MY_INSTALLATION,
+        OLD_INSTALLATION = 3, LW_ENDING_IN_90_DAYS = OLD_INSTALLATION,
+        OTHER_INSTALLATION = 4, LW_ENDING_IN_30_DAYS = OTHER_INSTALLATION,
+        NOT_ALLOWED = 5, LW_EXPIRED = NOT_ALLOWED,
+    }
+}

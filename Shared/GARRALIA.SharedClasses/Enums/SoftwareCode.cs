@@ -1,0 +1,11 @@
+namespace GARRALIA.SharedClasses.Enums
+{
+    /// <summary>Code of a software known to the Extranet (update requests).</summary>
+    public enum SoftwareCode
+    {
+        UNKNOWN = 0,
+        USB_FIRMWARE = 1,
+        SDTSonaVuApp = 2,
+        SDT270 = 3,
+    }
+}
