@@ -6,6 +6,9 @@ namespace GARRALIA.SharedClasses.Enums
         Production = 0,
         Staging = 1,
         Development = 2,
+<<<<<<< HEAD
         PROD = Production,
+=======
+>>>>>>> p015
     }
 }
