@@ -6,11 +6,8 @@ namespace GARRALIA.SharedClasses.Enums
         UNKNOWN = 0,
         SonaVu = 1,
         VIGILANT = 2,
-<<<<<<< HEAD
         MIDATRO_22_0_NTAS_7_ARC = 101,
         MIDATRO_23_ARC = 102,
         MIDATRO_24_ARC = 103,
-=======
->>>>>>> p015
     }
 }

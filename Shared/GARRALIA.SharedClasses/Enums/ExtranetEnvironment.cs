@@ -6,9 +6,6 @@ namespace GARRALIA.SharedClasses.Enums
         Production = 0,
         Staging = 1,
         Development = 2,
-<<<<<<< HEAD
         PROD = Production,
-=======
->>>>>>> p015
     }
 }

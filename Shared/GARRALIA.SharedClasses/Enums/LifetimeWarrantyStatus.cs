@@ -9,13 +9,10 @@ namespace GARRALIA.SharedClasses.Enums
         OLD_INSTALLATION = 3, LW_ENDING_IN_90_DAYS = OLD_INSTALLATION,
         OTHER_INSTALLATION = 4, LW_ENDING_IN_30_DAYS = OTHER_INSTALLATION,
         NOT_ALLOWED = 5, LW_EXPIRED = NOT_ALLOWED,
-<<<<<<< HEAD
         Default = LW_UNKNOWN,
         Green = LW_ACTIVE,
         Yellow = LW_ENDING_IN_90_DAYS,
         Orange = LW_ENDING_IN_30_DAYS,
         Red = LW_EXPIRED,
-=======
->>>>>>> p015
     }
 }
