@@ -371,7 +371,7 @@ namespace SeltaLix
             string sFilePath = filePath;
 
             object obj = System.Reflection.Missing.Value;
-            Excel.Application excelApp = (Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            Excel.Application excelApp = new Excel.Application();
             // The workbook is opened through Excel interop with the document password, because
             // only Excel exposes custom document properties here.
             Excel.Workbook workBk = excelApp.Workbooks.Open(sFilePath, obj, obj, obj, EXCEL_DOC_PASSWORD, obj, obj, obj, obj, obj, obj, obj, obj, obj, obj);
