@@ -156,15 +156,23 @@ namespace SeltaLix.Communication
                     this.p_SerialComm.DiscardInBuffer();
                     this.p_SerialComm.Write(message, 0, message.Length);
 
-                    byte[] header = this.Read(SimSensorFrame.HEADER_SIZE);
-                    byte[] reply = new byte[SimSensorFrame.HEADER_SIZE + header[2]];
-                    header.CopyTo(reply, 0);
-                    this.Read(header[2]).CopyTo(reply, SimSensorFrame.HEADER_SIZE);
+                    // A late reply to an earlier command (one whose caller was aborted) may come
+                    // first: frames are read until the answer to this command or the timeout.
+                    DateTime deadline = DateTime.Now.AddMilliseconds(REPLY_TIMEOUT_MS);
+                    while (true)
+                    {
+                        byte[] header = this.Read(1, deadline);
+                        if (header[0] != SimSensorFrame.START)
+                            continue;
+                        byte[] rest = this.Read(SimSensorFrame.HEADER_SIZE - 1, deadline);
+                        byte[] reply = new byte[SimSensorFrame.HEADER_SIZE + rest[1]];
+                        reply[0] = header[0];
+                        rest.CopyTo(reply, 1);
+                        this.Read(rest[1], deadline).CopyTo(reply, SimSensorFrame.HEADER_SIZE);
 
-                    if (!SimSensorFrame.IsValid(reply) || reply[1] != message[1])
-                        return null;
-
-                    return SimSensorFrame.Payload(reply);
+                        if (SimSensorFrame.IsValid(reply) && reply[1] == message[1])
+                            return SimSensorFrame.Payload(reply);
+                    }
                 }
                 catch (TimeoutException)
                 {
@@ -182,11 +190,10 @@ namespace SeltaLix.Communication
             }
         }
 
-        private byte[] Read(int count)
+        private byte[] Read(int count, DateTime deadline)
         {
             byte[] buffer = new byte[count];
             int received = 0;
-            DateTime deadline = DateTime.Now.AddMilliseconds(REPLY_TIMEOUT_MS);
             while (received < count)
             {
                 if (DateTime.Now > deadline)
