@@ -114,9 +114,9 @@ namespace SeltaLix.Tests
                 Assert.Contains("SimSensor Board connected", bench.Text("logTextBox"));
 
                 bench.Click("btnConnect_Click");
-                Assert.True(bench.Until(() => bench.Text("lblSimSensorBoardConnected") == "not connected"));
+                Assert.True(bench.Until(() => bench.Text("logTextBox").Contains("SimSensor Board disconnected")));
+                Assert.Equal("not connected", bench.Text("lblSimSensorBoardConnected"));
                 Assert.Equal("Connect", bench.Text("btnConnect"));
-                Assert.Contains("SimSensor Board disconnected", bench.Text("logTextBox"));
             }
         }
 
@@ -183,12 +183,14 @@ namespace SeltaLix.Tests
                 Assert.Equal(470, bench.Board.Sensor.Resistor);
                 Assert.Equal(39800, bench.Board.Frequency);
                 Assert.Equal("BLACK channel", bench.Text("tbDetection"));
-                Assert.Equal("23.5", bench.Text("tbMeasuredTemperature"));
+                Assert.True(bench.Until(() => bench.Text("tbMeasuredTemperature") == "23.5"));
                 Assert.Equal("Stop", bench.Text("btnStartEmulation"));
 
                 bench.Click("btnStartEmulation_Click");
-                Assert.True(bench.Until(() => bench.Board.Source == 0 && bench.Board.Sensor.Name == "" && bench.Text("btnStartEmulation") == "Start"));
-                Assert.Contains("ParaDish2 sensor emulation stopped.", bench.Text("logTextBox"));
+                Assert.True(bench.Until(() => bench.Text("logTextBox").Contains("ParaDish2 sensor emulation stopped.")));
+                Assert.Equal(0, bench.Board.Source);
+                Assert.Equal("", bench.Board.Sensor.Name);
+                Assert.Equal("Start", bench.Text("btnStartEmulation"));
             }
         }
 
@@ -256,7 +258,7 @@ namespace SeltaLix.Tests
 
                 // The link's own messages reach the pane through the same delegate.
                 bench.Connect();
-                Assert.Contains("Port /dev/ttyUSB167 opened", log.Text);
+                Assert.True(bench.Until(() => log.Text.Contains("Port /dev/ttyUSB167 opened")));
             }
         }
 
