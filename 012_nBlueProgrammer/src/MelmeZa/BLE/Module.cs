@@ -20,7 +20,7 @@ namespace MelmeZa.BLE
         private AutoResetEvent autoEvent;
         private BackgroundWorker commandModeThread;
         private BackgroundWorker eventHandlerThread;
-        private SerialPort serialPort;
+        private SerialKit.NetSerialPort serialPort;
         private string lastCommand;
         private Queue<string> responseQueue;
 
@@ -130,7 +130,7 @@ namespace MelmeZa.BLE
             this.eventHandlerThread = new BackgroundWorker();
             this.eventHandlerThread.WorkerSupportsCancellation = true;
             this.eventHandlerThread.DoWork += new DoWorkEventHandler(this.eventHandlerThread_DoWork);
-            this.serialPort = new SerialPort();
+            this.serialPort = new SerialKit.NetSerialPort();
             this.serialPort.PortName = portName;
             // 0x1c200 is 115200 baud. The read buffer is 0x800 (2048 bytes) and the write buffer
             // is 0x3e8 (1000 bytes).
@@ -1473,9 +1473,9 @@ namespace MelmeZa.BLE
             {
                 return true;
             }
-            // The reader thread is released after OK, and state stays CommandMode until a BRSP
-            // event reports otherwise.
-            this.BrspState = BrspState.CommandMode;
+            // The reader thread is released after OK, and state stays None until a BRSP event
+            // reports the answer.
+            this.BrspState = BrspState.None;
             if (this.SendCommand("ATMRC"))
             {
                 this.autoEvent.Set();
@@ -1496,7 +1496,7 @@ namespace MelmeZa.BLE
             {
                 return true;
             }
-            this.BrspState = BrspState.CommandMode;
+            this.BrspState = BrspState.None;
             if (this.SendCommand("ATMFU"))
             {
                 return true;
