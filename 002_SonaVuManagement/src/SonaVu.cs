@@ -23,7 +23,7 @@ namespace SonaVuManagement
         private string m_fullSerialNumber;
         private string m_prefixSerialNumber;
         private string m_serialNumber;
-        private int m_extranetSerialNumber;
+        private long m_extranetSerialNumber;
         private string m_modelName;
         private string m_boardNumber;
         private string m_boardRevision;
@@ -82,7 +82,7 @@ namespace SonaVuManagement
             set => m_serialNumber = value;
         }
 
-        public int ExtranetSerialNumber
+        public long ExtranetSerialNumber
         {
             get => m_extranetSerialNumber;
             set => m_extranetSerialNumber = value;
@@ -250,7 +250,7 @@ namespace SonaVuManagement
                     throw new Exception("Invalid calibration report file name: " + pdfFileName);
                 }
                 
-                string URL_CALIB = "http://" + "ftp.vendor.example/pub/Products/SonaVu/SonaVu/Calibration/";
+                string URL_CALIB = "http://" + Properties.SonaVuManagement.Default.SonaVu_CalibrationServer + "/pub/Products/SonaVu/SonaVu/Calibration/";
                 string urlPDF = URL_CALIB + pdfFileName;
                 using (HttpClient client = new HttpClient())
                 {
@@ -366,16 +366,17 @@ namespace SonaVuManagement
             return serialNumberPrefix;
         }
 
-        private int GetExtranetSerialNumber()
+        private long GetExtranetSerialNumber()
         {
             string extranetSerialNumber = PrefixSerialNumber + SerialNumber;
             return ParseFullSerialNumberToInt(extranetSerialNumber);
         }
 
-        private int ParseFullSerialNumberToInt(string fullSerialNumber)
+        private long ParseFullSerialNumberToInt(string fullSerialNumber)
         {
             fullSerialNumber = fullSerialNumber.Replace("SV","").Replace("-", "");
-            return Convert.ToInt32(fullSerialNumber);
+            // "SVyy-" and 8 digits make 10 digits: from yy = 22 on they pass int.MaxValue.
+            return Convert.ToInt64(fullSerialNumber);
         }
 
         public int ParseFirmwareVersionToInt()

@@ -13,6 +13,7 @@ using GARRALIA.SharedClasses.Enums;
 using GARRALIA.SharedClasses.Helpers;
 using SharedFormsClasses.Controls;
 using SingletonLogger;
+using Logger = SingletonLogger.Logger;
 using SonaVuManagement.Properties;
 using WebserviceInterface;
 

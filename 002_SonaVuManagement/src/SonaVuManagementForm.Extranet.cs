@@ -54,7 +54,7 @@ namespace SonaVuManagement
                 _updateRequest.forceUpdate                  = false;
                 _updateRequest.requestingSoftwareInfo.softwareCode = m_appSoftwareCode;
                 _updateRequest.requestingSoftwareInfo.versionNo    = m_CurrentSoftwareVersionNo;
-                _updateRequest.updatingSoftwareInfo.softwareCode   = SoftwareCode.SDTSonaVuApp;
+                _updateRequest.updatingSoftwareInfo.softwareCode   = GARRALIA.SharedClasses.Enums.SoftwareCode.SDTSonaVuApp;
                 _updateRequest.updatingSoftwareInfo.versionNo      = 5;
 
                 if (_deviceInfo != null)
@@ -134,7 +134,7 @@ namespace SonaVuManagement
 
                     // Extranet info
                     tbExtranetEqNo.Text = m_deviceInfoExtranet.p_EquipmentNr.ToString();
-                    tbExtranetDeviceType.Text = SDT.SharedClasses.Enums.DeviceTypeInfo.GetDeviceTypeName(m_deviceInfoExtranet.p_DeviceType);
+                    tbExtranetDeviceType.Text = GARRALIA.SharedClasses.Enums.DeviceTypeInfo.GetDeviceTypeName(m_deviceInfoExtranet.p_DeviceType);
                     tbExtranetDeviceCalibDate.Text = m_deviceInfoExtranet.p_CalibratedOn.ToString("yyyy-MM-dd");
 
                     // A date of 0001-01-01 (DateTime.MinValue) means no calibration date is
@@ -159,10 +159,10 @@ namespace SonaVuManagement
                     tbExtranetAssignedCompanyID.Text = m_deviceInfoExtranet.p_ExtranetAssignedCompanyId.ToString();
                     tbExtranetDealerPoNo.Text = m_deviceInfoExtranet.p_PoNo;
                     // An SDT order number of 0 means none, and it is shown as "-".
-                    if (m_deviceInfoExtranet.p_SDTPoNo != 0)
-                        tbExtranetSDTOrderNo.Text = m_deviceInfoExtranet.p_SDTPoNo.ToString();
+                    if (m_deviceInfoExtranet.p_GARRALIAPoNo != 0)
+                        tbExtranetGARRALIAOrderNo.Text = m_deviceInfoExtranet.p_GARRALIAPoNo.ToString();
                     else
-                        tbExtranetSDTOrderNo.Text = "-";
+                        tbExtranetGARRALIAOrderNo.Text = "-";
                     cbExtranetDemo.Checked = m_deviceInfoExtranet.p_Demo;
                     tbExtranetFirmware.Text = m_deviceInfoExtranet.p_FirmwareVersionNo.ToString();
                     tbExtranetDeviceComment.Text = m_deviceInfoExtranet.p_EquipmentComment;
@@ -209,7 +209,7 @@ namespace SonaVuManagement
                 {
 
                     // lifetime warranty icon
-                    DetermineLifetimeWarrantyStatus(m_deviceInfoExtranet.p_LifeTimeWarrantyStatus);
+                    DetermineLifetimeWarrantyStatus((LifetimeWarrantyStatus)m_deviceInfoExtranet.p_LifeTimeWarrantyStatus);
 
                     // calibration due date icon
                     if (!CalibrationEndDateExpired(m_deviceInfoExtranet.p_CalibrationDueDate))
@@ -352,15 +352,16 @@ namespace SonaVuManagement
 
                 Pcb                     p = new Pcb();
                 SDTDeviceInfo           device = new SDTDeviceInfo();
-                int                     eqNo, sdtOrderNo, assCompanyId;
+                long                    eqNo;
+                int                     sdtOrderNo, assCompanyId;
                 string                  poNo;
                 WebserviceInterface.ExtranetProxy proxy;
                 WebserviceInterface.Helpers.Result r;
 
                 // Get the values from the form
                 p.m_comment = tbPcbComment.Text;
-                int.TryParse(tbEqNo.Text.Trim(), out eqNo);
-                p.m_pcbNr = eqNo;
+                long.TryParse(tbEqNo.Text.Trim(), out eqNo);
+                p.m_pcbNr = eqNo <= int.MaxValue ? (int)eqNo : 0;   // past int: the Extranet numbers the PCB
                 // The PCB serial id and PCB number are both taken from the parsed equipment
                 // number, so leading zeros are lost; for example "012345" passes the 6-character
                 // check below but is stored as serial id "12345".
@@ -372,7 +373,7 @@ namespace SonaVuManagement
                 int.TryParse(tbBatchYear.Text.Trim(), out p.m_batchYear);
                 int.TryParse(tbBatchMonth.Text.Trim(), out p.m_batchMonth);
                 int.TryParse(tbBatchNo.Text.Trim(), out p.m_batchNr);
-                int.TryParse(tbSDTOrderNo.Text.Trim(), out sdtOrderNo);
+                int.TryParse(tbGARRALIAOrderNo.Text.Trim(), out sdtOrderNo);
                 int.TryParse(tbAssignedCompanyID.Text.Trim(), out assCompanyId);
 
                 poNo = tbDealerPoNo.Text.Trim();
@@ -413,9 +414,9 @@ namespace SonaVuManagement
                     }
                     // The SDT order number is optional. It is only checked when something was
                     // entered, and then the mask must be complete and the value positive.
-                    if (tbSDTOrderNo.Text != string.Empty)
+                    if (tbGARRALIAOrderNo.Text != string.Empty)
                     {
-                        if (!tbSDTOrderNo.MaskCompleted || sdtOrderNo <= 0)
+                        if (!tbGARRALIAOrderNo.MaskCompleted || sdtOrderNo <= 0)
                         {
                             errorMsg += "Veltrona order number! ";
                             m_inputFieldIsOk = false;
@@ -593,7 +594,7 @@ namespace SonaVuManagement
                 tbExtranetDeviceCalibDate.Text = "-";
                 tbExtranetAssignedCompanyID.Text = "-";
                 tbExtranetDealerPoNo.Text = "-";
-                tbExtranetSDTOrderNo.Text = "-";
+                tbExtranetGARRALIAOrderNo.Text = "-";
                 tbExtranetFirmware.Text = "-";
                 ShowLinkExtranetDeviceInfo(false);
             }

@@ -82,9 +82,9 @@ namespace SonaVuManagement
                     // The same extranet serial number is used as PCB serial id, PCB number and
                     // equipment number.
                     m_deviceInfo.p_PcbSerialId = m_sonavu.ExtranetSerialNumber.ToString();
-                    m_deviceInfo.p_PcbNr = m_sonavu.ExtranetSerialNumber;
+                    m_deviceInfo.p_PcbNr = m_sonavu.ExtranetSerialNumber <= int.MaxValue ? (int)m_sonavu.ExtranetSerialNumber : 0;   // past int: the Extranet numbers the PCB
                     m_deviceInfo.p_EquipmentNr = m_sonavu.ExtranetSerialNumber;
-                    m_deviceInfo.p_DeviceType = Enums.DeviceType.SonaVu;
+                    m_deviceInfo.p_DeviceType = GARRALIA.SharedClasses.Enums.DeviceType.SonaVu;
                     m_deviceInfo.p_EquipmentComment = m_sonavu.SonaVuSystemInfo();
                     // The firmware version is kept as an int so CheckFirmwareUpdate can compare it
                     // with the extranet value.
@@ -307,7 +307,7 @@ namespace SonaVuManagement
         {
             // Direct casts need the stored settings to have exactly these types; the company id
             // goes through Convert because it is saved as a short.
-            m_tmpInputEqNo = (int)Properties.SonaVuManagement.Default["Input_EqNo"];
+            m_tmpInputEqNo = (long)Properties.SonaVuManagement.Default["Input_EqNo"];
 
             m_tmpInputAssignCompanyId = System.Convert.ToInt32(Properties.SonaVuManagement.Default["Input_AssignedCompanyID"]);
 
@@ -330,7 +330,7 @@ namespace SonaVuManagement
             // settings are saved.
             if (tbEqNo.Text != string.Empty)
             {
-                Properties.SonaVuManagement.Default.Input_EqNo = System.Convert.ToInt32(tbEqNo.Text);
+                Properties.SonaVuManagement.Default.Input_EqNo = System.Convert.ToInt64(tbEqNo.Text);
             }
             else
             {
