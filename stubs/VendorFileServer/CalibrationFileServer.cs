@@ -3,7 +3,7 @@
 // serves, for each device it knows (full serial, serial, calibration date), the calibration
 // report "VGL_<serial>_report.json" ([{"date": ...}]) and the certificate
 // "Test Report <full_serial> Certificate.pdf", both made from that device's record; anything
-// else is 404.
+// else is 404. Other products: CalibrationFileServer.<Product>.cs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,7 +13,7 @@ using System.Threading;
 
 namespace VendorFileServer
 {
-    public class CalibrationFileServer : IDisposable
+    public partial class CalibrationFileServer : IDisposable
     {
         private const string BASE = "/pub/Products/VIGILANT/Vigilant/Calibration/";
 
@@ -88,13 +88,24 @@ namespace VendorFileServer
                     }
                 }
             }
+            bool answered = false;
+            AnswerMore(ctx, path, ref answered);   // other products' reports (CalibrationFileServer.<Product>.cs)
+            if (answered) return;
             ctx.Response.StatusCode = 404;
         }
+
+        partial void AnswerMore(HttpListenerContext ctx, string path, ref bool answered);
 
         /// <summary>A one-page PDF naming the device and its calibration date.</summary>
         private static byte[] Certificate(string fullSerial, DateTime date)
         {
             string text = "Calibration certificate - Vigilant " + fullSerial + " - calibrated on " + date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            return Pdf(text);
+        }
+
+        /// <summary>A one-page PDF showing one line of text.</summary>
+        private static byte[] Pdf(string text)
+        {
             string stream = "BT /F1 14 Tf 50 750 Td (" + text + ") Tj ET";
             string[] objects =
             {
