@@ -89,6 +89,9 @@ namespace SonaVuManagement
             EnableButtons(false);
             EnablePanels(false);
             ultraPanelTop.Enabled = true;
+            // The calibration date is shown and written as yyyy-MM-dd (the designer sets the Custom
+            // format without a pattern; Mono's picker parses its Text with that pattern).
+            dtbDeviceCalibDate.CustomFormat = "yyyy-MM-dd";
             dtbDeviceCalibDate.Value = DateTime.Today;
             LogStartupMessage();
             this.ActiveControl = mtbTopPanelEquNo;
