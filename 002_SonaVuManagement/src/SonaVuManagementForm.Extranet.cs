@@ -361,7 +361,7 @@ namespace SonaVuManagement
                 // Get the values from the form
                 p.m_comment = tbPcbComment.Text;
                 long.TryParse(tbEqNo.Text.Trim(), out eqNo);
-                p.m_pcbNr = eqNo <= int.MaxValue ? (int)eqNo : 0;   // past int: the Extranet numbers the PCB
+                p.m_pcbNr = eqNo <= int.MaxValue ? (int)eqNo : 0;   // an int: no PCB number for a serial past int.MaxValue
                 // The PCB serial id and PCB number are both taken from the parsed equipment
                 // number, so leading zeros are lost; for example "012345" passes the 6-character
                 // check below but is stored as serial id "12345".

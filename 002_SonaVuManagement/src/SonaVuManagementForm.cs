@@ -82,7 +82,7 @@ namespace SonaVuManagement
                     // The same extranet serial number is used as PCB serial id, PCB number and
                     // equipment number.
                     m_deviceInfo.p_PcbSerialId = m_sonavu.ExtranetSerialNumber.ToString();
-                    m_deviceInfo.p_PcbNr = m_sonavu.ExtranetSerialNumber <= int.MaxValue ? (int)m_sonavu.ExtranetSerialNumber : 0;   // past int: the Extranet numbers the PCB
+                    m_deviceInfo.p_PcbNr = m_sonavu.ExtranetSerialNumber <= int.MaxValue ? (int)m_sonavu.ExtranetSerialNumber : 0;   // an int: no PCB number for a serial past int.MaxValue
                     m_deviceInfo.p_EquipmentNr = m_sonavu.ExtranetSerialNumber;
                     m_deviceInfo.p_DeviceType = GARRALIA.SharedClasses.Enums.DeviceType.SonaVu;
                     m_deviceInfo.p_EquipmentComment = m_sonavu.SonaVuSystemInfo();

@@ -253,6 +253,8 @@ namespace SonaVuManagement.Tests
             Connect("22150042");
             Assert.Equal("2222150042", Text("tbEqNo"));
             Assert.Equal("2222150042", Text("tbPcbSerialId"));
+            Save();
+            Assert.Equal("2222150042", (string)Data("devices").Elements().Single().Attribute("equipment_no"));
         }
 
         [Fact]
