@@ -4,7 +4,7 @@ namespace GARRALIA.SharedClasses
     /// Calibration compensation stored in a GARRALIA270: offset and gain correction per
     /// amplification step, and the virtual ground potentiometers.
     /// </summary>
-    public class CompensationInfo
+    public partial class CompensationInfo
     {
         public float[] p_Offset { get; set; }
         public float[] p_Gain { get; set; }

@@ -10,6 +10,7 @@ using ObmeRex.Internet;
 
 namespace ObmeRex.Business
 {
+    using SinuTestCommunication = global::SinuTestCommunication.SinuTestCommunicationClass;
     public class AmplifierCalibration
     {
         #region enum results

@@ -3,6 +3,8 @@ namespace ObmeRex.Business
     using System;
     using System.Threading;
     using AldeRen;
+    using SinuTestCommunication = global::SinuTestCommunication.SinuTestCommunicationClass;
+    using CompensationInfo = GARRALIA.SharedClasses.CompensationInfo;
     using SDT.SharedClasses;
     using internalSDT270 = CyriRia.SDT270SocketControl.ObmeRexCommunication.SDT270Communication;
     using CyriRia.SDT270SocketControl.ObmeRexCommunication;
@@ -161,12 +163,12 @@ namespace ObmeRex.Business
             // Only channels 2 and 3 get a signal; any other channel is swept with no source set.
             if (channel == 2)
             {
-                m_sinutest.SetupSDT270Signal(AldeRen.SinuTestCommunication.Channel.Channel2, signal);
+                m_sinutest.SetupSDT270Signal(SinuTestCommunication.Channel.Channel2, signal);
             }
 
             if (channel == 3)
             {
-                m_sinutest.SetupSDT270Signal(AldeRen.SinuTestCommunication.Channel.Channel3, signal);
+                m_sinutest.SetupSDT270Signal(SinuTestCommunication.Channel.Channel3, signal);
             }
 
             for (int i = 0; i < 10; i++)

@@ -6,6 +6,8 @@ using static ObmeRex.Business.VirtualGroundCalibration;
 
 namespace ObmeRex.Business
 {
+    using SinuTestCommunication = global::SinuTestCommunication.SinuTestCommunicationClass;
+    using SDT270Communication = CyriRia.GARRALIA270SocketControl.ObmeRexCommunication.GARRALIA270Communication;
     public delegate void DelegateThreadFinished(string msg, Int32 code);
     public delegate void DelegateUpdateStatus(object obj);
 
@@ -225,7 +227,7 @@ namespace ObmeRex.Business
                     // stored result.
                     Thread.Sleep(3000);
 
-                    m_sdt270.RMSRead(m_currentAmp, out rms);
+                    m_sdt270.RMSRead(m_currentAmp, ref rms);
 
                     m_vgndCompensation.pot1 = pot1;
                     m_vgndCompensation.pot2 = pot2;
@@ -375,7 +377,7 @@ namespace ObmeRex.Business
                 Thread.Sleep(m_PotChangeTime);
 
                 /* reading rms */
-                m_sdt270.RMSRead(m_currentAmp, out rms);
+                m_sdt270.RMSRead(m_currentAmp, ref rms);
 
                 searchResultArray[searchResultArrayLast, 0] = internalSearchedIndex;
                 searchResultArray[searchResultArrayLast++, 1] = rms;
@@ -454,7 +456,7 @@ namespace ObmeRex.Business
 
 
             /* reading rms */
-            m_sdt270.RMSRead(m_currentAmp, out rms);
+            m_sdt270.RMSRead(m_currentAmp, ref rms);
 
             searchResultArray[searchResultArrayLast, 0] = rangeTop;
             searchResultArray[searchResultArrayLast++, 1] = rms;

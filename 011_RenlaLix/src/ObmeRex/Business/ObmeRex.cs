@@ -5,6 +5,8 @@ using System.Data;
 using System.Diagnostics;
 using System.Threading;
 using GARRALIA.SharedClasses;
+using MeasuringDevice = SDT.SharedClasses.MeasuringDevice;
+using MeasuringDeviceType = SDT.SharedClasses.MeasuringDeviceType;
 using CyriRia.GARRALIA270SocketControl.Entity;
 using CyriRia.GARRALIA270SocketControl.ObmeRexCommunication;
 using AldeRen;
@@ -15,6 +17,8 @@ using Result = WebserviceInterface.Helpers.Result;
 
 namespace ObmeRex.Business
 {
+    using SinuTestCommunication = global::SinuTestCommunication.SinuTestCommunicationClass;
+    using DelegateMeasurementUpdateStatus = CyriRia.GARRALIA270SocketControl.DelegateMeasurementUpdateStatus;
     /// <summary>
     /// A complete controller for calibrating an GARRALIA270 device. 
     /// A sinutest is used for performing the calibration.
@@ -82,6 +86,9 @@ namespace ObmeRex.Business
         #endregion
 
         #region ADC Channel constants
+
+        /// <summary>The sensor inputs that have a resistor channel (sensor numbers as SetupDevice takes them).</summary>
+        public enum Sensor { Sensor2 = 2, Sensor3 = 3 }
 
         public enum DCADCChannel
         {

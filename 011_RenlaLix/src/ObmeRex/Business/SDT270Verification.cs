@@ -8,6 +8,7 @@ using System.Collections.Generic;
 
 namespace ObmeRex.Business
 {
+    using SinuTestCommunication = global::SinuTestCommunication.SinuTestCommunicationClass;
     /// <summary>
     /// Owns the generator and device connections and runs the amplifier verification either on a
     /// worker thread or on the calling thread.
@@ -70,7 +71,7 @@ namespace ObmeRex.Business
         {
             try
             {
-                m_sinutest.UpdateDCOutSignal(0.0f, AldeRen.SinuTestCommunication.DCOutChannel.Off);
+                m_sinutest.UpdateDCOutSignal(0.0f, SinuTestCommunication.DCOutChannel.Off);
 
                 Log("Trying to connect to sinutest device on port " + m_SinutestPort);
                 m_sinutest.ReadDeviceInformation(ref m_sinutestDeviceInfo);
@@ -338,7 +339,7 @@ namespace ObmeRex.Business
         public string m_SDT270ipaddr;
         public string m_SinutestPort;
 
-        AldeRen.SinuTestCommunication m_sinutest;        
+        SinuTestCommunication m_sinutest;        
         SDT270Communication m_sdt270;
 
         private SDTDeviceInfo m_sdt270DeviceInfo;

@@ -3,6 +3,7 @@ using System.Xml;
 
 using SingletonLogger.Logger;
 using RenlaLix.DAL;
+using RenlaLix.Persistency.Model;
 
 namespace ObmeRex.XML
 {

@@ -11,14 +11,14 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
     /// Front end for one device address. It routes calls to an analog and a digital message
     /// transfer and runs remote shell commands for process control and the clock.
     /// </summary>
-    public class GARRALIA270Communication
+    public partial class GARRALIA270Communication
     {
         /// <summary>
         /// The field starts as Unknown until the device is read.
         /// </summary>
         public enum AnalogModeState : int {On, Off ,Unknown};
 
-        public enum Filter : int { LP_2k3HzFilter=1, BP_38k40kFilter=2, NoFilter=3}
+        public enum Filter : int { LP_2k3HzFilter=1, BP_38k40kFilter=2, NoFilter=3, IIR=LP_2k3HzFilter, US=BP_38k40kFilter, Standard=BP_38k40kFilter, AUDIO=LP_2k3HzFilter, ENABLED=LP_2k3HzFilter}
 
         public enum Sensor : int {Internal = 1, Black= 2, Red = 3}
 
