@@ -146,9 +146,12 @@ namespace ObmeRex.Business
             // Fixed device address on the bus. It is used only by OpenSinuTestConnection(bool),
             // not by OpenDevices.
             m_SinutestDeviceAddress = 170;
-            // The sinutest port comes from the caller, but the IP argument is ignored and the
-            // device address is always fixed here.
+            // The sinutest port comes from the caller, but the IP argument is ignored: the
+            // device address is fixed here, unless deviceConnection.xml (GARRALIA270IP) names one.
             m_GARRALIA270ipaddr = "192.168.200.1";
+            string configuredIp = null;
+            if (new global::ObmeRex.XML.XMLDeviceConnection().LoadGARRALIA270IP(ref configuredIp) && !String.IsNullOrEmpty(configuredIp))
+                m_GARRALIA270ipaddr = configuredIp;
 
             m_sinutest = new SinuTestCommunication();
             m_sinutestDeviceInfo = new MeasuringDevice(MeasuringDeviceType.SinuTest);

@@ -226,19 +226,30 @@ namespace RenlaLix.DAL
             }
         }
 
+        /// <summary>
+        /// Dumps the database into filename: mysqldump is a program, run with the connection's
+        /// host and user, its output written to the file.
+        /// </summary>
         public void BackupDatabase(string filename)
         {
-            string cmd = String.Format(@"mysqldump -u root -p {1} > {0}",  
-                m_DatabaseName, 
-                m_Connection);
-            MySqlCommand command = new MySqlCommand(cmd, m_Connection);
-            if (m_Connection.State == ConnectionState.Closed)
-                m_Connection.Open();
-            else
-                SingletonLogger.Logger.Log.Instance.LogMsg("BackupDatabase: database connection was still open! (GetDataTable " + cmd + ")", SingletonLogger.Logger.Log.Level.Warn);
-
-            command.ExecuteNonQuery();
-            m_Connection.Close();
+            MySqlConnectionStringBuilder cs = new MySqlConnectionStringBuilder(m_Connection.ConnectionString);
+            string cmd = String.Format(@"-h {0} -u {1} --password={2} {3}",
+                cs.Server,
+                cs.UserID,
+                cs.Password,
+                m_DatabaseName);
+            System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("mysqldump", cmd);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            using (System.Diagnostics.Process dump = System.Diagnostics.Process.Start(psi))
+            {
+                File.WriteAllText(filename, dump.StandardOutput.ReadToEnd());
+                string error = dump.StandardError.ReadToEnd();
+                dump.WaitForExit();
+                if (dump.ExitCode != 0)
+                    throw new Exception("BackupDatabase: mysqldump failed: " + error);
+            }
         }
 
     }

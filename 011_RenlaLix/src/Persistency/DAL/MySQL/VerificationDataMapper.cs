@@ -22,9 +22,9 @@ namespace Persistency.DAL.MySQL
         private const string USERNAME = "db_user";
 
 		/// <summary>
-		/// Connection settings are the constants above, not the XML configuration file.
+		/// Connection settings come from the XML configuration file (AppConfig.xml).
 		/// </summary>
-		public VerificationDataMapper() : base(SERVERHOST, USERNAME, DATABASE, PASSWORD){}
+		public VerificationDataMapper() : base(){}
 
         public override List<object> Get()
         {
@@ -91,9 +91,8 @@ namespace Persistency.DAL.MySQL
                 query = string.Format(" insert into {0} (sessionId, inputTypeId, inputChannel, inputLevel, inputFreqDown, inputFreqTop, temperature, output0dB, output10dB, output20dB, output30dB, output40dB, output50dB, output60dB, output70dB, output80dB, output90dB, active, datetime) ", m_tableName);
                 string queryVal = string.Format(" values ({0},{1},{2},{3},{4},{5},{6}", vd.m_sessionId, vd.m_type, vd.m_inputChannel, vd.m_inputLevel, vd.m_inputFreqDown, vd.m_inputFreqTop, vd.m_temperature);
                 queryVal += string.Format(",{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}", vd.m_output0dB, vd.m_output10dB, vd.m_output20dB, vd.m_output30dB, vd.m_output40dB, vd.m_output50dB, vd.m_output60dB, vd.m_output70dB, vd.m_output80dB, vd.m_output90dB);
-                // A bool formats as True or False, which MySQL reads as 1 or 0. The "hh" pattern
-                // gives a 12-hour clock with no AM/PM marker, so 14:05 is stored as 02:05.
-                queryVal += string.Format(",{0},'{1}');", vd.m_active, vd.m_timestamp.ToString("yyyy-MM-dd hh:mm:ss"));
+                // A bool formats as True or False, which MySQL reads as 1 or 0.
+                queryVal += string.Format(",{0},'{1}');", vd.m_active, vd.m_timestamp.ToString("yyyy-MM-dd HH:mm:ss"));
 
                 query += queryVal;
 

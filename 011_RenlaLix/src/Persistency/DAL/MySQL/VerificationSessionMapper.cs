@@ -19,7 +19,7 @@ namespace Persistency.DAL.MySQL
         private const string SERVERHOST = "db.example";
         private const string USERNAME = "db_user";
 
-		public VerificationSessionMapper() : base(SERVERHOST, USERNAME, DATABASE, PASSWORD){}
+		public VerificationSessionMapper() : base(){}
 
         /// <summary>
         /// Reads every session row; the casts need the columns to come back as int, float and
@@ -112,9 +112,7 @@ namespace Persistency.DAL.MySQL
             {
                 query = string.Format(" insert into {0} (equipmentNr, pcbNr, pcbId, statusId, temperature, batchNr, batchMonth, batchYear, uptime, nrMeasurements, bootup, datetime, lastCalibration, nextCalibration, active, sinutestId, operatorId) ", m_tableName);
                 query += string.Format(" values ({0},{1},{2},{3},{4},{5},{6},{7},{8},{9}", vs.p_equipmentNr, vs.p_pcbNr, vs.p_pcbId, vs.p_statusId, vs.p_temperature, vs.p_batchNr, vs.p_batchMonth, vs.p_batchYear, vs.p_uptime, vs.p_nrNeasurements);
-                // All three timestamps use a 12-hour "hh" format without AM/PM, so afternoon times
-                // are stored as morning times.
-                query += string.Format(",{0},'{1}','{2}','{3}',{4},{5},{6});", vs.p_bootup, vs.p_timestamp.ToString("yyyy-MM-dd hh:mm:ss"), vs.p_lastCalibration.ToString("yyyy-MM-dd hh:mm:ss"), vs.p_nextCalibration.ToString("yyyy-MM-dd hh:mm:ss"), vs.p_active, vs.p_sinutestId, vs.p_operatorId);
+                query += string.Format(",{0},'{1}','{2}','{3}',{4},{5},{6});", vs.p_bootup, vs.p_timestamp.ToString("yyyy-MM-dd HH:mm:ss"), vs.p_lastCalibration.ToString("yyyy-MM-dd HH:mm:ss"), vs.p_nextCalibration.ToString("yyyy-MM-dd HH:mm:ss"), vs.p_active, vs.p_sinutestId, vs.p_operatorId);
 
                 ExecuteNonQuery(query);
             }
@@ -177,9 +175,9 @@ namespace Persistency.DAL.MySQL
             string query = null;
             try
             {
-                // Timestamps are matched exactly, to the second, using the same 12-hour text
-                // format as Set.
-                query = string.Format("SELECT * FROM {0} WHERE datetime='{1}';", m_tableName, dt.ToString("yyyy-MM-dd hh:mm:ss"));
+                // Timestamps are matched exactly, to the second, using the same text format as
+                // Set.
+                query = string.Format("SELECT * FROM {0} WHERE datetime='{1}';", m_tableName, dt.ToString("yyyy-MM-dd HH:mm:ss"));
 
                 MySql.Data.MySqlClient.MySqlDataReader dataReader = GetSQLReader(query);
                 while (dataReader.Read())

@@ -11,8 +11,8 @@ using RenlaLix.Persistency.Model;
 namespace RenlaLix.Persistency.DAL
 {
     /// <summary>
-    /// MySQL layer; its mapper table is built empty here, so every lookup through it throws the
-    /// unhandled-type exception.
+    /// MySQL layer; its mapper table holds the mappers of the verification sessions and their
+    /// data, by class name.
     /// </summary>
     internal class MySQLPersistenceLayer : AbstractPersistenceLayer
     {
@@ -21,6 +21,8 @@ namespace RenlaLix.Persistency.DAL
         public override Hashtable GetMappers()
         {
             Hashtable mappers = new Hashtable();
+            mappers.Add(VerificationSession.ClassName, new global::Persistency.DAL.MySQL.VerificationSessionMapper());
+            mappers.Add(VerificationData.ClassName, new global::Persistency.DAL.MySQL.VerificationDataMapper());
 
             return mappers;
         }

@@ -30,9 +30,6 @@ namespace RenlaLix.Persistency.Model
         /// Set overwrites this with true before inserting.
         /// </summary>
         public bool m_active;
-        /// <summary>
-        /// Stored with a 12-hour "hh" format and no AM/PM, so the afternoon hour is lost.
-        /// </summary>
         public System.DateTime m_timestamp;
 
         public static string ClassName
