@@ -267,19 +267,23 @@ namespace RenlaLix.DAL
         //     The filename.
         public void BackupDatabase(string filename)
         {
-            string command = String.Format("mysqldump -u root -p {1} > {0}", this.m_DatabaseName, this.m_Connection);
+            MySqlConnectionStringBuilder cs = new MySqlConnectionStringBuilder(this.m_Connection.ConnectionString);
+            string command = String.Format("-h {0} -u {1} --password={2} {3}", cs.Server, cs.UserID, cs.Password, this.m_DatabaseName);
 
-            MySqlCommand cmd = new MySqlCommand(command, this.m_Connection);
-            if (this.m_Connection.State == ConnectionState.Closed)
+            // mysqldump is a program, not SQL: it is run with the connection's host and user, its
+            // output written to filename.
+            System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("mysqldump", command);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            using (System.Diagnostics.Process dump = System.Diagnostics.Process.Start(psi))
             {
-                this.m_Connection.Open();
+                File.WriteAllText(filename, dump.StandardOutput.ReadToEnd());
+                string error = dump.StandardError.ReadToEnd();
+                dump.WaitForExit();
+                if (dump.ExitCode != 0)
+                    throw new Exception("BackupDatabase: mysqldump failed: " + error);
             }
-            else
-            {
-                SingletonLogger.Logger.Log.Instance.LogMsg("BackupDatabase: database connection was still open! (GetDataTable " + command + ")", SingletonLogger.Logger.Log.Level.Fatal);
-            }
-            cmd.ExecuteNonQuery();
-            this.m_Connection.Close();
         }
     }
 }
