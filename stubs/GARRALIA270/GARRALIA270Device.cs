@@ -163,8 +163,8 @@ namespace GARRALIA270Stub
             {
                 // analog channel
                 case AnalogMessages.SENSOR_SETUP:
-                    int mux = r.ReadByte(), gain = r.ReadByte(), mixer = r.ReadInt32(), bypass = r.ReadByte(), filter = r.ReadByte();
-                    if (mux > 3 || gain > 90 || gain % 10 != 0 || filter < 1 || filter > 3)
+                    int mux = r.ReadByte(), gain = r.ReadInt16(), mixer = r.ReadInt32(), bypass = r.ReadByte(), filter = r.ReadByte();
+                    if (mux > 3 || GainDb(gain) < 0 || filter < 1 || filter > 3)
                         return Ack(id, 1);
                     Mux = mux; Gain = gain; Mixer = mixer; Bypass = bypass; Filter = filter;
                     return Ack(id, 0);
@@ -265,7 +265,7 @@ namespace GARRALIA270Stub
         /// </summary>
         public float MeasuredRms()
         {
-            double amp = Math.Pow(10d, Gain / 20d);
+            double amp = Math.Pow(10d, GainDb(Gain) / 20d);
             return (float)(InputRms[Mux] * amp + Math.Abs(Pot2 - BalancedPot2) * 1e-6);
         }
 

@@ -26,7 +26,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
             Create(SENSOR_SETUP, ref buffer, out length, w =>
             {
                 w.Write((byte)ssd.p_mux);
-                w.Write((byte)ssd.p_amplification);
+                w.Write((short)ssd.p_amplification); // 16 bits: the stage codes (101, 3001) exceed a byte
                 w.Write(ssd.p_mixer);
                 w.Write((byte)ssd.p_bypass);
                 w.Write((byte)ssd.p_filter);
