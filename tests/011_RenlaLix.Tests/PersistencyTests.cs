@@ -31,5 +31,38 @@ namespace RenlaLix.Tests
             Assert.True(back.p_active);
             Assert.Contains(PersistenceFacade.GetInstance.Get(VerificationSession.ClassName), o => ((VerificationSession)o).p_id == back.p_id);
         }
+    
+        [Fact]
+        public void Facade_UnregisteredClassRefused()
+        {
+            Exception e = Assert.Throws<Exception>(() => PersistenceFacade.GetInstance.Set("text"));
+            Assert.Equal("Unhandled class type (String) in DAL.", e.Message);
+        }
+
+        [Fact]
+        public void DataMapper_StoresMeasurementRow()
+        {
+            DateTime at = new DateTime(2026, 5, 6, 17, 0, 1);
+            PersistenceFacade.GetInstance.Set(new VerificationData { m_sessionId = 9001, m_type = 1, m_inputChannel = 3, m_inputLevel = 40, m_output90dB = 12.5f, m_timestamp = at });
+            DataRow row = new MySQLDAL().GetDataTable("SELECT * FROM calibrationData WHERE sessionId = 9001 ORDER BY id DESC").Rows[0];
+            Assert.Equal(3, Convert.ToInt32(row["inputChannel"]));
+            Assert.Equal(12.5f, Convert.ToSingle(row["output90dB"]));
+            Assert.Equal(1, Convert.ToInt32(row["active"]));
+            Assert.Equal(at, Convert.ToDateTime(row["datetime"]));
+        }
+
+        [Fact]
+        public void KeyDAL_BackupDumpsDatabaseIntoFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "renlalix-backup.sql");
+            new RenlaLix.DAL.KeyDAL(Hosts.IP, "renlalix", "renlalix", "renlalix").BackupDatabase(file);
+            Assert.Contains("CREATE TABLE `verificationSession`", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void KeyDAL_WrongPasswordRefused()
+        {
+            Assert.ThrowsAny<Exception>(() => new RenlaLix.DAL.KeyDAL(Hosts.IP, "renlalix", "renlalix", "wrong").CheckDBConnection());
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace RenlaLix.Tests
 
         private Calibration Connect()
         {
-            Calibration c = new Calibration(h.Kit.ProgramPort, "192.168.200.1", new GARRALIADeviceInfo());
+            Calibration c = new Calibration(h.Kit.ProgramPort, "192.168.200.1", new GARRALIADeviceInfo { p_PcbId = 0 });
             c.p_ExtranetUsername = "operator";
             c.p_ExtranetPassword = "operator123";
             c.p_AppName = "ObmeRex";
@@ -44,13 +44,24 @@ namespace RenlaLix.Tests
             return c;
         }
 
-        private static int Wait(Calibration c, Action start)
+        private static string Wait(Calibration c, Action start)
         {
-            int result = 0;
+            string result = null;
             ManualResetEvent done = new ManualResetEvent(false);
-            c.p_DelegateThreadFinished = (msg, code) => { result = code; done.Set(); };
+            c.p_DelegateThreadFinished = (msg, code) => { result = code + " " + msg; done.Set(); };
             start();
             Assert.True(done.WaitOne(120000), "no finish report");
+            return result;
+        }
+
+        /// <summary>Waits for the status report that starts with the text.</summary>
+        private static VirtualGroundStatus WaitStatus(Calibration c, string text, Action start)
+        {
+            VirtualGroundStatus result = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            c.p_DelegateUpdateStatus = o => { VirtualGroundStatus s = o as VirtualGroundStatus; if (s != null && s.msg.StartsWith(text)) { result = s; done.Set(); } };
+            start();
+            Assert.True(done.WaitOne(120000), "no report " + text);
             return result;
         }
 
@@ -86,12 +97,14 @@ namespace RenlaLix.Tests
         [Fact]
         public void AutomaticVirtualGround_FindsBalancedPot2_StoredInDevice()
         {
-            h.Device.BalancedPot2 = 437;
+            h.Device.BalancedPot2 = 737;
             Calibration c = Connect();
             try
             {
-                Assert.Equal(VirtualGroundCalibration.ThreadResult.Successful, (VirtualGroundCalibration.ThreadResult)Wait(c, () => c.StartAutomaticVGNDCalibration(1)));
-                Assert.InRange(c.p_VGndCompensation.pot2, 435, 439);
+                VirtualGroundStatus result = WaitStatus(c, "Recommended VGND", () => c.StartAutomaticVGNDCalibration(1));
+                Assert.InRange(result.pot2, 735, 739);
+                c.StopAutomaticVGNDCalibration();
+                Assert.Equal(result.pot2, c.p_VGndCompensation.pot2);
                 Assert.True(c.p_VGndCompensation.valuedB < VirtualGroundCalibration.MAXVGND);
 
                 c.StoreVirtualGroundCompensationInformation(c.p_VGndCompensation.pot1, c.p_VGndCompensation.pot2);
@@ -124,15 +137,16 @@ namespace RenlaLix.Tests
         [Fact]
         public void AutomatedRun_CalibratesAmplifiers_StoresOnExtranetDeviceAndDatabase()
         {
-            Calibration c = new Calibration(h.Kit.ProgramPort, null, new GARRALIADeviceInfo { p_ExtranetEquipmentId = 5 });
+            Calibration c = new Calibration(h.Kit.ProgramPort, null, new GARRALIADeviceInfo { p_PcbId = 0, p_ExtranetEquipmentId = 5 });
             c.p_ExtranetUsername = "operator";
             c.p_ExtranetPassword = "operator123";
             c.p_AppName = "ObmeRex";
             c.m_calibrateVGND = false;
             c.m_currentPot2 = 600;
             c.m_sensor3active = false;
-            int code = Wait(c, () => c.RunAutomatedTask(true));
-            Assert.Equal(Calibration.ThreadResult.Successful, (Calibration.ThreadResult)code);
+            // The device is balanced at its present pot2 (the run keeps the stored virtual ground).
+            h.Device.BalancedPot2 = h.Device.Pot2;
+            Assert.Equal((int)Calibration.ThreadResult.Successful + " Amplifier Calibration done", Wait(c, () => c.RunAutomatedTask(true)));
 
             // The stand-in amplifies as set, so every compensation is close to 0 dB.
             Assert.InRange(c.p_StandardBand.stage1_sensor2_0dB, -0.1f, 0.1f);
@@ -147,6 +161,71 @@ namespace RenlaLix.Tests
             PersistenceFacade.GetInstance.Set(new VerificationData { m_sessionId = session, m_inputChannel = 2, m_inputLevel = 70, m_inputFreqDown = 38400, m_inputFreqTop = 39600, m_output0dB = c.p_StandardBand.stage1_sensor2_0dB, m_output30dB = c.p_StandardBand.stage2_30dB, m_timestamp = at });
             DataTable rows = new MySQLDAL().GetDataTable("SELECT inputChannel, output0dB FROM calibrationData WHERE sessionId = " + session);
             Assert.Equal(2, Convert.ToInt32(rows.Rows.Cast<DataRow>().Single()["inputChannel"]));
+        }
+    
+        [Fact]
+        public void FirmwareApplication_StoppedAndStartedOverSsh()
+        {
+            Calibration c = new Calibration(h.Kit.ProgramPort, null, new GARRALIADeviceInfo { p_PcbId = 1 });
+            c.StopFirmwareApplication();
+            Assert.False(h.Device.Processes.ContainsKey("garralia270app"));
+            c.StartFirmwareApplication();
+            Assert.True(h.Device.Processes.ContainsKey("garralia270app"));
+        }
+
+        [Fact]
+        public void HaltDevice_SendsHaltCommand()
+        {
+            Calibration c = new Calibration(h.Kit.ProgramPort, null, new GARRALIADeviceInfo { p_PcbId = 1 });
+            c.HaltDevice();
+            Assert.Contains("halt", h.Device.Commands);
+        }
+
+        [Fact]
+        public void SensorCheck_ResistorOfSinuTestOnChannel()
+        {
+            Calibration c = new Calibration(h.Kit.ProgramPort, null, new GARRALIADeviceInfo { p_PcbId = 1 });
+            c.OpenDevices();
+            try
+            {
+                c.CheckIfSinuTestConnected(2, false);
+                float r = 0;
+                c.ReadResistor(3, true, ref r);
+                // The stand-in reads channel * 0.05: Sensor3R is (3 << 4) | 5 = 53.
+                Assert.Equal(53 * 0.05f, r, 3);
+                c.SetupAnalogMode(true);
+                Assert.True(h.Device.AnalogMode);
+                c.CloseGARRALIA270Connection();
+                Assert.False(h.Device.AnalogMode);
+            }
+            finally { c.CloseSinuTestConnection(); }
+        }
+
+        [Fact]
+        public void ReadResistor_UnknownSensorRefused()
+        {
+            float r = 0;
+            Exception e = Assert.Throws<Exception>(() => new Calibration(h.Kit.ProgramPort, null, null).ReadResistor(4, false, ref r));
+            Assert.Equal("Unknown sensor 4 during ReadResistor.", e.Message);
+        }
+
+        [Fact]
+        public void OpenDevices_NoSinuTestPort()
+        {
+            // The driver reports the missing port by its return code; the connection setup fails.
+            Calibration c = new Calibration("/dev/ttyUSB119", null, null);
+            c.OpenDevices();
+            Exception e = Assert.Throws<Exception>(() => c.SetupSinuTestConnection());
+            Assert.StartsWith("Exception while setting up sinutest connection", e.Message);
+        }
+
+        [Fact]
+        public void Validation_ValueOverLimitAndNotANumber()
+        {
+            Calibration c = new Calibration();
+            Assert.Equal(new[] { "stage1 sensor2 0dB compensation 3.0 > 2.5" }, c.ValidateAmplificationCompensationInformation("US", 1, 2, 0, -3.0f, false));
+            Assert.Empty(c.ValidateAmplificationCompensationInformation("US", 1, 2, 0, 2.4f, false));
+            Assert.Equal(new[] { "Calibration value is not a number!!" }, c.ValidateAmplificationCompensationInformation("US", 1, 2, 0, float.NaN, false));
         }
     }
 }
