@@ -1,2 +1,0 @@
-// The tests store and read back VerificationData (internal) through the persistence facade.
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("011_RenlaLix.Tests")]
