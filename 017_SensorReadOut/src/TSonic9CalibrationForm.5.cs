@@ -7,7 +7,6 @@ using SensorReadOut.TSONIC;
 using SensorReadout.Properties;
 using SensorReadout.Reports;
 using SensorReadout.ExtranetAccess;
-using SensorReadout.Forms;
 using SensorReadout.HelperClass;
 using SensorReadout.InputValidation;
 using SensorReadout.Options;

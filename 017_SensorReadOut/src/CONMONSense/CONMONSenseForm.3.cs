@@ -12,9 +12,9 @@ using SensorReadout.Properties;
 using SharedSDT;
 using SDT;
 using SDT.ScanWarp;
-using SDT.SharedClasses;
-using SDT.SharedClasses.Enums;
-using SDT.SharedClasses.Helpers;
+using GARRALIA.SharedClasses;
+using GARRALIA.SharedClasses.Enums;
+using GARRALIA.SharedClasses.Helpers;
 using SDT.Sensor.CONMONSense;
 using SDT.SharedClasses.Sensor.CONMONSense;
 using SharedFormsClasses.Controls;
@@ -22,7 +22,7 @@ using SingletonLogger;
 using SensorReadout.Commands;
 using Environment = System.Environment;
 using SDT.ExtranetServices;
-using WebserviceInterface.ExtranetProxy;
+using static WebserviceInterface.ExtranetProxy;
 using WebserviceInterface.Helpers;
 
 namespace SensorReadout.CONMONSense

@@ -41,7 +41,6 @@ using GARRALIA.SharedClasses.Enums;
 using GARRALIA540.Compax3S63V2;
 using GARRALIA270Updater;
 using GARRALIA270Updater.Detection;
-using SensorReadout.Forms.Dialogs;
 using TextBoxLogger = SingletonLogger.Logger.TextBoxLogger;
 
 using static GARRALIA.SharedClasses.Extranet.RegistrationStatus;

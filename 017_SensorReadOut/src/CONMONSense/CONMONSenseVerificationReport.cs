@@ -1,10 +1,11 @@
 using System;
-using SDT.SharedClasses;
-using SDT.SharedClasses.Helpers;
+using GARRALIA.SharedClasses;
+using GARRALIA.SharedClasses.Helpers;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Drawing;
-using SDT.SharedClasses.Enums;
+using GARRALIA.SharedClasses.Enums;
+using Enums = GARRALIA.SharedClasses.Enums;
 
 namespace SensorReadout.CONMONSense
 {
@@ -32,8 +33,8 @@ namespace SensorReadout.CONMONSense
         /// Plain concatenation: these are subfolders only if the storage folder path ends with a
         /// separator.
         /// </summary>
-        private string m_TemplateFolder = Helpers.General.GetSaveStorageFolder() + @"Templates\";
-        private string m_ReportsFolder = Helpers.General.GetSaveStorageFolder() + @"Reports\";
+        private string m_TemplateFolder = General.GetSaveStorageFolder() + @"Templates\";
+        private string m_ReportsFolder = General.GetSaveStorageFolder() + @"Reports\";
 
         private string m_ReportDocPath;
 

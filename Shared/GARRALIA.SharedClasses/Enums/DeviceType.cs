@@ -6,5 +6,7 @@ namespace GARRALIA.SharedClasses.Enums
         UNKNOWN = 0,
         SonaVu = 1,
         VIGILANT = 2,
+        DT_TRANSMITTER = 201,
+        SensorReadOut = 202,
     }
 }
