@@ -46,11 +46,6 @@ namespace GARRALIA270Updater.Controls
     internal static class NamespaceMarker { }
 }
 
-namespace GARRALIA270Updater.Detection
-{
-    internal static class NamespaceMarker { }
-}
-
 namespace GARRALIA270Updater.Models
 {
     internal static class NamespaceMarker { }
@@ -217,11 +212,6 @@ namespace SensorReadout.TransceiverTester
 }
 
 namespace SensorReadout.Tsonic9Calibration.RmsControl.Interfaces
-{
-    internal static class NamespaceMarker { }
-}
-
-namespace SensorReadout.Tsonic9Calibration.RmsControl
 {
     internal static class NamespaceMarker { }
 }

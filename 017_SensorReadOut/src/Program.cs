@@ -4,6 +4,7 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
 using WebserviceInterface;
+using Forms = WebserviceInterface.Forms;
 
 namespace SensorReadout
 {

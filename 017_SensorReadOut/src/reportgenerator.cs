@@ -14,30 +14,30 @@ namespace SensorReadout
             float[] refValue, byte[] functionnal_status, bool[] sensor_test, bool _openDocument, bool _printDocument, string _printer)
         {
             string reportDocPath = ReportDocPath;
-            string pathToResources = Path.Combine(General.GetSaveStorageFolder(), SensorReadOut.Default.ReportTemplate_Calibration_Location);
+            string pathToResources = Path.Combine(General.GetSaveStorageFolder(), Properties.SensorReadOut.Default.ReportTemplate_Calibration_Location);
             string templateFileName = null;
             byte[] templateSourceBytes = null;
             if (tsonic == 1)
             {
-                templateFileName = SensorReadOut.Default.ReportTemplate_Calibration_T1_EN;
+                templateFileName = Properties.SensorReadOut.Default.ReportTemplate_Calibration_T1_EN;
                 templateSourceBytes = Properties.Resources.CalibrationT1Report;
             }
             else
             {
-                templateFileName = SensorReadOut.Default.ReportTemplate_Calibration_T9_EN;
+                templateFileName = Properties.SensorReadOut.Default.ReportTemplate_Calibration_T9_EN;
                 templateSourceBytes = Properties.Resources.CalibrationT9Report;
             }
-            int prisavioId = SensorReadOut.Default.ReportTemplate_CompanyIdPrisavio;
+            int prisavioId = Properties.SensorReadOut.Default.ReportTemplate_CompanyIdPrisavio;
             if (Operator.Company.Id == prisavioId)
             {
                 if (tsonic == 1)
                 {
-                    templateFileName = SensorReadOut.Default.ReportTemplate_Calibration_T1_PRISAVIO_EN;
+                    templateFileName = Properties.SensorReadOut.Default.ReportTemplate_Calibration_T1_PRISAVIO_EN;
                     templateSourceBytes = Properties.Resources.CalibrationT1ReportPRISAVIO;
                 }
                 else
                 {
-                    templateFileName = SensorReadOut.Default.ReportTemplate_Calibration_T9_PRISAVIO_EN;
+                    templateFileName = Properties.SensorReadOut.Default.ReportTemplate_Calibration_T9_PRISAVIO_EN;
                     templateSourceBytes = Properties.Resources.CalibrationT9ReportPRISAVIO;
                 }
             }
@@ -108,7 +108,7 @@ namespace SensorReadout
                 wordDoc.FindAndReplace("$DeliveredByCompanyZip", Operator.Company.Zip);
                 wordDoc.FindAndReplace("$DeliveredByCompanyCity", Operator.Company.City);
 
-                if (Operator.Company.Id == SensorReadOut.Default.ReportTemplate_CompanyIdPrisavio)
+                if (Operator.Company.Id == Properties.SensorReadOut.Default.ReportTemplate_CompanyIdPrisavio)
                 {
                     wordDoc.FindAndReplace("$DeliveredByCompanyRegion_Country", "USA");
                 }

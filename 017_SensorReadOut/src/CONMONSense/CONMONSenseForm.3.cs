@@ -605,7 +605,7 @@ namespace SensorReadout.CONMONSense
         {
             // The log pane's saved size is converted to a splitter distance once the form has its
             // final height.
-            splitContainer1.SplitterDistance = FormsMethods.GetSplitterDistance(SensorReadOut.Default.Size_Log_CONMONSENSE, splitContainer1.Size.Height);
+            splitContainer1.SplitterDistance = FormsMethods.GetSplitterDistance(Properties.SensorReadOut.Default.Size_Log_CONMONSENSE, splitContainer1.Size.Height);
         }
 
         private void btnGenerateReport_Click(object sender, EventArgs e)
@@ -640,7 +640,7 @@ namespace SensorReadout.CONMONSense
                 if (SafeThread.GetSelectedItem(cbMultimeterEqNo).ToString() != string.Empty &&
                     int.TryParse(((object)SafeThread.GetSelectedItem(cbMultimeterEqNo)).ToString(), out nMultimeterEqNo))
                 {
-                    SensorReadOut.Default.CONMONSense_Input_Multimeter_EqNo = nMultimeterEqNo;
+                    Properties.SensorReadOut.Default.CONMONSense_Input_Multimeter_EqNo = nMultimeterEqNo;
                 }
             }
         }
@@ -676,17 +676,17 @@ namespace SensorReadout.CONMONSense
                 // goes to the setting for the active device type.
                 if (objString != string.Empty && int.TryParse(objString, out nMicrophoneEqNo))
                 {
-                    SensorReadOut.Default.CONMONSense_Input_Micro_EqNo = nMicrophoneEqNo.ToString();
+                    Properties.SensorReadOut.Default.CONMONSense_Input_Micro_EqNo = nMicrophoneEqNo.ToString();
                 }
                 else if (objString != string.Empty)
                 {
                     if (measuringDeviceType == MeasuringDeviceType.DAQManager)
                     {
-                        SensorReadOut.Default.CONMONSense_Input_Daq_EqNo = objString;
+                        Properties.SensorReadOut.Default.CONMONSense_Input_Daq_EqNo = objString;
                     }
                     else
                     {
-                        SensorReadOut.Default.CONMONSense_Input_Micro_EqNo = objString;
+                        Properties.SensorReadOut.Default.CONMONSense_Input_Micro_EqNo = objString;
                     }
                 }
             }
@@ -820,14 +820,14 @@ namespace SensorReadout.CONMONSense
         private void checkBoxDocPrint_Click(object sender, System.EventArgs e)
         {
             // Each click writes the setting to disk at once, so the choice survives a crash.
-            SensorReadOut.Default.CONMONSense_Input_PrintWordDoc = SafeThread.GetChecked(checkBoxDocPrint);
-            SensorReadOut.Default.Save();
+            Properties.SensorReadOut.Default.CONMONSense_Input_PrintWordDoc = SafeThread.GetChecked(checkBoxDocPrint);
+            Properties.SensorReadOut.Default.Save();
         }
 
         private void checkBoxDocOpen_Click(object sender, System.EventArgs e)
         {
-            SensorReadOut.Default.CONMONSense_Input_OpenWordDoc = SafeThread.GetChecked(checkBoxDocOpen);
-            SensorReadOut.Default.Save();
+            Properties.SensorReadOut.Default.CONMONSense_Input_OpenWordDoc = SafeThread.GetChecked(checkBoxDocOpen);
+            Properties.SensorReadOut.Default.Save();
         }
         #endregion
     }

@@ -4,7 +4,7 @@ using SensorReadOut.Comm;
 using System.Drawing;
 using System.Reflection.Emit;
 using SDT.SharedClasses.TR2;
-using SDT.SharedClasses.Enums;
+using GARRALIA.SharedClasses.Enums;
 using SDT.SharedClasses;
 using SDT.SharedClasses.PreContainer;
 

@@ -22,8 +22,9 @@ namespace GARRALIA.SharedClasses
         }
 
         public int Id { get; set; }
+        public int DeviceId { get { return Id; } set { Id = value; } }
         public MeasuringDeviceType Type { get; set; }
-        public int DeviceNo { get; set; }
+        public long DeviceNo { get; set; }
         public string DeviceNoString { get { return DeviceNo.ToString(); } }
         public DateTime CalibratedOn { get; set; }
         public DateTime CalibratedTill { get; set; }

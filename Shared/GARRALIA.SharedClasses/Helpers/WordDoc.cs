@@ -31,11 +31,13 @@ namespace GARRALIA.SharedClasses.Helpers
             }
         }
 
-        public void FindAndReplace(string find, string replace)
+        public void FindAndReplace(object findText, object replaceText)
         {
-            foreach (XElement t in m_document.Descendants(W + "t").Where(e => e.Value.Contains(find)))
+            string find = Convert.ToString(findText);
+            string replace = Convert.ToString(replaceText) ?? string.Empty;
+            foreach (XElement t in m_document.Descendants(W + "t").Where(e => e.Value.Contains(find)).ToList())
             {
-                t.Value = t.Value.Replace(find, replace ?? string.Empty);
+                t.Value = t.Value.Replace(find, replace);
                 t.SetAttributeValue(XNamespace.Xml + "space", "preserve");
             }
         }
