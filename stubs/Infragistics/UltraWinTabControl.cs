@@ -128,6 +128,9 @@ namespace Infragistics.Win.UltraWinTabControl
         public bool UseAppStyling { get; set; }
         public bool UseOsThemes { get; set; }
         public object ViewStyle { get; set; }
+        public DefaultableBoolean ShowPartialTabs { get; set; }
+        public DefaultableBoolean ShowTabListButton { get; set; }
+        public DefaultableInteger SpaceBeforeTabs { get; set; }
 
         public UltraTab ActiveTab { get { return SelectedTab; } set { SelectedTab = value; } }
 

@@ -5,6 +5,7 @@ using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Enums;
 using SharedFormsClasses;
 using SharedFormsClasses.Controls;
+using Style = SharedFormsClasses.Style;
 
 namespace SensorReadout.CONMONSense
 {

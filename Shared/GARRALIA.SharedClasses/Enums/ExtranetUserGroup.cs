@@ -12,5 +12,8 @@ namespace GARRALIA.SharedClasses.Enums
         SUPPORTENGINEER = 6,
         Trainee = 7,
         test = 8,
+        GARRALIAAdministrator = GarraliaAdmin,
+        SYSTEM_MANAGER = 9,
+        Dealer = 10,
     }
 }

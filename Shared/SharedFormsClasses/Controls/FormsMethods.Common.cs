@@ -23,7 +23,7 @@ namespace SharedFormsClasses.Controls
         }
 
         /// <summary>Enables or disables every control of a group box (waiting for the UI thread when the form is closing).</summary>
-        public static void SetGroupBoxControlEnability(Control.ControlCollection controls, bool enable, bool formIsClosed)
+        public static void SetGroupBoxControlEnability(this Control.ControlCollection controls, bool enable, bool formIsClosed)
         {
             foreach (Control c in controls)
             {
