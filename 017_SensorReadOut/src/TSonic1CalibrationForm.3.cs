@@ -20,6 +20,8 @@ using global::SensorReadOut;
 
 using global::SensorReadout.Properties;
 
+using TSONIC = SensorReadOut.TSONIC;
+
 namespace SensorReadout
 {
     public partial class TSonic1CalibrationForm : Form

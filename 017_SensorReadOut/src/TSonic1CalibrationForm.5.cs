@@ -153,7 +153,7 @@ namespace SensorReadout
                     // false, so the All check below reports failure.
                     while (btn < m_TSonic1.NbButton())
                     {
-                        result[btn] = await TestButton(btn);
+                        result[btn] = await TestButtons(btn);
 
                         if (!result[btn])
                         {

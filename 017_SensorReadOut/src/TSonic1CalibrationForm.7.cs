@@ -29,7 +29,7 @@ namespace SensorReadout
             public Point p;
         }
 
-        private enum ColorState { Normal, Success, Testing, Control, Transparent, Failed }
+        private enum ColorState { Normal, Success, Testing, Control, Transparent, Failed, Standby }
 
         public async Task<bool> TestButtons(byte button)
         {

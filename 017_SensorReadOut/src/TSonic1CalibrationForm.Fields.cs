@@ -207,7 +207,7 @@ namespace SensorReadout
         private System.Windows.Forms.TextBox txtPcbIssue;
         private System.Windows.Forms.TextBox txtPoNo;
         private System.Windows.Forms.TextBox txtReportDir;
-        private System.Windows.Forms.TextBox txtSDTOrderNo;
+        private System.Windows.Forms.MaskedTextBox txtSDTOrderNo;
         private System.Windows.Forms.TextBox txtSerialId;
         private Infragistics.Win.Misc.UltraPanel ultraPanelTop;
         private Infragistics.Win.UltraWinTabControl.UltraTabControl ultraTabControlCenter;

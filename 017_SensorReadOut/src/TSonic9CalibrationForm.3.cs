@@ -305,12 +305,12 @@ namespace SensorReadout
         /// Writes only while the log box is visible. DoEvents pumps pending messages so each line
         /// appears during long operations.
         /// </summary>
-        private void TSonicLog(String message, SDT.SharedClasses.Enums.LogLevel logLevel, Boolean bold = false)
+        private void TSonicLog(String message, GARRALIA.SharedClasses.Enums.LogLevel logLevel, Boolean bold = false)
         {
             if (logTextBox.Visible)
             {
                 SingletonLogger.Logger.TextBoxLogger.AppendText(logTextBox, false,
-                    message, SingletonLogger.Logger.TextBoxLogger.GetLogColor(SDT.SharedClasses.Enums.LogLevel.Info), bold, true);
+                    message, SingletonLogger.Logger.TextBoxLogger.GetLogColor(GARRALIA.SharedClasses.Enums.LogLevel.Info), bold, true);
                 Application.DoEvents();
             }
         }

@@ -50,8 +50,8 @@ namespace SensorReadout
         {
             segments1.Digit = digit1;
             segments2.Digit = digit2;
-            SafeThread.InvokeMethod(this, picSegment1.Refresh, formIsClosed);
-            SafeThread.InvokeMethod(this, picSegment2.Refresh, formIsClosed);
+            SafeThread.InvokeMethod(this, new ThreadStart(picSegment1.Refresh), formIsClosed);
+            SafeThread.InvokeMethod(this, new ThreadStart(picSegment2.Refresh), formIsClosed);
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace SensorReadout
                     }
                     else
                     {
-                        SDT270Disconnected();
+                        GARRALIA270Disconnected();
                     }
                 }
 

@@ -1,8 +1,8 @@
 using FSM.SerialPortTool;
 using Infragistics.Win.UltraWinMaskedEdit;
-using SDT.SharedClasses;
-using SDT.SharedClasses.Enums;
-using SDT.SharedClasses.Helpers;
+using GARRALIA.SharedClasses;
+using GARRALIA.SharedClasses.Enums;
+using GARRALIA.SharedClasses.Helpers;
 using SensorReadOut.TSONIC;
 using SensorReadout.Properties;
 using SensorReadout.Reports;
@@ -583,7 +583,7 @@ namespace SensorReadout
         private void PopulateExtranetPCBInfoInGUI()
         {
             // extranet -> populate GUI with found values
-            FenbeVioInfo pcb = FExtranet.Transmitter;
+            GARRALIADeviceInfo pcb = FExtranet.Transmitter;
             // Populate PCB form with info from extranet
             SafeThread.SetText(txtPcbComment, pcb.p_PcbComment);
             SafeThread.SetText(txtLblExtraSerialId, pcb.p_PcbSerialId);

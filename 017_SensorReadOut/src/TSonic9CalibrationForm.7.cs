@@ -255,7 +255,7 @@ namespace SensorReadout
 
                 GARRALIA.SharedClasses.Helpers.SharedMethods.RemoveThread(connectThread, ref listThreads);
 
-                SafeThread.InvokeMethod(this, FlushMouseMessages, false);
+                SafeThread.InvokeMethod(this, new ThreadStart(FlushMouseMessages), false);
 
                 CheckSuccessfullConnectionT9();
 

@@ -276,7 +276,7 @@ namespace SensorReadout
         private System.Windows.Forms.TextBox txtPcbIssue;
         private System.Windows.Forms.TextBox txtPoNo;
         private System.Windows.Forms.TextBox txtReportDir;
-        private System.Windows.Forms.TextBox txtSDTOrderNo;
+        private System.Windows.Forms.MaskedTextBox txtSDTOrderNo;
         private System.Windows.Forms.TextBox txtSerialId;
         private Infragistics.Win.Misc.UltraPanel ultraPanelTop;
         private Infragistics.Win.UltraWinTabControl.UltraTabControl ultraTabControlCenter;
@@ -356,7 +356,7 @@ namespace SensorReadout
         private int m_tmpPcbNo;
         private string m_tmpPoNo = string.Empty;
         private int m_tmpSdtOrder;
-        private float m_tolerance = 1.5f;
+        private float m_tolerance = 0.5f;
         private bool onConnect;
         private bool onPortComConnect;
         private bool onTest;

@@ -40,7 +40,7 @@ namespace SensorReadout
         /// Band example: a reference of 2.0 with delta 0.1 gives an accepted RMS range of 1.9 to
         /// 2.1, inclusive at both ends.
         /// </summary>
-        public TransmitterCalibration(ServerConnection server, TSonic tsonic, byte level_nr, float delta, float? Level5RMSRef, int timeout)
+        public TransmitterCalibration(ServerConnection server, TSonic tsonic, byte level_nr, float delta = 0.5f, float? Level5RMSRef = null, int timeout = 15000)
         {
             this.server = server;
             this.FTSonic = tsonic;

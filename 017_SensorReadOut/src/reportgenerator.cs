@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 
 namespace SensorReadout
 {
-    public class ReportGenerator : GenericReportGenerator
+    public partial class ReportGenerator : GenericReportGenerator
     {
         public string Generate(byte tsonic, byte[] level_value, float[] before, float[] after,
             float[] refValue, byte[] functionnal_status, bool[] sensor_test, bool _openDocument, bool _printDocument, string _printer)

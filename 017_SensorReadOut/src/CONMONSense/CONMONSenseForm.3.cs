@@ -19,6 +19,7 @@ using SDT.Sensor.CONMONSense;
 using SDT.SharedClasses.Sensor.CONMONSense;
 using SharedFormsClasses.Controls;
 using SingletonLogger;
+using TextBoxLogger = SingletonLogger.Logger.TextBoxLogger;
 using SensorReadout.Commands;
 using Environment = System.Environment;
 using SDT.ExtranetServices;

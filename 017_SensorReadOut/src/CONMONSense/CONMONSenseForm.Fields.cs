@@ -212,7 +212,7 @@ namespace SensorReadout.CONMONSense
         #endregion Controls
 
         #region State
-        private const long FACTORY_VALUE1 = 999999999;
+        private const int FACTORY_VALUE1 = 999999999;
         private const int OLD_FIRMWARE_EXTENDED_RANGE = 0;
         private string ReportDir = string.Empty;
         private float backgroundNoiseMaxValue;

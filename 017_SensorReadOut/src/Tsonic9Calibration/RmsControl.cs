@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace SensorReadout.Tsonic9Calibration.RmsControl
@@ -44,6 +45,20 @@ namespace SensorReadout.Tsonic9Calibration.RmsControl
         public void SetRMS(float rms)
         {
             FRms.Text = rms.ToString("0.0") + " dB";
+        }
+
+        /// <summary>Shows an instruction to the operator in place of the level.</summary>
+        public void SetMessage(string message)
+        {
+            FLevel.Text = message;
+        }
+
+        /// <summary>Asks the operator to put the probe on the next piezo; false when cancelled.</summary>
+        public Task<bool> NextPiezoMessage(int piezo)
+        {
+            SetMessage("Put Probe on Piezo# " + piezo);
+            DialogResult r = MessageBox.Show(FindForm(), "Put the probe on piezo# " + piezo + ", then press OK.", "Verification", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+            return Task.FromResult(r == DialogResult.OK);
         }
     }
 }

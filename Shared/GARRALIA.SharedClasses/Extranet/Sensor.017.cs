@@ -9,6 +9,7 @@ namespace GARRALIA.SharedClasses
     {
         public SensorType p_SensorType { get; set; }
         public DateTime p_VerifiedOnDate { get; set; }
+        public bool p_Verified { get; set; }
     }
 
     /// <summary>A measuring device (multimeter, microphone, DAQ) registered on the Extranet.</summary>
@@ -66,7 +67,7 @@ namespace GARRALIA.SharedClasses
         public int p_OperatorId { get; set; }
         public int p_MultimeterId { get; set; }
         public int p_MeasuringDeviceId { get; set; }
-        public int p_VerificationStatus { get; set; }
+        public bool p_VerificationStatus { get; set; }
         public float p_HeterodynedResFrequency { get; set; }
         public float p_BackgroundNoise { get; set; }
         public float p_BackgroundNoiseMax { get; set; }

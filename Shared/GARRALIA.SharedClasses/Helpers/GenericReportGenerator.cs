@@ -20,8 +20,5 @@ namespace GARRALIA.SharedClasses.Helpers
         public GARRALIADeviceInfo QCDevice { get; set; } = new GARRALIADeviceInfo();
         public bool IsConform { get; set; }
         public float Tolerance { get; set; }
-
-        /// <summary>Called when the report can't be saved where asked (it is then saved in the storage folder).</summary>
-        public Delegate m_delegateInvalidPath;
     }
 }

@@ -86,3 +86,24 @@ namespace GARRALIA.SharedClasses.Helpers
         }
     }
 }
+
+namespace GARRALIA.SharedClasses.Helpers
+{
+    public static partial class General
+    {
+        /// <summary>
+        /// Runs the Bluetooth firmware updater of the device family and waits for it to end: the
+        /// program named by appSetting "&lt;family&gt;.BluetoothUpdater" (nothing runs when it is not set).
+        /// </summary>
+        public static void StartBluetoothUpdate(DeviceFamilyType family)
+        {
+            string updater = GetAppSetting(family + ".BluetoothUpdater");
+            if (string.IsNullOrEmpty(updater))
+                return;
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(updater))
+            {
+                p.WaitForExit();
+            }
+        }
+    }
+}

@@ -28,7 +28,7 @@ namespace SharedFormsClasses.Controls
         public static int SafeGetSelectedIndex(this ComboBox c) { return GetSelectedIndex(c); }
         public static object SafeGetItemFromIndex(this ComboBox c, int index) { return GetItemFromIndex(c, index); }
         public static void SafeAddItem(this ComboBox c, object item) { AddItem(c, item); }
-        public static object[] SafeGetItems(this ComboBox c) { return GetItems(c); }
+        public static System.Collections.Generic.List<object> SafeGetItems(this ComboBox c) { return new System.Collections.Generic.List<object>(GetItems(c)); }
         public static void SafeClearItems(this ComboBox c) { Run(c, () => c.Items.Clear()); }
 
         public static void SetTabVisibility(this UltraTabPageControl page, bool visible) { SetTabVisibility(page.Tab, visible); }

@@ -13,10 +13,15 @@ namespace WebserviceInterface
     public partial class ExtranetProxy
     {
         /// <summary>Kinds of keys the Extranet makes.</summary>
-        public enum KeyType { Calibration, Unrestricted, Installation, Restricted }
+        public enum KeyType { Calibration, Unrestricted, Installation, Restricted,
+            KT_TS270 = Calibration,
+        }
 
         /// <summary>Kinds of documents the Extranet stores.</summary>
-        public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport }
+        public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport,
+            DT_TS270Report = CalibrationReport,
+            SENSORVERIFICATIONREPORT,
+        }
 
         private readonly string m_login;
         private readonly string m_appName;
