@@ -201,17 +201,17 @@ namespace SensorReadout
         /// </summary>
         private void CheckAllProcessFinish()
         {
-            // Only the first non-null form in this order is checked: CONMONSense, then T-Sonic1,
-            // then T-Sonic9. The Sensor form is never checked.
-            if (CONMONSenseForm != null)
+            // Only the outgoing tab's form (softSelected still names it) is checked. The Sensor
+            // form is never checked.
+            if (CONMONSenseForm != null && softSelected == SoftwareSelected.CONMONSense)
             {
                 CheckCurrentProcessFinishCOMMONSense();
             }
-            else if (FTSonic1Form != null)
+            else if (FTSonic1Form != null && softSelected == SoftwareSelected.TSonic1)
             {
                 CheckCurrentProcessFinishTSonic1();
             }
-            else if (FTSonic9Form != null)
+            else if (FTSonic9Form != null && softSelected == SoftwareSelected.TSonic9)
             {
                 CheckCurrentProcessFinishTSonic9();
             }

@@ -55,7 +55,7 @@ namespace SensorReadout.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("sensors.csv")]
         public string SensorConfigPath
         {
             get { return ((string)(this["SensorConfigPath"])); }

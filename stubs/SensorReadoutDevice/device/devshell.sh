@@ -1,0 +1,30 @@
+#!/bin/bash
+# Stands in for the shell of the GARRALIA270 unit (a small Linux box reached by SSH as root).
+# The private sshd of start-017.sh runs this as the forced command of every login. The unit's
+# file system is the directory given as $1: /sbin/... and /etc/... in the commands are mapped
+# into it, and the unit's commands that would touch this machine (date -s, ps, pidof) are the
+# stand-ins in device/bin. An exec request runs one command (scp -t for uploads); a shell
+# session runs each line it is sent.
+ROOT="$1"
+HERE="$(cd "$(dirname "$0")" && pwd)"
+export DEVROOT="$ROOT"
+mkdir -p "$ROOT/sbin" "$ROOT/etc/init.d" "$ROOT/run"
+[ -f "$ROOT/device.conf" ] && . "$ROOT/device.conf"
+export PATH="$HERE/bin:$ROOT/sbin:/usr/bin:/bin"
+cd "$ROOT"
+
+map() { sed -e "s#/sbin/#$ROOT/sbin/#g" -e "s#/etc/#$ROOT/etc/#g"; }
+
+if [ -n "$SSH_ORIGINAL_COMMAND" ]; then
+    cmd=$(printf '%s' "$SSH_ORIGINAL_COMMAND" | map)
+    case "$cmd" in
+        scp\ *) exec sh -c "$cmd" ;;
+    esac
+    exec sh -c "$cmd"
+fi
+
+while IFS= read -r line; do
+    line=$(printf '%s' "$line" | tr -d '\r' | map)
+    [ -z "${line// /}" ] && continue
+    sh -c "$line" >>"$ROOT/run/console.log" 2>&1
+done
