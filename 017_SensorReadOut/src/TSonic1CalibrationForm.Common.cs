@@ -296,7 +296,7 @@ namespace SensorReadout
             try
             {
                 //Loading GARRALIA2xx device infos
-                SensorReadOut.GARRALIA2xx.DigitalMessageTransfer com = new SensorReadOut.GARRALIA2xx.DigitalMessageTransfer("192.168.200.1");
+                SensorReadOut.GARRALIA2xx.DigitalMessageTransfer com = new SensorReadOut.GARRALIA2xx.DigitalMessageTransfer(Properties.SensorReadOut.Default.Host);
                 com.ReadDeviceInformation(ref m_garralia270DeviceInfo);
 
 

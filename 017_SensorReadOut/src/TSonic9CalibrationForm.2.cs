@@ -119,7 +119,7 @@ namespace SensorReadout
             {
                 // The QC reference unit is always reached at this fixed local address. A socket
                 // failure shows up as the inner exception and is only logged.
-                DigitalMessageTransfer deviceTransfer = new DigitalMessageTransfer("192.168.200.1");
+                DigitalMessageTransfer deviceTransfer = new DigitalMessageTransfer(Settings.Default.Host);
                 deviceTransfer.ReadDeviceInformation(ref m_garralia270DeviceInfo);
                 // Only a QC200-type unit is accepted. Any other unit has its info reset to an
                 // empty object, so later checks do not treat it as a usable reference.

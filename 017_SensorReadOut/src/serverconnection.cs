@@ -29,7 +29,7 @@ namespace SensorReadout
         {
             try
             {
-                FHost = "192.168.200.1";
+                FHost = batSpace.Properties.SensorReadOut.Default.Host;
                 FPort = batSpace.Properties.SensorReadOut.Default.garralia270appPort;
 
                 FSocketClient = new Socket(AddressFamily.InterNetwork,

@@ -14,60 +14,53 @@ namespace SensorReadout.Properties
             get { return defaultInstance; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("SensorReadout")]
         public string AppName
         {
             get { return ((string)(this["AppName"])); }
-            set { this["AppName"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("192.168.200.1")]
         public string Host
         {
             get { return ((string)(this["Host"])); }
-            set { this["Host"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("5000")]
         public int Port
         {
             get { return ((int)(this["Port"])); }
-            set { this["Port"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool UseSocket
         {
             get { return ((bool)(this["UseSocket"])); }
-            set { this["UseSocket"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("5001")]
         public int garralia270appPort
         {
             get { return ((int)(this["garralia270appPort"])); }
-            set { this["garralia270appPort"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("sensors.csv")]
         public string SensorConfigPath
         {
             get { return ((string)(this["SensorConfigPath"])); }
-            set { this["SensorConfigPath"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("True")]
         public bool SensorConfigExcelUseHeader
         {
             get { return ((bool)(this["SensorConfigExcelUseHeader"])); }
-            set { this["SensorConfigExcelUseHeader"] = value; }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
@@ -126,60 +119,53 @@ namespace SensorReadout.Properties
             set { this["Size_Log_CONMONSENSE"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Templates")]
         public string ReportTemplate_Calibration_Location
         {
             get { return ((string)(this["ReportTemplate_Calibration_Location"])); }
-            set { this["ReportTemplate_Calibration_Location"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("CalibrationT1Report.docx")]
         public string ReportTemplate_Calibration_T1_EN
         {
             get { return ((string)(this["ReportTemplate_Calibration_T1_EN"])); }
-            set { this["ReportTemplate_Calibration_T1_EN"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("CalibrationT9Report.docx")]
         public string ReportTemplate_Calibration_T9_EN
         {
             get { return ((string)(this["ReportTemplate_Calibration_T9_EN"])); }
-            set { this["ReportTemplate_Calibration_T9_EN"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("CalibrationT1ReportPRISAVIO.docx")]
         public string ReportTemplate_Calibration_T1_PRISAVIO_EN
         {
             get { return ((string)(this["ReportTemplate_Calibration_T1_PRISAVIO_EN"])); }
-            set { this["ReportTemplate_Calibration_T1_PRISAVIO_EN"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("CalibrationT9ReportPRISAVIO.docx")]
         public string ReportTemplate_Calibration_T9_PRISAVIO_EN
         {
             get { return ((string)(this["ReportTemplate_Calibration_T9_PRISAVIO_EN"])); }
-            set { this["ReportTemplate_Calibration_T9_PRISAVIO_EN"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("CheckingCONMONSenseReport.docx")]
         public string ReportTemplate_Calibration_CONMONSENSE_EN
         {
             get { return ((string)(this["ReportTemplate_Calibration_CONMONSENSE_EN"])); }
-            set { this["ReportTemplate_Calibration_CONMONSENSE_EN"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public int ReportTemplate_CompanyIdPrisavio
         {
             get { return ((int)(this["ReportTemplate_CompanyIdPrisavio"])); }
-            set { this["ReportTemplate_CompanyIdPrisavio"] = value; }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
