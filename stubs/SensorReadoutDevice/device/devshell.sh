@@ -13,10 +13,12 @@ mkdir -p "$ROOT/sbin" "$ROOT/etc/init.d" "$ROOT/run"
 export PATH="$HERE/bin:$ROOT/sbin:/usr/bin:/bin"
 cd "$ROOT"
 
-map() { sed -e "s#/sbin/#$ROOT/sbin/#g" -e "s#/etc/#$ROOT/etc/#g"; }
+# /sbin and /etc (as a path or a path's start, also quoted) are mapped into the unit's root.
+map() { sed -E "s#(^|[[:space:]\"'=])/(sbin|etc)(/|[[:space:]\"']|\$)#\1$ROOT/\2\3#g"; }
 
 if [ -n "$SSH_ORIGINAL_COMMAND" ]; then
     cmd=$(printf '%s' "$SSH_ORIGINAL_COMMAND" | map)
+    echo "exec: $cmd" >>"$ROOT/run/commands.log"
     case "$cmd" in
         scp\ *) exec sh -c "$cmd" ;;
     esac
