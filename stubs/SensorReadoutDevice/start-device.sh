@@ -47,7 +47,12 @@ PrintMotd no
 ForceCommand $STUB/device/devshell.sh $RUN/root
 CONF
 [ -f "$RUN/sshd.pid" ] && kill "$(cat "$RUN/sshd.pid")" 2>/dev/null && sleep 0.5 || true
-/usr/sbin/sshd -f "$RUN/sshd_config" -E "$RUN/sshd.log"
+# The unit's root logs in to a plain /bin/sh (which runs the forced command at once): sshd runs
+# in its own mount namespace where /etc/passwd gives root that shell (this machine's files are
+# not touched). Without namespaces, sshd runs as it is (root's own shell, slower to start).
+sed 's#^\(root:[^:]*:[^:]*:[^:]*:[^:]*:[^:]*:\).*#\1/bin/sh#' /etc/passwd > "$RUN/passwd"
+unshare -m sh -c "mount --bind '$RUN/passwd' /etc/passwd && exec /usr/sbin/sshd -f '$RUN/sshd_config' -E '$RUN/sshd.log'" \
+    || /usr/sbin/sshd -f "$RUN/sshd_config" -E "$RUN/sshd.log"
 # The unit boots with its measuring application running.
 DEVROOT="$RUN/root" setsid sh "$RUN/root/sbin/garralia270app" >/dev/null 2>&1 &
 sleep 0.5

@@ -1,4 +1,4 @@
-#!/bin/bash
+#!/bin/sh
 # Stands in for the shell of the GARRALIA270 unit (a small Linux box reached by SSH as root).
 # The private sshd of start-017.sh runs this as the forced command of every login. The unit's
 # file system is the directory given as $1: /sbin/... and /etc/... in the commands are mapped
@@ -25,8 +25,10 @@ if [ -n "$SSH_ORIGINAL_COMMAND" ]; then
     exec sh -c "$cmd"
 fi
 
+# Lines already sent are still run when the session is closed right after sending them.
+trap '' HUP
 while IFS= read -r line; do
     line=$(printf '%s' "$line" | tr -d '\r' | map)
-    [ -z "${line// /}" ] && continue
+    case "$line" in *[![:space:]]*) ;; *) continue ;; esac
     sh -c "$line" >>"$ROOT/run/console.log" 2>&1
 done
