@@ -14,6 +14,9 @@ namespace SensorReadoutDevice
                 Console.Error.WriteLine("usage: SensorReadoutDevice <listen address> <port> [state file]");
                 return 2;
             }
+            // SIGINT (kill -2, how the program stops the server) ends the server, also when the
+            // shell that started it in the background left SIGINT ignored.
+            Console.CancelKeyPress += (sender, e) => Environment.Exit(0);
             SensorReadoutServer server = new SensorReadoutServer(args.Length > 2 ? args[2] : null);
             server.Start(args[0], int.Parse(args[1]));
             Console.WriteLine("sensorReadout listening on {0}:{1}", args[0], server.Port);
