@@ -86,6 +86,9 @@ namespace SensorReadout
             FToolTip = new ToolTip();
             combo_SensorID.MouseWheel += new MouseEventHandler(ComboBox_MouseWheel);
             AmpComboBox.MouseWheel += new MouseEventHandler(ComboBox_MouseWheel);
+            // The two connector buttons sit in different panels, so they don't clear each other.
+            BlackConnectorBtn.CheckedChanged += (s, e) => RedBtnConnectorBtn.Checked = !BlackConnectorBtn.Checked;
+            RedBtnConnectorBtn.CheckedChanged += (s, e) => BlackConnectorBtn.Checked = !RedBtnConnectorBtn.Checked;
             
             FReadRMSInterval = 2000;
             FTerminal = new TerminalForm(activateServerDebugToolStripMenuItem);
