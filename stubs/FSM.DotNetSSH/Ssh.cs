@@ -1,7 +1,8 @@
 // Stands in for FSM.DotNetSSH (SshShell, SshExec, Scp), which is not on NuGet: the same calls,
 // handed on to SSH.NET with password sign-in on port 22 (or the host's ":port" suffix).
-// Where the program's config names them (appSettings "DotNetSSH.Port", "DotNetSSH.KeyFile"), the
-// port and a private key (tried before the password) point the calls at a local SSH stand-in.
+// Where the program's config names them (appSettings "DotNetSSH.Port", "DotNetSSH.KeyFile", else
+// the environment variables DOTNETSSH_PORT, DOTNETSSH_KEYFILE), the port and a private key (tried
+// before the password) point the calls at a local SSH stand-in.
 using System;
 using System.Configuration;
 using System.IO;
@@ -18,7 +19,7 @@ namespace FSM.DotNetSSH
         private static int DefaultPort()
         {
             int port;
-            return int.TryParse(ConfigurationManager.AppSettings["DotNetSSH.Port"], out port) ? port : 22;
+            return int.TryParse(ConfigurationManager.AppSettings["DotNetSSH.Port"] ?? Environment.GetEnvironmentVariable("DOTNETSSH_PORT"), out port) ? port : 22;
         }
 
         protected SshBase(string host, string user)
@@ -37,7 +38,7 @@ namespace FSM.DotNetSSH
 
         protected ConnectionInfo Info()
         {
-            string keyFile = ConfigurationManager.AppSettings["DotNetSSH.KeyFile"];
+            string keyFile = ConfigurationManager.AppSettings["DotNetSSH.KeyFile"] ?? Environment.GetEnvironmentVariable("DOTNETSSH_KEYFILE");
             AuthenticationMethod password = new PasswordAuthenticationMethod(m_user, Password ?? string.Empty);
             AuthenticationMethod[] methods = string.IsNullOrEmpty(keyFile) || !File.Exists(keyFile)
                 ? new[] { password }

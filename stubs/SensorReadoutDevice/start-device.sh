@@ -4,7 +4,8 @@
 # every login running device/devshell.sh on the unit's file system under $RUN/root) and the
 # unit's measuring application. The sensorReadout server (SensorReadoutDevice.exe) is started
 # on the unit by the program itself, on 127.0.17.1:5000.
-# Usage: stubs/SensorReadoutDevice/start-device.sh [run dir]   (from the repository root, as root)
+# Usage: stubs/SensorReadoutDevice/start-device.sh [run dir]   (from the repository root, as root;
+#        DEVICE_SSH_PORT, DEVICE_SERVER_PORT change the ports 2217 and 5000)
 #        stubs/SensorReadoutDevice/start-device.sh stop [run dir]
 set -e
 STUB="$(cd "$(dirname "$0")" && pwd)"
@@ -16,8 +17,8 @@ if [ "$1" = "stop" ]; then
 fi
 RUN="${1:-/tmp/017-device}"
 HOST=127.0.17.1
-SSH_PORT=2217
-SERVER_PORT=5000
+SSH_PORT=${DEVICE_SSH_PORT:-2217}
+SERVER_PORT=${DEVICE_SERVER_PORT:-5000}
 dotnet build "$STUB/SensorReadoutDevice.csproj" -v q -nologo >/dev/null
 mkdir -p "$RUN/root/sbin" "$RUN/root/etc/init.d" "$RUN/root/run" /run/sshd
 [ -f "$RUN/host_key" ] || ssh-keygen -q -t ed25519 -N '' -f "$RUN/host_key"
