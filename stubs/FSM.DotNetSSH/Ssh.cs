@@ -1,8 +1,8 @@
 // Stands in for FSM.DotNetSSH (SshShell, SshExec, Scp), which is not on NuGet: the same calls,
-// handed on to SSH.NET with password sign-in on port 22 (or the host's ":port" suffix).
-// Where the program's config names them (appSettings "DotNetSSH.Port", "DotNetSSH.KeyFile", else
-// the environment variables DOTNETSSH_PORT, DOTNETSSH_KEYFILE), the port and a private key (tried
-// before the password) point the calls at a local SSH stand-in.
+// handed on to SSH.NET with password sign-in on port 22 (FSM_SSH_PORT in the environment or
+// SshBase.DefaultPort set another port, for device stand-ins). Where the program's config names
+// them (appSettings "DotNetSSH.Port", "DotNetSSH.KeyFile"; the key file also from FSM_SSH_KEYFILE),
+// the port and a private key (tried before the password) point the calls at a local stand-in.
 using System;
 using System.Configuration;
 using System.IO;
@@ -13,23 +13,22 @@ namespace FSM.DotNetSSH
     public abstract partial class SshBase : IDisposable
     {
         protected string m_host;
-        protected int m_port = DefaultPort();
-        protected string m_user;
+        /// <summary>
+        /// Port of the remote SSH server: 22 unless FSM_SSH_PORT says otherwise.
+        /// </summary>
+        public static int DefaultPort = int.Parse(Environment.GetEnvironmentVariable("FSM_SSH_PORT") ?? "22");
 
-        private static int DefaultPort()
+        private static int ConfiguredPort()
         {
             int port;
-            return int.TryParse(ConfigurationManager.AppSettings["DotNetSSH.Port"] ?? Environment.GetEnvironmentVariable("DOTNETSSH_PORT"), out port) ? port : 22;
+            return int.TryParse(ConfigurationManager.AppSettings["DotNetSSH.Port"], out port) ? port : DefaultPort;
         }
+
+        protected int m_port = ConfiguredPort();
+        protected string m_user;
 
         protected SshBase(string host, string user)
         {
-            int colon = host.LastIndexOf(':');
-            if (colon > 0)
-            {
-                m_port = int.Parse(host.Substring(colon + 1));
-                host = host.Substring(0, colon);
-            }
             m_host = host;
             m_user = user;
         }
@@ -38,7 +37,7 @@ namespace FSM.DotNetSSH
 
         protected ConnectionInfo Info()
         {
-            string keyFile = ConfigurationManager.AppSettings["DotNetSSH.KeyFile"] ?? Environment.GetEnvironmentVariable("DOTNETSSH_KEYFILE");
+            string keyFile = ConfigurationManager.AppSettings["DotNetSSH.KeyFile"] ?? Environment.GetEnvironmentVariable("FSM_SSH_KEYFILE");
             AuthenticationMethod password = new PasswordAuthenticationMethod(m_user, Password ?? string.Empty);
             AuthenticationMethod[] methods = string.IsNullOrEmpty(keyFile) || !File.Exists(keyFile)
                 ? new[] { password }

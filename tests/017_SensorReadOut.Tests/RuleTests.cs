@@ -79,13 +79,13 @@ namespace SensorReadout.Tests
         [Fact]
         public void NoSSHServer_CheckingTheServerFileFails()
         {
-            Environment.SetEnvironmentVariable("DOTNETSSH_PORT", "2219");      // nothing listens there
+            FSM.DotNetSSH.SshBase.DefaultPort = 2219;      // nothing listens there
             try
             {
                 using (SensorCalibrationForm form = F.NewForm(DEVICE_SERVER_PORT))
                     Assert.Equal(-1, (int)Call(form, "FileExistsOnLinux"));
             }
-            finally { Environment.SetEnvironmentVariable("DOTNETSSH_PORT", SSH_PORT.ToString()); }
+            finally { FSM.DotNetSSH.SshBase.DefaultPort = SSH_PORT; }
         }
     }
 }

@@ -35,8 +35,8 @@ namespace SensorReadout.Tests
                 .GetType("SensorReadout.Properties.SensorReadOut").GetProperty("Default").GetValue(null);
             settings["Host"] = HOST;
             settings["Port"] = DEVICE_SERVER_PORT;
-            Environment.SetEnvironmentVariable("DOTNETSSH_PORT", SSH_PORT.ToString());
-            Environment.SetEnvironmentVariable("DOTNETSSH_KEYFILE", Run + "/client_key");
+            FSM.DotNetSSH.SshBase.DefaultPort = SSH_PORT;
+            Environment.SetEnvironmentVariable("FSM_SSH_KEYFILE", Run + "/client_key");
             Device("", Run);
 
             DataDir = Path.Combine(Path.GetTempPath(), "017-tests");

@@ -6,6 +6,9 @@ namespace GARRALIA.SharedClasses.Enums
         UNKNOWN = 0,
         SonaVu = 1,
         VIGILANT = 2,
+        MIDATRO_22_0_NTAS_7_ARC = 101,
+        MIDATRO_23_ARC = 102,
+        MIDATRO_24_ARC = 103,
         DT_TRANSMITTER = 201,
         SensorReadOut = 202,
     }

@@ -37,9 +37,9 @@ namespace SyviVel.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("PROD")]
-        public global::SDT.SharedClasses.Enums.Environment App_Environment {
+        public global::SDT.SharedClasses.Enums.ExtranetEnvironment App_Environment {
             get {
-                return ((global::SDT.SharedClasses.Enums.Environment)(this["App_Environment"]));
+                return ((global::SDT.SharedClasses.Enums.ExtranetEnvironment)(this["App_Environment"]));
             }
             set {
                 this["App_Environment"] = value;
@@ -199,6 +199,19 @@ namespace SyviVel.Properties {
             }
             set {
                 this["Size_LogPanel"] = value;
+            }
+        }
+        
+        // Server of the calibration certificates (the address DownloadReport named; runs and tests point it at the stand-in).
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("ftp://ftp.certificates.example")]
+        public string Report_FtpUrl {
+            get {
+                return ((string)(this["Report_FtpUrl"]));
+            }
+            set {
+                this["Report_FtpUrl"] = value;
             }
         }
     }
