@@ -1,22 +1,13 @@
 namespace SensorReadOut.GARRALIA2xx
 {
     /// <summary>
-    /// Digital message channel of the GARRALIA2xx (QC) unit: reads the unit's device information.
-    /// TEMPORARY until 015_CyriRia's DigitalMessageTransfer is on main: then this class derives
-    /// from it (CyriRia.GARRALIA270SocketControl.ObmeRexCommunication.DigitalMessageTransfer).
+    /// Digital message channel of the GARRALIA2xx (QC) unit, under the name this part uses: the
+    /// one of 015_CyriRia (device information and the other stored records, TCP 3493).
     /// </summary>
-    public class DigitalMessageTransfer
+    public class DigitalMessageTransfer : CyriRia.GARRALIA270SocketControl.ObmeRexCommunication.DigitalMessageTransfer
     {
-        private readonly string FIpAddress;
-
-        public DigitalMessageTransfer(string ipAddress)
+        public DigitalMessageTransfer(string ipAddress) : base(ipAddress)
         {
-            FIpAddress = ipAddress;
-        }
-
-        public void ReadDeviceInformation(ref GARRALIA.SharedClasses.GARRALIADeviceInfo devInfo)
-        {
-            throw new System.Exception("Device information not available", new System.Net.Sockets.SocketException(10061));
         }
     }
 }
