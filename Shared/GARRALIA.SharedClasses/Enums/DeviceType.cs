@@ -6,5 +6,7 @@ namespace GARRALIA.SharedClasses.Enums
         UNKNOWN = 0,
         SonaVu = 1,
         VIGILANT = 2,
+        GARRALIA_GR8RA = 180,
+        Dummy_0xFF = 0xFF,
     }
 }

@@ -9,5 +9,10 @@ namespace GARRALIA.SharedClasses.Enums
         OLD_INSTALLATION = 3, LW_ENDING_IN_90_DAYS = OLD_INSTALLATION,
         OTHER_INSTALLATION = 4, LW_ENDING_IN_30_DAYS = OTHER_INSTALLATION,
         NOT_ALLOWED = 5, LW_EXPIRED = NOT_ALLOWED,
+        Unknown = LW_UNKNOWN,
+        NotRegistered = LTW_NOT_POSSIBLE,
+        InProgress = LW_ACTIVE,
+        InTime = LW_ENDING_IN_90_DAYS,
+        Expired = LW_EXPIRED,
     }
 }
