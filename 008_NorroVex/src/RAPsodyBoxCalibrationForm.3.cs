@@ -396,9 +396,9 @@ namespace NorroVex
 		void UpdateFinished(bool deviceHasRestart) {
 			if (deviceHasRestart) {
 				ManageConnectionInfo(this.pbRapsodyConnectionInfo, false);
-				// After a reboot the box is pinged again at its fixed address with a 120 timeout,
+				// After a reboot the box is pinged again at its address (setting) with a 120 timeout,
 				// to show whether it is back on the link.
-				ManageConnectionInfo(this.pbRAPConnectedToPCConnectionInfo, SharedMethods.PingDevice("10.10.10.10", 120));
+				ManageConnectionInfo(this.pbRAPConnectedToPCConnectionInfo, SharedMethods.PingDevice(Properties.NorroVex.Default.RAPsodyBox_IP, 120));
 				ChangeStatusPictureBox(errorImage, picComPCRapsody);
 
 				ChangeDisplay(false, false);
@@ -498,7 +498,7 @@ namespace NorroVex
 
 		private void CheckStatus() {
 			try {
-				bool isConnectedOnScanner = SharedMethods.PingDevice("10.10.10.10", 120);
+				bool isConnectedOnScanner = SharedMethods.PingDevice(Properties.NorroVex.Default.RAPsodyBox_IP, 120);
 				if (isConnectedOnScanner) {
 					// This branch runs only when the ping succeeds, so the error image and the
 					// "not connected" log line are never reached here. A lost link shows only

@@ -11,6 +11,7 @@ using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Enums;
 
 using SingletonLogger;
+using Logger = SingletonLogger.Logger;
 
 using GARRALIAUpdater.UpdateSharedClasses;
 

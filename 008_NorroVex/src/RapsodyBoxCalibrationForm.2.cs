@@ -1,6 +1,6 @@
 using Infragistics.Win.UltraWinTabControl;
 using SDT.SharedClasses.Database;
-using SDT.SharedClasses.Helpers.SharedMethods;
+using static SDT.SharedClasses.Helpers.SharedMethods;
 using SDT.SharedClasses.Listener;
 using SDT.SharedClasses.NVRAMFramework;
 using SDT.SharedClasses.Servers;
@@ -23,10 +23,16 @@ using SDT270Updater.RAPSODY;
 using System.Xml;
 using SDT.SharedClasses.Helpers;
 using SingletonLogger;
+using Logger = SingletonLogger.Logger;
 using SDT.SharedClasses;
-using static SingletonLogger.Logger;
+using SingletonLogger.Logger;
 using System.Linq;
 using SDT.SharedClasses.Validation;
+using SharedFormsClasses.Controls;
+// The device info this file gets is the GARRALIA one (RapsodyBoxCalibrationForm.cs and .Device.cs),
+// so its enums are the GARRALIA ones too.
+using DeviceType = GARRALIA.SharedClasses.Enums.DeviceType;
+using LifetimeWarrantyStatus = GARRALIA.SharedClasses.Enums.LifetimeWarrantyStatus;
 
 namespace NorroVex
 {
@@ -345,10 +351,10 @@ namespace NorroVex
                             actionRunning = false;
                             onConnection = false;
                             ManageConnectionInfo(pbRapsodyConnectionInfo, false);
-                            // Pings the box's fixed link address for up to 120 so the PC-link
+                            // Pings the box's link address (setting) for up to 120 so the PC-link
                             // indicator shows whether the box is still reachable even though
                             // communication failed.
-                            ManageConnectionInfo(pbRAPConnectedToPCConnectionInfo, SharedMethods.PingDevice("10.10.10.10", 120));
+                            ManageConnectionInfo(pbRAPConnectedToPCConnectionInfo, SharedMethods.PingDevice(Properties.NorroVex.Default.RAPsodyBox_IP, 120));
                             RemoveOrAbortThread(connectThread, false);
                         }
                     }
@@ -361,7 +367,7 @@ namespace NorroVex
                     actionRunning = false;
                     ResetVar();
                     ManageConnectionInfo(pbRapsodyConnectionInfo, false);
-                    ManageConnectionInfo(pbRAPConnectedToPCConnectionInfo, SharedMethods.PingDevice("10.10.10.10", 120));
+                    ManageConnectionInfo(pbRAPConnectedToPCConnectionInfo, SharedMethods.PingDevice(Properties.NorroVex.Default.RAPsodyBox_IP, 120));
                     SetVisibleTab(false);
                     onConnection = false;
                     RemoveOrAbortThread(connectThread, false);
@@ -491,7 +497,7 @@ namespace NorroVex
             catch (Exception e) { }
         }
 
-        private void WriteDeviceInfo(SDTDeviceInfo device)
+        private void WriteDeviceInfo(GARRALIA.SharedClasses.GARRALIADeviceInfo device)
         {
             // Marshals onto the UI thread. After the form is closed BeginInvoke is used so the
             // calling thread does not block waiting on a loop that no longer pumps messages.

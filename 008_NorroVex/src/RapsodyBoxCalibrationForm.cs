@@ -15,6 +15,7 @@ using WebserviceInterface.Helpers;
 using GARRALIA.SharedClasses.Calibration;
 using System.Runtime.CompilerServices;
 using SingletonLogger;
+using Logger = SingletonLogger.Logger;
 using System.Printing.Interop;
 using System.ComponentModel.Design;
 using SharedFormsClasses.Controls;

@@ -15,7 +15,7 @@ namespace SharedFormsClasses.Controls
         /// <summary>Runs a method on the control's thread and waits for it.</summary>
         public static void InvokeMethod(this Control c, Action method)
         {
-            SafeThread.InvokeMethod(c, method, true);
+            SafeThread.InvokeMethod(c, new System.Threading.ThreadStart(method), true);
         }
 
         public static DialogResult ShowModalMessageBox(this Form owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)

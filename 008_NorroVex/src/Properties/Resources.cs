@@ -1,0 +1,47 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace NorroVex.Properties
+{
+    /// <summary>
+    /// Images of the form (status icons). No image files are shipped: each image is drawn once, a
+    /// coloured disc with a sign, when first asked for.
+    /// </summary>
+    internal static class Resources
+    {
+        private static readonly System.Collections.Generic.Dictionary<string, Bitmap> s_images = new System.Collections.Generic.Dictionary<string, Bitmap>();
+
+        private static Bitmap Icon(string name, Color color, string sign, int size = 24)
+        {
+            lock (s_images)
+            {
+                Bitmap b;
+                if (s_images.TryGetValue(name, out b)) return b;
+                b = new Bitmap(size, size);
+                using (Graphics g = Graphics.FromImage(b))
+                using (Brush fill = new SolidBrush(color))
+                using (Font font = new Font(FontFamily.GenericSansSerif, size * 0.45f, FontStyle.Bold, GraphicsUnit.Pixel))
+                using (StringFormat center = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                {
+                    g.SmoothingMode = SmoothingMode.AntiAlias;
+                    g.Clear(Color.Transparent);
+                    g.FillEllipse(fill, 1, 1, size - 3, size - 3);
+                    g.DrawString(sign, font, Brushes.White, new RectangleF(0, 0, size, size), center);
+                }
+                s_images[name] = b;
+                return b;
+            }
+        }
+
+        public static Bitmap status_question { get { return Icon("status_question", Color.Gray, "?"); } }
+        public static Bitmap status_checked { get { return Icon("status_checked", Color.ForestGreen, "v"); } }
+        public static Bitmap status_unchecked { get { return Icon("status_unchecked", Color.Firebrick, "x"); } }
+        public static Bitmap status_loading { get { return Icon("status_loading", Color.SteelBlue, "..."); } }
+        public static Bitmap check { get { return Icon("check", Color.ForestGreen, "v"); } }
+        public static Bitmap error { get { return Icon("error", Color.Red, "!"); } }
+        public static Bitmap link { get { return Icon("link", Color.SteelBlue, "@", 20); } }
+        public static Bitmap circle_question { get { return Icon("circle_question", Color.Gray, "?"); } }
+        public static Bitmap circle_warning_yellow { get { return Icon("circle_warning_yellow", Color.Goldenrod, "!"); } }
+        public static Bitmap circle_warning_orange { get { return Icon("circle_warning_orange", Color.DarkOrange, "!"); } }
+    }
+}
