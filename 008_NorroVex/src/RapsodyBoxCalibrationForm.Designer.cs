@@ -212,7 +212,7 @@ namespace NorroVex
             this.gbInitPcbInfo = Add(gbInitInfo, new GroupBox { Text = "PCB" }, "gbInitPcbInfo", 6, 68, 450, 190);
             Control pcb = this.gbInitPcbInfo;
             AddLabel(pcb, "PCB No:", 10, 20);
-            this.tbPCB = Add(pcb, new MaskedTextBox { Mask = "99999", PromptChar = ' ' }, "tbPCB", 100, 20, 80);
+            this.tbPCB = Add(pcb, new MaskedTextBox { Mask = "99999" }, "tbPCB", 100, 20, 80);
             this.buttonPcbNoMinus = Add(pcb, new Button { Text = "-" }, "buttonPcbNoMinus", 185, 19, 26, 24);
             this.buttonPcbNoPlus = Add(pcb, new Button { Text = "+" }, "buttonPcbNoPlus", 213, 19, 26, 24);
             this.buttonPcbNoFactory = Add(pcb, new Button { Text = "Factory" }, "buttonPcbNoFactory", 242, 19, 64, 24);
@@ -233,16 +233,16 @@ namespace NorroVex
             this.gbInitDeviceInfo = Add(gbInitInfo, new GroupBox { Text = "Device" }, "gbInitDeviceInfo", 6, 262, 450, 250);
             Control dev = this.gbInitDeviceInfo;
             AddLabel(dev, "Equipment No:", 10, 20);
-            this.tbEQ = Add(dev, new MaskedTextBox { Mask = "000000000", PromptChar = ' ' }, "tbEQ", 100, 20, 90);
+            this.tbEQ = Add(dev, new MaskedTextBox { Mask = "000000000" }, "tbEQ", 100, 20, 90);
             this.buttonEquipmentNoMinus = Add(dev, new Button { Text = "-" }, "buttonEquipmentNoMinus", 195, 19, 26, 24);
             this.buttonEquipmentNoPlus = Add(dev, new Button { Text = "+" }, "buttonEquipmentNoPlus", 223, 19, 26, 24);
             this.buttonEqNoFactory = Add(dev, new Button { Text = "Factory" }, "buttonEqNoFactory", 252, 19, 64, 24);
             AddLabel(dev, "Company ID:", 10, 48);
-            this.tbAssignedCompanyID = Add(dev, new MaskedTextBox { Mask = "99999", PromptChar = ' ' }, "tbAssignedCompanyID", 100, 48, 70);
+            this.tbAssignedCompanyID = Add(dev, new MaskedTextBox { Mask = "99999" }, "tbAssignedCompanyID", 100, 48, 70);
             AddLabel(dev, "Dealer PO:", 180, 48);
             this.tbDealerPoNo = Add(dev, new TextBox(), "tbDealerPoNo", 250, 48, 120);
             AddLabel(dev, "Order No:", 10, 76);
-            this.tbGARRALIAOrderNo = Add(dev, new MaskedTextBox { Mask = "9999999", PromptChar = ' ' }, "tbGARRALIAOrderNo", 100, 76, 70);
+            this.tbGARRALIAOrderNo = Add(dev, new MaskedTextBox { Mask = "9999999" }, "tbGARRALIAOrderNo", 100, 76, 70);
             this.cbDemo = Add(dev, new CheckBox { Text = "Demo" }, "cbDemo", 250, 76, 80);
             AddLabel(dev, "Comment:", 10, 104);
             this.textBoxDeviceComment = Add(dev, new TextBox(), "textBoxDeviceComment", 100, 104, 330);
