@@ -40,7 +40,7 @@ namespace Infragistics.Win.UltraWinTabControl
         public bool Visible
         {
             get { return m_visible; }
-            set { m_visible = value; TabControl?.RefreshHeaders(); }
+            set { m_visible = value; TabControl?.TabsChanged(); }
         }
 
         public bool Enabled
