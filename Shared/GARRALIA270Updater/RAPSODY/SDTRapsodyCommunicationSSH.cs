@@ -139,7 +139,7 @@ namespace SDT270Updater.RAPSODY
             return v == 0xFFFFFFFF ? 0 : v;
         }
 
-        /// <summary>Reads the device info kept on the box: serial id of the board and its memory.</summary>
+        /// <summary>Reads the device info kept on the box: serial id of the board and its memory (logCommands: also written on the console).</summary>
         public SDTDeviceInfo GetSDTDeviceInfo(bool logCommands)
         {
             SDTDeviceInfo info = new SDTDeviceInfo();
@@ -154,6 +154,10 @@ namespace SDT270Updater.RAPSODY
             info.p_BatchNr = batch[0];
             info.p_BatchMonth = batch[1];
             info.p_BatchYear = batch[2];
+            if (logCommands)
+            {
+                Console.WriteLine("RAPsodyBox " + info.p_PcbSerialId + ": equipment " + info.p_EquipmentNr + ", PCB " + info.p_PcbNr + ", issue " + info.p_PcbIssue + ", type " + info.p_DeviceType);
+            }
             return info;
         }
 
