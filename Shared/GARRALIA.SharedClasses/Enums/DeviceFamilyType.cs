@@ -8,5 +8,6 @@ namespace GARRALIA.SharedClasses.Enums
         T_SONIC_1 = 2,
         TSONIC9 = 3,
         TSonic9 = TSONIC9,
+        Rapsodybox = 4,
     }
 }

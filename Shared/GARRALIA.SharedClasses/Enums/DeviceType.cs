@@ -11,5 +11,7 @@ namespace GARRALIA.SharedClasses.Enums
         MIDATRO_24_ARC = 103,
         DT_TRANSMITTER = 201,
         SensorReadOut = 202,
+        GARRALIA_GR8RA = 180,
+        Dummy_0xFF = 0xFF,
     }
 }

@@ -29,5 +29,10 @@ namespace GARRALIA.SharedClasses.Enums
         Void = LW_EXPIRED,
         WarrantyExpired = LW_EXPIRED,
         OutOfLifeTime = LW_EXPIRED,
+        Unknown = LW_UNKNOWN,
+        NotRegistered = LTW_NOT_POSSIBLE,
+        InProgress = LW_ACTIVE,
+        InTime = LW_ENDING_IN_90_DAYS,
+        Expired = LW_EXPIRED,
     }
 }

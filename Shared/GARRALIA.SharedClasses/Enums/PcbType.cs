@@ -33,5 +33,6 @@ namespace GARRALIA.SharedClasses.Enums
         TSONIC9 = 223,
         TSonic1st = 224,
         WindsensorAdaptor = 225,
+        GARRALIA_RapsodyBox = 180,
     }
 }
