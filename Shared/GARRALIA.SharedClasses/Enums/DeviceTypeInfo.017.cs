@@ -8,7 +8,7 @@ namespace GARRALIA.SharedClasses.Enums
             p_DeviceTypeName = "Unknown";
             foreach (DeviceFamilyType family in System.Enum.GetValues(typeof(DeviceFamilyType)))
                 if (global::GARRALIA.SharedClasses.Helpers.SharedMethods.IsDevicePrefixCorrect(equipmentNr, (global::GARRALIA.SharedClasses.Enums.DeviceFamilyType)(int)family))
-                    p_DeviceTypeName = family == DeviceFamilyType.T_SONIC_1 ? "T-Sonic1" : family == DeviceFamilyType.TSONIC9 ? "T-Sonic9" : family.ToString();
+                    p_DeviceTypeName = family == DeviceFamilyType.T_SONIC_1 ? "T-Sonic1" : family == DeviceFamilyType.TSONIC9 ? "T-Sonic9" : family == DeviceFamilyType.Rapsodybox ? "RAPsodyBox" : family.ToString();
         }
 
         public string p_DeviceTypeName { get; private set; }

@@ -9,7 +9,7 @@ namespace GARRALIA.SharedClasses.Helpers
     {
         /// <summary>
         /// Equipment numbers are nine digits whose first three name the kind of device. This table
-        /// holds the prefixes of the kinds 017_SensorReadOut checks.
+        /// holds the prefixes of the kinds 017_SensorReadOut and 008_NorroVex check (the RAPsodyBox's is two digits).
         /// </summary>
         private static readonly Dictionary<string, string> s_devicePrefixes = new Dictionary<string, string>
         {
@@ -19,6 +19,7 @@ namespace GARRALIA.SharedClasses.Helpers
             { DeviceFamilyType.ADT.ToString(), "100" },
             { GARRALIA2xxDeviceType.GARRALIA70.ToString(), "270" },
             { GARRALIA2xxDeviceType.QC200.ToString(), "200" },
+            { DeviceFamilyType.Rapsodybox.ToString(), "43" },
         };
 
         private static bool HasPrefix(string equipmentNr, string kind)

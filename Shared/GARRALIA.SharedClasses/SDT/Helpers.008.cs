@@ -6,9 +6,6 @@ namespace SDT.SharedClasses.Helpers
         public static bool PingDevice(string address, int timeout)
         { return GARRALIA.SharedClasses.Helpers.SharedMethods.PingDevice(address, timeout); }
 
-        public static bool CheckInternetConnection(string url)
-        { return GARRALIA.SharedClasses.Helpers.SharedMethods.CheckInternetConnection(url); }
-
         public static bool IsDevicePrefixCorrect(long equipmentNr, Enums.DeviceFamilyType family)
         { return GARRALIA.SharedClasses.Helpers.SharedMethods.IsDevicePrefixCorrect(equipmentNr, (GARRALIA.SharedClasses.Enums.DeviceFamilyType)(int)family); }
     }
