@@ -9,5 +9,9 @@ namespace GARRALIA.SharedClasses.Enums
         MIDATRO_22_0_NTAS_7_ARC = 101,
         MIDATRO_23_ARC = 102,
         MIDATRO_24_ARC = 103,
+        DT_TRANSMITTER = 201,
+        SensorReadOut = 202,
+        GARRALIA_GR8RA = 180,
+        Dummy_0xFF = 0xFF,
     }
 }
