@@ -139,7 +139,9 @@ namespace nBlue_Programmer.Tests
             int pid = b.VPort(124);
             try
             {
-                b.Ui(() => b.Call("serialTimer_Tick", b.Form, EventArgs.Empty));
+                // Other test projects plug and unplug ports meanwhile: start from an empty list so the
+                // count differs and the tick rebuilds it.
+                b.Ui(() => { b.Field<ComboBox>("comboBoxPort").Items.Clear(); b.Call("serialTimer_Tick", b.Form, EventArgs.Empty); });
                 string[] ports = b.Ui(() => b.Field<ComboBox>("comboBoxPort").Items.Cast<string>().ToArray());
                 Assert.Contains("/dev/ttyUSB124", ports);
                 Assert.Equal(ports.Select(Number).OrderBy(n => n), ports.Select(Number));
