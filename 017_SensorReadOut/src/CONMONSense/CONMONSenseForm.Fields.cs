@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Enums;
+using SharedFormsClasses.Controls;
 using WebserviceInterface;
 using SensorReadOut.TSONIC;
 
@@ -213,8 +214,17 @@ namespace SensorReadout.CONMONSense
 
         #region State
         private const int FACTORY_VALUE1 = 999999999;
-        private const int OLD_FIRMWARE_EXTENDED_RANGE = 0;
-        private string ReportDir = string.Empty;
+        /// <summary>
+        /// Equipment/PCB number prefix of the extended CONMONSense with old firmware (574xxx), also
+        /// the lowest firmware version a CONMONfMAX/CONMON2L may be saved with.
+        /// </summary>
+        private const int OLD_FIRMWARE_EXTENDED_RANGE = 574;
+        /// <summary>Folder of new reports, as shown in (and typed into) the report path box.</summary>
+        private string ReportDir
+        {
+            get { return tbReportDir.SafeGetText(); }
+            set { tbReportDir.SafeSetTextValue(value); }
+        }
         private float backgroundNoiseMaxValue;
         private bool commonSenseIsDisconnect;
         private System.Threading.Thread connectionThread;

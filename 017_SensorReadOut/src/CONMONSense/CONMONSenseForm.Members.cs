@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Enums;
+using GARRALIA.SharedClasses.Helpers;
 using SharedFormsClasses.Controls;
+using TextBoxLogger = SingletonLogger.Logger.TextBoxLogger;
 using WebserviceInterface;
 
 namespace SensorReadout.CONMONSense
@@ -28,8 +32,35 @@ namespace SensorReadout.CONMONSense
             InitializeComponent();
             m_extranet = extranet;
             m_conmonsense = new CONMONSense();
+            measuringDeviceType = Properties.SensorReadOut.Default.CONMONSense_MEASURING_DEVICE_TYPE;
+
+            // The signed-in contact decides the rights: saving/writing (system manager) and the
+            // editable registration fields (GARRALIA admin).
+            m_LoggedOnContact = LookupContactInfo();
+            userIsGARRALIAAdmin = m_LoggedOnContact != null && m_LoggedOnContact.User.UserGroup == ExtranetUserGroup.GARRALIAAdministrator;
+
+            // The lists are filled before LoadUserSettings selects the saved instruments and printer in them.
+            InitMultimerList();
+            InitMeasuringDeviceList();
+            InitPrinterList();
             LoadUserSettings();
+            if (ReportDir == string.Empty)
+                ReportDir = General.GetSaveStorageFolder() + @"Reports\";
             ResetControls(false);
+        }
+
+        /// <summary>The signed-in Extranet contact, or null when the Extranet does not know it.</summary>
+        private ExtranetContact LookupContactInfo()
+        {
+            ExtranetResponse response = m_extranet.LookupContact(true);
+            if (response.status != ExtranetResponse.Status.OK)
+            {
+                TextBoxLogger.AppendText(richTextBoxLog, false, "Could not find contact info on GARRALIA Extranet. Message: " + response.message + ".", TextBoxLogger.GetLogColor(LogLevel.Warning), false, true);
+                return null;
+            }
+            ExtranetContact contact = (ExtranetContact)response.objects.FirstOrDefault();
+            TextBoxLogger.AppendText(richTextBoxLog, false, "Welcome, " + contact.FullName, TextBoxLogger.GetLogColor(LogLevel.Debug), false, true);
+            return contact;
         }
 
         /// <summary>Threads of the form still running (the main window waits for them).</summary>
@@ -58,10 +89,14 @@ namespace SensorReadout.CONMONSense
             SafeThread.SetText(labelSensorComPort, sensorConnected ? currentComPort : string.Empty);
         }
 
-        /// <summary>True when the equipment number carries the prefix of the sensor type (its first three digits).</summary>
+        /// <summary>
+        /// True when the equipment number carries the prefix of the sensor type (its first three
+        /// digits); SensorPlasma stands for the whole CONMONSense family: any of its prefixes.
+        /// </summary>
         private bool IsSensorPrefixCorrect(long equipmentNr, SensorType sensorType)
         {
-            return DetermineSensorType(equipmentNr.ToString()) == sensorType.ToString();
+            SensorType prefixType = DetermineSensorTypeId(equipmentNr.ToString());
+            return sensorType == SensorType.SensorPlasma ? prefixType != SensorType.NULL : prefixType == sensorType;
         }
 
         private static void SetText(Control c, string text) { SafeThread.SetText(c, text); }

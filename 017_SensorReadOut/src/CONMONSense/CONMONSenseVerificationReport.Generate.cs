@@ -26,7 +26,8 @@ namespace SensorReadout.CONMONSense
             wordDoc.FindAndReplace("$MultimeterCalibratedTill", m_MultimeterDevice != null ? m_MultimeterDevice.CalibratedTill.ToString("yyyy-MM-dd") : "-");
             wordDoc.FindAndReplace("$MicrophoneNo", m_MicrophoneDevice != null ? m_MicrophoneDevice.DeviceNoString : "-");
             wordDoc.FindAndReplace("$MicrophoneCalibratedTill", m_MicrophoneDevice != null ? m_MicrophoneDevice.CalibratedTill.ToString("yyyy-MM-dd") : "-");
-            wordDoc.FindAndReplace("$HeterodynedResFrequency", m_HeterodynedResFrequenceInput);
+            // -1 stands for "not measured" (sensor types without a heterodyned frequency).
+            wordDoc.FindAndReplace("$HeterodynedResFrequency", m_HeterodynedResFrequenceInput < 0 ? "-" : m_HeterodynedResFrequenceInput.ToString());
             wordDoc.FindAndReplace("$BackgroundNoiseMax", m_BackgroundNoiseMaximum);
             wordDoc.FindAndReplace("$BackgroundNoise", m_BackgroundNoiseInput);
             wordDoc.FindAndReplace("$MeasSignalMin", m_MeasSignalMinValue);

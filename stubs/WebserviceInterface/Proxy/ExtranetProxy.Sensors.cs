@@ -95,6 +95,7 @@ namespace WebserviceInterface
                 .FirstOrDefault(u => ExtranetStore.Int(u, "company_id") == info.p_ExtranetAssignedCompanyId);
             XElement sensor = new XElement(rec);
             sensor.Add(new XElement("assigned_company",
+                new XAttribute("id", ExtranetStore.Str(company, "id")),
                 new XAttribute("name", ExtranetStore.Str(company, "name")),
                 new XAttribute("address_line1", ExtranetStore.Str(company, "address_line1")),
                 new XAttribute("address_line2", ExtranetStore.Str(company, "address_line2")),
@@ -102,6 +103,7 @@ namespace WebserviceInterface
                 new XAttribute("zipcode", ExtranetStore.Str(company, "zipcode")),
                 new XAttribute("admin_email", ExtranetStore.Str(company, "admin_email"))));
             sensor.Add(new XElement("assigned_contact",
+                new XAttribute("id", ExtranetStore.Str(contact, "id")),
                 new XAttribute("full_name", ExtranetStore.Str(contact, "full_name")),
                 new XAttribute("email", ExtranetStore.Str(contact, "email"))));
             sensor.Add(new XElement("assigned_company_country", new XAttribute("name", ExtranetStore.Str(company, "country"))));
