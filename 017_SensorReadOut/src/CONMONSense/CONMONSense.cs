@@ -237,7 +237,8 @@ namespace SensorReadout.CONMONSense
 
 					_serialPort.DiscardInBuffer();
 					_serialPort.DiscardOutBuffer();
-					_serialPort.ReadExisting();
+					// Mono's ReadExisting waits for a byte (and times out) when none is pending.
+					if (_serialPort.BytesToRead > 0) _serialPort.ReadExisting();
 
 
 					checksum += data[0] = 0xAA;

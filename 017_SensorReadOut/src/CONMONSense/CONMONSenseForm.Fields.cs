@@ -228,7 +228,7 @@ namespace SensorReadout.CONMONSense
         private float backgroundNoiseMaxValue;
         private bool commonSenseIsDisconnect;
         private System.Threading.Thread connectionThread;
-        private string currentComPort = string.Empty;
+        private string currentComPort;
         private bool find;
         private bool firstConnection = true;
         private bool isRS00X;
@@ -256,7 +256,7 @@ namespace SensorReadout.CONMONSense
         private float measSignalMaxValue;
         private float measSignalMinValue;
         private MeasuringDeviceType measuringDeviceType = MeasuringDeviceType.Microphone;
-        private string portComSelected = string.Empty;
+        private string portComSelected;
         private System.Threading.Thread reportThread;
         private System.Threading.Thread saveProcessThread;
         private string sensorInfoFromExtranet = "(from Extranet)";
