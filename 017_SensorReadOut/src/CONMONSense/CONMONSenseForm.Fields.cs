@@ -219,11 +219,14 @@ namespace SensorReadout.CONMONSense
         /// the lowest firmware version a CONMONfMAX/CONMON2L may be saved with.
         /// </summary>
         private const int OLD_FIRMWARE_EXTENDED_RANGE = 574;
-        /// <summary>Folder of new reports, as shown in (and typed into) the report path box.</summary>
+        /// <summary>
+        /// Folder of new reports, as shown in (and typed into) the report path box; none saved:
+        /// the Reports folder of the program's storage folder.
+        /// </summary>
         private string ReportDir
         {
             get { return tbReportDir.SafeGetText(); }
-            set { tbReportDir.SafeSetTextValue(value); }
+            set { tbReportDir.SafeSetTextValue(string.IsNullOrEmpty(value) ? GARRALIA.SharedClasses.Helpers.General.GetSaveStorageFolder() + @"Reports\" : value); }
         }
         private float backgroundNoiseMaxValue;
         private bool commonSenseIsDisconnect;

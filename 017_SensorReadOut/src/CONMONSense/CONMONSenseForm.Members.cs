@@ -44,8 +44,6 @@ namespace SensorReadout.CONMONSense
             InitMeasuringDeviceList();
             InitPrinterList();
             LoadUserSettings();
-            if (ReportDir == string.Empty)
-                ReportDir = General.GetSaveStorageFolder() + @"Reports\";
             ResetControls(false);
         }
 

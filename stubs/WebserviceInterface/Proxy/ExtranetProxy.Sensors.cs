@@ -164,7 +164,7 @@ namespace WebserviceInterface
             return ExtranetStore.Use(false, root =>
             {
                 SDT.SharedClasses.ExtranetResponse r = Ok("Measuring devices.", "Get measuring devices of type " + type + ".");
-                foreach (XElement e in ExtranetStore.Table(root, "measuring_devices").Elements().Where(e => ExtranetStore.Str(e, "type") == type.ToString()))
+                foreach (XElement e in ExtranetStore.Table(root, "measuring_devices").Elements().Where(e => IsOfType(e, type)))
                     r.objects.Add(MeasuringDeviceOf(e));
                 return r;
             });
@@ -199,12 +199,19 @@ namespace WebserviceInterface
             return ExtranetStore.Use(false, root =>
             {
                 XElement e = ExtranetStore.Table(root, "measuring_devices").Elements()
-                    .FirstOrDefault(d => ExtranetStore.Str(d, "type") == type.ToString() && ExtranetStore.Long(d, "equipment_no") == equipmentNr);
+                    .FirstOrDefault(d => IsOfType(d, type) && ExtranetStore.Long(d, "equipment_no") == equipmentNr);
                 if (e == null) return Error(type + " not found.", "Lookup " + type + " " + equipmentNr + ": not found.");
                 SDT.SharedClasses.ExtranetResponse r = Ok(type + " found.", "Lookup " + type + " " + equipmentNr + ": found.");
                 r.objects.Add(MeasuringDeviceOf(e));
                 return r;
             });
+        }
+
+        /// <summary>True when the record's type names that type (under any of its names: Multimeter = FLUKE117_MULTIMETER).</summary>
+        private static bool IsOfType(XElement e, MeasuringDeviceType type)
+        {
+            MeasuringDeviceType t;
+            return Enum.TryParse(ExtranetStore.Str(e, "type"), out t) && t == type;
         }
 
         private static MeasuringDevice MeasuringDeviceOf(XElement e)
