@@ -85,6 +85,9 @@ namespace SensorReadout.CONMONSense
             SafeThread.SetImage(pbSensorConnectedStatus, sensorConnected ? Properties.Resources.status_checked : Properties.Resources.status_unchecked);
             SafeThread.SetText(labelSensorConnectedStatus, sensorConnected ? "Sensor connected" : "No sensor connected");
             SafeThread.SetText(labelSensorComPort, sensorConnected ? currentComPort : string.Empty);
+            // A sensor can always be searched for again (also after a disconnect).
+            SafeThread.SetEnability(buttonConnect, true);
+            SafeThread.SetEnability(buttonScan, true);
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace WebserviceInterface
         /// <summary>Kinds of documents the Extranet stores.</summary>
         public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport,
             DT_TS270Report = CalibrationReport,
-            SENSORVERIFICATIONREPORT,
+            SENSORVERIFICATIONREPORT = DevicePdfReport + 1,
         }
 
         private readonly string m_login;
