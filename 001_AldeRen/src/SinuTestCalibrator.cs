@@ -3,6 +3,7 @@ using Keithley;
 
 namespace AldeRen
 {
+	using KeithleyControl = Keithley.KeithleyControl;
 	/// <summary>
 	/// Calibrates a tune and a fine-tune pot by binary search against a reference voltage. Each
 	/// step sets the pots and starts one multimeter read. The ReadCompleted callback stores the

@@ -36,7 +36,9 @@ namespace KeithleyControl.Keithley
             Range1V = 1,
             Range10V = 10,
             Range100V = 100,
-            Range750V = 750
+            Range750V = 750,
+            oneHundredMilliVolts = Range100mV,
+            oneVolt = Range1V
         }
 
         private RS485 m_rs485;
