@@ -84,7 +84,7 @@ namespace Stubs.Keithley
             switch (header)
             {
                 case "*IDN?":
-                    return "KEITHLEY INSTRUMENTS INC.,MODEL 2000," + Serial + ",A19/A02";
+                    return "KEITHLEY INSTRUMENTS INC.,MODEL 2000," + Serial + ",A19  /A02  ";
                 case "*RST":
                     Function = "VOLT:DC"; Range = 1000; UnitDb = false; FormatWithUnits = false;
                     return null;

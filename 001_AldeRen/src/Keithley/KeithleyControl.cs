@@ -32,6 +32,7 @@ namespace Keithley
 			_serialport.DataReceived +=_serialport_DataReceived;
 			_serialport.Handshake = Handshake.None;
 			_serialport.Close(); _serialport.Open();
+			MonoDataReceived.Start(_serialport);
 			//Reset the device to the default State
             _serialport.WriteLine("*RST");
             //Adjust the Function
