@@ -543,17 +543,17 @@ namespace AldeRen
 
         private void lnkExtranetSinutests_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(Properties.Settings.Default.lnkSinutestsAdmin);
+            ShellOpen.Start(Properties.Settings.Default.lnkSinutestsAdmin);
         }
 
         private void lnkSinutestLogXls_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(Properties.Settings.Default.lnkSinutestCalibrationLog);
+            ShellOpen.Start(Properties.Settings.Default.lnkSinutestCalibrationLog);
         }
 
         private void lnkProcedure_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(Properties.Settings.Default.lnkSinutestsProcedure);
+            ShellOpen.Start(Properties.Settings.Default.lnkSinutestsProcedure);
         }
     }
 }

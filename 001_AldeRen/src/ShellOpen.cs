@@ -1,0 +1,23 @@
+using System;
+using System.Diagnostics;
+
+namespace AldeRen
+{
+    /// <summary>
+    /// Opens a URL or document with the desktop's handler: through the shell (Process.Start) on the
+    /// .NET Framework. Mono's shell execute fails to start the handler, so under Mono the desktop's
+    /// opener (xdg-open) is started directly with the target.
+    /// </summary>
+    static class ShellOpen
+    {
+        public static void Start(string target)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                Process.Start(target);
+                return;
+            }
+            Process.Start(new ProcessStartInfo("xdg-open", "\"" + target + "\"") { UseShellExecute = false });
+        }
+    }
+}
