@@ -17,7 +17,8 @@ namespace AldeRen
                 Process.Start(target);
                 return;
             }
-            Process.Start(new ProcessStartInfo("xdg-open", "\"" + target + "\"") { UseShellExecute = false });
+            // Mono splits the arguments as a shell does: in single quotes backslashes stay as they are
+            Process.Start(new ProcessStartInfo("xdg-open", "'" + target + "'") { UseShellExecute = false });
         }
     }
 }

@@ -18,21 +18,30 @@ namespace SinuTestBenchStandIn
         public const double BypassDb = 30;
 
         public SinuTestStandIn.SinuTestBoard Board { get; private set; }
-        public KeithleyStandIn Meter { get; private set; }
+        /// <summary>The meters on the board's output, one per port; Meter is the first.</summary>
+        public KeithleyStandIn[] Meters { get; private set; }
+        public KeithleyStandIn Meter { get { return Meters[0]; } }
         private SinuTestStandIn.SinuTestServer m_server;
 
-        /// <summary>Serves the board on sinutestPort and the meter on keithleyPort (device ends of serial kit pairs).</summary>
-        public SinuTestBench(string sinutestPort, string keithleyPort)
+        /// <summary>Serves the board on sinutestPort and a meter on each keithleyPort (device ends of serial kit pairs).</summary>
+        public SinuTestBench(string sinutestPort, params string[] keithleyPorts)
         {
             Board = new SinuTestStandIn.SinuTestBoard();
             // 001's board revision: function 11 reads the Keithley ID
             Board.Function11Mode = SinuTestStandIn.SinuTestBoard.Function11.KeithleyId;
-            Meter = new KeithleyStandIn();
-            Meter.InputVolts = OutputVolts(Board);
+            Meters = new KeithleyStandIn[keithleyPorts.Length];
+            for (int i = 0; i < Meters.Length; i++)
+                Meters[i] = new KeithleyStandIn { InputVolts = OutputVolts(Board) };
             m_server = new SinuTestStandIn.SinuTestServer(sinutestPort, Board);
-            m_server.Log = line => { Meter.InputVolts = OutputVolts(Board); if (Log != null) Log(line); };
+            m_server.Log = line =>
+            {
+                foreach (KeithleyStandIn meter in Meters)
+                    meter.InputVolts = OutputVolts(Board);
+                if (Log != null) Log(line);
+            };
             m_server.Start();
-            Meter.Serve(keithleyPort);
+            for (int i = 0; i < Meters.Length; i++)
+                Meters[i].Serve(keithleyPorts[i]);
         }
 
         /// <summary>Each frame in and out, e.g. for a console.</summary>
