@@ -8,5 +8,6 @@ namespace GARRALIA.SharedClasses.Enums
         SDTSonaVuApp = 2,
         TOOLMANAGEMENT = 101,
         PC_Extranet_One = 102,
+        SDT270 = 3,
     }
 }
