@@ -48,7 +48,7 @@ namespace AldeRen
             if (_useSdt270)
             {
                 _sdt270Dev = new SDT.SharedClasses.SDTDeviceInfo();
-                _sdt270 = new CyriRia.SDT270SocketControl.ObmeRexCommunication.SDT270Communication("192.168.200.1");
+                _sdt270 = new CyriRia.SDT270SocketControl.ObmeRexCommunication.SDT270Communication(Properties.Settings.Default.SDT270IpAddress);
             }
             InitCmbKeithley();
         }

@@ -64,5 +64,14 @@ namespace AldeRen.Properties {
                 return ((bool)(this["lnkSinutestsAdmin_show"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("192.168.200.1")]
+        public string SDT270IpAddress {
+            get {
+                return ((string)(this["SDT270IpAddress"]));
+            }
+        }
     }
 }

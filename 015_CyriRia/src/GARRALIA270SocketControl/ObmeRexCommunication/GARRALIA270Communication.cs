@@ -18,7 +18,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
         /// </summary>
         public enum AnalogModeState : int {On, Off ,Unknown};
 
-        public enum Filter : int { LP_2k3HzFilter=1, BP_38k40kFilter=2, NoFilter=3}
+        public enum Filter : int { LP_2k3HzFilter=1, BP_38k40kFilter=2, NoFilter=3, IIR=LP_2k3HzFilter}
 
         public enum Sensor : int {Internal = 1, Black= 2, Red = 3}
 

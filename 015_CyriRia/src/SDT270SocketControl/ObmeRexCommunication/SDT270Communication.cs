@@ -21,5 +21,15 @@ namespace CyriRia.SDT270SocketControl.ObmeRexCommunication
         {
             return StartGARRALIA270app();
         }
+
+        /// <summary>The device info under its older type: read as GARRALIADeviceInfo, copied into devInfo.</summary>
+        public void ReadDeviceInfo(ref SDT.SharedClasses.SDTDeviceInfo devInfo)
+        {
+            GARRALIA.SharedClasses.GARRALIADeviceInfo info = devInfo;
+            ReadDeviceInfo(ref info);
+            foreach (System.Reflection.PropertyInfo prop in typeof(GARRALIA.SharedClasses.GARRALIADeviceInfo).GetProperties())
+                if (prop.CanRead && prop.CanWrite && prop.GetIndexParameters().Length == 0)
+                    prop.SetValue(devInfo, prop.GetValue(info));
+        }
     }
 }
