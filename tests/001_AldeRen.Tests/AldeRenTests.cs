@@ -148,6 +148,28 @@ namespace AldeRen.Tests
         }
 
         [Fact]
+        public void CalibrationPanel_Calibrates100dBuVPotmetersAgainstTheKeithley()
+        {
+            CalibrationControl panel = new CalibrationControl(f.SinuTest);
+            ComboBox keithley = Find<ComboBox>(panel, "cmbKeithley");
+            keithley.SelectedIndex = keithley.Items.IndexOf(f.KeithleyKit.ProgramPort);
+            ListBox log = Find<ListBox>(panel, "LogBox");
+            f.Board.StoredPotmeters[1] = f.Board.StoredPotmeters[2] = -1;
+
+            Click(panel, "btnCalibrate100");
+            Assert.Equal(f.Bench.Meters[0].Serial, Find<Label>(panel, "lblKeithleyId").Text);
+            // the meter's readings drive the search: tune pot 2, then fine-tune pot 1, both stored
+            Assert.True(WaitFor(() => f.Board.StoredPotmeters[1] != -1, 150000));
+            Assert.Contains("Pot1: Calibrated", log.Items.Cast<object>().Select(o => o.ToString()));
+
+            SinuTestBoard check = new SinuTestBoard();
+            check.Potmeters[1] = f.Board.StoredPotmeters[1];
+            check.Potmeters[2] = f.Board.StoredPotmeters[2];
+            Assert.InRange(SinuTestBench.OutputVolts(check), 0.099, 0.101);
+            Assert.Equal(f.Board.StoredPotmeters[1].ToString(), Find<Label>(panel, "lblPot1ValueAfter").Text);
+        }
+
+        [Fact]
         public void CustomPanel_OpensTheThreeLinks()
         {
             string opener = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/xdg-open"));
