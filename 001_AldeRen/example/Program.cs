@@ -29,7 +29,7 @@ namespace AldeRenExample
                 tabs.TabPages.Add(page);
             }
 
-            Form form = new Form { Text = "SinuTest on " + port, ClientSize = new Size(830, 640) };
+            Form form = new Form { Text = "SinuTest on " + port, ClientSize = new Size(1100, 820) };
             form.Controls.Add(tabs);
             Application.Run(form);
             sinutest.ClosePort();

@@ -28,6 +28,12 @@ namespace Infragistics.Win.Misc
             }
         }
 
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            ExpandedSize = new Size((int)Math.Round(ExpandedSize.Width * factor.Width), (int)Math.Round(ExpandedSize.Height * factor.Height));
+        }
+
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);

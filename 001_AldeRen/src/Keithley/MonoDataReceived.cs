@@ -27,10 +27,16 @@ namespace Keithley
 				{
 					while (port.IsOpen)
 					{
-						// as the .NET Framework does, the event is raised on a thread-pool thread
+						// as the .NET Framework does, the event is raised on a thread-pool thread, one at
+						// a time, and only while the bytes still wait (a reader may have taken them)
 						int waiting = port.BytesToRead;
 						if (waiting > seen)
-							ThreadPool.QueueUserWorkItem(_ => raise.Invoke(port, new[] { args.Invoke(new object[] { SerialData.Chars }) }));
+							ThreadPool.QueueUserWorkItem(_ =>
+							{
+								lock (port)
+									if (port.IsOpen && port.BytesToRead >= port.ReceivedBytesThreshold)
+										raise.Invoke(port, new[] { args.Invoke(new object[] { SerialData.Chars }) });
+							});
 						seen = waiting;
 						Thread.Sleep(20);
 					}
