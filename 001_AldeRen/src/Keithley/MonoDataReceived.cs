@@ -28,13 +28,14 @@ namespace Keithley
 					while (port.IsOpen)
 					{
 						// as the .NET Framework does, the event is raised on a thread-pool thread, one at
-						// a time, and only while the bytes still wait (a reader may have taken them)
+						// a time, and only while bytes still wait (a reader may have taken them; Mono has no
+						// ReceivedBytesThreshold, the default 1 is meant)
 						int waiting = port.BytesToRead;
 						if (waiting > seen)
 							ThreadPool.QueueUserWorkItem(_ =>
 							{
 								lock (port)
-									if (port.IsOpen && port.BytesToRead >= port.ReceivedBytesThreshold)
+									if (port.IsOpen && port.BytesToRead > 0)
 										raise.Invoke(port, new[] { args.Invoke(new object[] { SerialData.Chars }) });
 							});
 						seen = waiting;
