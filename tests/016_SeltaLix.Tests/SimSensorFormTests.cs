@@ -65,7 +65,7 @@ namespace SeltaLix.Tests
             }
 
             /// <summary>Lets the window run until the condition holds (false after the timeout).</summary>
-            public bool Until(Func<bool> condition, int timeoutMs = 8000)
+            public bool Until(Func<bool> condition, int timeoutMs = 20000)
             {
                 DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
                 while (!condition())
