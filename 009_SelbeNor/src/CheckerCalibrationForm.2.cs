@@ -17,7 +17,6 @@ using System.Threading;
 using System.Windows.Forms;
 using WebserviceInterface.Web_References.GARRALIAElectronicWS;
 using GARRALIA.SharedClasses.Model.Checker.Persistence;
-using static GARRALIA.SharedClasses.Model.Checker.Persistence.LabelPrinterManIoPersistence;
 using SelbeNor.Forms;
 using GARRALIA.SharedClasses.Views;
 

@@ -5,6 +5,7 @@ using System.Threading;
 using SharedFormsClasses.Controls;
 using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Helpers;
+using Enums = GARRALIA.SharedClasses.Enums;
 using SharedFormsClasses.Forms;
 using GARRALIA.SharedClasses.Device;
 using GARRALIAUpdaterLib.Controllers.Checker;
@@ -12,7 +13,6 @@ using SelbeNor.Properties;
 using SharedFormsClasses.Style;
 using GARRALIAUpdaterLib.Controllers;
 using GARRALIAUpdaterLib.Infrastructure;
-using SinusTestAgent.Device.GARRALIAHardware;
 
 namespace SelbeNor
 {

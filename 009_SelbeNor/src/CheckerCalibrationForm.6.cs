@@ -9,6 +9,7 @@ using SDTUpdater;
 using SharedFormsClasses.Controls;
 using SharedFormsClasses.Helpers;
 using SingletonLogger;
+using Logger = SingletonLogger.Logger;
 using SinuTestCommunication;
 using System;
 using System.Collections.Generic;

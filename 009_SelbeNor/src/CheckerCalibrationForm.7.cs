@@ -13,7 +13,7 @@ using System.Threading;
 using System.ComponentModel;
 using WebserviceInterface;
 using WebserviceInterface.Helpers;
-using WebserviceInterface.ExtranetProxy;
+using static WebserviceInterface.ExtranetProxy;
 using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Helpers;
 using SharedFormsClasses.Controls;

@@ -1,6 +1,6 @@
 namespace SelbeNor
 {
-    partial class CheckerCalibrationForm : SharedForm
+    partial class CheckerCalibrationForm
     {
     }
 }

@@ -8,5 +8,7 @@ namespace GARRALIA.SharedClasses.Enums
         SDTSonaVuApp = 2,
         TOOLMANAGEMENT = 101,
         PC_Extranet_One = 102,
+        SelbeNorApp = 9,
+        S09_1920 = 1920,
     }
 }

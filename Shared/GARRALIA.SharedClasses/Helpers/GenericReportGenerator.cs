@@ -1,0 +1,24 @@
+using System;
+
+namespace GARRALIA.SharedClasses.Helpers
+{
+    /// <summary>
+    /// What every calibration report holds: where it goes, its number and date, who made it, the
+    /// device, the probe and the reference (QC) device it was calibrated with, and the verdict.
+    /// A report class derives from it and fills its template.
+    /// </summary>
+    public class GenericReportGenerator
+    {
+        public string ReportDocDir { get; set; } = string.Empty;
+        public string ReportDocPath { get; set; } = string.Empty;
+        public int ReportNo { get; set; }
+        public DateTime GeneratedOn { get; set; } = DateTime.Now;
+        public DateTime DueDate { get; set; }
+        public ExtranetContact Operator { get; set; } = new ExtranetContact();
+        public GARRALIADeviceInfo Device { get; set; } = new GARRALIADeviceInfo();
+        public MeasuringDevice Probe { get; set; } = new MeasuringDevice();
+        public GARRALIADeviceInfo QCDevice { get; set; } = new GARRALIADeviceInfo();
+        public bool IsConform { get; set; }
+        public float Tolerance { get; set; }
+    }
+}
