@@ -86,7 +86,7 @@ namespace SelbeNor
 
                 // Only registered devices update the warranty image; for unregistered ones it
                 // keeps its previous state.
-                DetermineLifetimeWarrantyStatus(m_devInfoExtranet.p_LifeTimeWarrantyStatus);
+                DetermineLifetimeWarrantyStatus((Enums.LifetimeWarrantyStatus)m_devInfoExtranet.p_LifeTimeWarrantyStatus);
             }
             else
             {

@@ -3,6 +3,7 @@ using SDT.SharedClasses;
 using SDT.SharedClasses.Controls.Forms;
 using SDT.SharedClasses.Controls.UserControls;
 using SDT.SharedClasses.Enums;
+using ExtranetUserGroup = GARRALIA.SharedClasses.Enums.ExtranetUserGroup;
 using SDT.SharedClasses.Helpers;
 using SDT.SharedClasses.Menu;
 using SDTUpdater;

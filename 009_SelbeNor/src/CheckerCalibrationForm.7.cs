@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using GARRALIA.SharedClasses.Enums;
+using DeviceType = SDT.SharedClasses.Enums.DeviceType;
 using SelbeNor.Properties;
 using SharedFormsClasses.Command;
 using Infragistics.Win;

@@ -34,6 +34,7 @@ namespace SelbeNor
         private string portComSinuTestSelected;
         private int selectedIndexChecker = -1;
         private int selectedIndexSinutest = -1;
+        private SinuTestCommunicationClass.Channel chanel = SinuTestCommunicationClass.Channel.ChSinusIn;
         private string ID128;
         private string _pcbSerialId;
         private int m_appVersionToolManagement;
@@ -110,7 +111,7 @@ namespace SelbeNor
         private Image loadingStatusImage;
 
         // Names the parts use for the same member
-        private TextBox tbSDTOrderNo { get { return tbGARRALIAOrderNo; } }
+        private MaskedTextBox tbSDTOrderNo { get { return tbGARRALIAOrderNo; } }
         private bool sinutestSDTDeviceConnected { get { return sinutestGARRALIADeviceConnected; } set { sinutestGARRALIADeviceConnected = value; } }
         private FolderBrowserDialog ReportDirDialog { get { return m_reportDirDialog; } }
         private int CalibrationMonthsValid { get { return calibMonthValue; } }

@@ -80,9 +80,9 @@ namespace SelbeNor.Properties
             get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("SinutestBLANKConnectionTest"))); }
         }
 
-        internal static System.Drawing.Bitmap SinutestHATCCheckerConnectionTest
+        internal static System.Drawing.Bitmap SinutestHATCHeckerConnectionTest
         {
-            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("SinutestHATCCheckerConnectionTest"))); }
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("SinutestHATCHeckerConnectionTest"))); }
         }
 
         internal static System.Drawing.Bitmap SinutestLEAKCheckerConnectionTest

@@ -22,11 +22,5 @@ namespace SharedFormsClasses.Controls
         {
             return SafeThread.ShowModalMessageBox(owner, text, caption, buttons, icon, defaultButton);
         }
-
-        /// <summary>Appends a coloured line to a log box from any thread (see TextBoxLogger).</summary>
-        public static void AppendText(this RichTextBox box, string text, Color color, bool bold = false, bool displayDateTime = true)
-        {
-            TextBoxLogger.AppendText(box, text, color, bold, displayDateTime);
-        }
     }
 }

@@ -15,22 +15,36 @@ namespace SharedFormsClasses.Controls
         private static void Run(Control c, Action a)
         {
             if (c == null) return;
-            if (c.InvokeRequired)
+            Control owner = Owner(c);
+            if (owner.InvokeRequired)
             {
-                if (c.IsDisposed || !c.IsHandleCreated) return;
-                try { c.Invoke(a); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+                if (owner.IsDisposed || !owner.IsHandleCreated) return;
+                try { owner.Invoke(a); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
             }
             else a();
+        }
+
+        /// <summary>
+        /// The control whose thread must run calls on c: c, or while c has no window yet its
+        /// nearest parent that has one (as .NET does; Mono would create c's window on the calling
+        /// thread, and that thread would own it from then on).
+        /// </summary>
+        private static Control Owner(Control c)
+        {
+            Control owner = c;
+            while (owner != null && !owner.IsHandleCreated) owner = owner.Parent;
+            return owner ?? c;
         }
 
         /// <summary>Runs a function on the control's thread and returns its value.</summary>
         private static T Get<T>(Control c, Func<T> f)
         {
             if (c == null) return default(T);
-            if (c.InvokeRequired)
+            Control owner = Owner(c);
+            if (owner.InvokeRequired)
             {
-                if (c.IsDisposed || !c.IsHandleCreated) return default(T);
-                try { return (T)c.Invoke(f); } catch (ObjectDisposedException) { return default(T); } catch (InvalidOperationException) { return default(T); }
+                if (owner.IsDisposed || !owner.IsHandleCreated) return default(T);
+                try { return (T)owner.Invoke(f); } catch (ObjectDisposedException) { return default(T); } catch (InvalidOperationException) { return default(T); }
             }
             return f();
         }
@@ -61,9 +75,9 @@ namespace SharedFormsClasses.Controls
         public static int GetSelectedIndex(this ComboBox c) { return Get(c, () => c.SelectedIndex); }
         public static object GetItemFromIndex(this ComboBox c, int index) { return Get(c, () => c.Items[index]); }
         public static void AddItem(this ComboBox c, object item) { Run(c, () => c.Items.Add(item)); }
-        public static object[] GetItems(this ComboBox c)
+        public static System.Collections.Generic.List<object> GetItems(this ComboBox c)
         {
-            return Get(c, () => { object[] a = new object[c.Items.Count]; c.Items.CopyTo(a, 0); return a; });
+            return Get(c, () => { object[] a = new object[c.Items.Count]; c.Items.CopyTo(a, 0); return new System.Collections.Generic.List<object>(a); });
         }
 
         public static void SetValue(this ProgressBar c, int value) { Run(c, () => c.Value = value); }

@@ -1,6 +1,6 @@
 using System;
 
-namespace GARRALIA.SharedClasses
+namespace SinuTestCommunication
 {
     /// <summary>One amplification level of a Checker calibration verification (the signal put in, the value read before and after).</summary>
     public partial class VerificationDataChecker
