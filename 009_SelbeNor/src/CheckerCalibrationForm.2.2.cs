@@ -382,7 +382,7 @@ namespace SelbeNor
             {
                 var res = m_Extranet.LookupPcb(m_deviceInfo.p_PcbSerialId);
 
-                if (res.status != ExtranetResponse.Status.NONE)
+                if (res.status != ExtranetResponse.Status.OK)
                     throw new Exception("Unexpected error at SDT Extranet request: " + res.message + ". Action log: " + string.Join(".. ", res.actions.ToArray()));
 
                 try
@@ -459,7 +459,7 @@ namespace SelbeNor
                     m_deviceInfoExtranetResponse = m_Extranet.LookupDevice(_deviceId);
                 }
 
-                if (m_deviceInfoExtranetResponse.status != ExtranetResponse.Status.NONE)
+                if (m_deviceInfoExtranetResponse.status != ExtranetResponse.Status.OK)
                     throw new Exception("Unexpected error at SDT Extranet request: " + m_deviceInfoExtranetResponse.message + ". Action log: " + string.Join(".. ", m_deviceInfoExtranetResponse.actions.ToArray()));
 
                 if (m_devInfoExtranet == null)

@@ -16,6 +16,11 @@ namespace GARRALIA.SharedClasses.Enums
                 p_DeviceType = DeviceType.GARRALIA_GR8RA;
                 p_DeviceTypeName = "RAPsodyBox";
             }
+            else if (number.Length == 9 && number.StartsWith(GetEquipmentPrefix(DeviceFamilyType.Checkers)))
+            {
+                p_DeviceType = DeviceType.Checker;
+                p_DeviceTypeName = "Checker";
+            }
         }
 
         public DeviceType p_DeviceType { get; private set; }
@@ -28,6 +33,7 @@ namespace GARRALIA.SharedClasses.Enums
             switch (family)
             {
                 case DeviceFamilyType.Rapsodybox: return "43";
+                case DeviceFamilyType.Checkers: return "54";
                 default: return null;
             }
         }
