@@ -1,4 +1,5 @@
 // Stand-in for the Extranet web service client: PCB calls (create or update, lookup).
+using System;
 using System.Linq;
 using System.Xml.Linq;
 using GARRALIA.SharedClasses;
@@ -27,7 +28,10 @@ namespace WebserviceInterface
                     table.Add(rec);
                 }
                 rec.SetAttributeValue("serial_id", pcb.m_pcbSerialId);
-                rec.SetAttributeValue("pcb_no", pcb.m_pcbNr);
+                // A PCB number left empty (0) is given by the Extranet: the next free one.
+                int pcbNo = pcb.m_pcbNr > 0 ? pcb.m_pcbNr : ExtranetStore.Int(rec, "pcb_no");
+                if (pcbNo <= 0) pcbNo = Math.Max(1000, table.Elements().Select(e => ExtranetStore.Int(e, "pcb_no")).DefaultIfEmpty(0).Max() + 1);
+                rec.SetAttributeValue("pcb_no", pcbNo);
                 rec.SetAttributeValue("type", (int)pcb.m_pcbType);
                 rec.SetAttributeValue("issue", pcb.m_issue);
                 rec.SetAttributeValue("batch_nr", pcb.m_batchNr);
