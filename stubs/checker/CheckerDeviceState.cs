@@ -142,6 +142,33 @@ namespace CheckerStandIn
             return (float)(level + GainError[step] + Compensation[step]);
         }
 
+        /// <summary>The device's memory (what stays when it is powered off), one "name=value" line each.</summary>
+        public void Save(string path)
+        {
+            var inv = CultureInfo.InvariantCulture;
+            System.IO.File.WriteAllLines(path, new[]
+            {
+                "App=" + App, "Firmware=" + Firmware, "Revision=" + Revision, "EquipmentNr=" + EquipmentNr,
+                "PcbNr=" + PcbNr, "BatchNr=" + BatchNr, "BatchYear=" + BatchYear, "BatchMonth=" + BatchMonth,
+                "Issue=" + Issue, "DeviceType=" + DeviceType, "CountCalib=" + CountCalib,
+                "CalibrationDate=" + string.Join(" ", CalibrationDate),
+                "StoredCompensation=" + string.Join(" ", StoredCompensation.Select(c => c.ToString("R", inv))),
+            });
+        }
+
+        public void Load(string path)
+        {
+            if (!System.IO.File.Exists(path)) return;
+            var v = System.IO.File.ReadAllLines(path).Where(l => l.Contains("=")).ToDictionary(l => l.Substring(0, l.IndexOf('=')), l => l.Substring(l.IndexOf('=') + 1));
+            App = bool.Parse(v["App"]); Firmware = v["Firmware"]; Revision = int.Parse(v["Revision"]);
+            EquipmentNr = long.Parse(v["EquipmentNr"]); PcbNr = int.Parse(v["PcbNr"]); BatchNr = int.Parse(v["BatchNr"]);
+            BatchYear = int.Parse(v["BatchYear"]); BatchMonth = int.Parse(v["BatchMonth"]); Issue = int.Parse(v["Issue"]);
+            DeviceType = byte.Parse(v["DeviceType"]); CountCalib = int.Parse(v["CountCalib"]);
+            CalibrationDate = v["CalibrationDate"].Split(' ').Select(int.Parse).ToArray();
+            StoredCompensation = v["StoredCompensation"].Split(' ').Select(CheckerProtocol.ParseFloat).ToArray();
+            Array.Copy(StoredCompensation, Compensation, 13);
+        }
+
         public override string ToString()
         {
             return string.Format(CultureInfo.InvariantCulture, "app={0} fw={1}/{2} eq={3} pcb={4} batch={5}/{6}/{7} type={8} cal={9} amp={10} meas={11} comp=[{12}] stored=[{13}]",

@@ -8,7 +8,7 @@ dotnet build stubs/checker/checker.csproj -v q -nologo >/dev/null
 dotnet build 009_SelbeNor/009_SelbeNor.csproj -v q -nologo >/dev/null
 K1=$(stubs/serial/vport.sh 90)
 K2=$(stubs/serial/vport.sh 91)
-LD_PRELOAD=$PWD/stubs/serial/ptyshim.so mono stubs/checker/bin/Debug/checker.exe /tmp/vport90 --sinutest /tmp/vport91 "$@" > /tmp/checker-009.log &
+LD_PRELOAD=$PWD/stubs/serial/ptyshim.so mono stubs/checker/bin/Debug/checker.exe /tmp/vport90 --sinutest /tmp/vport91 --state /tmp/checker-009.state "$@" > /tmp/checker-009.log &
 DEV=$!
 trap 'kill $DEV $K1 $K2' EXIT
 sleep 1

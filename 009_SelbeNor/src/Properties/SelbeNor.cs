@@ -262,7 +262,7 @@ namespace SelbeNor.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("196")]
+        [global::System.Configuration.DefaultSettingValueAttribute("560")]
         public int Size_Log_Checker
         {
             get { return ((int)(this["Size_Log_Checker"])); }
