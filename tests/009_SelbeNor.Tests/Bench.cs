@@ -28,7 +28,7 @@ namespace SelbeNor.Tests
             SinuTestServer = new SinuTestServer(m_sinutestKit.DevicePort).Start();
             Checker.Input = () => BenchWiring.BoardOutput(SinuTestServer.Board);
             CheckerServer = new CheckerServer(m_checkerKit.DevicePort, Checker).Start();
-            File.WriteAllText(DataFile,
+            File.WriteAllText(DataFile, (
 @"<extranet>
   <users><user id='1' login='service' password='service123' full_name='Sam Service' email='sam@garralia.example' company_id='1' group='Service' /></users>
   <companies><company id='1' name='GARRALIA' address_line1='1 Test Street' city='Testville' zipcode='1000' admin_email='admin@garralia.example' country='Belgium' /></companies>
@@ -36,7 +36,7 @@ namespace SelbeNor.Tests
   <devices><device id='1' equipment_no='" + EquipmentNr + @"' type='20' pcb_id='1' pcb_serial_id='" + Checker.Id128 + @"' assigned_company_id='1' po_no='' garralia_po_no='0' demo='false' firmware='0' comment='' lifetime_warranty='2' /></devices>
   <sinutests><sinutest id='1' serial_id='78187493530' pcb_id='7' description='SinuTest' equipment_no='560000001' calibrated_on='2026-01-10' calibration_due='2099-01-10' multimeter_id='1' /></sinutests>
   <multimeters><multimeter id='1' description='Agilent 34401A' no='34401001' calibrated_on='2026-01-05' calibration_due='2099-01-05' /></multimeters>
-</extranet>".Replace('\'', '"'));
+</extranet>").Replace('\'', '"'));
             Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", DataFile);
             Environment.SetEnvironmentVariable("GARRALIA_DEVICE_PORTS", "^/dev/ttyUSB9[23]$");
         }

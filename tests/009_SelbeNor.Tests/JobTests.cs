@@ -131,7 +131,7 @@ namespace SelbeNor.Tests
             string reportDir = Path.Combine(Path.GetTempPath(), "reports009-" + Guid.NewGuid().ToString("N"));
             Type settings = typeof(CheckerCalibrationForm).Assembly.GetType("SelbeNor.Properties.SelbeNor");
             object defaults = settings.GetProperty("Default").GetValue(null);
-            settings.GetProperty("Log_Mail_Calibration_Enabled").SetValue(defaults, true);
+            ((System.Configuration.SettingsBase)defaults)["Log_Mail_Calibration_Enabled"] = true;
             lock (m_bench.Checker)
             {
                 m_bench.Checker.StoredCompensation = new float[13];

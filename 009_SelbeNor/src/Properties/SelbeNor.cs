@@ -1,8 +1,9 @@
 namespace SelbeNor.Properties
 {
     /// <summary>
-    /// Settings of the program: its name, the last inputs of each tab (ports, PCB, equipment,
-    /// order, report), the calibration log mail and the report templates.
+    /// Settings of the program: its name, the calibration log mail and the report templates
+    /// (application settings), and the last inputs of each tab (ports, PCB, equipment, order,
+    /// report) and the log pane's height (user settings).
     /// </summary>
     internal sealed partial class SelbeNor : global::System.Configuration.ApplicationSettingsBase
     {
@@ -13,12 +14,11 @@ namespace SelbeNor.Properties
             get { return defaultInstance; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("SelbeNor")]
         public string APPNAME
         {
             get { return ((string)(this["APPNAME"])); }
-            set { this["APPNAME"] = value; }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
@@ -213,52 +213,46 @@ namespace SelbeNor.Properties
             set { this["Input_cbUpdate"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool Log_Mail_Calibration_Enabled
         {
             get { return ((bool)(this["Log_Mail_Calibration_Enabled"])); }
-            set { this["Log_Mail_Calibration_Enabled"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("calibration@garralia.example")]
         public string Log_Mail_Calibration_To
         {
             get { return ((string)(this["Log_Mail_Calibration_To"])); }
-            set { this["Log_Mail_Calibration_To"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Calibration_Checker_EN.dot")]
         public string ReportTemplate_Calibration_Checker_EN
         {
             get { return ((string)(this["ReportTemplate_Calibration_Checker_EN"])); }
-            set { this["ReportTemplate_Calibration_Checker_EN"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Calibration_Checker_PRISAVIO_EN.dot")]
         public string ReportTemplate_Calibration_Checker_PRISAVIO_EN
         {
             get { return ((string)(this["ReportTemplate_Calibration_Checker_PRISAVIO_EN"])); }
-            set { this["ReportTemplate_Calibration_Checker_PRISAVIO_EN"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Templates")]
         public string ReportTemplate_Calibration_Location
         {
             get { return ((string)(this["ReportTemplate_Calibration_Location"])); }
-            set { this["ReportTemplate_Calibration_Location"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public int ReportTemplate_CompanyIdPrisavio
         {
             get { return ((int)(this["ReportTemplate_CompanyIdPrisavio"])); }
-            set { this["ReportTemplate_CompanyIdPrisavio"] = value; }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
