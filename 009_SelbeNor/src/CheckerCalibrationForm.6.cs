@@ -190,7 +190,7 @@ namespace SelbeNor
                             //Difference
                             float difference = (signalLevel - (measure + (30 - offset) - compensation));
                             Logger.TextBoxLogger.AppendText(tboxLog, "New Compensation value : " + difference.ToString("0.00"), Logger.TextBoxLogger.GetLogColor(LogLevel.Information));
-                            AddMesureInTable(compensation.ToString("0.000"), chanel, TableCalibColumn.COMP);
+                            AddMesureInTable(difference.ToString("0.000"), chanel, TableCalibColumn.COMP);
                             Application.DoEvents();
                             // Only differences in the range 0..5 dB are written. Values outside it
                             // are logged, and the attempt ends without setting compensation, so
