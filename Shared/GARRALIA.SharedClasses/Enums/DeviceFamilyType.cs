@@ -9,5 +9,9 @@ namespace GARRALIA.SharedClasses.Enums
         TSONIC9 = 3,
         TSonic9 = TSONIC9,
         Rapsodybox = 4,
+        Checkers = 5,
+        UMUX = 6,
+        SDT_FAMILY_SDT270 = 7,
+        Old_Device = 8,
     }
 }

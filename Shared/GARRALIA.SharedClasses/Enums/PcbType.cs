@@ -34,5 +34,6 @@ namespace GARRALIA.SharedClasses.Enums
         TSonic1st = 224,
         WindsensorAdaptor = 225,
         GARRALIA_RapsodyBox = 180,
+        SDTCheckerPCB = 9,
     }
 }

@@ -9,7 +9,7 @@ namespace GARRALIA.SharedClasses.Helpers
     {
         /// <summary>
         /// Equipment numbers are nine digits whose first three name the kind of device. This table
-        /// holds the prefixes of the kinds 017_SensorReadOut and 008_NorroVex check (the RAPsodyBox's is two digits).
+        /// holds the prefixes of the kinds 017_SensorReadOut, 008_NorroVex and 009_SelbeNor check (the RAPsodyBox's and the Checker's are two digits).
         /// </summary>
         private static readonly Dictionary<string, string> s_devicePrefixes = new Dictionary<string, string>
         {
@@ -20,6 +20,7 @@ namespace GARRALIA.SharedClasses.Helpers
             { GARRALIA2xxDeviceType.GARRALIA70.ToString(), "270" },
             { GARRALIA2xxDeviceType.QC200.ToString(), "200" },
             { DeviceFamilyType.Rapsodybox.ToString(), "43" },
+            { DeviceFamilyType.Checkers.ToString(), "54" },
         };
 
         private static bool HasPrefix(string equipmentNr, string kind)

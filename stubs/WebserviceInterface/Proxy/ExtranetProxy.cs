@@ -21,6 +21,7 @@ namespace WebserviceInterface
         public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport,
             DT_TS270Report = CalibrationReport,
             SENSORVERIFICATIONREPORT = DevicePdfReport + 1,
+            PDF_REPORT = DevicePdfReport,
         }
 
         private readonly string m_login;
