@@ -52,5 +52,13 @@ namespace SinuTestCommunication
 				throw new Exception(String.Format("Error: mode error, trying to read serial id on device {0} but returned {1}.", m_slaveId, reply.p_ack.ToString()));
 
 		}
+		/// <summary>The same read for callers of the older SDT.SharedClasses measuring device.</summary>
+		public void ReadDeviceInformation(ref SDT.SharedClasses.MeasuringDevice info)
+		{
+			MeasuringDevice device = null;
+			ReadDeviceInformation(ref device);
+			info = new SDT.SharedClasses.MeasuringDevice(SDT.SharedClasses.MeasuringDeviceType.SinuTest);
+			info.DeviceId = device.DeviceId;
+		}
 	}
 }

@@ -28,8 +28,8 @@ namespace SelbeNor
         private CheckerDevice m_Checker;
         private SinuTestCommunicationClass m_sinutest;
         private SDTDeviceInfo m_deviceInfo;
-        private MeasuringDevice m_MultimeterDevice;
-        private MeasuringDevice m_SinutestDevice;
+        private GARRALIA.SharedClasses.MeasuringDevice m_MultimeterDevice;
+        private GARRALIA.SharedClasses.MeasuringDevice m_SinutestDevice;
         private string portComCheckerSelected;
         private string portComSinuTestSelected;
         private int selectedIndexChecker = -1;

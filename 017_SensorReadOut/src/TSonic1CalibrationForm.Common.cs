@@ -279,7 +279,7 @@ namespace SensorReadout
                 {
                     ComPortcomboBox.SetSelectedItem(portComTsonicSelected);
                 }
-                else if (ComPortcomboBox.GetItems().Length > 0)
+                else if (ComPortcomboBox.GetItems().Count > 0)
                 {
                     ComPortcomboBox.SetSelectedIndex(0);
                 }
