@@ -13,6 +13,8 @@ namespace SensorReadout
             InitializeComponentPart2();
             InitializeComponentPart3();
             InitializeComponentPart4();
+            // The controls no part places, on their pages (plainest form, see TSonicLeftoverLayout).
+            TSonicLeftoverLayout.Place(this, ultraTabPageConnection, ultraTabPageEquipmentInfo, ultraTabPageCalibration, ultraTabPageCalibration);
         }
 
         /// <summary>Creates every control of the form.</summary>

@@ -28,6 +28,9 @@ namespace SensorReadout
             m_Extranet = extranet;
             FExtranet = new ExtranetUtils(extranet);
             m_TSonic1 = new TSonic1();
+            // The link to the QC unit's server (the code only ever reads this field).
+            server = new ServerConnection();
+            server.displayLog = DisplayLog;
             ReportDir = General.GetSaveStorageFolder(null) + @"Reports\";
             checkImage = Properties.Resources.check;
             errorImage = Properties.Resources.error;

@@ -21,6 +21,10 @@ namespace SensorReadout
             m_Extranet = extranet;
             FExtranet = new ExtranetUtils(extranet);
             m_TSonic9 = new TSonic9();
+            // The link to the QC unit's server (the code only ever reads this field).
+            server = new ServerConnection();
+            server.displayLog = DisplayLog;
+            server.onStatus = SetStatus;
             ReportDir = General.GetSaveStorageFolder(null) + @"Reports\";
             Init();
             LoadUserSettings();
@@ -95,9 +99,15 @@ namespace SensorReadout
         {
         }
 
-        /// <summary>Layout of the calibration page (plainest form: the controls keep their defaults).</summary>
+        /// <summary>
+        /// Places the top panel and the split container on the form, then the controls no part
+        /// places, on their pages (plainest form, see TSonicLeftoverLayout).
+        /// </summary>
         private void InitializeComponentPart5()
         {
+            Controls.Add(splitContainer1);
+            Controls.Add(ultraPanelTop);
+            TSonicLeftoverLayout.Place(this, ultraTabPageConnection, ultraTabPageEquipmentInfo, ultraTabPageCalibration, ultraTabPageActions);
         }
 
         [DllImport("user32.dll")]
