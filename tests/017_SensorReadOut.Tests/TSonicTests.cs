@@ -1,0 +1,295 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using GARRALIA.SharedClasses.Enums;
+using GARRALIA.SharedClasses.Helpers;
+using SensorReadOut.TSONIC;
+using TSonicDeviceStandIn;
+using Xunit;
+
+namespace SensorReadout.Tests
+{
+    /// <summary>
+    /// The stand-ins of the T-Sonic tabs: a T-Sonic1 on /dev/ttyUSB172 and a T-Sonic9 on
+    /// /dev/ttyUSB173 (socat pairs of the serial kit), and the QC unit hearing them on 127.0.17.2
+    /// (the program's Host setting points there while these tests run).
+    /// </summary>
+    public sealed class TSonicFixture : IDisposable
+    {
+        public const string HOST = "127.0.17.2";
+        public readonly TSonicTransmitter Device1, Device9;
+        public readonly QCUnit QC;
+        private readonly Process[] m_socat = new Process[2];
+        private readonly SettingsBase m_settings;
+        private readonly object m_host;
+
+        public TSonicFixture()
+        {
+            m_settings = (SettingsBase)typeof(SensorCalibrationForm).Assembly
+                .GetType("SensorReadout.Properties.SensorReadOut").GetProperty("Default").GetValue(null);
+            m_host = m_settings["Host"];
+            m_settings["Host"] = HOST;
+            for (int i = 0; i < 2; i++)
+            {
+                ProcessStartInfo psi = new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link=/dev/ttyUSB{0} pty,raw,echo=0,link=/tmp/vport{0}", 172 + i)) { UseShellExecute = false };
+                psi.EnvironmentVariables.Remove("LD_PRELOAD");
+                m_socat[i] = Process.Start(psi);
+            }
+            for (int i = 0; i < 50 && !File.Exists("/tmp/vport173"); i++)
+                Thread.Sleep(100);
+            Device1 = new TSonicTransmitter("/tmp/vport172", TSonicTransmitter.T_SONIC_1) { PressDelayMs = 500 };
+            Device9 = new TSonicTransmitter("/tmp/vport173", TSonicTransmitter.T_SONIC_9) { PressDelayMs = 500 };
+            QC = new QCUnit(HOST, 270000017, 400000017);
+            QC.Heard.Add(Device1);
+            QC.Heard.Add(Device9);
+        }
+
+        public void Dispose()
+        {
+            m_settings["Host"] = m_host;
+            QC.Dispose();
+            Device1.Dispose();
+            Device9.Dispose();
+            foreach (Process p in m_socat)
+                try { Process.Start("kill", p.Id.ToString()).WaitForExit(1000); } catch (Exception) { }
+        }
+    }
+
+    public class TSonicTests : IClassFixture<TSonicFixture>
+    {
+        private readonly TSonicFixture f;
+
+        public TSonicTests(TSonicFixture fixture)
+        {
+            f = fixture;
+        }
+
+        private static TSonic1 Detected1()
+        {
+            TSonic1 t = new TSonic1();
+            Assert.True(t.DetectTSonic("/dev/ttyUSB172"));
+            return t;
+        }
+
+        private static TSonic9 Detected9()
+        {
+            TSonic9 t = new TSonic9();
+            Assert.True(t.DetectTSonic("/dev/ttyUSB173"));
+            return t;
+        }
+
+        /// <summary>The QC server link as the forms make it, once the QC unit was recognised.</summary>
+        private static ServerConnection Server()
+        {
+            ServerConnection server = new ServerConnection();
+            server.SetGARRALIA270Connected(true);
+            Assert.True(server.ConnectToServer());
+            return server;
+        }
+
+        [Fact]
+        public void DetectTransmitter_ReadsItsInfo()
+        {
+            TSonic1 t = Detected1();
+            try
+            {
+                Assert.True(t.Detected);
+                Assert.Equal(f.Device1.EquipmentNumber, t.EquipmentNumber);
+                Assert.Equal("263", t.FirmwareRev);
+                Assert.Equal("00-1E-C0-17-0B-01", t.MacAddress);
+                Assert.Equal(f.Device1.Calibrated, t.Calibrated());
+                Assert.Equal(f.Device1.Eeprom[16], t.GetLevelValues()[0]);
+            }
+            finally { t.Disconnect(); }
+        }
+
+        [Fact]
+        public void QCServer_HelloAndEquipmentNumbers()
+        {
+            ServerConnection server = Server();
+            try
+            {
+                Assert.True(server.IsServerAlive());
+                uint eq, id, probe;
+                Assert.True(server.GetEqnr(out eq, out id, out probe));
+                Assert.Equal(270000017u, eq);
+                Assert.Equal(17u, id);
+                Assert.Equal(400000017u, probe);
+                server.Setsdt270Amplitude(30);
+                Assert.Equal(30, f.QC.Amplitude);
+            }
+            finally { server.Close(); }
+        }
+
+        [Fact]
+        public void QCDeviceRecord_IsAGarralia270()
+        {
+            GARRALIA.SharedClasses.GARRALIADeviceInfo info = new GARRALIA.SharedClasses.GARRALIADeviceInfo();
+            new SensorReadOut.GARRALIA2xx.DigitalMessageTransfer(TSonicFixture.HOST).ReadDeviceInformation(ref info);
+            Assert.Equal(270000017L, info.p_EquipmentNr);
+            Assert.True(SharedMethods.CheckGARRALIA2xxDeviceTypeWithPrefix(info.p_EquipmentNr.ToString(), GARRALIA2xxDeviceType.GARRALIA70));
+            Assert.False(SharedMethods.CheckGARRALIA2xxDeviceTypeWithPrefix(info.p_EquipmentNr.ToString(), GARRALIA2xxDeviceType.QC200));
+        }
+
+        [Fact]
+        public void LedTest_RunsTheColours()
+        {
+            TSonic9 t = Detected9();
+            try
+            {
+                Assert.True(t.EnterTestMode());
+                Assert.True(f.Device9.TestMode);
+                Assert.True(t.TestLed());
+                Assert.Equal(3, f.Device9.Rgb);
+            }
+            finally { t.Disconnect(); }
+            Assert.False(f.Device9.TestMode);
+        }
+
+        [Fact]
+        public void ButtonTest_SeesThePush()
+        {
+            TSonic1 t = Detected1();
+            byte[] pushed = null;
+            t.FResponseCallback += m => { if (m.Length == 7 && m[1] == 0x09) pushed = m; };
+            try
+            {
+                Assert.True(t.EnterTestMode());
+                t.TestButton(1);
+                for (int i = 0; i < 5 && pushed == null; i++)
+                {
+                    Thread.Sleep(400);
+                    t.ReadSerialData();
+                }
+                Assert.NotNull(pushed);
+                Assert.Equal(1, pushed[5]);
+                Assert.Equal(1, pushed[6]);
+            }
+            finally { t.Disconnect(); }
+        }
+
+        [Fact]
+        public void BuzzerAndDisplay_Tests()
+        {
+            TSonic9 t = Detected9();
+            int beeps = f.Device9.BuzzerBeeps;
+            int shown = -1;
+            t.FTestSegmentCallback += (a, b) => { if (a <= 8) shown = a; };
+            try
+            {
+                Assert.True(t.EnterTestMode());
+                Assert.True(t.TestBuzzer());
+                Assert.Equal(beeps + 1, f.Device9.BuzzerBeeps);
+                Assert.True(t.Test7Segments());
+                Assert.Equal(8, shown);
+                Assert.Equal(9, f.Device9.Segment);
+            }
+            finally { t.Disconnect(); }
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task CalibrateLevel_FindsThePwmOfTheReference()
+        {
+            TSonic1 t = Detected1();
+            ServerConnection server = Server();
+            try
+            {
+                Assert.True(t.EnterTestMode());
+                TransmitterCalibration cal = new TransmitterCalibration(server, t, 1);
+                byte pwm = 0;
+                cal.setTransmitterPotentiometer = (level, p) => { t.SetVBoost(level); t.SetDutyPWM(p); pwm = p; };
+                Assert.True(await cal.StartCalibration());
+                Assert.InRange(cal.RmsAfter, 69.5f, 70.5f);
+                Assert.Equal(pwm, f.Device1.Pwm);
+                Assert.Equal(20, pwm);
+                Assert.Equal(30, f.QC.Amplitude);
+            }
+            finally { server.Close(); t.Disconnect(); }
+        }
+
+        [Fact]
+        public void WritePcbAndDeviceInfo_StoredInTheTransmitter()
+        {
+            TSonic1 t = Detected1();
+            try
+            {
+                t.BatchNr = 4; t.BatchMonth = 12; t.BatchYear = 26;
+                Assert.True(t.WriteExtranetInfo(301000123u, 555u));
+                Assert.True(t.WriteSignature(0x55));
+                Assert.True(t.WriteCalibrationDate());
+                Assert.True(t.ReadData());
+                Assert.Equal(301000123u, t.EquipmentNumber);
+                Assert.Equal(555u, t.PcbNumber);
+                Assert.Equal(301000123u, f.Device1.EquipmentNumber);
+                Assert.True(t.Calibrated());
+                Assert.Equal(DateTime.Today, t.calibrated_date);
+                Assert.True(t.UnCalibrate());
+                Assert.False(t.Calibrated());
+                Assert.Equal(0u, t.EquipmentNumber);
+            }
+            finally { t.Disconnect(); }
+        }
+
+        [Fact]
+        public void BluetoothFirmware_CheckedAgainstTheLatest()
+        {
+            TSonic9 t = Detected9();
+            try
+            {
+                Assert.True(t.MustUpdateBLE("1.5.0"));
+                Assert.Equal("1.4.0", t.BLEStrVersion);
+                Assert.False(t.MustUpdateBLE("1.4.0"));
+                Assert.True(t.BLEOnUSB(true));
+                Assert.True(f.Device9.BleOnUsb);
+            }
+            finally { t.Disconnect(); }
+        }
+
+        [Fact]
+        public void NoPort_NothingDetected()
+        {
+            TSonic1 t = new TSonic1();
+            Assert.False(t.DetectTSonic("/dev/ttyUSB179"));
+            Assert.False(t.Detected);
+        }
+
+        [Fact]
+        public void WrongProduct_NotDetected()
+        {
+            TSonic9 t = new TSonic9();
+            Assert.False(t.DetectTSonic("/dev/ttyUSB172"));
+            Assert.False(t.IsConnected());
+        }
+
+        [Fact]
+        public void QCServerNotRecognised_NoConnection()
+        {
+            ServerConnection server = new ServerConnection();
+            Assert.False(server.ConnectToServer());
+            Assert.Equal(0f, server.Getsdt270Rms());
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task CalibrationWithoutServer_Fails()
+        {
+            TSonic9 t = Detected9();
+            try
+            {
+                TransmitterCalibration cal = new TransmitterCalibration(new ServerConnection(), t, 2, 0.5f, null, 4000);
+                cal.setTransmitterPotentiometer = (level, p) => t.SetDutyPWM(p);
+                Assert.False(await cal.StartCalibration());
+            }
+            finally { t.Disconnect(); }
+        }
+
+        [Fact]
+        public void EquipmentPrefix_RuleOfTheFamilies()
+        {
+            Assert.True(SharedMethods.IsDevicePrefixCorrect(301000123, DeviceFamilyType.T_SONIC_1));
+            Assert.False(SharedMethods.IsDevicePrefixCorrect(309000123, DeviceFamilyType.T_SONIC_1));
+            Assert.True(SharedMethods.IsDevicePrefixCorrect(309000123, DeviceFamilyType.TSonic9));
+        }
+    }
+}
