@@ -31,6 +31,7 @@ namespace SensorReadout
             // The link to the QC unit's server (the code only ever reads this field).
             server = new ServerConnection();
             server.displayLog = DisplayLog;
+            server.onStatus = SetStatus;
             ReportDir = General.GetSaveStorageFolder(null) + @"Reports\";
             checkImage = Properties.Resources.check;
             errorImage = Properties.Resources.error;
@@ -88,6 +89,18 @@ namespace SensorReadout
         private void TSonic1CalibrationForm_Shown(object sender, EventArgs e)
         {
             splitContainer1.SplitterDistance = SharedFormsClasses.Controls.FormsMethods.GetSplitterDistance(Properties.SensorReadOut.Default.Size_Log_TSonic1, splitContainer1.Size.Height);
+        }
+
+        /// <summary>
+        /// Status of the QC unit and of its server link (ServerConnection.onStatus): the probe
+        /// counts as present when both are up and its number is known.
+        /// </summary>
+        private void SetStatus(bool garralia270Connected, bool serverConnected)
+        {
+            garralia270Status = garralia270Connected;
+            serverStatus = serverConnected;
+            tProbStatus = garralia270Connected && serverConnected && FprobeEquipmentNr > 0;
+            ShowQCDeviceConnectedStatus();
         }
 
         [DllImport("user32.dll")]

@@ -157,6 +157,7 @@ namespace SensorReadout
                 var internetConnection = SharedMethods.CheckInternetConnection(m_Extranet.GetBaseUrl());
 
                 sdt270Status = sdt270Connected;
+                garralia270Status = sdt270Connected;
                 serverStatus = serverConnected;
 
                 // The previous state is kept in sdt270StatusTemp, so the log gets an entry only

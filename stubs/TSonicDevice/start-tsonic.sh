@@ -14,6 +14,19 @@ HOST=127.0.17.1
 QC_EQNR=${QC_EQNR:-270000017}
 PROBE_EQNR=${PROBE_EQNR:-400000017}
 dotnet build "$STUB/TSonicDevice.csproj" -v q -nologo >/dev/null
+# The QC unit and its probe, registered and calibrated on the Extranet stand-in (its data file beside the program).
+DATA="$REPO/017_SensorReadOut/bin/Debug/extranet-data.xml"
+mkdir -p "$(dirname "$DATA")"
+[ -f "$DATA" ] || cp "$REPO/stubs/WebserviceInterface/extranet-seed.xml" "$DATA"
+if ! grep -q "equipment_no=\"$QC_EQNR\"" "$DATA"; then
+    ROW="<device id=\"90$(echo $QC_EQNR | cut -c1)\" equipment_no=\"$QC_EQNR\" type=\"0\" calibrated_on=\"$(date -d '-1 month' +%Y-%m-%d)\" calibration_due=\"$(date -d '+11 months' +%Y-%m-%d)\" />"
+    perl -0pi -e "s#<devices />#<devices>$ROW</devices>#; s#<devices>(?!$ROW)#<devices>$ROW#" "$DATA"
+fi
+if ! grep -q "equipment_no=\"$PROBE_EQNR\"" "$DATA"; then
+    ROW="<measuring_device id=\"917\" type=\"MDT_TS_PROBE\" equipment_no=\"$PROBE_EQNR\" calibrated_on=\"$(date -d '-1 month' +%Y-%m-%d)\" calibrated_till=\"$(date -d '+11 months' +%Y-%m-%d)\" />"
+    grep -q "<measuring_devices" "$DATA" || perl -0pi -e 's#</extranet>#  <measuring_devices />\n</extranet>#' "$DATA"
+    perl -0pi -e "s#<measuring_devices />#<measuring_devices>$ROW</measuring_devices>#; s#<measuring_devices>(?!$ROW)#<measuring_devices>$ROW#" "$DATA"
+fi
 P1=$("$REPO/stubs/serial/vport.sh" 170)
 P9=$("$REPO/stubs/serial/vport.sh" 171)
 LD_PRELOAD="$REPO/stubs/serial/ptyshim.so" mono "$STUB/bin/Debug/TSonicDevice.exe" $HOST $QC_EQNR $PROBE_EQNR /tmp/vport170 /tmp/vport171 &
