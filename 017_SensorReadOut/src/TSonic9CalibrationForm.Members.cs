@@ -101,13 +101,84 @@ namespace SensorReadout
 
         /// <summary>
         /// Places the top panel and the split container on the form, then the controls no part
-        /// places, on their pages (plainest form, see TSonicLeftoverLayout).
+        /// places, on their pages (plainest form, see TSonicLeftoverLayout), and ends the layout.
         /// </summary>
         private void InitializeComponentPart5()
         {
             Controls.Add(splitContainer1);
             Controls.Add(ultraPanelTop);
             TSonicLeftoverLayout.Place(this, ultraTabPageConnection, ultraTabPageEquipmentInfo, ultraTabPageCalibration, ultraTabPageActions);
+            // The end of the layout: what InitializeComponent began and suspended.
+            ((System.ComponentModel.ISupportInitialize)pbTprobeConnectionInfo).EndInit();
+            ((System.ComponentModel.ISupportInitialize)pbTsonicConnectionInfo).EndInit();
+            ((System.ComponentModel.ISupportInitialize)pbGARRALIA2xxDeviceConnectionInfo).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picLoadingTsonic9).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picLoadingTprob).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picLoadingGARRALIA270).EndInit();
+            ((System.ComponentModel.ISupportInitialize)imageComPCWWWPictureBox).EndInit();
+            ((System.ComponentModel.ISupportInitialize)imageGarralia270ConnectionPictureBox).EndInit();
+            ((System.ComponentModel.ISupportInitialize)imageTProbeConnectionPictureBox).EndInit();
+            ((System.ComponentModel.ISupportInitialize)imageTSonicPictureBox).EndInit();
+            ((System.ComponentModel.ISupportInitialize)pictureBoxSensorGARRALIADeviceConnection).EndInit();
+            ((System.ComponentModel.ISupportInitialize)gbQCDevices).EndInit();
+            ((System.ComponentModel.ISupportInitialize)gbInitCompanyInfo).EndInit();
+            ((System.ComponentModel.ISupportInitialize)gbInitExtranetInfo).EndInit();
+            ((System.ComponentModel.ISupportInitialize)gbInitInfo).EndInit();
+            ((System.ComponentModel.ISupportInitialize)gbInitPCB).EndInit();
+            ((System.ComponentModel.ISupportInitialize)gbInitTransmitter).EndInit();
+            ((System.ComponentModel.ISupportInitialize)gbInitStatusInfo).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picBoxTProbeCalibratedStatusValue).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picBoxGARRALIA270CalibratedStatusValue).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picBoxLifetimeWarrantyStatusValue).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picBoxTransmitterCalibratedStatusValue).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picBoxTransmitterRegisteredStausValue).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picBoxPcbRegisteredStausValue).EndInit();
+            ((System.ComponentModel.ISupportInitialize)gbDealerActions).EndInit();
+            ((System.ComponentModel.ISupportInitialize)gbCalibration).EndInit();
+            ((System.ComponentModel.ISupportInitialize)RMSGb).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picSegment2).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picSegment1).EndInit();
+            ((System.ComponentModel.ISupportInitialize)TsonicTestPictureBox).EndInit();
+            ((System.ComponentModel.ISupportInitialize)gbTestExtra).EndInit();
+            ((System.ComponentModel.ISupportInitialize)gbBleUpdate).EndInit();
+            ((System.ComponentModel.ISupportInitialize)splitContainer1).EndInit();
+            ((System.ComponentModel.ISupportInitialize)ultraTabControlCenter).EndInit();
+            ((System.ComponentModel.ISupportInitialize)tabControlLog).EndInit();
+            ((System.ComponentModel.ISupportInitialize)pbTopPanelGARRALIA270Status).EndInit();
+            ((System.ComponentModel.ISupportInitialize)pbTopPanelTProbeStatus).EndInit();
+            ((System.ComponentModel.ISupportInitialize)pbTopPanelTSonicStatus).EndInit();
+            ultraTabPageConnection.ResumeLayout(false);
+            ultraTabPageEquipmentInfo.ResumeLayout(false);
+            tableLayoutEquipInfo.ResumeLayout(false);
+            gbQCDevices.ResumeLayout(false);
+            gbInitCompanyInfo.ResumeLayout(false);
+            gbInitExtranetInfo.ResumeLayout(false);
+            gbInitInfo.ResumeLayout(false);
+            gbInitPCB.ResumeLayout(false);
+            gbInitTransmitter.ResumeLayout(false);
+            gbInitStatusInfo.ResumeLayout(false);
+            ultraTabPageCalibration.ResumeLayout(false);
+            tableLayoutPanelCalibration.ResumeLayout(false);
+            gbDealerActions.ResumeLayout(false);
+            gbCalibration.ResumeLayout(false);
+            ultraTabPageActions.ResumeLayout(false);
+            tableLayoutPanelActions.ResumeLayout(false);
+            gbTestExtra.ResumeLayout(false);
+            gbBleUpdate.ResumeLayout(false);
+            ultraTabPageControl4.ResumeLayout(false);
+            splitContainer1.Panel1.ResumeLayout(false);
+            splitContainer1.Panel2.ResumeLayout(false);
+            splitContainer1.ResumeLayout(false);
+            ultraTabControlCenter.ResumeLayout(false);
+            tabControlLog.ResumeLayout(false);
+            ultraPanelTop.ClientArea.ResumeLayout(false);
+            ultraPanelTop.ResumeLayout(false);
+            flowLayoutPanelTop.ResumeLayout(false);
+            flowLayoutPanel4.ResumeLayout(false);
+            flowLayoutPanel2.ResumeLayout(false);
+            flowLayoutPanel1.ResumeLayout(false);
+            ResumeLayout(false);
+            PerformLayout();
         }
 
         [DllImport("user32.dll")]
