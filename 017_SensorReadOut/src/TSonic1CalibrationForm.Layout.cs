@@ -14,7 +14,7 @@ namespace SensorReadout
             InitializeComponentPart3();
             InitializeComponentPart4();
             // The controls no part places, on their pages (plainest form, see TSonicLeftoverLayout).
-            TSonicLeftoverLayout.Place(this, ultraTabPageConnection, ultraTabPageEquipmentInfo, ultraTabPageCalibration, ultraTabPageCalibration);
+            TSonicLeftoverLayout.Place(this, flowLayoutPanelTop, ultraTabPageConnection, ultraTabPageEquipmentInfo, ultraTabPageCalibration, ultraTabPageCalibration);
         }
 
         /// <summary>Creates every control of the form.</summary>
@@ -233,6 +233,33 @@ namespace SensorReadout
         private void InitializeComponentPart2()
         {
             SuspendLayout();
+            // The captions of the controls whose setup is missing (plainest form: from their
+            // names) and the events of the form's handlers that nothing wired.
+            SavePCBBtn.Text = "Save PCB";
+            btnRefreshAssignementInfo.Text = "Refresh assignement info";
+            btnRefreshDeviceInfo.Text = "Refresh device info";
+            buttonPcbNoMinus.Text = "-";
+            buttonPcbNoPlus.Text = "+";
+            cbDemo.Text = "Demo";
+            cbExtraDemo.Text = "Extra demo";
+            icoLnkExtranetCompanies.Text = "Extranet companies";
+            icoLnkExtranetDevice.Text = "Extranet device";
+            labelInfoValuesPCB.Text = "Info values PCB";
+            lblCompanyRegion.Text = "Company region";
+            lblConnectionNavigate.Text = "Connection navigate";
+            lblContactEmail.Text = "Contact email";
+            lblSavePcbInformation.Text = "Save PCB information";
+            lnkExtranetCompanies.Text = "extranet";
+            lnkExtranetDevice.Text = "extranet";
+            writePCBBtn.Text = "Write PCB";
+            SavePCBBtn.Click += SavePCBBtn_Click;
+            StartLowLevelBtn.Click += StartLowLevelBtn_Click;
+            StartHighLevelBtn.Click += StartHighLevelBtn_Click;
+            btnRefreshAssignementInfo.Click += btnRefreshAssignementInfo_Click;
+            btnRefreshDeviceInfo.Click += btnRefreshDeviceInfo_Click;
+            buttonPcbNoMinus.Click += buttonPcbNoMinus_Click;
+            buttonPcbNoPlus.Click += buttonPcbNoPlus_Click;
+            writePCBBtn.Click += writePCBBtn_Click;
         }
     }
 }

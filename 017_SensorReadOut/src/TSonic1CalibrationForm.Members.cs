@@ -27,6 +27,8 @@ namespace SensorReadout
             InitializeComponent();
             m_Extranet = extranet;
             FExtranet = new ExtranetUtils(extranet);
+            // The QC unit's USB network link (Dispose unregisters it).
+            System.Net.NetworkInformation.NetworkChange.NetworkAddressChanged += AddressChangedCallback;
             m_TSonic1 = new TSonic1();
             // The link to the QC unit's server (the code only ever reads this field).
             server = new ServerConnection();
