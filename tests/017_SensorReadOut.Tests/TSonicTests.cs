@@ -2,11 +2,13 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using GARRALIA.SharedClasses.Enums;
 using GARRALIA.SharedClasses.Helpers;
 using SensorReadOut.TSONIC;
 using TSonicDeviceStandIn;
+using WebserviceInterface;
 using Xunit;
 
 namespace SensorReadout.Tests
@@ -245,6 +247,35 @@ namespace SensorReadout.Tests
                 Assert.True(f.Device9.BleOnUsb);
             }
             finally { t.Disconnect(); }
+        }
+
+        [Fact]
+        public void SaveAndLookup_PcbAndDeviceOnTheExtranet()
+        {
+            Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", Path.Combine(Path.GetTempPath(), "017-tsonic-extranet-" + Guid.NewGuid().ToString("N") + ".xml"));
+            TSonic9 t = Detected9();
+            try
+            {
+                ExtranetUtils x = new ExtranetUtils(new ExtranetProxy("operator", "operator123", "SensorReadout"));
+                string message = null;
+                x.delegateDisplayMsgBox = (text, caption) => message = text;
+                x.SavePcbOnExtranet(t, 223000017, 5, 12, 26, "new board");
+                Assert.True(t.PCBRegistered);
+                Assert.Equal(223000017u, f.Device9.PcbNumber);
+                x.SaveDeviceOnExtranet(t, 309000017, 1, 4711, "PO-17", "new transmitter");
+                Assert.True(t.DeviceRegistered, message);
+                Assert.Equal(309000017u, f.Device9.EquipmentNumber);
+                string serial = string.Concat(t.PCBIdArray.Select(b => b.ToString("X2")));
+                Assert.True(x.LookupTransmitterPCBInfo(serial));
+                Assert.Equal(223000017, x.Transmitter.p_PcbNr);
+                Assert.True(x.LookupTransmitterInfo(serial, 309000017));
+                Assert.Equal(309000017L, x.Transmitter.p_EquipmentNr);
+            }
+            finally
+            {
+                t.Disconnect();
+                Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", null);
+            }
         }
 
         [Fact]
