@@ -250,7 +250,7 @@ namespace SensorReadout.Tests
         }
 
         [Fact]
-        public void SaveAndLookup_PcbAndDeviceOnTheExtranet()
+        public void SaveAndLookupOnTheExtranet_ThenReport()
         {
             Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", Path.Combine(Path.GetTempPath(), "017-tsonic-extranet-" + Guid.NewGuid().ToString("N") + ".xml"));
             TSonic9 t = Detected9();
@@ -270,6 +270,32 @@ namespace SensorReadout.Tests
                 Assert.Equal(223000017, x.Transmitter.p_PcbNr);
                 Assert.True(x.LookupTransmitterInfo(serial, 309000017));
                 Assert.Equal(309000017L, x.Transmitter.p_EquipmentNr);
+
+                // The report of the calibration, as the tab makes it: session, Word document, upload.
+                ExtranetProxy proxy = new ExtranetProxy("operator", "operator123", "SensorReadout");
+                proxy.CreateDevice(new GARRALIA.SharedClasses.GARRALIADeviceInfo { p_EquipmentNr = 200000017 }, GARRALIA.SharedClasses.Enums.DeviceType.DT_TRANSMITTER);
+                string contact;
+                Assert.True(x.InitExtraNetInfo(out contact));
+                DateTime on = DateTime.Today, till = DateTime.Today;
+                Assert.True(x.getDeviceExtraNetInfo(200000017, 17, ref on, ref till));
+                byte[] levels = { 11, 20, 28, 36, 52, 75 };
+                float[] before = { 59.7f, 70.0f, 75.9f, 80.3f, 86.6f, 93.0f }, after = { 59.7f, 70.0f, 75.9f, 80.3f, 86.0f, 92.0f };
+                // The Extranet links a new device to the PCB of its serial id (the stand-in does so
+                // from 005's branch on): the link is set here as the lookup would give it.
+                x.Transmitter.p_PcbId = int.Parse(System.Xml.Linq.XDocument.Load(Environment.GetEnvironmentVariable("EXTRANET_DATA_FILE"))
+                    .Root.Element("pcbs").Elements().First(e => (string)e.Attribute("serial_id") == serial).Attribute("id").Value);
+                ReportGenerator report = new ReportGenerator();
+                var session = x.CreateTransmitterCalibrationExtranet(false, 1, report.CreateVerificationList(levels, before, after));
+                Assert.True(session.p_id > 0);
+                report.ReportDocDir = Path.Combine(Path.GetTempPath(), "017-tsonic-reports") + "/";
+                report.QCDevice = x.DeviceInfo;
+                report.Probe = x.Probe;
+                report.Device = x.Transmitter;
+                report.Operator = x.Operator;
+                report.ReportNo = session.p_id;
+                report.Generate(9, levels, before, after, t.GetRefValues(), new byte[] { 1, 1, 1, 1 }, new bool[9], false, false, string.Empty);
+                Assert.True(File.Exists(report.ReportDocPath), report.ReportDocPath);
+                Assert.True(x.UploadReportToExtranet(session.p_id, report.ReportDocPath));
             }
             finally
             {
