@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using SharedFormsClasses.Controls;
 using GARRALIA.SharedClasses.Helpers;
 using SensorReadOut.TSONIC;
 using WebserviceInterface;
@@ -20,6 +21,8 @@ namespace SensorReadout
             InitializeComponent();
             m_Extranet = extranet;
             FExtranet = new ExtranetUtils(extranet);
+            // The Extranet's answer to a device save is shown to the user.
+            FExtranet.delegateDisplayMsgBox = (text, caption) => this.ShowModalMessageBox(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
             // The QC unit's USB network link (Dispose unregisters it).
             System.Net.NetworkInformation.NetworkChange.NetworkAddressChanged += AddressChangedCallback;
             m_TSonic9 = new TSonic9();

@@ -10,7 +10,7 @@ namespace SensorReadout
     /// parts that did are missing): each such control goes, in declaration order, into a scrolling
     /// flow panel on the page of its job (connection, equipment info, calibration, report actions);
     /// those of the connection bar go into the top panel's flow panel.
-    /// Empty group boxes and panels are left out.
+    /// Empty group boxes and panels are left out; an input field is preceded by its field name.
     /// </summary>
     internal static class TSonicLeftoverLayout
     {
@@ -53,6 +53,9 @@ namespace SensorReadout
                 }
                 c.Dock = DockStyle.None;
                 c.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+                // An input field is preceded by its name, its own caption being placed apart.
+                if (c is TextBoxBase || c is ComboBox)
+                    flow.Controls.Add(new Label { Text = Regex.Replace(f.Name, "^(txt|tb|tSonic|tProbe)", "") + ":", AutoSize = true, Margin = new Padding(6, 6, 0, 0) });
                 flow.Controls.Add(c);
             }
         }
