@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using SharedFormsClasses.Controls;
 using GARRALIA.SharedClasses.Enums;
 using GARRALIA.SharedClasses.Helpers;
 using SensorReadOut.TSONIC;
@@ -27,7 +28,15 @@ namespace SensorReadout
             InitializeComponent();
             m_Extranet = extranet;
             FExtranet = new ExtranetUtils(extranet);
+            // The Extranet's answer to a device save is shown to the user.
+            FExtranet.delegateDisplayMsgBox = (text, caption) => this.ShowModalMessageBox(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            // The QC unit's USB network link (Dispose unregisters it).
+            System.Net.NetworkInformation.NetworkChange.NetworkAddressChanged += AddressChangedCallback;
             m_TSonic1 = new TSonic1();
+            // The link to the QC unit's server (the code only ever reads this field).
+            server = new ServerConnection();
+            server.displayLog = DisplayLog;
+            server.onStatus = SetStatus;
             ReportDir = General.GetSaveStorageFolder(null) + @"Reports\";
             checkImage = Properties.Resources.check;
             errorImage = Properties.Resources.error;
@@ -85,6 +94,18 @@ namespace SensorReadout
         private void TSonic1CalibrationForm_Shown(object sender, EventArgs e)
         {
             splitContainer1.SplitterDistance = SharedFormsClasses.Controls.FormsMethods.GetSplitterDistance(Properties.SensorReadOut.Default.Size_Log_TSonic1, splitContainer1.Size.Height);
+        }
+
+        /// <summary>
+        /// Status of the QC unit and of its server link (ServerConnection.onStatus): the probe
+        /// counts as present when both are up and its number is known.
+        /// </summary>
+        private void SetStatus(bool garralia270Connected, bool serverConnected)
+        {
+            garralia270Status = garralia270Connected;
+            serverStatus = serverConnected;
+            tProbStatus = garralia270Connected && serverConnected && FprobeEquipmentNr > 0;
+            ShowQCDeviceConnectedStatus();
         }
 
         [DllImport("user32.dll")]
