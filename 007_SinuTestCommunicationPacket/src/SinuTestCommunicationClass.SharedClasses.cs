@@ -1,7 +1,8 @@
 using System;
 using SinuTestCommunication.Packet;
 
-using SDT.SharedClasses;
+using GARRALIA.SharedClasses;
+using GARRALIA.SharedClasses.Enums;
 
 namespace SinuTestCommunication
 {

@@ -87,11 +87,6 @@ namespace GARRALIA.SharedClasses.Forms
     internal static class NamespaceMarker { }
 }
 
-namespace GARRALIA.SharedClasses.FunctionalTest
-{
-    internal static class NamespaceMarker { }
-}
-
 namespace GARRALIA.SharedClasses.GA
 {
     internal static class NamespaceMarker { }

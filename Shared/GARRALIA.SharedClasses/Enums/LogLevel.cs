@@ -15,5 +15,7 @@ namespace GARRALIA.SharedClasses.Enums
         Debug = 5, DEBUG = Debug, DEBUG_ = Debug, FULLDEBUG = Debug, Verbose = Debug, AUDIT = Debug,
         Trace = 6, TRACE = Trace, NAVI = Trace, ActionStart = Trace,
         Tip = 7, Hint = Tip,
+        DEBUG_1 = Debug,
+        DEBUG_2 = Trace,
     }
 }

@@ -6,5 +6,7 @@ namespace GARRALIA.SharedClasses.Enums
         UNKNOWN = 0,
         SONAVU_CARD = 1,
         VIGILANT = 2,
+        GARRALIA_RapsodyBox = 180,
+        SDTCheckerPCB = 9,
     }
 }

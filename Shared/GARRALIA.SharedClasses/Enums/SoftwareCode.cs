@@ -9,5 +9,7 @@ namespace GARRALIA.SharedClasses.Enums
         TOOLMANAGEMENT = 101,
         PC_Extranet_One = 102,
         SDT270 = 3,
+        SelbeNorApp = 9,
+        S09_1920 = 1920,
     }
 }

@@ -75,9 +75,9 @@ namespace SharedFormsClasses.Controls
         public static int GetSelectedIndex(this ComboBox c) { return Get(c, () => c.SelectedIndex); }
         public static object GetItemFromIndex(this ComboBox c, int index) { return Get(c, () => c.Items[index]); }
         public static void AddItem(this ComboBox c, object item) { Run(c, () => c.Items.Add(item)); }
-        public static object[] GetItems(this ComboBox c)
+        public static System.Collections.Generic.List<object> GetItems(this ComboBox c)
         {
-            return Get(c, () => { object[] a = new object[c.Items.Count]; c.Items.CopyTo(a, 0); return a; });
+            return Get(c, () => { object[] a = new object[c.Items.Count]; c.Items.CopyTo(a, 0); return new System.Collections.Generic.List<object>(a); });
         }
 
         public static void SetValue(this ProgressBar c, int value) { Run(c, () => c.Value = value); }

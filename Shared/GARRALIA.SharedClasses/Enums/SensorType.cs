@@ -1,0 +1,18 @@
+namespace GARRALIA.SharedClasses.Enums
+{
+    /// <summary>Kind of sensor registered on the Extranet.</summary>
+    public enum SensorType
+    {
+        UNKNOWN = 0,
+        Unknown = UNKNOWN,
+        NULL = UNKNOWN,
+        ACSIGMA, ACSIGMA2, ADAPTER3SENSE, AE, AESC, AEWP, ATSST, BRIDGEULTRASOUND, BRIDGEVIBRATION,
+        BUOY_RADIO_GPS, BridgeAdapter, CONMON, CONMON2, CONMON2C, CONMON2CExtended, CONMON2CExtendedOldFirmware,
+        CONMON2HV, CONMON2IV84Adaptor, CONMON2L, CONMON2LHT, CONMON3, CONMON4, CONMONSENSE4EXTENDED,
+        CONMONSENSE4ExtendedOpt, CONMONSENSE_CABLE, CONMONfMAX, ContactRelay, ETHERNET, IEPE, MAGNETO, MULTIUT,
+        Microphone, N2K, PRECONTAINER, RS002, RS003, RS004, RS005, RS006, RS112, RS121, RS121_802p5GHz, RS141,
+        RS142, RS142_911p5GHz, RS232, RS422, RS485, RSS123, RTD4W, SContact, SG, SSE, SSES, SST, STANDARD,
+        SensorPlasma, SignalReadout, SignalionAdaptor, TC, TEMPOTAG, TSD, TSONIC, TSONIC_CLUSTER, UNIVERSAL,
+        UNIVERSALD, USB, UT, UTCT, UTWP, VERIPOS, VIBRATION, WindsensorAdaptor,
+    }
+}
