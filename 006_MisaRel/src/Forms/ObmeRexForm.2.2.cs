@@ -28,7 +28,7 @@ namespace MisaRel.Forms
         private bool redOk = false;
         private bool SDT270ConnectedToSinutest = false;
         private AdvancedActionForm advActForm;
-        private ObmeRex m_sdt270_calib;
+        private MisaRel.Communication.GARRALIA270.ObmeRex m_sdt270_calib;
         private SDTDeviceInfo m_sdt270devInfo;
         private bool statusSDT270;
         private bool statusNetwork;
@@ -110,7 +110,7 @@ namespace MisaRel.Forms
         private ComboBox combo_SerialPorts;
         private TextBox txt_IPAddress;
         private bool m_LoopConnTest;
-        private MeasuringDevice m_SinutestDevice;
+        private GARRALIA.SharedClasses.MeasuringDevice m_SinutestDevice;
 
         #endregion Fields
 

@@ -1,14 +1,14 @@
-using MisaRel.Communication.GARRALIA270.ObmeRex;
+using static MisaRel.Communication.GARRALIA270.ObmeRex;
 using MisaRel.Helpers;
 using GARRALIA.SharedClasses.Enums;
-using GARRALIA.SharedClasses.FunctionalTest;
+using static GARRALIA.SharedClasses.FunctionalTest;
 using SharedFormsClasses.Controls;
 using SingletonLogger.Logger;
 using SinuTestCommunication;
 using System;
 using System.Threading;
 using System.Windows.Forms;
-using WebserviceInterface.ExtranetProxy;
+using static WebserviceInterface.ExtranetProxy;
 
 namespace MisaRel.Forms
 {

@@ -28,7 +28,7 @@ using ObmeRex.Reports.CalibrationProcedure;
 using SDT270KeyUpload.Workingsteps;
 
 using WebserviceInterface;
-using WebserviceInterface.ExtranetProxy;
+using static WebserviceInterface.ExtranetProxy;
 using WebserviceInterface.Helpers;
 using SinutestCommunication;
 using SingletonLogger;

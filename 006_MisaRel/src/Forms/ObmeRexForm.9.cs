@@ -8,7 +8,7 @@ using MisaRel.Entity;
 using GARRALIA270KeyUpload.Forms;
 using SharedFormsClasses.Controls;
 using SingletonLogger.Logger;
-using SingletonLogger.Logger.TextBoxLogger;
+using static SingletonLogger.Logger.TextBoxLogger;
 using System;
 using System.Diagnostics;
 using System.IO.Ports;

@@ -51,6 +51,8 @@ namespace GARRALIA.SharedClasses
             OK = True,
             Pass = True,
             NotDone = 2,
+            Ok = True,
+            NotTested = NotDone,
         }
 
         public int Id { get; set; }

@@ -7,6 +7,9 @@ using GARRALIA.SharedClasses.Enums;
 using MisaRel.Communication.GARRALIA270.Messages;
 using GARRALIA.SharedClasses;
 using CyriRia;
+using CyriRia.GARRALIA270SocketControl.ObmeRexCommunication;
+using CyriRia.GARRALIA270SocketControl.Synchronisation;
+using CyriRia.GARRALIA270SocketControl.Entity;
 
 namespace MisaRel.Communication.GARRALIA270
 {
@@ -14,7 +17,7 @@ namespace MisaRel.Communication.GARRALIA270
     /// Class for calibrating the analog channels of the
     /// GARRALIA270
     /// </summary>
-    public class ObmeRex
+    public partial class ObmeRex
     {
         /// Ip address where the GARRALIA270 is connected
         public string m_GARRALIA270ipaddr;

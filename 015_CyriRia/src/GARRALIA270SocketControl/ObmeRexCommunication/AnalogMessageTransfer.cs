@@ -8,7 +8,7 @@ using CyriRia.GARRALIA270SocketControl.Entity;
 
 namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
 {
-    public class AnalogMessageTransfer
+    public partial class AnalogMessageTransfer
 	{
 		private Socket client,thread_client;
 		byte[] data = new byte[1024];

@@ -8,7 +8,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
     /// Messages of the analog channel (TCP 3492): each Create* frames a request, each Handle*
     /// checks the reply and returns 0 when the device accepted it.
     /// </summary>
-    public class AnalogMessages : SocketMessages
+    public partial class AnalogMessages : SocketMessages
     {
         public const byte SENSOR_SETUP = 0x01;
         public const byte AC_RMS_SETUP = 0x02;

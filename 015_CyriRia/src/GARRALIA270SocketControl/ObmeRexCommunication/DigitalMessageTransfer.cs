@@ -13,7 +13,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
     /// statistics, battery) travel as XML text, plus key upload and temperature read. One
     /// connection per call, like AnalogMessageTransfer without the keep-open option.
     /// </summary>
-    public class DigitalMessageTransfer
+    public partial class DigitalMessageTransfer
     {
         private const int m_REMOTEPORT = 3493;
         private const int TIMEOUT = 1000;

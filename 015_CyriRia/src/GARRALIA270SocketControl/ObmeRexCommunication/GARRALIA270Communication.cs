@@ -11,7 +11,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
     /// Front end for one device address. It routes calls to an analog and a digital message
     /// transfer and runs remote shell commands for process control and the clock.
     /// </summary>
-    public class GARRALIA270Communication
+    public partial class GARRALIA270Communication
     {
         /// <summary>
         /// The field starts as Unknown until the device is read.

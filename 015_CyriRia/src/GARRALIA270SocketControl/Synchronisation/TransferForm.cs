@@ -14,7 +14,7 @@ namespace CyriRia.GARRALIA270SocketControl.Synchronisation
     /// Progress window for one batch of device tasks: queue tasks, then show it; Load starts the
     /// worker and ThreadFinished closes the form.
     /// </summary>
-    public class TransferForm : Form
+    public partial class TransferForm : Form
     {
         private Thread         m_SyncThread;
         private string         m_RemoteIP;

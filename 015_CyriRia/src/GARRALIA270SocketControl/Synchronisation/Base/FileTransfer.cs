@@ -15,7 +15,7 @@ namespace CyriRia.GARRALIA270SocketControl.Synchronisation.Base
     /// run over SSH as root. At the end it sets the form's result, calls its ThreadFinished on the
     /// UI thread and signals the stopped event.
     /// </summary>
-    public class FileTransfer
+    public partial class FileTransfer
     {
         private const string ROOT_PASSWORD = "<DEVICE_ROOT_PASSWORD>";
 

@@ -1,4 +1,4 @@
-namespace MisaRel.Communication.GARRALIA270.Messages
+namespace CyriRia.GARRALIA270SocketControl.Entity
 {
     /// <summary>
     /// One parameter access: address, length, data bytes, read or write direction and a validity

@@ -1,0 +1,124 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using GARRALIA.SharedClasses;
+using WebserviceInterface;
+
+namespace MisaRel.Forms
+{
+    /// <summary>
+    /// The members the parts of the form read and write but none declared: the Extranet session,
+    /// the device and PCB records (the GARRALIA270 names and the older SDT270 names the earlier
+    /// parts use), the worker threads, the busy flags, the status images, and the constructor.
+    /// </summary>
+    public partial class ObmeRexForm
+    {
+        #region Fields
+
+        private readonly string APPNAME = "ObmeRex";
+        private readonly int APPVERSION = typeof(ObmeRexForm).Assembly.GetName().Version.Major * 100 + typeof(ObmeRexForm).Assembly.GetName().Version.Minor;
+
+        private ExtranetProxy m_Extranet;
+        private ExtranetContact m_LoggedOnContact;
+        private bool m_loggedOn;
+        private string username = string.Empty;
+        private string password = string.Empty;
+        private bool userIsGARRALIAAdmin;
+        private bool userIsSDTAdmin;
+        private GARRALIA.SharedClasses.Enums.ExtranetEnvironment m_environment;
+
+        private string m_sinuCom;
+        private string portComSinutestSelected;
+        private SinuTestCommunication.SinuTestDeviceInfo m_sinuTestInfo;
+        private MeasuringDevice m_MultimeterDevice = new MeasuringDevice();
+        private bool sinutestIsRegistered;
+
+        private string m_garralia270_ipaddress;
+        private MisaRel.Communication.GARRALIA270.ObmeRex m_garralia270_calib;
+        private GARRALIADeviceInfo m_garralia270devInfo;
+        private GARRALIADeviceInfo m_garralia270devInfoExtranet;
+        private SDT.SharedClasses.SDTDeviceInfo m_sdt270devInfoExtranet;
+        private SDT.SharedClasses.ExtranetResponse m_deviceInfoExtranetResponse;
+        private SDT.SharedClasses.Pcb m_pcbInfoExtranet;
+        private SDT.SharedClasses.Enums.DeviceType m_deviceType;
+        private string garralia2xxDeviceName = "GARRALIA270";
+        private bool statusGARRALIA270;
+        private bool garralia270IsRegistered;
+        private bool sdt270IsRegistered;
+        private bool pcbRegistered;
+        private bool m_garralia270_appStarted;
+        private bool m_sdt270_appStarted;
+        private bool m_atexDetected;
+        private bool m_needsMttWorkaround;
+        private bool m_softwareUpdateRequired;
+        private long m_prevPcbId;
+        private long m_updatedPcbId;
+        private int m_deviceAssignedCompanyIdExtranet = -1;
+        private long m_newEquipmentNo;
+        private object senderTag;
+
+        private CalibrationSession m_CalibrationSession;
+        private MisaRel.Entity.VerificationReport m_newVerificationReport;
+        private MisaRel.Entity.FunctionalTestReport m_funcTestReport;
+        private bool m_showVerificationForm;
+        private FolderBrowserDialog m_reportDirDialog;
+
+        private System.Windows.Forms.Timer m_Clock;
+        private int m_autoConnectTries;
+        private bool m_isConnOk;
+
+        private List<Thread> listThread = new List<Thread>();
+        private Thread actionThread;
+        private Thread calibThread;
+        private Thread connectThread;
+        private Thread saveThread;
+
+        private bool isBusy;
+        private bool isCalibOrActionRunning;
+        private bool m_isActionRunning;
+        private bool m_isCalibRunning;
+        private bool m_isConnTestRunning;
+        private bool m_isFuncTestRunning;
+        private bool m_isInitCalibRunning;
+        private bool m_isInitRunning;
+        private bool m_isSavingWritingRunning;
+        private bool m_isUpdateRunning;
+
+        private Image imageStatusCheck;
+        private Image imageStatusQuestion;
+        private Image imageLoadingStatus;
+
+        // the operator's last inputs, read from the settings by LoadUserSettings
+        private int tmp_assignCompanyId;
+        private int tmp_calibMonths;
+        private bool tmp_demo;
+        private int tmp_eqNr;
+        private int tmp_garraliaOrderNo;
+        private int tmp_sdtOrderNo;
+        private string tmp_deviceComment;
+        private string tmp_poNo;
+        private int tmp_pcbNo;
+        private int tmp_batchNo;
+        private int tmp_batchMonth;
+        private int tmp_batchYear;
+        private string tmp_pcbComment;
+
+        #endregion Fields
+
+        /// <summary>The signed-in user is an SDT (GARRALIA) administrator; read by AdvancedActionForm.</summary>
+        public static bool UserIsSdtAdmin { get; private set; }
+
+        /// <summary>
+        /// Builds the form on the signed-in Extranet session, runs the form's Init and logs the
+        /// user on (contact lookup).
+        /// </summary>
+        public ObmeRexForm(ExtranetProxy extranet)
+        {
+            m_Extranet = extranet;
+            InitializeComponent();
+            Init();
+            Logon();
+        }
+    }
+}

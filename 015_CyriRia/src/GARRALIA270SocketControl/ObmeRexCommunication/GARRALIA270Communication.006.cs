@@ -1,0 +1,60 @@
+using System;
+using CyriRia.GARRALIA270SocketControl.Entity;
+
+namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
+{
+    /// <summary>
+    /// The members 006 (MisaRel) calls that only its older copy of this class had: I2C and TEDS
+    /// reads, the update server, stopping the device application and reading all parameters.
+    /// </summary>
+    public partial class GARRALIA270Communication
+    {
+        public int ReadIC2(int _sensor, int _inputData) {
+            return m_analogMsgTransfer.ReadIC2(_sensor, _inputData);
+        }
+
+        public int ReadTeds() {
+            return m_analogMsgTransfer.ReadTeds();
+        }
+
+        public bool KillUpdateserver() {
+            return this.KillProcess("updateserver");
+        }
+
+        /// <summary>
+        /// Starts updateserver process
+        /// </summary>
+        /// <returns>Returns 1 if it was started, 2 if it already ran, 0 if it does not run</returns>
+        public int StartUpdateserver() {
+            return this.StartProcess("updateserver", true);
+        }
+
+        /// <summary>
+        /// Stops the device application with its stop script; true when it no longer runs.
+        /// </summary>
+        public bool StopGARRALIA270app() {
+            FSM.DotNetSSH.SshExec ssh_exec = null;
+            try {
+                ssh_exec = new FSM.DotNetSSH.SshExec(m_ipAddr, "root");
+                ssh_exec.Password = "<DEVICE_ROOT_PASSWORD>";
+                ssh_exec.Connect();
+                string stdOut = "", stdErr = "";
+                ssh_exec.RunCommand("/sbin/garralia270stop", ref stdOut, ref stdErr);
+                System.Threading.Thread.Sleep(1000);
+                stdOut = ""; stdErr = "";
+                // pidof returns 0 while the process still runs.
+                return ssh_exec.RunCommand("pidof garralia270app", ref stdOut, ref stdErr) != 0;
+            }
+            finally {
+                if (ssh_exec != null) {
+                    ssh_exec.Close();
+                    ssh_exec = null;
+                }
+            }
+        }
+
+        public ParameterInfo ReadAllParameters() {
+            return m_digitalMsgTransfer.ReadAllParameters();
+        }
+    }
+}
