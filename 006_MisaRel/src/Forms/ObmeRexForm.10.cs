@@ -18,7 +18,7 @@ using GARRALIA.SharedClasses.Helpers;
 using MisaRel.Communication.GARRALIA270;
 using MisaRel.Communication.GARRALIA270.Messages;
 using MisaRel.Communication.GARRALIA270.Socket;
-using MisaRel.General;
+using static MisaRel.General;
 using MisaRel.Properties;
 using GARRALIAKeyUpload.General;
 using GARRALIAUpdater.General;

@@ -34,20 +34,14 @@ namespace MisaRel.Forms
         private MeasuringDevice m_MultimeterDevice = new MeasuringDevice();
         private bool sinutestIsRegistered;
 
-        private string m_garralia270_ipaddress;
-        private MisaRel.Communication.GARRALIA270.ObmeRex m_garralia270_calib;
-        private GARRALIADeviceInfo m_garralia270devInfo;
         private GARRALIADeviceInfo m_garralia270devInfoExtranet;
         private SDT.SharedClasses.SDTDeviceInfo m_sdt270devInfoExtranet;
         private SDT.SharedClasses.ExtranetResponse m_deviceInfoExtranetResponse;
-        private SDT.SharedClasses.Pcb m_pcbInfoExtranet;
+        private GARRALIADeviceInfo m_pcbInfoExtranet;
         private SDT.SharedClasses.Enums.DeviceType m_deviceType;
-        private string garralia2xxDeviceName = "GARRALIA270";
-        private bool statusGARRALIA270;
         private bool garralia270IsRegistered;
         private bool sdt270IsRegistered;
         private bool pcbRegistered;
-        private bool m_garralia270_appStarted;
         private bool m_sdt270_appStarted;
         private bool m_atexDetected;
         private bool m_needsMttWorkaround;
@@ -105,6 +99,83 @@ namespace MisaRel.Forms
         private string tmp_pcbComment;
 
         #endregion Fields
+
+        #region The newer (GARRALIA270) names of the members the earlier (SDT270) parts declare
+
+        private string m_garralia270_ipaddress
+        {
+            get { return m_sdt270_ipaddress; }
+            set { m_sdt270_ipaddress = value; }
+        }
+
+        private MisaRel.Communication.GARRALIA270.ObmeRex m_garralia270_calib
+        {
+            get { return m_sdt270_calib; }
+            set { m_sdt270_calib = value; }
+        }
+
+        private GARRALIADeviceInfo m_garralia270devInfo
+        {
+            get { return m_sdt270devInfo; }
+        }
+
+        private string garralia2xxDeviceName
+        {
+            get { return sdt2xxDeviceName; }
+            set { sdt2xxDeviceName = value; }
+        }
+
+        private bool statusGARRALIA270
+        {
+            get { return statusSDT270; }
+            set { statusSDT270 = value; }
+        }
+
+        private bool m_garralia270_appStarted
+        {
+            get { return m_sdt270_appStarted; }
+            set { m_sdt270_appStarted = value; }
+        }
+
+        private bool GARRALIA270ConnectedToSinutest
+        {
+            get { return SDT270ConnectedToSinutest; }
+            set { SDT270ConnectedToSinutest = value; }
+        }
+
+        private void StartGARRALIA270App() { StartSDT270App(); }
+        private void StopGARRALIA270App() { StopSDT270App(); }
+        private bool TryToConnectToGARRALIA270() { return TryToConnectToSDT270(); }
+        private void SetGARRALIA270DateTime() { SetSDT270DateTime(); }
+        public void DisconnectGARRALIA270(bool disconnectDevice = false) { DisconnectSDT270(disconnectDevice); }
+        private void ConnectionBetweenGARRALIA270AndSinutest(ref bool hasErrors, ref bool wwwOk, ref string tmpExMsg, ref bool redOk, ref bool blackOk, ref bool _restartGARRALIA270App)
+        {
+            ConnectionBetweenSDT270AndSinutest(ref hasErrors, ref wwwOk, ref tmpExMsg, ref redOk, ref blackOk, ref _restartGARRALIA270App);
+        }
+
+        /// <summary>The device application's stop/start button under its older name.</summary>
+        public void ManageSDT270App_Click(object sender, System.EventArgs e) { ManageGARRALIA270App_Click(sender, e); }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool PeekMessage(out NativeMessage lpMsg, System.IntPtr hWnd, uint wMsgFilterMin, uint wMsgFilterMax, uint wRemoveMsg);
+
+        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
+        private struct NativeMessage { public System.IntPtr handle; public uint msg; public System.IntPtr wParam; public System.IntPtr lParam; public uint time; public System.Drawing.Point p; }
+
+        /// <summary>
+        /// Drops the mouse clicks queued while the form was busy, so they do not run buttons
+        /// afterwards (Windows message queue; under Mono there is none to empty).
+        /// </summary>
+        private void FlushMouseMessages()
+        {
+            if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT)
+                return;
+            NativeMessage msg;
+            const uint WM_MOUSEFIRST = 0x200, WM_MOUSELAST = 0x20D, PM_REMOVE = 1;
+            while (PeekMessage(out msg, System.IntPtr.Zero, WM_MOUSEFIRST, WM_MOUSELAST, PM_REMOVE)) { }
+        }
+
+        #endregion
 
         /// <summary>The signed-in user is an SDT (GARRALIA) administrator; read by AdvancedActionForm.</summary>
         public static bool UserIsSdtAdmin { get; private set; }

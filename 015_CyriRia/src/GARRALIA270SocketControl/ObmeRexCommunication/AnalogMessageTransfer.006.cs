@@ -6,6 +6,18 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
     /// <summary>The I2C and TEDS reads of 006's older copy of this class (MisaRel).</summary>
     public partial class AnalogMessageTransfer
     {
+        /// <summary>006's RMS callback: set, it receives each RMS value the thread reads.</summary>
+        public GARRALIA270RMSUpdate m_DelegateUpdateRMS
+        {
+            set { m_DelegateMeasurementUpdateStatus = obj => value(((Entity.RMSResult)obj).p_Rms); }
+        }
+
+        /// <summary>006's finished callback: set, it is called when the RMS thread ends.</summary>
+        public GARRALIA270RMSThreadFinished m_DelegateThreadFinished
+        {
+            set { m_DelegateMeasurementThreadFinished = (msg, code) => value(); }
+        }
+
         /// <summary>
         /// This opens and closes its own connection. It waits up to 5 s for the reply and rejects a
         /// negative handler result. Unlike the other requests, the connect happens outside the try

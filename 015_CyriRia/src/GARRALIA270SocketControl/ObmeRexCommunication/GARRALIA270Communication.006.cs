@@ -53,6 +53,21 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
             }
         }
 
+        /// <summary>Starts the RMS read thread (006's name for StartMeasurementThread).</summary>
+        public void StartThread() {
+            StartMeasurementThread();
+        }
+
+        /// <summary>Stops the RMS read thread (006's name for StopMeasurementThread).</summary>
+        public void StopThread() {
+            StopMeasurementThread();
+        }
+
+        /// <summary>Unstarted until StartThread runs; Stopped once the read loop returns.</summary>
+        public System.Threading.ThreadState p_RMSThreadState {
+            get { return m_analogMsgTransfer.p_ThreadState; }
+        }
+
         public ParameterInfo ReadAllParameters() {
             return m_digitalMsgTransfer.ReadAllParameters();
         }
