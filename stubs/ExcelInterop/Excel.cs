@@ -26,7 +26,7 @@ namespace Microsoft.Office.Core
 namespace Microsoft.Office.Interop.Excel
 {
     /// <summary>The Excel application: its open workbooks.</summary>
-    public class Application
+    public partial class Application
     {
         public Application()
         {
@@ -40,7 +40,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Workbooks
+    public partial class Workbooks
     {
         /// <summary>Opens a workbook file; the other arguments (update links, passwords...) are not used.</summary>
         public Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password, object WriteResPassword,
@@ -52,7 +52,7 @@ namespace Microsoft.Office.Interop.Excel
     }
 
     /// <summary>An open workbook: its custom document properties.</summary>
-    public class Workbook
+    public partial class Workbook
     {
         static readonly XNamespace CustomNs = "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties";
 

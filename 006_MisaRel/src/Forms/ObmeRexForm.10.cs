@@ -553,7 +553,7 @@ namespace MisaRel.Forms
         {
             get
             {
-                if (m_LoggedOnContact.Company.CompanyRole == ExtranetCompanyRole.Admin)
+                if (m_LoggedOnContact.Company.CompanyRole == SDT.SharedClasses.Enums.ExtranetCompanyRole.Admin)
                 {
                     int calMonths;
                     if (Int32.TryParse(SafeThread.GetText(tbCalibMonths), out calMonths))

@@ -62,11 +62,11 @@ namespace MisaRel.Forms
                 {
                     TextBoxLogger.AppendText(txtLogBox, "Connection problem occured. Please try again.", TextBoxLogger.GetLogColor(LogLevel.ERROR), false, true);
                 }
-                else if ((m_LoggedOnContact.Company.CompanyRole > CompanyRoles.InstrumentationGroup) && (m_garralia270devInfoExtranet.p_ExtranetEquipmentId < 1))
+                else if ((m_LoggedOnContact.Company.CompanyRole > SDT.SharedClasses.Enums.ExtranetCompanyRole.InstrumentationGroup) && (m_garralia270devInfoExtranet.p_ExtranetEquipmentId < 1))
                 {
                     TextBoxLogger.AppendText(txtLogBox, "Device not found on GARRALIA Extranet! No actions allowed before device has been registered.", TextBoxLogger.GetLogColor(LogLevel.ERROR), false, true);
                 }
-                else if ((m_LoggedOnContact.Company.CompanyRole > CompanyRoles.InstrumentationGroup) && (m_garralia270devInfo.p_EquipmentNr == 270990000 || m_garralia270devInfo.p_EquipmentNr == 0))
+                else if ((m_LoggedOnContact.Company.CompanyRole > SDT.SharedClasses.Enums.ExtranetCompanyRole.InstrumentationGroup) && (m_garralia270devInfo.p_EquipmentNr == 270990000 || m_garralia270devInfo.p_EquipmentNr == 0))
                 {
                     TextBoxLogger.AppendText(txtLogBox, "Device does not seem to have been registered by GARRALIA (factory equipment No.)! No actions allowed before device has been registered.", TextBoxLogger.GetLogColor(LogLevel.ERROR), false, true);
                 }

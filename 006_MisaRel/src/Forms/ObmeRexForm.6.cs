@@ -32,6 +32,7 @@ using static WebserviceInterface.ExtranetProxy;
 using WebserviceInterface.Helpers;
 using SinutestCommunication;
 using SingletonLogger;
+using Logger = SingletonLogger.Logger;
 using SharedFormsClasses.Controls;
 using System.Xml;
 using SDT.SharedClasses.Helpers.Analog;

@@ -26,7 +26,6 @@ namespace GarraliaFtp { internal static class TmpMarker { } }
 namespace MisaRel.Analysis.Log { internal static class TmpMarker { } }
 namespace MisaRel.Communication.GARRALIA270.Socket { internal static class TmpMarker { } }
 namespace MisaRel.Communication.Sinutest { internal static class TmpMarker { } }
-namespace MisaRel.Helpers { internal static class TmpMarker { } }
 namespace MisaRel.Logging { internal static class TmpMarker { } }
 namespace ObmeRex.Business { internal static class TmpMarker { } }
 namespace ObmeRex.Communication.WiFi.Data { internal static class TmpMarker { } }

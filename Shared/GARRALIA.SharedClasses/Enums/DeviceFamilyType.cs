@@ -13,5 +13,7 @@ namespace GARRALIA.SharedClasses.Enums
         UMUX = 6,
         SDT_FAMILY_SDT270 = 7,
         Old_Device = 8,
+        SDT270 = SDT_FAMILY_SDT270,
+        SDT2xx = SDT_FAMILY_SDT270,
     }
 }

@@ -24,5 +24,10 @@ namespace GARRALIA.SharedClasses.Enums
         LIFETIMEWARRSTAT_LOSTCALIBINTERVAL = LW_ENDING_IN_90_DAYS,
         LIFETIMEWARRSTAT_REGULARWARRINVOLVED = LW_ENDING_IN_30_DAYS,
         LIFETIMEWARRSTAT_CANCELLED = LW_EXPIRED,
+        LifetimeWarrantyUnknown = LW_UNKNOWN,
+        NotYetLifeTimeWarranty = LTW_NOT_POSSIBLE,
+        HasLifeTimeWarranty = LW_ACTIVE,
+        NotYetLifeTimeWarrantyWasWarranty = 6,
+        NotYetLifeTimeWarrantyWasLifeTimeWarranty = 7,
     }
 }

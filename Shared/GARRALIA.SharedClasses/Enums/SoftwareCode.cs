@@ -11,5 +11,6 @@ namespace GARRALIA.SharedClasses.Enums
         SDT270 = 3,
         SelbeNorApp = 9,
         S09_1920 = 1920,
+        Linux = 4,
     }
 }

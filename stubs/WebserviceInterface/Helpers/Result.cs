@@ -19,7 +19,8 @@ namespace WebserviceInterface.Helpers
         public ResultStatusValue status = ResultStatus.none;
         public string message = string.Empty;
         public List<string> actions = new List<string>();
-        public List<string> files = new List<string>();
+        /// <summary>Files handed back (a key file...): name and content.</summary>
+        public Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
         public int newId = -1;
         public List<XmlDocument> responses = new List<XmlDocument>();
     }

@@ -64,7 +64,7 @@ namespace WebserviceInterface
                     new XAttribute("file", file)));
                 if (keyType == KeyType.Calibration) SetCalibrated(device, startDate);
                 Helpers.Result r = OkResult("Key created.", id, keyType + " key " + id + " created for device " + equipmentNr + ".");
-                r.files.Add(file);
+                r.files.Add(file, System.Text.Encoding.ASCII.GetBytes(keyType + " key " + id + " for " + equipmentNr + " pcb " + pcbNr + " from " + ExtranetStore.DateText(startDate) + (endDate.HasValue ? " to " + ExtranetStore.DateText(endDate.Value) : string.Empty)));
                 return r;
             });
         }

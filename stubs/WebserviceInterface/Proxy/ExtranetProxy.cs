@@ -16,7 +16,11 @@ namespace WebserviceInterface
         public enum KeyType { Calibration, Unrestricted, Installation, Restricted }
 
         /// <summary>Kinds of documents the Extranet stores.</summary>
-        public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport, PDF_REPORT = DevicePdfReport }
+        public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport, PDF_REPORT = DevicePdfReport,
+            InitTest,
+            Recalibration,
+            Mankement,
+        }
 
         private readonly string m_login;
         private readonly string m_appName;
