@@ -30,7 +30,14 @@ namespace MisaRel
             }
         }
 
-        public static string GetAppSetting(string key) { return GARRALIA.SharedClasses.Helpers.General.GetAppSetting(key); }
+        public static string GetAppSetting(string key, string configFile = null) { return GARRALIA.SharedClasses.Helpers.General.GetAppSetting(key, configFile); }
+        /// <summary>A setting of the given configuration file, empty when it has none.</summary>
+        public static string GetAppSetting(string key, System.Configuration.Configuration configFile)
+        {
+            System.Configuration.KeyValueConfigurationElement e = configFile == null ? null : configFile.AppSettings.Settings[key];
+            return e == null ? GetAppSetting(key) : e.Value;
+        }
+
         public static string GetSaveStorageFolder(string appName = null) { return GARRALIA.SharedClasses.Helpers.General.GetSaveStorageFolder(appName); }
         public static string GetSignaturesFolder() { return GARRALIA.SharedClasses.Helpers.General.GetSignaturesFolder(); }
         public static string GetDateTimeStringForFile() { return GARRALIA.SharedClasses.Helpers.General.GetDateTimeStringForFile(); }

@@ -35,6 +35,12 @@ namespace MisaRel.Entity
             }
         }
 
+        /// <summary>The results as the Extranet stores a functional test.</summary>
+        public static implicit operator FunctionalTest(FunctionalTestReport r)
+        {
+            return r == null ? null : new FunctionalTest { SessionId = r.SessionId, TestResults = r.TestResults };
+        }
+
         public override string ReportTitle { get { return "Functional test report"; } }
 
         public override string BodyText()

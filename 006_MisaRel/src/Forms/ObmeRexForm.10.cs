@@ -28,6 +28,7 @@ using SinuTestVisionCommunication.Communication.SinuTest.Socket;
 using SinuTestVisionCommunication.Communication.SinuTest.Wifi;
 using SingletonLogger;
 using WebserviceInterface;
+using CyriRia.GARRALIA270SocketControl.Entity;
 
 namespace MisaRel.Forms
 {

@@ -15,6 +15,7 @@ using System.Threading;
 using System.Windows.Forms;
 using FileVersionInfo = System.Diagnostics.FileVersionInfo;
 using TextBoxLogger = SingletonLogger.Logger.TextBoxLogger;
+using LogLevel = GARRALIA.SharedClasses.Enums.LogLevel;
 
 namespace MisaRel.Forms
 {

@@ -20,6 +20,10 @@ using SingletonLogger;
 using SharedFormsClasses;
 using SharedFormsClasses.Controls;
 using System.Text;
+using LogLevel = GARRALIA.SharedClasses.Enums.LogLevel;
+using ExtranetUserGroup = GARRALIA.SharedClasses.Enums.ExtranetUserGroup;
+using DeviceType = GARRALIA.SharedClasses.Enums.DeviceType;
+using CalibrationData = GARRALIA.SharedClasses.CalibrationData;
 
 
 namespace MisaRel.Forms

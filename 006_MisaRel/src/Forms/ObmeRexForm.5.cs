@@ -17,6 +17,11 @@ using System.Threading;
 using System.Windows.Forms;
 using Logger = SingletonLogger.Logger;
 using SDT270KeyUpload;
+using LogLevel = GARRALIA.SharedClasses.Enums.LogLevel;
+using ExtranetUserGroup = GARRALIA.SharedClasses.Enums.ExtranetUserGroup;
+using DeviceType = GARRALIA.SharedClasses.Enums.DeviceType;
+using CalibrationData = GARRALIA.SharedClasses.CalibrationData;
+using DeviceFamilyType = GARRALIA.SharedClasses.Enums.DeviceFamilyType;
 
 namespace MisaRel.Forms
 {
@@ -492,7 +497,7 @@ namespace MisaRel.Forms
             string sdt270UpdateFile = "sdt270.bit.update";
             string sdt270NewFile = "sdt270.bit";
 
-            MisaRel.Communication.SDT270.TransferForm transferForm;
+            CyriRia.GARRALIA270SocketControl.Synchronisation.TransferForm transferForm;
 
             // unpack
             try
@@ -510,7 +515,7 @@ namespace MisaRel.Forms
                 throw new Exception("FPGA image could not be unpacked from the embedded resources (error = " + ex.Message + ")");
             }
 
-            transferForm = new MisaRel.Communication.SDT270.TransferForm(this, this.m_sdt270_ipaddress, true, false);
+            transferForm = new CyriRia.GARRALIA270SocketControl.Synchronisation.TransferForm(this, this.m_sdt270_ipaddress, true, false);
 
             // upload
             try

@@ -37,6 +37,7 @@ using SharedFormsClasses.Controls;
 using System.Xml;
 using SDT.SharedClasses.Helpers.Analog;
 using MisaRel.Properties;
+using ExtranetUserGroup = GARRALIA.SharedClasses.Enums.ExtranetUserGroup;
 
 namespace MisaRel.Forms
 {

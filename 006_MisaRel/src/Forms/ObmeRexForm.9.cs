@@ -139,7 +139,7 @@ namespace MisaRel.Forms
             SaveUserSettings();
             // The positional booleans are passed straight to StartFunctionalTest. Their order must
             // match that method's signature.
-            StartFunctionalTest(true, chkDocOpen.Checked, true, true, true, false, true, false, wordDocFileOnly: false, string.Empty);
+            StartFunctionalTest(true, chkDocOpen.Checked, true, true, true, false, true, false, false, string.Empty);
             SharedMethods.RemoveThread(calibThread, ref listThread);
             FlushMouseMessages();
         }
@@ -149,7 +149,7 @@ namespace MisaRel.Forms
             NewEquipmentNo = 0L;
             ClearLog();
             SaveUserSettings();
-            StartInit(value: true);
+            StartInit(true);
             SharedMethods.RemoveThread(calibThread, ref listThread);
             FlushMouseMessages();
         }
@@ -188,7 +188,7 @@ namespace MisaRel.Forms
             IsActionRunning = true;
             try
             {
-                if (!DetectDevice(ftpUpload: false, tryDefaultIp: false))
+                if (!DetectDevice(false, false))
                 {
                     TextBoxLogger.AppendText(txtLogBox, "Connection problem occured. Please try again.", TextBoxLogger.GetLogColor(LogLevel.Warning));
                     return;
@@ -215,7 +215,7 @@ namespace MisaRel.Forms
             finally
             {
                 StartGARRALIA270App();
-                CloseConnections(logAsError: false);
+                CloseConnections(false);
                 SharedMethods.RemoveThread(actionThread, ref listThread);
                 IsActionRunning = false;
             }
@@ -238,12 +238,12 @@ namespace MisaRel.Forms
                 return;
             }
 
-            bool flag3 = DetectDevice(ftpUpload: false, tryDefaultIp: false);
+            bool flag3 = DetectDevice(false, false);
             if (flag3)
             {
                 m_CalibrationSession = new CalibrationSession
                 {
-                    p_id = -1L
+                    p_id = -1
                 };
                 // SPM439 and SPM440 are verified on 1 channel with the last flag set to true.
                 // Every other device type uses 2 channels with that flag set to false.
@@ -262,7 +262,7 @@ namespace MisaRel.Forms
             }
             // Connections are closed after detection so that VerificationForm can open its own
             // connections to the signal source and the device.
-            CloseConnections(logAsError: false);
+            CloseConnections(false);
             if (flag3)
             {
                 VerificationReport verificationReport = null;
@@ -325,7 +325,7 @@ namespace MisaRel.Forms
             if (flag3)
             {
                 TextBoxLogger.AppendText(txtLogBox, "Functional test started", TextBoxLogger.GetLogColor(LogLevel.Information));
-                StartFunctionalTest(false, false, false, false, false, true, false, false, wordDocFileOnly: false, string.Empty);
+                StartFunctionalTest(false, false, false, false, false, true, false, false, false, string.Empty);
             }
             else
             {
@@ -381,12 +381,12 @@ namespace MisaRel.Forms
             }
             else
             {
-                bool flag2 = DetectDevice(ftpUpload: false, tryDefaultIp: false);
+                bool flag2 = DetectDevice(false, false);
                 if (flag2)
                 {
                     m_CalibrationSession = new CalibrationSession
                     {
-                        p_id = -1L
+                        p_id = -1
                     };
                     bool flag3 = m_deviceType == DeviceType.SPM439 || m_deviceType == DeviceType.SPM440;
                     b = flag3;
@@ -401,7 +401,7 @@ namespace MisaRel.Forms
                         flag = true;
                     }
                 }
-                CloseConnections(logAsError: false);
+                CloseConnections(false);
                 if (flag2)
                 {
                     VerificationReport verificationReport = null;
@@ -499,7 +499,7 @@ namespace MisaRel.Forms
                 {
                     StopGARRALIA270App();
                 }
-                CloseConnections(logAsError: false);
+                CloseConnections(false);
             }
             IsActionRunning = false;
             SharedMethods.RemoveThread(actionThread, ref listThread);

@@ -37,8 +37,8 @@ namespace MisaRel.Forms
         private GARRALIADeviceInfo m_garralia270devInfoExtranet;
         private SDT.SharedClasses.SDTDeviceInfo m_sdt270devInfoExtranet;
         private SDT.SharedClasses.ExtranetResponse m_deviceInfoExtranetResponse;
-        private GARRALIADeviceInfo m_pcbInfoExtranet;
-        private SDT.SharedClasses.Enums.DeviceType m_deviceType;
+        private SDT.SharedClasses.EquipmentInfo m_pcbInfoExtranet;
+        private GARRALIA.SharedClasses.Enums.DeviceType m_deviceType;
         private bool garralia270IsRegistered;
         private bool sdt270IsRegistered;
         private bool pcbRegistered;
@@ -46,11 +46,12 @@ namespace MisaRel.Forms
         private bool m_atexDetected;
         private bool m_needsMttWorkaround;
         private bool m_softwareUpdateRequired;
-        private long m_prevPcbId;
-        private long m_updatedPcbId;
+        private long? m_prevPcbId;
+        private long? m_updatedPcbId;
         private int m_deviceAssignedCompanyIdExtranet = -1;
         private long m_newEquipmentNo;
         private object senderTag;
+        private GARRALIA270Updater.GARRALIADevice.GARRALIADeviceUserControl updater = new GARRALIA270Updater.GARRALIADevice.GARRALIADeviceUserControl(GARRALIA.SharedClasses.Enums.SoftwareCode.SDT270, null);
 
         private CalibrationSession m_CalibrationSession;
         private MisaRel.Entity.VerificationReport m_newVerificationReport;
@@ -173,6 +174,28 @@ namespace MisaRel.Forms
             NativeMessage msg;
             const uint WM_MOUSEFIRST = 0x200, WM_MOUSELAST = 0x20D, PM_REMOVE = 1;
             while (PeekMessage(out msg, System.IntPtr.Zero, WM_MOUSEFIRST, WM_MOUSELAST, PM_REMOVE)) { }
+        }
+
+        // the earlier (SDT270) parts call the form's log helpers with the older enum types
+        System.Drawing.Font GetLabelFont(SDT.SharedClasses.Enums.LogLevel _logLevel) { return GetLabelFont((GARRALIA.SharedClasses.Enums.LogLevel)(int)_logLevel); }
+        void PlaySound(SDT.SharedClasses.Enums.LogLevel _logLevel) { PlaySound((GARRALIA.SharedClasses.Enums.LogLevel)(int)_logLevel); }
+        void LogAppend(string _value, SDT.SharedClasses.Enums.LogLevel _logLevel) { LogAppend(_value, (GARRALIA.SharedClasses.Enums.LogLevel)(int)_logLevel); }
+        void Log(string value, SDT.SharedClasses.Enums.LogLevel logLevel) { Log(value, (GARRALIA.SharedClasses.Enums.LogLevel)(int)logLevel); }
+        public void LogProgress(object _value, SDT.SharedClasses.Enums.LogLevel _logLevel) { LogProgress(_value, (GARRALIA.SharedClasses.Enums.LogLevel)(int)_logLevel); }
+        private void DetermineLifetimeWarrantyStatus(SDT.SharedClasses.Enums.LifetimeWarrantyStatus lifetimewarr) { DetermineLifetimeWarrantyStatus((GARRALIA.SharedClasses.Enums.LifetimeWarrantyStatus)(int)lifetimewarr); }
+
+        /// <summary>A PCB made by the newer parts saved through the earlier parts' call (same values, older type).</summary>
+        private SDT.SharedClasses.Pcb SavePcbOnExtranet(GARRALIA.SharedClasses.Pcb _pcb)
+        {
+            SDT.SharedClasses.Pcb pcb = _pcb as SDT.SharedClasses.Pcb;
+            if (pcb == null && _pcb != null)
+            {
+                pcb = new SDT.SharedClasses.Pcb();
+                foreach (System.Reflection.PropertyInfo p in typeof(GARRALIA.SharedClasses.Pcb).GetProperties())
+                    if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0)
+                        p.SetValue(pcb, p.GetValue(_pcb));
+            }
+            return SavePcbOnExtranet(pcb);
         }
 
         #endregion

@@ -367,10 +367,10 @@ namespace MisaRel.Properties {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int App_SoftwareCode {
+        [global::System.Configuration.DefaultSettingValueAttribute("UNKNOWN")]
+        public global::GARRALIA.SharedClasses.Enums.SoftwareCode App_SoftwareCode {
             get {
-                return ((int)(this["App_SoftwareCode"]));
+                return ((global::GARRALIA.SharedClasses.Enums.SoftwareCode)(this["App_SoftwareCode"]));
             }
         }
     }

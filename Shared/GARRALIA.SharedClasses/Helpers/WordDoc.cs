@@ -12,7 +12,7 @@ namespace GARRALIA.SharedClasses.Helpers
     /// then saved. Works on the package itself (word/document.xml), so no Word is needed.
     /// Placeholders must sit in one run of the template.
     /// </summary>
-    public class WordDoc
+    public partial class WordDoc
     {
         private static readonly XNamespace W = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
 

@@ -46,3 +46,15 @@ namespace WebserviceInterface
         }
     }
 }
+
+namespace WebserviceInterface
+{
+    public partial class ExtranetProxy
+    {
+        /// <summary>006's call form: the start date may be left out (today), as may the order number and comment.</summary>
+        public Helpers.Result CreateKey(long equipmentNr, int pcbNr, KeyType keyType, DateTime? startDate, DateTime? endDate, string poNo = null, string comment = null)
+        {
+            return CreateKey(equipmentNr, pcbNr, keyType, startDate ?? DateTime.Today, endDate, poNo, comment);
+        }
+    }
+}

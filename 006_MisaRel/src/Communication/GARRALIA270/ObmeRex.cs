@@ -218,7 +218,7 @@ namespace MisaRel.Communication.GARRALIA270
                 m_garralia270.ReadDeviceInfo(ref devInfo);
                 // The calibration server is only started when requested. A failed start is
                 // reported as an IOException together with any read error.
-                if (_startCalibServer && !m_garralia270.StartCalibserver())
+                if (_startCalibServer && m_garralia270.StartCalibserver() == 0)
                 {
                     throw new Exception("Could not start Calibserver!");
                 }

@@ -68,6 +68,35 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
             get { return m_analogMsgTransfer.p_ThreadState; }
         }
 
+        /// <summary>006's call form with the filter as a number (1 low pass, 2 band pass, 3 none).</summary>
+        public void SetupDevice(int sensorNr, int mixer, int amplification, int subsample, int filter) {
+            SetupDevice(sensorNr, mixer, amplification, subsample, (Filter)filter);
+        }
+
+        public void SetupDevice(int sensorNr, int mixer, int amplification, int subsample, int filter, int _bypass) {
+            SetupDevice(sensorNr, mixer, amplification, subsample, (Filter)filter, _bypass);
+        }
+
+        /// <summary>
+        /// The compensation stored in the device as 006's calibration record: the virtual ground
+        /// potentiometers (the amplifier stages stay as the caller set them).
+        /// </summary>
+        public void ReadCompensationInfo(ref GARRALIA.SharedClasses.CalibrationData calData) {
+            GARRALIA.SharedClasses.CompensationInfo compInfo = new GARRALIA.SharedClasses.CompensationInfo();
+            ReadCompensationInfo(ref compInfo);
+            calData.p_pot1 = compInfo.p_Pot1;
+            calData.p_pot2 = compInfo.p_Pot2;
+        }
+
+        /// <summary>006's names of the device application's stop and start.</summary>
+        public bool StopSDT270app() {
+            return StopGARRALIA270app();
+        }
+
+        public int StartSDT270app() {
+            return StartGARRALIA270app();
+        }
+
         public ParameterInfo ReadAllParameters() {
             return m_digitalMsgTransfer.ReadAllParameters();
         }
