@@ -48,4 +48,3 @@ namespace SinutestCommunication { internal static class TmpMarker { } }
 namespace WebserviceInterface.Members.DiverDownloadApi.Results { internal static class TmpMarker { } }
 namespace MisaRel.Communication.SDT270 { internal static class TmpMarker { } }
 namespace MisaRel.Communication.GARRALIA270.Messages { internal static class TmpMarker { } }
-namespace MisaRel.Forms { public class VerificationDataCollection : System.Collections.Generic.List<VerificationData> {} public class VerificationData {} }
