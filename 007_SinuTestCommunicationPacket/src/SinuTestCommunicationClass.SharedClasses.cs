@@ -1,8 +1,7 @@
 using System;
 using SinuTestCommunication.Packet;
 
-using GARRALIA.SharedClasses;
-using GARRALIA.SharedClasses.Enums;
+using SDT.SharedClasses;
 
 namespace SinuTestCommunication
 {

@@ -1,13 +1,16 @@
 // Stands in for FSM.DotNetSSH (SshShell, SshExec, Scp), which is not on NuGet: the same calls,
 // handed on to SSH.NET with password sign-in on port 22 (FSM_SSH_PORT in the environment or
-// SshBase.DefaultPort set another port, for device stand-ins).
+// SshBase.DefaultPort set another port, for device stand-ins). Where the program's config names
+// them (appSettings "DotNetSSH.Port", "DotNetSSH.KeyFile"; the key file also from FSM_SSH_KEYFILE),
+// the port and a private key (tried before the password) point the calls at a local stand-in.
 using System;
+using System.Configuration;
 using System.IO;
 using Renci.SshNet;
 
 namespace FSM.DotNetSSH
 {
-    public abstract class SshBase : IDisposable
+    public abstract partial class SshBase : IDisposable
     {
         protected string m_host;
         /// <summary>
@@ -15,7 +18,13 @@ namespace FSM.DotNetSSH
         /// </summary>
         public static int DefaultPort = int.Parse(Environment.GetEnvironmentVariable("FSM_SSH_PORT") ?? "22");
 
-        protected int m_port = DefaultPort;
+        private static int ConfiguredPort()
+        {
+            int port;
+            return int.TryParse(ConfigurationManager.AppSettings["DotNetSSH.Port"], out port) ? port : DefaultPort;
+        }
+
+        protected int m_port = ConfiguredPort();
         protected string m_user;
 
         protected SshBase(string host, string user)
@@ -28,7 +37,12 @@ namespace FSM.DotNetSSH
 
         protected ConnectionInfo Info()
         {
-            return new ConnectionInfo(m_host, m_port, m_user, new PasswordAuthenticationMethod(m_user, Password ?? string.Empty))
+            string keyFile = ConfigurationManager.AppSettings["DotNetSSH.KeyFile"] ?? Environment.GetEnvironmentVariable("FSM_SSH_KEYFILE");
+            AuthenticationMethod password = new PasswordAuthenticationMethod(m_user, Password ?? string.Empty);
+            AuthenticationMethod[] methods = string.IsNullOrEmpty(keyFile) || !File.Exists(keyFile)
+                ? new[] { password }
+                : new[] { new PrivateKeyAuthenticationMethod(m_user, new PrivateKeyFile(keyFile)), password };
+            return new ConnectionInfo(m_host, m_port, m_user, methods)
             {
                 Timeout = TimeSpan.FromSeconds(5)
             };
@@ -46,7 +60,7 @@ namespace FSM.DotNetSSH
     /// <summary>
     /// Interactive shell: lines written are run by the remote shell.
     /// </summary>
-    public class SshShell : SshBase
+    public partial class SshShell : SshBase
     {
         private SshClient m_client;
         private ShellStream m_stream;
@@ -56,7 +70,7 @@ namespace FSM.DotNetSSH
         public override void Connect()
         {
             m_client = new SshClient(Info());
-            m_client.Connect();
+            Guard(m_client.Connect);
             m_stream = m_client.CreateShellStream("dumb", 80, 24, 800, 600, 1024);
         }
 
@@ -76,7 +90,7 @@ namespace FSM.DotNetSSH
     /// <summary>
     /// Runs one command and returns its exit code with its output.
     /// </summary>
-    public class SshExec : SshBase
+    public partial class SshExec : SshBase
     {
         private SshClient m_client;
 
@@ -85,7 +99,7 @@ namespace FSM.DotNetSSH
         public override void Connect()
         {
             m_client = new SshClient(Info());
-            m_client.Connect();
+            Guard(m_client.Connect);
         }
 
         public int RunCommand(string command, ref string stdOut, ref string stdErr)
@@ -107,7 +121,7 @@ namespace FSM.DotNetSSH
     /// <summary>
     /// Copies files to and from the remote host.
     /// </summary>
-    public class Scp : SshBase
+    public partial class Scp : SshBase
     {
         private ScpClient m_client;
 
@@ -116,12 +130,24 @@ namespace FSM.DotNetSSH
         public override void Connect()
         {
             m_client = new ScpClient(Info());
-            m_client.Connect();
+            Guard(m_client.Connect);
         }
 
         public void To(string localFile, string remoteFile)
         {
-            m_client.Upload(new FileInfo(localFile), remoteFile);
+            int total = (int)new FileInfo(localFile).Length;
+            OnTransferStart?.Invoke(localFile, remoteFile, 0, total, "Starting transfer.");
+            EventHandler<Renci.SshNet.Common.ScpUploadEventArgs> progress = (o, e) => OnTransferProgress?.Invoke(localFile, remoteFile, (int)e.Uploaded, total, "In progress.");
+            m_client.Uploading += progress;
+            try
+            {
+                Guard(() => m_client.Upload(new FileInfo(localFile), remoteFile));
+            }
+            finally
+            {
+                m_client.Uploading -= progress;
+            }
+            OnTransferEnd?.Invoke(localFile, remoteFile, total, total, "Transfer completed.");
         }
 
         public void From(string remoteFile, string localFile)

@@ -11,8 +11,5 @@ namespace GARRALIA.SharedClasses.Enums
         IR2DB = 4,
         MDT_TS_PROBE = 5,
         Stalker = 6,
-        Multimeter34401A = 7,
-        SinutestDevice = 8,
-        SinuTest = SinutestDevice,
     }
 }

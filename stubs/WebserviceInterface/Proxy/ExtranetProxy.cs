@@ -13,10 +13,14 @@ namespace WebserviceInterface
     public partial class ExtranetProxy
     {
         /// <summary>Kinds of keys the Extranet makes.</summary>
-        public enum KeyType { Calibration, Unrestricted, Installation, Restricted }
+        public enum KeyType { Calibration, Unrestricted, Installation, Restricted,
+            KT_TS270 = Calibration,
+        }
 
         /// <summary>Kinds of documents the Extranet stores.</summary>
-        public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport, PDF_REPORT = DevicePdfReport,
+        public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport,
+            DT_TS270Report = CalibrationReport,
+            SENSORVERIFICATIONREPORT,
             InitTest,
             Recalibration,
             Mankement,

@@ -8,8 +8,11 @@ namespace SharedFormsClasses.Controls
         private const int DBT_DEVICEARRIVAL = 0x8000;
         private const int DBT_DEVICEREMOVECOMPLETE = 0x8004;
 
-        /// <summary>True for the Windows message telling that a device (a USB serial port...) was plugged in or removed.</summary>
-        public static bool CheckDeviceEvent(Message m)
+        /// <summary>
+        /// True for a Windows device-change message telling that a device arrived or was removed
+        /// (such messages are not sent under Mono).
+        /// </summary>
+        public static bool CheckDeviceEvent(this Message m)
         {
             if (m.Msg != WM_DEVICECHANGE)
                 return false;
