@@ -211,8 +211,21 @@ namespace MisaRel.Forms
         {
             m_Extranet = extranet;
             InitializeComponent();
-            Init();
             Logon();
+            advActForm = new AdvancedActionForm(this, ToSdtContact(m_LoggedOnContact));
+            Init();
+        }
+
+        /// <summary>The signed-in contact as the advanced dialog takes it (the older type).</summary>
+        private static SDT.SharedClasses.ExtranetContact ToSdtContact(ExtranetContact contact)
+        {
+            if (contact == null)
+                return null;
+            SDT.SharedClasses.ExtranetContact sdt = new SDT.SharedClasses.ExtranetContact { Id = contact.Id, FullName = contact.FullName, Email = contact.Email, Company = contact.Company };
+            sdt.User.Login = contact.User.Login;
+            sdt.User.Password = contact.User.Password;
+            sdt.User.UserGroup = (SDT.SharedClasses.Enums.ExtranetUserGroup)(int)contact.User.UserGroup;
+            return sdt;
         }
     }
 }
