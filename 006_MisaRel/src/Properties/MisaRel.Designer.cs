@@ -136,7 +136,7 @@ namespace MisaRel.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("1000")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public int Input_numVerificationRetryDelay {
             get {
                 return ((int)(this["Input_numVerificationRetryDelay"]));
