@@ -624,7 +624,7 @@ namespace MisaRel.Forms
 			string keyFilePath;
             // The target address is overwritten with this fixed value before the loop, and it
             // stays in place for later actions.
-            m_garralia270_ipaddress = "192.168.200.1";
+            m_garralia270_ipaddress = Properties.MisaRel.Default.DeviceAddress;
 
 			#region Open key dialog
 			// Create a new instance of the OpenFileDialog class.

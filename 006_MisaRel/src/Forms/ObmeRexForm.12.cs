@@ -269,7 +269,7 @@ namespace MisaRel.Forms
             if (Settings.Default.Input_IPAddress_DefaultValue != string.Empty)
                 txt_IPAddress.Text = Settings.Default.Input_IPAddress_DefaultValue;
             else
-                txt_IPAddress.Text = "192.168.200.1";
+                txt_IPAddress.Text = Settings.Default.DeviceAddress;
             // Deselect text. Otherwise entire text will be highlighted.
             txt_IPAddress.Select(0, 0);
         }
@@ -345,7 +345,7 @@ namespace MisaRel.Forms
                             "No IP address was given, GARRALIA2xx standard IP address is now displayed, please click the connect button again.",
                             SingletonLogger.Logger.TextBoxLogger.GetLogColor(GARRALIA.SharedClasses.Enums.LogLevel.Error));
 
-                        SafeThread.SetText(txt_IPAddress, "192.168.200.1");
+                        SafeThread.SetText(txt_IPAddress, Settings.Default.DeviceAddress);
                     }
                 }
                 catch (Exception ex)

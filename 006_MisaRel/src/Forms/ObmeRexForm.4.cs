@@ -651,7 +651,7 @@ namespace MisaRel.Forms
         {
             // The device info is always read from this fixed address rather than from
             // m_sdt270_ipaddress.
-            SDTDeviceInfo di = CyriRia.SDT270SocketControl.DeviceInfo.ReadFromXml("192.168.200.1");
+            SDTDeviceInfo di = CyriRia.SDT270SocketControl.DeviceInfo.ReadFromXml(Properties.MisaRel.Default.DeviceAddress);
             m_sdt270devInfo.p_KernelVersionNo = di.p_KernelVersionNo;
             m_sdt270devInfo.p_FpgaVersionNo = di.p_FpgaVersionNo;
             m_sdt270devInfo.p_FirmwareVersionNo = di.p_FirmwareVersionNo;

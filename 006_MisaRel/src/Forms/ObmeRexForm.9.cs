@@ -53,7 +53,7 @@ namespace MisaRel.Forms
             }
             else
             {
-                Properties.MisaRel.Default.Input_IPAddress_DefaultValue = "192.168.200.1";
+                Properties.MisaRel.Default.Input_IPAddress_DefaultValue = Properties.MisaRel.Default.DeviceAddress;
             }
             Properties.MisaRel.Default.Input_UserName = username;
             // The password is never stored as typed. It is converted to a SecureString and then

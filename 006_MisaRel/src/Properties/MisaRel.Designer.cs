@@ -366,6 +366,18 @@ namespace MisaRel.Properties {
             }
         }
 
+        /// <summary>
+        /// Address of the device on the USB network (the address the code names; runs and tests
+        /// point it at a stand-in on 127.0.0.x, see App.config).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("192.168.200.1")]
+        public string DeviceAddress {
+            get {
+                return ((string)(this["DeviceAddress"]));
+            }
+        }
+
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("UNKNOWN")]
         public global::GARRALIA.SharedClasses.Enums.SoftwareCode App_SoftwareCode {
