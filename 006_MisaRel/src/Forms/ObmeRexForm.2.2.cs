@@ -111,7 +111,7 @@ namespace MisaRel.Forms
         private ComboBox combo_SerialPorts;
         private TextBox txt_IPAddress;
         private bool m_LoopConnTest;
-        private GARRALIA.SharedClasses.MeasuringDevice m_SinutestDevice;
+        private GARRALIA.SharedClasses.MeasuringDevice m_SinutestDevice = new GARRALIA.SharedClasses.MeasuringDevice();
 
         #endregion Fields
 
