@@ -34,10 +34,9 @@ namespace MisaRel.Forms
         private MeasuringDevice m_MultimeterDevice = new MeasuringDevice();
         private bool sinutestIsRegistered;
 
-        private GARRALIADeviceInfo m_garralia270devInfoExtranet;
-        private SDT.SharedClasses.SDTDeviceInfo m_sdt270devInfoExtranet;
+        private SDT.SharedClasses.SDTDeviceInfo m_sdt270devInfoExtranet = new SDT.SharedClasses.SDTDeviceInfo();
         private SDT.SharedClasses.ExtranetResponse m_deviceInfoExtranetResponse;
-        private SDT.SharedClasses.EquipmentInfo m_pcbInfoExtranet;
+        private SDT.SharedClasses.EquipmentInfo m_pcbInfoExtranet = new SDT.SharedClasses.EquipmentInfo();
         private GARRALIA.SharedClasses.Enums.DeviceType m_deviceType;
         private bool garralia270IsRegistered;
         private bool sdt270IsRegistered;
@@ -118,6 +117,11 @@ namespace MisaRel.Forms
         private GARRALIADeviceInfo m_garralia270devInfo
         {
             get { return m_sdt270devInfo; }
+        }
+
+        private GARRALIADeviceInfo m_garralia270devInfoExtranet
+        {
+            get { return m_sdt270devInfoExtranet; }
         }
 
         private string garralia2xxDeviceName
