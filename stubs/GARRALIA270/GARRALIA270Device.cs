@@ -199,6 +199,11 @@ namespace GARRALIA270Stub
                         w.Write(AppVersion); w.Write(FpgaVersion); w.Write(KernelVersion);
                         w.Write(PcbId); w.Write(PcbIssue); w.Write(AnalogMode ? 1 : 0);
                     });
+                case AnalogMessages.I2C_READ:
+                    int i2cSensor = r.ReadByte(), i2cData = r.ReadInt32();
+                    return Reply(id, w => w.Write(I2CReadBack(i2cSensor, i2cData)));
+                case AnalogMessages.TEDS_READ:
+                    return Reply(id, w => w.Write(TedsId));
 
                 // update service
                 case DigitalMessages.SET_TIME_DATE:
