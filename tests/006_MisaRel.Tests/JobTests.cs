@@ -1,0 +1,169 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using GARRALIA.SharedClasses;
+using GARRALIA270Stub;
+using MisaRel.Communication.GARRALIA270;
+using MisaRel.Entity;
+using MisaRel.Forms;
+using WebserviceInterface;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MisaRel.Tests
+{
+    /// <summary>One GARRALIA270 stand-in on 127.0.6.1 and a fresh Extranet data file for all tests.</summary>
+    public class BenchFixture : IDisposable
+    {
+        public const string IP = "127.0.6.1";
+        public GARRALIA270Device Device = new GARRALIA270Device(IP);
+
+        public BenchFixture()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "extranet-006-tests.xml");
+            File.Delete(data);
+            Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", data);
+            Environment.SetEnvironmentVariable("GARRALIA_DEVICE_PORTS", "ttyUSB6[0-9]$");
+            // The device address setting (USB network) points at the stand-in.
+            ((System.Configuration.SettingsBase)Type.GetType("MisaRel.Properties.MisaRel, MisaRel")
+                .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null))["DeviceAddress"] = IP;
+            Device.Start();
+        }
+
+        public void Dispose() { Device.Dispose(); }
+    }
+
+    [CollectionDefinition("bench")]
+    public class BenchCollection : ICollectionFixture<BenchFixture> { }
+
+    /// <summary>The bench's jobs through the part's classes as the form joins them.</summary>
+    [Collection("bench")]
+    public class JobTests
+    {
+        private readonly GARRALIA270Device m_device;
+        private const string IP = BenchFixture.IP;
+
+        public JobTests(BenchFixture f) { m_device = f.Device; }
+
+        private void StoreDeviceRecord(long equipmentNr, string pcbSerialId)
+        {
+            StringWriter sw = new StringWriter();
+            new XmlSerializer(typeof(GARRALIADeviceInfo)).Serialize(sw, new GARRALIADeviceInfo { p_EquipmentNr = equipmentNr, p_PcbSerialId = pcbSerialId, p_PcbNr = 271 });
+            m_device.Records["DeviceInfo"] = sw.ToString();
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        [Fact]
+        public void LogOn_OpensTheBenchAndWelcomesTheUser()
+        {
+            using (ObmeRexForm form = new ObmeRexForm(new ExtranetProxy("operator", "operator123", "ObmeRex")))
+            {
+                Assert.Contains("Welcome, Olivia Operator.", Field<RichTextBox>(form, "txtLogBox").Text);
+                Assert.Equal("ObmeRex [Olivia Operator]", form.Text);
+                Assert.True(Field<Button>(form, "btnConnect").Visible);
+            }
+        }
+
+        [Fact]
+        public void Connect_ReadsTheDeviceRecord()
+        {
+            StoreDeviceRecord(270123456, "PCB-27-1");
+            GARRALIADeviceInfo info = new ObmeRex(IP).ReadDeviceInfo();
+            Assert.Equal(270123456, info.p_EquipmentNr);
+            Assert.Equal("PCB-27-1", info.p_PcbSerialId);
+        }
+
+        [Fact]
+        public void Connect_OlderCallFormGivesTheOlderRecordType()
+        {
+            StoreDeviceRecord(270000777, "PCB-27-7");
+            ObmeRex device = new ObmeRex(IP);
+            SDT.SharedClasses.SDTDeviceInfo info = null;
+            device.SetupSDT270Connection(ref info, false);
+            Assert.Equal(270000777, info.p_EquipmentNr);
+            Assert.Same(device.GARRALIA270, device.SDT270);
+        }
+
+        [Fact]
+        public void FunctionalTest_SensorChipsAndTedsAnswer()
+        {
+            StoreDeviceRecord(270123456, "PCB-27-1");
+            ObmeRex device = new ObmeRex(IP);
+            GARRALIADeviceInfo info = null;
+            device.SetupGARRALIA270Connection(ref info, false);
+            Assert.Equal(0x0B, device.ReadIC2(2, 0x0B));
+            Assert.Equal(45, device.ReadTeds());
+        }
+
+        [Fact]
+        public void FunctionalTest_EmptyConnectorDoesNotReadBack()
+        {
+            StoreDeviceRecord(270123456, "PCB-27-1");
+            m_device.I2CSensors.Remove(3);
+            try
+            {
+                ObmeRex device = new ObmeRex(IP);
+                GARRALIADeviceInfo info = null;
+                device.SetupGARRALIA270Connection(ref info, false);
+                // the form compares the read-back with what it sent: 0xFF is a failed chip
+                Assert.NotEqual(0x0B, device.ReadIC2(3, 0x0B));
+            }
+            finally { m_device.I2CSensors.Add(3); }
+        }
+
+        [Fact]
+        public void Debug_ReadAllParameters_GivesTheParameterBytes()
+        {
+            StoreDeviceRecord(270123456, "PCB-27-1");
+            m_device.Records["Parameters"] = "P1=5";
+            ObmeRex device = new ObmeRex(IP);
+            GARRALIADeviceInfo info = null;
+            device.SetupGARRALIA270Connection(ref info, false);
+            Assert.Equal(new byte[] { (byte)'P', (byte)'1', (byte)'=', (byte)'5' }, device.ReadAllParameters().p_data);
+        }
+
+        [Fact]
+        public void Report_FunctionalTestDocumentListsEachPart()
+        {
+            FunctionalTestReport report = new FunctionalTestReport { ReportNo = 12 };
+            report.TestResults.Add("USB", FunctionalTest.TestResult.Ok);
+            report.TestResults.Add("I2C_2", FunctionalTest.TestResult.Fail);
+            string dir = Path.Combine(Path.GetTempPath(), "reports-006");
+            string file = report.Generate(false, dir, false, null);
+            Assert.False(report.IsOk);
+            using (ZipArchive zip = ZipFile.OpenRead(file))
+            using (StreamReader r = new StreamReader(zip.GetEntry("word/document.xml").Open()))
+            {
+                string xml = r.ReadToEnd();
+                Assert.Contains("USB: Ok", xml);
+                Assert.Contains("I2C_2: False", xml);
+                Assert.Contains("Report no: 12", xml);
+            }
+        }
+
+        [Fact]
+        public void Extranet_FunctionalTestOfUnknownSessionIsRefused()
+        {
+            FunctionalTestReport report = new FunctionalTestReport { SessionId = 999 };
+            report.TestResults.Add("USB", FunctionalTest.TestResult.Ok);
+            WebserviceInterface.Helpers.Result r = new ExtranetProxy("operator", "operator123", "ObmeRex").CreateDeviceCalibrationFunctionaltest(report);
+            Assert.NotEqual(WebserviceInterface.Helpers.Result.ResultStatus.OK, r.status);
+            Assert.Contains("999", r.message);
+        }
+
+        [Fact]
+        public void Identification_WithoutDeviceSaysWhy()
+        {
+            string text = new IdentificationForm("127.0.6.250").ReadIdentification();
+            Assert.Contains("could not be read", text);
+        }
+    }
+}
