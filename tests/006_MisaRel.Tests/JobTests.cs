@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using GARRALIA.SharedClasses;
 using GARRALIA270Stub;
-using MisaRel.Communication.GARRALIA270;
+using ObmeRex = MisaRel.Communication.GARRALIA270.ObmeRex;
 using MisaRel.Entity;
 using MisaRel.Forms;
 using WebserviceInterface;
