@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using GARRALIA.SharedClasses;
 using GARRALIA270Stub;
-using ObmeRex = MisaRel.Communication.GARRALIA270.ObmeRex;
+using DeviceHelper = MisaRel.Communication.GARRALIA270.ObmeRex;
 using MisaRel.Entity;
 using MisaRel.Forms;
 using WebserviceInterface;
@@ -76,7 +76,7 @@ namespace MisaRel.Tests
         public void Connect_ReadsTheDeviceRecord()
         {
             StoreDeviceRecord(270123456, "PCB-27-1");
-            GARRALIADeviceInfo info = new ObmeRex(IP).ReadDeviceInfo();
+            GARRALIADeviceInfo info = new DeviceHelper(IP).ReadDeviceInfo();
             Assert.Equal(270123456, info.p_EquipmentNr);
             Assert.Equal("PCB-27-1", info.p_PcbSerialId);
         }
@@ -85,7 +85,7 @@ namespace MisaRel.Tests
         public void Connect_OlderCallFormGivesTheOlderRecordType()
         {
             StoreDeviceRecord(270000777, "PCB-27-7");
-            ObmeRex device = new ObmeRex(IP);
+            DeviceHelper device = new DeviceHelper(IP);
             SDT.SharedClasses.SDTDeviceInfo info = null;
             device.SetupSDT270Connection(ref info, false);
             Assert.Equal(270000777, info.p_EquipmentNr);
@@ -96,7 +96,7 @@ namespace MisaRel.Tests
         public void FunctionalTest_SensorChipsAndTedsAnswer()
         {
             StoreDeviceRecord(270123456, "PCB-27-1");
-            ObmeRex device = new ObmeRex(IP);
+            DeviceHelper device = new DeviceHelper(IP);
             GARRALIADeviceInfo info = null;
             device.SetupGARRALIA270Connection(ref info, false);
             Assert.Equal(0x0B, device.ReadIC2(2, 0x0B));
@@ -110,7 +110,7 @@ namespace MisaRel.Tests
             m_device.I2CSensors.Remove(3);
             try
             {
-                ObmeRex device = new ObmeRex(IP);
+                DeviceHelper device = new DeviceHelper(IP);
                 GARRALIADeviceInfo info = null;
                 device.SetupGARRALIA270Connection(ref info, false);
                 // the form compares the read-back with what it sent: 0xFF is a failed chip
@@ -124,7 +124,7 @@ namespace MisaRel.Tests
         {
             StoreDeviceRecord(270123456, "PCB-27-1");
             m_device.Records["Parameters"] = "P1=5";
-            ObmeRex device = new ObmeRex(IP);
+            DeviceHelper device = new DeviceHelper(IP);
             GARRALIADeviceInfo info = null;
             device.SetupGARRALIA270Connection(ref info, false);
             Assert.Equal(new byte[] { (byte)'P', (byte)'1', (byte)'=', (byte)'5' }, device.ReadAllParameters().p_data);
