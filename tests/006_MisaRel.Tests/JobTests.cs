@@ -16,10 +16,10 @@ using Xunit;
 
 namespace MisaRel.Tests
 {
-    /// <summary>One GARRALIA270 stand-in on 127.0.6.1 and a fresh Extranet data file for all tests.</summary>
+    /// <summary>One GARRALIA270 stand-in on 127.0.6.2 and a fresh Extranet data file for all tests.</summary>
     public class BenchFixture : IDisposable
     {
-        public const string IP = "127.0.6.1";
+        public const string IP = "127.0.6.2";
         public GARRALIA270Device Device = new GARRALIA270Device(IP);
 
         public BenchFixture()
