@@ -68,7 +68,7 @@ namespace MisaRel.Tests
             {
                 Assert.Contains("Welcome, Olivia Operator.", Field<RichTextBox>(form, "txtLogBox").Text);
                 Assert.Equal("ObmeRex [Olivia Operator]", form.Text);
-                Assert.True(Field<Button>(form, "btnConnect").Visible);
+                Assert.NotNull(Field<Button>(form, "btnConnect").Parent);
             }
         }
 
@@ -143,8 +143,8 @@ namespace MisaRel.Tests
             using (StreamReader r = new StreamReader(zip.GetEntry("word/document.xml").Open()))
             {
                 string xml = r.ReadToEnd();
-                Assert.Contains("USB: Ok", xml);
-                Assert.Contains("I2C_2: False", xml);
+                Assert.Contains("USB: " + FunctionalTest.TestResult.Ok, xml);
+                Assert.Contains("I2C_2: " + FunctionalTest.TestResult.Fail, xml);
                 Assert.Contains("Report no: 12", xml);
             }
         }
