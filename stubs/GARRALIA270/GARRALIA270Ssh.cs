@@ -173,6 +173,14 @@ namespace GARRALIA270Stub
                 return Files.ContainsKey(words[2].Trim('\'')) ? 0u : 1u;
             if (words.Length == 2 && words[0] == "killall")
                 return Processes.Remove(words[1]) ? 0u : 1u;
+            // the device's stop script of its application, and a signal sent over exec
+            if (command == "/sbin/garralia270stop")
+                return Processes.Remove("garralia270app") ? 0u : 1u;
+            if (words.Length > 1 && words[0] == "kill")
+            {
+                ShellLine(command);
+                return 0;
+            }
             return 0;
         }
 

@@ -28,10 +28,12 @@ namespace MisaRel.Tests
             File.Delete(data);
             Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", data);
             Environment.SetEnvironmentVariable("GARRALIA_DEVICE_PORTS", "ttyUSB6[0-9]$");
+            Environment.SetEnvironmentVariable("FSM_SSH_PORT", "2262");
             // The device address setting (USB network) points at the stand-in.
             ((System.Configuration.SettingsBase)Type.GetType("MisaRel.Properties.MisaRel, MisaRel")
                 .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null))["DeviceAddress"] = IP;
             Device.Start();
+            Device.StartSsh(2262);
         }
 
         public void Dispose() { Device.Dispose(); }
@@ -117,6 +119,19 @@ namespace MisaRel.Tests
                 Assert.NotEqual(0x0B, device.ReadIC2(3, 0x0B));
             }
             finally { m_device.I2CSensors.Add(3); }
+        }
+
+        [Fact]
+        public void DeviceApp_StopAndStartOverSsh()
+        {
+            StoreDeviceRecord(270123456, "PCB-27-1");
+            DeviceHelper device = new DeviceHelper(IP);
+            GARRALIADeviceInfo info = null;
+            device.SetupGARRALIA270Connection(ref info, false);
+            Assert.True(device.SDT270.StopSDT270app());
+            Assert.False(m_device.Processes.ContainsKey("garralia270app"));
+            Assert.Equal(1, device.SDT270.StartSDT270app());
+            Assert.True(m_device.Processes.ContainsKey("garralia270app"));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using CyriRia.GARRALIA270SocketControl.Entity;
 
 namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
@@ -30,28 +31,139 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
         }
 
         /// <summary>
-        /// Stops the device application with its stop script; true when it no longer runs.
+        /// At most two rounds. Each round: pidof; the stop script and a 1 s wait; then signal 3 to
+        /// one pid with up to 120 checks at 250 ms (30 s), or to every pid. A worst case is about
+        /// 63 s plus command time.
         /// </summary>
         public bool StopGARRALIA270app() {
+            string ip_addr = this.m_ipAddr;
+            int cleanKillroof = 2;
+            int tryCounter = 0;
             FSM.DotNetSSH.SshExec ssh_exec = null;
+
+            bool processIsStopped = false;
+            string command = "", error = "";
+            string stop_method = "";
+            string stop_method_working = "";
+
             try {
-                ssh_exec = new FSM.DotNetSSH.SshExec(m_ipAddr, "root");
+                //open exec
+                ssh_exec = new FSM.DotNetSSH.SshExec(ip_addr, "root");
                 ssh_exec.Password = "<DEVICE_ROOT_PASSWORD>";
                 ssh_exec.Connect();
-                string stdOut = "", stdErr = "";
-                ssh_exec.RunCommand("/sbin/garralia270stop", ref stdOut, ref stdErr);
-                System.Threading.Thread.Sleep(1000);
-                stdOut = ""; stdErr = "";
-                // pidof returns 0 while the process still runs.
-                return ssh_exec.RunCommand("pidof garralia270app", ref stdOut, ref stdErr) != 0;
-            }
-            finally {
-                if (ssh_exec != null) {
-                    ssh_exec.Close();
+
+                // tryCounter is declared outside the loop so the finally block can log it. After
+                // both rounds fail it reads 3.
+                tryCounter = 1;
+                //the main stop loop
+                for( ; tryCounter <= cleanKillroof; tryCounter++ ) {
+
+                    //check if the process is running
+                    command = error = "";
+                    int exitVal = ssh_exec.RunCommand("pidof garralia270app", ref command, ref error);
+                    command = command.Replace("\n", "");
+
+                    //if exitVal = 1, pid don't exist => app is not running, otherwise some pid(s)
+                    //are returns => app is running; kill it; we are done, nothing to kill
+                    if( exitVal == 1 ) {
+                        processIsStopped = true;
+                        // "not running" is recorded only if an earlier round has not already set a
+                        // method.
+                        if( stop_method == string.Empty ) {
+                            stop_method = "not running";
+                        }
+                        return processIsStopped;
+                    }
+
+                    //run garralia270stop script, its our best try
+                    command = error = "";
+                    ssh_exec.RunCommand("/sbin/garralia270stop", ref command, ref error);
+
+                    //wait for the process to kill
+                    System.Threading.Thread.Sleep(1000);
+
+                    //check if the process is running
+                    command = error = "";
+                    exitVal = ssh_exec.RunCommand("pidof garralia270app", ref command, ref error);
+                    command = command.Replace("\n", "");
+
+                    //if exitVal = 1, pid don't exist => app is not running, otherwise some pid(s) are returns => app is running; kill it
+                    if( exitVal == 1 ) {
+                        processIsStopped = true;
+                        stop_method = "garralia270stop";
+                        return processIsStopped;
+                    }
+
+                    //garralia270stop didnt work
+                    //let see if there is just one pid
+                    string[] procList = command.Split(' ');
+
+                    // After stripping newlines, a single pid gives one token, so the whole output
+                    // is that pid.
+                    if( procList.Length == 1 ) {
+                        string processId = command;  //if one pid, its the one
+
+                        //-- KILL IT --
+                        //      for some reason, build-in method does not always work (do not know why), so we must 
+                        //      loop a few times while polling
+                        command = error = "";
+                        ssh_exec.RunCommand("kill -3 " + processId, ref command, ref error);
+
+                        //wait for the process to kill
+                        for( int ii = 0; ii < 120; ii++ ) {
+                            System.Threading.Thread.Sleep(250);
+
+                            //check if the process is running
+                            command = error = "";
+                            exitVal = ssh_exec.RunCommand("pidof garralia270app", ref command, ref error);
+                            processId = command.Replace("\n", "");
+
+                            //if exitVal = 1, pid don't exist => app is not running, otherwise some pid(s) are returns => app is running; kill it
+                            //processId must be string.Empty; otherwise, there was other pid(s) in the list, started (exec? init?) to load a new garralia270app
+                            if( (exitVal == 1) && (processId == string.Empty) ) {
+                                processIsStopped = true;
+                                stop_method = "clean kill (1 proc)";
+
+                                return true;
+                            }
+                        }
+                    } else  //more than one pid
+                      {
+                        //kill all pids found
+                        var sortedList = from str in procList orderby int.Parse(str) select str;
+
+                        foreach( string procId in sortedList ) {
+                            command = error = "";
+                            stop_method = "clean kill (" + sortedList.Count().ToString() + " proc)";
+                            ssh_exec.RunCommand("kill -3 " + procId, ref command, ref error);
+                        }
+                    }
+
+                    //wait for the pid(s) to die, then try again
+                    System.Threading.Thread.Sleep(250);
+                }
+
+
+                // Reached only after every round has left the app running.
+                return processIsStopped;
+            } catch( Exception e ) {
+                throw new Exception(e.Message);
+            } finally {
+                // Logged on every exit path, including exceptions, with the method and the round
+                // count.
+                SingletonLogger.Logger.Log.Instance.LogMsg("GARRALIA270 stopped = " + processIsStopped.ToString() + " (method: " + stop_method + ", tries: " + tryCounter.ToString() + ")");
+
+                if( ssh_exec != null ) {
+                    ssh_exec.Close();     //Close the ssh connection
                     ssh_exec = null;
                 }
             }
         }
+
+        /// <summary>
+        /// Reads the date time
+        /// </summary>
+        /// <returns>Date/time of the device</returns>
 
         /// <summary>Starts the RMS read thread (006's name for StartMeasurementThread).</summary>
         public void StartThread() {
