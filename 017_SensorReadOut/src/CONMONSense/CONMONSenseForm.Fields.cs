@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Enums;
+using SharedFormsClasses.Controls;
 using WebserviceInterface;
 using SensorReadOut.TSONIC;
 
@@ -213,12 +214,24 @@ namespace SensorReadout.CONMONSense
 
         #region State
         private const int FACTORY_VALUE1 = 999999999;
-        private const int OLD_FIRMWARE_EXTENDED_RANGE = 0;
-        private string ReportDir = string.Empty;
+        /// <summary>
+        /// Equipment/PCB number prefix of the extended CONMONSense with old firmware (574xxx), also
+        /// the lowest firmware version a CONMONfMAX/CONMON2L may be saved with.
+        /// </summary>
+        private const int OLD_FIRMWARE_EXTENDED_RANGE = 574;
+        /// <summary>
+        /// Folder of new reports, as shown in (and typed into) the report path box; none saved:
+        /// the Reports folder of the program's storage folder.
+        /// </summary>
+        private string ReportDir
+        {
+            get { return tbReportDir.SafeGetText(); }
+            set { tbReportDir.SafeSetTextValue(string.IsNullOrEmpty(value) ? GARRALIA.SharedClasses.Helpers.General.GetSaveStorageFolder() + @"Reports\" : value); }
+        }
         private float backgroundNoiseMaxValue;
         private bool commonSenseIsDisconnect;
         private System.Threading.Thread connectionThread;
-        private string currentComPort = string.Empty;
+        private string currentComPort;
         private bool find;
         private bool firstConnection = true;
         private bool isRS00X;
@@ -246,7 +259,7 @@ namespace SensorReadout.CONMONSense
         private float measSignalMaxValue;
         private float measSignalMinValue;
         private MeasuringDeviceType measuringDeviceType = MeasuringDeviceType.Microphone;
-        private string portComSelected = string.Empty;
+        private string portComSelected;
         private System.Threading.Thread reportThread;
         private System.Threading.Thread saveProcessThread;
         private string sensorInfoFromExtranet = "(from Extranet)";

@@ -95,6 +95,7 @@ namespace WebserviceInterface
                 .FirstOrDefault(u => ExtranetStore.Int(u, "company_id") == info.p_ExtranetAssignedCompanyId);
             XElement sensor = new XElement(rec);
             sensor.Add(new XElement("assigned_company",
+                new XAttribute("id", ExtranetStore.Str(company, "id")),
                 new XAttribute("name", ExtranetStore.Str(company, "name")),
                 new XAttribute("address_line1", ExtranetStore.Str(company, "address_line1")),
                 new XAttribute("address_line2", ExtranetStore.Str(company, "address_line2")),
@@ -102,6 +103,7 @@ namespace WebserviceInterface
                 new XAttribute("zipcode", ExtranetStore.Str(company, "zipcode")),
                 new XAttribute("admin_email", ExtranetStore.Str(company, "admin_email"))));
             sensor.Add(new XElement("assigned_contact",
+                new XAttribute("id", ExtranetStore.Str(contact, "id")),
                 new XAttribute("full_name", ExtranetStore.Str(contact, "full_name")),
                 new XAttribute("email", ExtranetStore.Str(contact, "email"))));
             sensor.Add(new XElement("assigned_company_country", new XAttribute("name", ExtranetStore.Str(company, "country"))));
@@ -162,7 +164,7 @@ namespace WebserviceInterface
             return ExtranetStore.Use(false, root =>
             {
                 SDT.SharedClasses.ExtranetResponse r = Ok("Measuring devices.", "Get measuring devices of type " + type + ".");
-                foreach (XElement e in ExtranetStore.Table(root, "measuring_devices").Elements().Where(e => ExtranetStore.Str(e, "type") == type.ToString()))
+                foreach (XElement e in ExtranetStore.Table(root, "measuring_devices").Elements().Where(e => IsOfType(e, type)))
                     r.objects.Add(MeasuringDeviceOf(e));
                 return r;
             });
@@ -197,12 +199,19 @@ namespace WebserviceInterface
             return ExtranetStore.Use(false, root =>
             {
                 XElement e = ExtranetStore.Table(root, "measuring_devices").Elements()
-                    .FirstOrDefault(d => ExtranetStore.Str(d, "type") == type.ToString() && ExtranetStore.Long(d, "equipment_no") == equipmentNr);
+                    .FirstOrDefault(d => IsOfType(d, type) && ExtranetStore.Long(d, "equipment_no") == equipmentNr);
                 if (e == null) return Error(type + " not found.", "Lookup " + type + " " + equipmentNr + ": not found.");
                 SDT.SharedClasses.ExtranetResponse r = Ok(type + " found.", "Lookup " + type + " " + equipmentNr + ": found.");
                 r.objects.Add(MeasuringDeviceOf(e));
                 return r;
             });
+        }
+
+        /// <summary>True when the record's type names that type (under any of its names: Multimeter = FLUKE117_MULTIMETER).</summary>
+        private static bool IsOfType(XElement e, MeasuringDeviceType type)
+        {
+            MeasuringDeviceType t;
+            return Enum.TryParse(ExtranetStore.Str(e, "type"), out t) && t == type;
         }
 
         private static MeasuringDevice MeasuringDeviceOf(XElement e)

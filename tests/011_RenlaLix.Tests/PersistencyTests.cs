@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using RenlaLix.Persistency.DAL;
+using RenlaLix.Persistency.DAL.MySQL;
+using RenlaLix.Persistency.Model;
+using Xunit;
+
+namespace RenlaLix.Tests
+{
+    /// <summary>The persistence jobs: the facade's mappers and the DAL helpers on the MariaDB.</summary>
+    [Collection("hosts")]
+    public class PersistencyTests
+    {
+        public PersistencyTests(Hosts hosts) { }
+
+        [Fact]
+        public void Facade_StoresSessionAndReadsItBackByTimestamp()
+        {
+            DateTime at = new DateTime(2026, 3, 4, 15, 16, 17);
+            VerificationSession vs = new VerificationSession { p_equipmentNr = 270123, p_pcbNr = 42, p_pcbId = 2710001, p_statusId = 2, p_temperature = 23.5f, p_timestamp = at, p_active = true, p_sinutestId = 12 };
+            PersistenceFacade.GetInstance.Set(vs);
+
+            VerificationSession back = (VerificationSession)PersistenceFacade.GetInstance.Get(new VerificationSession { p_timestamp = at }, VerificationSession.ClassName).Single();
+            Assert.True(back.p_id > 0);
+            Assert.Equal(270123, back.p_equipmentNr);
+            Assert.Equal(at, back.p_timestamp);
+            Assert.Equal(23.5f, back.p_temperature);
+            Assert.True(back.p_active);
+            Assert.Contains(PersistenceFacade.GetInstance.Get(VerificationSession.ClassName), o => ((VerificationSession)o).p_id == back.p_id);
+        }
+    
+        [Fact]
+        public void Facade_UnregisteredClassRefused()
+        {
+            Exception e = Assert.Throws<Exception>(() => PersistenceFacade.GetInstance.Set("text"));
+            Assert.Equal("Unhandled class type (String) in DAL.", e.Message);
+        }
+
+        [Fact]
+        public void DataMapper_StoresMeasurementRow()
+        {
+            DateTime at = new DateTime(2026, 5, 6, 17, 0, 1);
+            PersistenceFacade.GetInstance.Set(new VerificationData { m_sessionId = 9001, m_type = 1, m_inputChannel = 3, m_inputLevel = 40, m_output90dB = 12.5f, m_timestamp = at });
+            DataRow row = new MySQLDAL().GetDataTable("SELECT * FROM calibrationData WHERE sessionId = 9001 ORDER BY id DESC").Rows[0];
+            Assert.Equal(3, Convert.ToInt32(row["inputChannel"]));
+            Assert.Equal(12.5f, Convert.ToSingle(row["output90dB"]));
+            Assert.Equal(1, Convert.ToInt32(row["active"]));
+            Assert.Equal(at, Convert.ToDateTime(row["datetime"]));
+        }
+
+        [Fact]
+        public void KeyDAL_BackupDumpsDatabaseIntoFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "renlalix-backup.sql");
+            new RenlaLix.DAL.KeyDAL(Hosts.IP, "renlalix", "renlalix", "renlalix").BackupDatabase(file);
+            Assert.Contains("CREATE TABLE `verificationSession`", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void KeyDAL_WrongPasswordRefused()
+        {
+            Assert.ThrowsAny<Exception>(() => new RenlaLix.DAL.KeyDAL(Hosts.IP, "renlalix", "renlalix", "wrong").CheckDBConnection());
+        }
+    }
+}
