@@ -18,7 +18,7 @@ using GARRALIA.SharedClasses.Helpers;
 using MisaRel.Communication.GARRALIA270;
 using MisaRel.Communication.GARRALIA270.Messages;
 using MisaRel.Communication.GARRALIA270.Socket;
-using MisaRel.General;
+using static MisaRel.General;
 using MisaRel.Properties;
 using GARRALIAKeyUpload.General;
 using GARRALIAUpdater.General;
@@ -28,6 +28,7 @@ using SinuTestVisionCommunication.Communication.SinuTest.Socket;
 using SinuTestVisionCommunication.Communication.SinuTest.Wifi;
 using SingletonLogger;
 using WebserviceInterface;
+using CyriRia.GARRALIA270SocketControl.Entity;
 
 namespace MisaRel.Forms
 {
@@ -553,7 +554,7 @@ namespace MisaRel.Forms
         {
             get
             {
-                if (m_LoggedOnContact.Company.CompanyRole == ExtranetCompanyRole.Admin)
+                if (m_LoggedOnContact.Company.CompanyRole == SDT.SharedClasses.Enums.ExtranetCompanyRole.Admin)
                 {
                     int calMonths;
                     if (Int32.TryParse(SafeThread.GetText(tbCalibMonths), out calMonths))

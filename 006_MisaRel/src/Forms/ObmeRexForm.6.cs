@@ -28,14 +28,16 @@ using ObmeRex.Reports.CalibrationProcedure;
 using SDT270KeyUpload.Workingsteps;
 
 using WebserviceInterface;
-using WebserviceInterface.ExtranetProxy;
+using static WebserviceInterface.ExtranetProxy;
 using WebserviceInterface.Helpers;
 using SinutestCommunication;
 using SingletonLogger;
+using Logger = SingletonLogger.Logger;
 using SharedFormsClasses.Controls;
 using System.Xml;
 using SDT.SharedClasses.Helpers.Analog;
 using MisaRel.Properties;
+using ExtranetUserGroup = GARRALIA.SharedClasses.Enums.ExtranetUserGroup;
 
 namespace MisaRel.Forms
 {

@@ -21,6 +21,9 @@ namespace WebserviceInterface
         public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport,
             DT_TS270Report = CalibrationReport,
             SENSORVERIFICATIONREPORT = DevicePdfReport + 1,
+            InitTest,
+            Recalibration,
+            Mankement,
             PDF_REPORT = DevicePdfReport,
         }
 
