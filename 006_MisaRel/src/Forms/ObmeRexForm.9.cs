@@ -41,7 +41,7 @@ namespace MisaRel.Forms
             Properties.MisaRel.Default.Input_deviceComment = SafeThread.GetText(tbDeviceComment);
             // The COM port is only saved when something is selected and the list is not empty;
             // otherwise the previous saved port stays as it is.
-            if (SafeThread.GetSelectedIndex(combo_SerialPorts) > -1 && SafeThread.GetItems(combo_SerialPorts).Length > 0)
+            if (SafeThread.GetSelectedIndex(combo_SerialPorts) > -1 && SafeThread.GetItems(combo_SerialPorts).Count > 0)
             {
                 Properties.MisaRel.Default.Input_COMPort_DefaultValue = SafeThread.GetText(combo_SerialPorts);
             }
