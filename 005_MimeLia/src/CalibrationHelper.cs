@@ -252,7 +252,7 @@ namespace MimeLia
                 try
                 {
                     FSocketClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                    IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Parse("192.168.210.1"), 3492);
+                    IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Parse(Properties.MimeLia.Default.SDT340_IPAddress), 3492);
                     IAsyncResult result = FSocketClient.BeginConnect(localEndPoint, null, null);
                     // Waits up to `timeout` ms for the connect. On timeout the socket is closed
                     // and isConnected reports false.

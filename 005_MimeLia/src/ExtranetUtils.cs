@@ -13,6 +13,8 @@ using Process = System.Diagnostics.Process;
 using SDT280Server;
 using System.Net.Mail;
 using MimeLia.Properties;
+using SDT.SharedClasses.Enums;
+using Enums = SDT.SharedClasses.Enums;
 
 
 namespace MimeLia
@@ -1050,7 +1052,7 @@ namespace MimeLia
         /// <param name="_forceUpdate">Whether the update is forced.</param>
         /// <param name="deviceToUpdate">The device to update.</param>
         /// <returns></returns>
-        public UpdateRequestResponse CreateDeviceUpdateRequest(int device_pack_version, Enums.Environment _environment, bool _forceUpdate, SDT340DeviceInfo deviceToUpdate)
+        public UpdateRequestResponse CreateDeviceUpdateRequest(int device_pack_version, Enums.ExtranetEnvironment _environment, bool _forceUpdate, SDT340DeviceInfo deviceToUpdate)
         {
             int parse_version = 0;
             SDT280Communication _sdtcomm = new SDT280Communication();
@@ -1130,7 +1132,7 @@ namespace MimeLia
             string ver_num = String.Format("{0}{1}{2}", ver.Major, ver.Minor, ver.Build);
             // The parsed package number is handed over as device_pack_version, but
             // CreateDeviceUpdateRequest computes the package number again from the device info.
-            return CreateDeviceUpdateRequest(int.Parse(ver_num), Enums.Environment.Staging, force_update, deviceToUpdate);
+            return CreateDeviceUpdateRequest(int.Parse(ver_num), Enums.ExtranetEnvironment.Staging, force_update, deviceToUpdate);
         }
 
         /// <summary>

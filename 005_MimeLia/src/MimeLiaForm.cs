@@ -7,8 +7,6 @@ using SDT280Server;
 using SDT.SharedClasses;
 using SDT.SharedClasses.Enums;
 using SinuTestCommunication;
-using SinuTestCommunication.Helpers;
-using SinuTestCommunication.Services;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -3,7 +3,7 @@ namespace MimeLia.Entity
     using System;
     using System.Collections.Generic;
     using System.IO;
-    using GARRALIA.SharedClasses.FunctionalTest;
+    using static GARRALIA.SharedClasses.FunctionalTest;
     using GARRALIA.SharedClasses.Helpers;
     using MimeLia.Properties;
 

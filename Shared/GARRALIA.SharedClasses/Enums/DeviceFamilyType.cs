@@ -13,5 +13,6 @@ namespace GARRALIA.SharedClasses.Enums
         UMUX = 6,
         SDT_FAMILY_SDT270 = 7,
         Old_Device = 8,
+        SDT340 = 9,
     }
 }

@@ -27,5 +27,7 @@ namespace GARRALIA.SharedClasses.Enums
         UPE300_MUX = 33,
         UPB9 = 34,
         UPB11 = 35,
+        SDT340 = 340,
+        SDT340_SAL = 341,
     }
 }

@@ -14,5 +14,7 @@ namespace GARRALIA.SharedClasses.Enums
         Multimeter34401A = 7,
         SinutestDevice = 8,
         SinuTest = SinutestDevice,
+        SINUTEST = SinutestDevice,
+        MULTIMETER = Multimeter,
     }
 }

@@ -8,5 +8,6 @@ namespace GARRALIA.SharedClasses.Enums
         VIGILANT = 2,
         GARRALIA_RapsodyBox = 180,
         SDTCheckerPCB = 9,
+        SDT340 = 340,
     }
 }

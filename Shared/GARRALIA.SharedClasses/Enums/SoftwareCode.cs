@@ -10,5 +10,7 @@ namespace GARRALIA.SharedClasses.Enums
         PC_Extranet_One = 102,
         SelbeNorApp = 9,
         S09_1920 = 1920,
+        SDT270COMM = 270,
+        SDT340 = 340,
     }
 }

@@ -51,6 +51,7 @@ namespace GARRALIA.SharedClasses
             OK = True,
             Pass = True,
             NotDone = 2,
+            NotOK = False,
         }
 
         public int Id { get; set; }

@@ -13,10 +13,12 @@ namespace WebserviceInterface
     public partial class ExtranetProxy
     {
         /// <summary>Kinds of keys the Extranet makes.</summary>
-        public enum KeyType { Calibration, Unrestricted, Installation, Restricted }
+        public enum KeyType { Calibration, Unrestricted, Installation, Restricted,
+            SINUTEST_INTERFACE_UNLOCK_CODE }
 
         /// <summary>Kinds of documents the Extranet stores.</summary>
-        public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport, PDF_REPORT = DevicePdfReport }
+        public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport, PDF_REPORT = DevicePdfReport,
+            DEVICE_SESSION_REPORT_SIGNED }
 
         private readonly string m_login;
         private readonly string m_appName;

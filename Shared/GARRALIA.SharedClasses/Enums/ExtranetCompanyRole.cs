@@ -1,0 +1,11 @@
+namespace GARRALIA.SharedClasses.Enums
+{
+    /// <summary>Role of a company on the Extranet (an OEM's devices get a longer calibration validity).</summary>
+    public enum ExtranetCompanyRole
+    {
+        Unknown = 0,
+        Customer = 1,
+        Dealer = 2,
+        OEM = 3,
+    }
+}
