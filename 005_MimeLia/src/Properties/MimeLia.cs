@@ -84,12 +84,12 @@ namespace MimeLia.Properties
             set { this["ReportTemplate_CompanyIdPrisavio"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        /// <summary>Address of the SDT340 on its USB network link (its command server, port 3492).</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("192.168.210.1")]
         public string SDT340_IPAddress
         {
             get { return ((string)(this["SDT340_IPAddress"])); }
-            set { this["SDT340_IPAddress"] = value; }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
