@@ -34,6 +34,7 @@ namespace GARRALIA.SharedClasses.Enums
             {
                 case DeviceFamilyType.Rapsodybox: return "43";
                 case DeviceFamilyType.Checkers: return "54";
+                case DeviceFamilyType.SDT340: return "34";
                 default: return null;
             }
         }
