@@ -517,7 +517,7 @@ namespace MimeLia
                 byte.TryParse(SafeThread.GetText(tbBatchMonth), out intbBatchMonth);
                 byte.TryParse(SafeThread.GetText(tbBatchYear), out intbBatchYear);
 
-                if (SafeThread.GetText(tbPcbNo) == string.Empty)
+                if (SafeThread.GetText(tbPcbNo) != string.Empty)
                 {
                     if (!tbPcbNo.MaskCompleted || intPcbNr < 0)
                     {

@@ -278,6 +278,46 @@ namespace MimeLia
             this.gbCalibration.Controls.Add(this.panel1);
             this.gbCalibration.Controls.Add(this.CalibBtn);
             // 
+            // gbVerification: its start button under the table, as the calibration's
+            // 
+            this.verificationBtn.BackColor = Color.FromArgb(0, 99, 176);
+            this.verificationBtn.FlatStyle = FlatStyle.Flat;
+            this.verificationBtn.Font = new Font("Century Gothic", 9.75F);
+            this.verificationBtn.ForeColor = Color.White;
+            this.verificationBtn.Location = new Point(683, 249);
+            this.verificationBtn.Name = "verificationBtn";
+            this.verificationBtn.Size = new Size(218, 33);
+            this.verificationBtn.Text = "Start Verification";
+            this.verificationBtn.UseVisualStyleBackColor = false;
+            this.panel4.BorderStyle = BorderStyle.FixedSingle;
+            this.panel4.Location = new Point(16, 239);
+            this.panel4.Name = "panel4";
+            this.panel4.Size = new Size(885, 1);
+            // 
+            // gbInitExtranetInfo: the device's values on the Extranet beside their labels, the link to its page
+            // 
+            TextBox[] extraDevice = { this.tbExtraEqNo, this.tbExtraDeviceType, this.tbExtraCompanyID, this.tbExtraPoNo, this.tbExtraGARRALIAOrder };
+            for (int i = 0; i < extraDevice.Length; i++)
+            {
+                extraDevice[i].BackColor = SystemColors.Control;
+                extraDevice[i].BorderStyle = BorderStyle.None;
+                extraDevice[i].Font = font;
+                extraDevice[i].ReadOnly = true;
+                extraDevice[i].TabStop = false;
+                extraDevice[i].Location = new Point(530, 42 + i * 26);
+                extraDevice[i].Size = new Size(138, 15);
+            }
+            this.lblExtraInfoPcbComment.Font = new Font("Century Gothic", 9F, FontStyle.Bold);
+            this.lblExtraInfoPcbComment.Location = new Point(14, 113);
+            this.lblExtraInfoPcbComment.Size = new Size(140, 16);
+            this.lblExtraInfoPcbComment.Text = "PCB comment:";
+            this.icoLnkExtranetDevice.Location = new Point(97, 4);
+            this.icoLnkExtranetDevice.Size = new Size(14, 15);
+            this.lnkExtranetDevice.AutoSize = true;
+            this.lnkExtranetDevice.Font = new Font("Century Gothic", 9F);
+            this.lnkExtranetDevice.Location = new Point(760, 6);
+            this.lnkExtranetDevice.Text = "Device on Extranet";
+            // 
             // event wiring of the controls set up in parts 3 and 5
             // 
             this.verificationBtn.Click += new System.EventHandler(this.verificationBtn_Click);
