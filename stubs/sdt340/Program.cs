@@ -48,9 +48,19 @@ namespace SDT340StandIn
     public static class BenchWiring
     {
         /// <summary>
+        /// Attenuation in dB of the board's attenuator byte (as stubs/checker decodes it): the low
+        /// five bits in dB steps, bit 7 alone a 32 dB pad, bits 5 to 7 together 64 dB.
+        /// </summary>
+        public static int Attenuation(byte b)
+        {
+            if ((b & 0xE0) == 0xE0) return 64 + (b & 0x1F);
+            if ((b & 0x80) != 0) return 32 + (b & 0x1F);
+            return b & 0x1F;
+        }
+
+        /// <summary>
         /// The SDT340 powers both lemo lines of the board; its input takes the board's output:
-        /// the filtered path gives 100 dBµV less the attenuation, the bypass 70 dBµV less it (the SDT270
-        /// signal setup sends the attenuation in dB).
+        /// the filtered path gives 100 dBµV less the attenuation, the bypass 70 dBµV less it.
         /// </summary>
         public static void Wire(SDT340Device device, SinuTestBoard board)
         {
@@ -64,7 +74,7 @@ namespace SDT340StandIn
                 lock (board)
                 {
                     bool bypass = (board.Processing & 0x04) != 0;
-                    return Tuple.Create((bypass ? 70.0 : 100.0) - board.Attenuation, board.FrequencyHz);
+                    return Tuple.Create((bypass ? 70.0 : 100.0) - Attenuation(board.Attenuation), board.FrequencyHz);
                 }
             };
         }
