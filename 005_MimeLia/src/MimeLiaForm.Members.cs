@@ -600,7 +600,9 @@ namespace MimeLia
         /// <summary>One sweep of both channels; the judgement of its rows, csFailed when a reading is missing (device error), csNothingToDo when stopped.</summary>
         private CompensationHelper.CompensationHelperStatus Sweep(CalibrationStepMode mode, bool verificationStep)
         {
-            ReadRMS(mode);
+            // The sweep waits on the window's thread, pumping its messages (CheckThread), so the
+            // readings its worker shows on the window are painted as they come.
+            SafeThread.InvokeMethod(this, () => ReadRMS(mode));
             if (StopAction)
                 return CompensationHelper.CompensationHelperStatus.csNothingToDo;
             foreach (CalibrationValues row in verificationStep ? m_initial_values : m_final_values)

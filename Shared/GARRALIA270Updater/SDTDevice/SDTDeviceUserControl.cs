@@ -15,6 +15,7 @@ namespace SDT270Updater.SDTDevice
     /// </summary>
     public class SDTDeviceUserControl
     {
+        /// <summary>Tells of a serial port the updater may not open (another program holds it).</summary>
         public delegate void DelegateLogMessage(object sender, string message);
         public delegate void DelegateShowModalMessageBox(string text, string caption, MessageBoxButtons mBoxBtn = MessageBoxButtons.OK, MessageBoxIcon mBoxIcon = MessageBoxIcon.Asterisk, MessageBoxDefaultButton defaultBtn = MessageBoxDefaultButton.Button1);
 
@@ -90,7 +91,6 @@ namespace SDT270Updater.SDTDevice
                 {
                     string msg = "Update refused: no valid update licence. " + LicenseLogic.p_Message;
                     Status(msg);
-                    m_owner.Log(msg);
                     m_owner.p_DelegateShowModalMessageBox?.Invoke(msg, "Firmware update", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
@@ -99,7 +99,6 @@ namespace SDT270Updater.SDTDevice
                 // this code, so a licensed request ends here too.
                 string text = "No update package server for " + family + " (force " + m_forceUpdate + ").";
                 Status(text);
-                m_owner.Log(text);
             }
 
             private void Status(string msg)
