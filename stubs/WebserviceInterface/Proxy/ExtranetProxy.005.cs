@@ -1,6 +1,7 @@
 // Stand-in for the Extranet web service client: calls of the SDT340 calibration tool (005): the
 // verification values of a receiver calibration (table "receiverVerifications") and the results
-// of a functional test (table "functionalTests").
+// of a functional test (table "functionalTests"); a device created without its PCB's id is linked
+// to the registered PCB of its serial id.
 using System.Linq;
 using System.Xml.Linq;
 using SDT.SharedClasses;
@@ -9,6 +10,13 @@ namespace WebserviceInterface
 {
     public partial class ExtranetProxy
     {
+        /// <summary>Id of the registered PCB of that serial id ("" when none): a device is linked to its PCB.</summary>
+        private static string PcbIdOfSerial(XElement root, string serialId)
+        {
+            XElement pcb = string.IsNullOrEmpty(serialId) ? null : ExtranetStore.Table(root, "pcbs").Elements().FirstOrDefault(e => ExtranetStore.Str(e, "serial_id") == serialId);
+            return pcb == null ? string.Empty : ExtranetStore.Str(pcb, "id");
+        }
+
         /// <summary>Stores one level of a receiver calibration of a session; newId is its id.</summary>
         public Helpers.Result CreateReceiverCalibrationVerification(VerificationDataReceiver vdr)
         {

@@ -35,7 +35,7 @@ namespace WebserviceInterface
                 }
                 rec.SetAttributeValue("equipment_no", info.p_EquipmentNr);
                 rec.SetAttributeValue("type", (int)deviceType);
-                rec.SetAttributeValue("pcb_id", info.p_PcbId.HasValue ? info.p_PcbId.Value.ToString() : string.Empty);
+                rec.SetAttributeValue("pcb_id", info.p_PcbId.HasValue ? info.p_PcbId.Value.ToString() : PcbIdOfSerial(root, info.p_PcbSerialId));
                 rec.SetAttributeValue("pcb_serial_id", info.p_PcbSerialId ?? string.Empty);
                 rec.SetAttributeValue("assigned_company_id", info.p_ExtranetAssignedCompanyId);
                 rec.SetAttributeValue("po_no", info.p_PoNo ?? string.Empty);
