@@ -13,6 +13,16 @@ namespace MimeLia.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>Every setting is read before saving: Mono's settings provider writes the ones never read as empty.</summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty property in Properties)
+            {
+                object value = this[property.Name];
+            }
+            base.Save();
+        }
+
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("SDT340")]
         public global::SDT.SharedClasses.Enums.SoftwareCode App_SoftwareCode

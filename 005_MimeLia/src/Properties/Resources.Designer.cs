@@ -52,12 +52,12 @@ namespace MimeLia.Properties
 
         internal static byte[] Calibration340Report
         {
-            get { return ((byte[])(ResourceManager.GetObject("Calibration340Report"))); }
+            get { return global::System.Convert.FromBase64String(ResourceManager.GetString("Calibration340Report")); }
         }
 
         internal static byte[] Calibration340ReportPRISAVIO
         {
-            get { return ((byte[])(ResourceManager.GetObject("Calibration340ReportPRISAVIO"))); }
+            get { return global::System.Convert.FromBase64String(ResourceManager.GetString("Calibration340ReportPRISAVIO")); }
         }
     }
 }
