@@ -101,12 +101,12 @@ namespace MimeLia.Tests
         public void Licence_WithAForgedSignatureIsRefused()
         {
             string path = Path.Combine(Path.GetTempPath(), "forged-" + Guid.NewGuid().ToString("N") + ".lic");
-            File.WriteAllLines(path, new[] { "serial=ABC", "licence=42", "signature=" + Convert.ToBase64String(new byte[128]) });
+            File.WriteAllLines(path, new[] { "serial=1234", "licence=42", "signature=" + Convert.ToBase64String(new byte[128]) });
             try
             {
                 new LicenseLogic(path, SoftwareCode.SDT270COMM);
                 Assert.False(LicenseLogic.p_Valid);
-                Assert.Equal(string.Empty, LicenseLogic.p_Serial);
+                Assert.Equal(0, LicenseLogic.p_Serial);
             }
             finally
             {

@@ -7,5 +7,12 @@ namespace GARRALIA.SharedClasses.Enums
         Customer = 1,
         Dealer = 2,
         OEM = 3,
+        Admin = 10,
+        SDT = 11,
+        CDT = 12,
+        InstrumentationGroup = 13,
+        DIRECT = 14,
+        SUPPLIER = 15,
+        RESELL = 16,
     }
 }

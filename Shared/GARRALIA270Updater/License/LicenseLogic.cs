@@ -16,7 +16,7 @@ namespace SDT270Updater.License
     {
         private const string PublicModulus = "vzKQcyrB2ps/M43HxgAcT4evOM9xxbU26AWeBKPUIDaZylSmZwbnKgXPQPyXf/XSBXyeKsUoBZte0xcGdww6HaEYPydsCng5wh/1rxLM2vgchEwogMkZMvNUH1+GXEGTYrEMj8IYazYh3CfKhvZh4zGBCKm6n54VWUnQGEYGWUs=";
 
-        public static string p_Serial { get; private set; } = string.Empty;
+        public static long p_Serial { get; private set; }
         public static string p_UpdateLicenceNumber { get; private set; }
         public static bool p_Valid { get; private set; }
         public static string p_Message { get; private set; } = string.Empty;
@@ -25,7 +25,7 @@ namespace SDT270Updater.License
         public LicenseLogic(string path, SoftwareCode softwareCode)
         {
             p_Valid = false;
-            p_Serial = string.Empty;
+            p_Serial = 0;
             p_UpdateLicenceNumber = null;
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
             {
@@ -44,7 +44,8 @@ namespace SDT270Updater.License
                 else if (key == "licence" || key == "license") licence = value;
                 else if (key == "signature") signature = value;
             }
-            if (serial == null || licence == null || signature == null)
+            long serialNo;
+            if (serial == null || licence == null || signature == null || !long.TryParse(serial, out serialNo))
             {
                 p_Message = "The licence file is incomplete.";
                 return;
@@ -67,7 +68,7 @@ namespace SDT270Updater.License
                 p_Message = "The licence's signature is not readable.";
                 return;
             }
-            p_Serial = serial;
+            p_Serial = serialNo;
             p_UpdateLicenceNumber = licence;
             p_Valid = true;
             p_Message = "Licence " + licence + " of serial " + serial + ".";
