@@ -88,7 +88,7 @@ namespace SDT340StandIn
                             CalibrationAudio = c["audio"].Select(x => (float)x).Take(7).ToArray();
                             reply["calibration"] = Calibration();
                             break;
-                        case "reboot": RebootUntil = DateTime.Now.AddSeconds(3); reply["reboot"] = true; break;
+                        case "reboot": RebootUntil = DateTime.Now.AddSeconds(5); reply["reboot"] = true; break;
                     }
                 }
             }

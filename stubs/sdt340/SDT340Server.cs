@@ -73,9 +73,24 @@ namespace SDT340StandIn
                     Log?.Invoke(cmd.ToString(Newtonsoft.Json.Formatting.None) + " -> " + reply.ToString(Newtonsoft.Json.Formatting.None));
                     // Gives the client time to read before the connection closes.
                     Thread.Sleep(200);
+                    if (Device.Rebooting)
+                        Reboot();
                 }
                 catch (System.IO.IOException) { }
             }
+        }
+
+        /// <summary>While the device restarts its server takes no connection.</summary>
+        private void Reboot()
+        {
+            m_listener.Stop();
+            TimeSpan left = Device.RebootUntil - DateTime.Now;
+            if (left > TimeSpan.Zero)
+                Thread.Sleep(left);
+            if (!m_running)
+                return;
+            m_listener.Start();
+            new Thread(Accept) { IsBackground = true, Name = "SDT340Server" }.Start();
         }
 
         public void Dispose()
