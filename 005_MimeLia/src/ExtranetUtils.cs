@@ -13,8 +13,10 @@ using Process = System.Diagnostics.Process;
 using SDT280Server;
 using System.Net.Mail;
 using MimeLia.Properties;
-using SDT.SharedClasses.Enums;
 using Enums = SDT.SharedClasses.Enums;
+using ExtranetCompany = GARRALIA.SharedClasses.ExtranetCompany;
+using MeasuringDevice = GARRALIA.SharedClasses.MeasuringDevice;
+using MeasuringDeviceType = GARRALIA.SharedClasses.Enums.MeasuringDeviceType;
 
 
 namespace MimeLia

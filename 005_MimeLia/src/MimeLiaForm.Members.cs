@@ -436,7 +436,7 @@ namespace MimeLia
             SafeThread.SetText(tbExtraLib, m_deviceInfo.p_LibVersionAsString);
             SafeThread.SetText(tbExtraBluetooth, m_deviceInfo.p_Is_bluetooth_enabled == 1 ? "enabled" : "disabled");
 
-            ExtranetCompany company = FExtranet.AssignCompany;
+            GARRALIA.SharedClasses.ExtranetCompany company = FExtranet.AssignCompany;
             if (company != null)
             {
                 SafeThread.SetText(txtLblAssignedToTitle, company.Name);
