@@ -13,12 +13,13 @@ namespace MimeLia.Properties
             get { return defaultInstance; }
         }
 
-        /// <summary>Every setting is read before saving: Mono's settings provider writes the ones never read as empty.</summary>
+        /// <summary>Every user setting is set again before saving: Mono's settings provider writes the unchanged ones as empty.</summary>
         public override void Save()
         {
             foreach (global::System.Configuration.SettingsProperty property in Properties)
             {
-                object value = this[property.Name];
+                if (property.Attributes.ContainsKey(typeof(global::System.Configuration.UserScopedSettingAttribute)))
+                    this[property.Name] = this[property.Name];
             }
             base.Save();
         }
