@@ -14,11 +14,17 @@ namespace WebserviceInterface
     {
         /// <summary>Kinds of keys the Extranet makes.</summary>
         public enum KeyType { Calibration, Unrestricted, Installation, Restricted,
-            SINUTEST_INTERFACE_UNLOCK_CODE }
+            KT_TS270 = Calibration,
+            SINUTEST_INTERFACE_UNLOCK_CODE = 10,
+        }
 
         /// <summary>Kinds of documents the Extranet stores.</summary>
-        public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport, PDF_REPORT = DevicePdfReport,
-            DEVICE_SESSION_REPORT_SIGNED }
+        public enum DocumentType { Certificate, Report, CalibrationReport, DevicePdfReport,
+            DT_TS270Report = CalibrationReport,
+            SENSORVERIFICATIONREPORT = DevicePdfReport + 1,
+            PDF_REPORT = DevicePdfReport,
+            DEVICE_SESSION_REPORT_SIGNED = DevicePdfReport + 2,
+        }
 
         private readonly string m_login;
         private readonly string m_appName;

@@ -5,6 +5,8 @@ using System.Data;
 using System.Diagnostics;
 using System.Threading;
 using GARRALIA.SharedClasses;
+using MeasuringDevice = SDT.SharedClasses.MeasuringDevice;
+using MeasuringDeviceType = SDT.SharedClasses.MeasuringDeviceType;
 using CyriRia.GARRALIA270SocketControl.Entity;
 using CyriRia.GARRALIA270SocketControl.ObmeRexCommunication;
 using AldeRen;
@@ -15,6 +17,8 @@ using Result = WebserviceInterface.Helpers.Result;
 
 namespace ObmeRex.Business
 {
+    using SinuTestCommunication = global::SinuTestCommunication.SinuTestCommunicationClass;
+    using DelegateMeasurementUpdateStatus = CyriRia.GARRALIA270SocketControl.DelegateMeasurementUpdateStatus;
     /// <summary>
     /// A complete controller for calibrating an GARRALIA270 device. 
     /// A sinutest is used for performing the calibration.
@@ -83,6 +87,9 @@ namespace ObmeRex.Business
 
         #region ADC Channel constants
 
+        /// <summary>The sensor inputs that have a resistor channel (sensor numbers as SetupDevice takes them).</summary>
+        public enum Sensor { Sensor2 = 2, Sensor3 = 3 }
+
         public enum DCADCChannel
         {
             /// <summary>
@@ -139,9 +146,12 @@ namespace ObmeRex.Business
             // Fixed device address on the bus. It is used only by OpenSinuTestConnection(bool),
             // not by OpenDevices.
             m_SinutestDeviceAddress = 170;
-            // The sinutest port comes from the caller, but the IP argument is ignored and the
-            // device address is always fixed here.
+            // The sinutest port comes from the caller, but the IP argument is ignored: the
+            // device address is fixed here, unless deviceConnection.xml (GARRALIA270IP) names one.
             m_GARRALIA270ipaddr = "192.168.200.1";
+            string configuredIp = null;
+            if (new global::ObmeRex.XML.XMLDeviceConnection().LoadGARRALIA270IP(ref configuredIp) && !String.IsNullOrEmpty(configuredIp))
+                m_GARRALIA270ipaddr = configuredIp;
 
             m_sinutest = new SinuTestCommunication();
             m_sinutestDeviceInfo = new MeasuringDevice(MeasuringDeviceType.SinuTest);
