@@ -1054,7 +1054,7 @@ namespace MimeLia
         /// <param name="_forceUpdate">Whether the update is forced.</param>
         /// <param name="deviceToUpdate">The device to update.</param>
         /// <returns></returns>
-        public UpdateRequestResponse CreateDeviceUpdateRequest(int device_pack_version, Enums.ExtranetEnvironment _environment, bool _forceUpdate, SDT340DeviceInfo deviceToUpdate)
+        public UpdateRequestResponse CreateDeviceUpdateRequest(int device_pack_version, GARRALIA.SharedClasses.Enums.ExtranetEnvironment _environment, bool _forceUpdate, SDT340DeviceInfo deviceToUpdate)
         {
             int parse_version = 0;
             SDT280Communication _sdtcomm = new SDT280Communication();
@@ -1096,7 +1096,7 @@ namespace MimeLia
             _updateRequest.environment = _environment;
             _updateRequest.forceUpdate = _forceUpdate;
 
-            Enums.SoftwareCode softwareCode = Properties.MimeLia.Default.App_SoftwareCode;
+            GARRALIA.SharedClasses.Enums.SoftwareCode softwareCode = Properties.MimeLia.Default.App_SoftwareCode;
             _updateRequest.requestingSoftwareInfo.softwareCode = softwareCode;
             _updateRequest.requestingSoftwareInfo.versionNo = appVersion; // application version number
             _updateRequest.requestingSoftwareInfo.serialNo = LicenseLogic.p_Serial;
@@ -1134,7 +1134,7 @@ namespace MimeLia
             string ver_num = String.Format("{0}{1}{2}", ver.Major, ver.Minor, ver.Build);
             // The parsed package number is handed over as device_pack_version, but
             // CreateDeviceUpdateRequest computes the package number again from the device info.
-            return CreateDeviceUpdateRequest(int.Parse(ver_num), Enums.ExtranetEnvironment.Staging, force_update, deviceToUpdate);
+            return CreateDeviceUpdateRequest(int.Parse(ver_num), GARRALIA.SharedClasses.Enums.ExtranetEnvironment.Staging, force_update, deviceToUpdate);
         }
 
         /// <summary>

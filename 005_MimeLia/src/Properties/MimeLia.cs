@@ -26,9 +26,9 @@ namespace MimeLia.Properties
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("SDT340")]
-        public global::SDT.SharedClasses.Enums.SoftwareCode App_SoftwareCode
+        public global::GARRALIA.SharedClasses.Enums.SoftwareCode App_SoftwareCode
         {
-            get { return ((global::SDT.SharedClasses.Enums.SoftwareCode)(this["App_SoftwareCode"])); }
+            get { return ((global::GARRALIA.SharedClasses.Enums.SoftwareCode)(this["App_SoftwareCode"])); }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
