@@ -15,5 +15,6 @@ namespace GARRALIA.SharedClasses.Enums
         Old_Device = 8,
         SDT270 = GARRALIA270,
         SDT2xx = GARRALIA270,
+        SDT340 = 9,
     }
 }

@@ -43,5 +43,7 @@ namespace GARRALIA.SharedClasses.Enums
         NORMAL = 301,
         LINETESTER = 302,
         ARGOX_PRINTER = 303,
+        SDT340 = 340,
+        SDT340_SAL = 341,
     }
 }

@@ -44,5 +44,8 @@ namespace GARRALIA.SharedClasses.Enums
         HasLifeTimeWarranty = LW_ACTIVE,
         NotYetLifeTimeWarrantyWasWarranty = 6,
         NotYetLifeTimeWarrantyWasLifeTimeWarranty = 7,
+        Valid = LW_ACTIVE,
+        ExpiresLessThan3Months = LW_ENDING_IN_90_DAYS,
+        ExpiresLessThan1Month = LW_ENDING_IN_30_DAYS,
     }
 }

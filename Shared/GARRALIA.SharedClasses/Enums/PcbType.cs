@@ -53,5 +53,6 @@ namespace GARRALIA.SharedClasses.Enums
         DISKtrion2 = 1005,
         DISKtrionX = 1006,
         DISKtrionXCA = 1007,
+        SDT340 = 340,
     }
 }

@@ -12,5 +12,7 @@ namespace GARRALIA.SharedClasses.Enums
         SelbeNorApp = 9,
         S09_1920 = 1920,
         Linux = 4,
+        SDT270COMM = 270,
+        SDT340 = 340,
     }
 }

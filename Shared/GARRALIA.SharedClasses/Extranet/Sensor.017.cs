@@ -53,6 +53,7 @@ namespace GARRALIA.SharedClasses
             NotDone = 2,
             Ok = True,
             NotTested = NotDone,
+            NotOK = False,
         }
 
         public int Id { get; set; }

@@ -9,7 +9,7 @@ namespace GARRALIA.SharedClasses.Helpers
     {
         /// <summary>
         /// Equipment numbers are nine digits whose first three name the kind of device. This table
-        /// holds the prefixes of the kinds 017_SensorReadOut, 008_NorroVex and 009_SelbeNor check (the RAPsodyBox's and the Checker's are two digits).
+        /// holds the prefixes of the kinds 017_SensorReadOut, 008_NorroVex, 009_SelbeNor and 005_MimeLia check (the RAPsodyBox's, the Checker's and the SDT340's are two digits).
         /// </summary>
         private static readonly Dictionary<string, string> s_devicePrefixes = new Dictionary<string, string>
         {
@@ -21,6 +21,7 @@ namespace GARRALIA.SharedClasses.Helpers
             { GARRALIA2xxDeviceType.QC200.ToString(), "200" },
             { DeviceFamilyType.Rapsodybox.ToString(), "43" },
             { DeviceFamilyType.Checkers.ToString(), "54" },
+            { DeviceFamilyType.SDT340.ToString(), "34" },
         };
 
         private static bool HasPrefix(string equipmentNr, string kind)

@@ -15,6 +15,7 @@ namespace WebserviceInterface
         /// <summary>Kinds of keys the Extranet makes.</summary>
         public enum KeyType { Calibration, Unrestricted, Installation, Restricted,
             KT_TS270 = Calibration,
+            SINUTEST_INTERFACE_UNLOCK_CODE = 10,
         }
 
         /// <summary>Kinds of documents the Extranet stores.</summary>
@@ -25,6 +26,7 @@ namespace WebserviceInterface
             Recalibration,
             Mankement,
             PDF_REPORT = DevicePdfReport,
+            DEVICE_SESSION_REPORT_SIGNED = DevicePdfReport + 2,
         }
 
         private readonly string m_login;
