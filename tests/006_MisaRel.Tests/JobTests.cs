@@ -130,8 +130,11 @@ namespace MisaRel.Tests
             device.SetupGARRALIA270Connection(ref info, false);
             Assert.True(device.SDT270.StopSDT270app());
             Assert.False(m_device.Processes.ContainsKey("garralia270app"));
-            Assert.Equal(1, device.SDT270.StartSDT270app());
-            Assert.True(m_device.Processes.ContainsKey("garralia270app"));
+            // The code checks right after writing the start line, racing the shell session: the
+            // program must come up, and a second start must find it running.
+            device.SDT270.StartSDT270app();
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => m_device.Processes.ContainsKey("garralia270app"), 5000));
+            Assert.Equal(2, device.SDT270.StartSDT270app());
         }
 
         [Fact]

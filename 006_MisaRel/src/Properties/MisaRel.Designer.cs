@@ -268,7 +268,7 @@ namespace MisaRel.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("192.168.200.1")]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string Input_IPAddress_DefaultValue {
             get {
                 return ((string)(this["Input_IPAddress_DefaultValue"]));
