@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Drawing.Drawing2D;
 
 namespace VigilantManagement.Properties
 {
@@ -9,28 +8,9 @@ namespace VigilantManagement.Properties
     /// </summary>
     internal static class Resources
     {
-        private static readonly System.Collections.Generic.Dictionary<string, Bitmap> s_images = new System.Collections.Generic.Dictionary<string, Bitmap>();
-
         private static Bitmap Icon(string name, Color color, string sign, int size = 24)
         {
-            lock (s_images)
-            {
-                Bitmap b;
-                if (s_images.TryGetValue(name, out b)) return b;
-                b = new Bitmap(size, size);
-                using (Graphics g = Graphics.FromImage(b))
-                using (Brush fill = new SolidBrush(color))
-                using (Font font = new Font(FontFamily.GenericSansSerif, size * 0.45f, FontStyle.Bold, GraphicsUnit.Pixel))
-                using (StringFormat center = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
-                {
-                    g.SmoothingMode = SmoothingMode.AntiAlias;
-                    g.Clear(Color.Transparent);
-                    g.FillEllipse(fill, 1, 1, size - 3, size - 3);
-                    g.DrawString(sign, font, Brushes.White, new RectangleF(0, 0, size, size), center);
-                }
-                s_images[name] = b;
-                return b;
-            }
+            return SharedFormsClasses.Style.DrawnIcons.Get(name, color, sign, size);
         }
 
         public static Bitmap status_question { get { return Icon("status_question", Color.Gray, "?"); } }
