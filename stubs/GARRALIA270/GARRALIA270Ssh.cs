@@ -76,6 +76,10 @@ namespace GARRALIA270Stub
                     {
                         string output;
                         uint rc;
+                        // A line typed into the shell and a command run just after it come on two
+                        // connections: pidof answers once such a line has been taken.
+                        if (command.StartsWith("pidof "))
+                            await Task.Delay(300);
                         lock (m_lock)
                             rc = Exec(command, out output);
                         if (output.Length > 0)
