@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using SDT.SharedClasses;
 using AldeRen.Packet;
+using XdgOpen;
 
 namespace AldeRen
 {

@@ -168,14 +168,27 @@ namespace nBlue_Programmer.Tests
         }
 
         [Fact]
-        public void About_SystemMenuCommandOpensTheAboutBox()
+        public void About_FromTheFormsMenuOpensTheAboutBox()
         {
+            // Under Mono the system menu's entries stand in the form's right-click menu
             b.Form.BeginInvoke((Action)(() =>
-                typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(b.Form, new object[] { Message.Create(b.Form.Handle, 0x112, (IntPtr)0x100, IntPtr.Zero) })));
+                b.Form.ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "About...").PerformClick()));
             AboutBox ab = Wait(() => Application.OpenForms.OfType<AboutBox>().FirstOrDefault());
             Assert.NotNull(ab);
             ab.Invoke((Action)(() => ab.Close()));
+        }
+
+        [Fact]
+        public void WebLink_OpensTheMakersSite()
+        {
+            string record = Path.GetTempFileName();
+            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../stubs/xdg-open")) + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", record);
+            b.Ui(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(b.Field<PictureBox>("pictureBox1"), new object[] { EventArgs.Empty }));
+            Assert.NotNull(Wait(() => File.ReadAllText(record) == "" ? null : File.ReadAllText(record)));
+            Assert.Equal("http://www.melmeza.example\n", File.ReadAllText(record));
         }
     }
 }

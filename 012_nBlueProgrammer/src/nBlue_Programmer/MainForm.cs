@@ -1909,7 +1909,7 @@ namespace nBlue_Programmer
         private void pictureBox1_Click(object sender, EventArgs e)
         {
             string targetURL = @"http://www.melmeza.example";
-            System.Diagnostics.Process.Start(targetURL);
+            XdgOpen.ShellOpen.Start(targetURL);
         }
 
         /// <summary>

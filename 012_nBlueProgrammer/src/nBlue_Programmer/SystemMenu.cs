@@ -1,12 +1,15 @@
 using System;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace nBlue_Programmer
 {
     /// <summary>
-    /// The window's system menu (user32). Where there is none, or no user32 (Mono on Linux),
-    /// FromForm throws NoSystemMenuException, which MainForm ignores.
+    /// The window's system menu (user32). Where there is no user32 (Mono on Linux), the entries go
+    /// into the form's right-click menu and choosing one hands WM_SYSCOMMAND with its id to the
+    /// form, as the system menu does. A window without a system menu makes FromForm throw
+    /// NoSystemMenuException, which MainForm ignores.
     /// </summary>
     public class SystemMenu
     {
@@ -17,6 +20,7 @@ namespace nBlue_Programmer
         private static extern bool AppendMenu(IntPtr hMenu, ItemFlags uFlags, int uIDNewItem, string lpNewItem);
 
         private IntPtr m_SysMenu = IntPtr.Zero;
+        private Form m_Form;
 
         public static SystemMenu FromForm(Form Frm)
         {
@@ -25,8 +29,8 @@ namespace nBlue_Programmer
             {
                 cSysMenu.m_SysMenu = GetSystemMenu(Frm.Handle, false);
             }
-            catch (DllNotFoundException) { throw new NoSystemMenuException(); }
-            catch (EntryPointNotFoundException) { throw new NoSystemMenuException(); }
+            catch (DllNotFoundException) { return FormMenu(Frm); }
+            catch (EntryPointNotFoundException) { return FormMenu(Frm); }
             if (cSysMenu.m_SysMenu == IntPtr.Zero)
             {
                 throw new NoSystemMenuException();
@@ -34,13 +38,27 @@ namespace nBlue_Programmer
             return cSysMenu;
         }
 
+        private static SystemMenu FormMenu(Form Frm)
+        {
+            Frm.ContextMenu = Frm.ContextMenu ?? new ContextMenu();
+            return new SystemMenu { m_Form = Frm };
+        }
+
         public bool AppendSeparator()
         {
+            if (m_Form != null)
+                return m_Form.ContextMenu.MenuItems.Add("-") != null;
             return AppendMenu(m_SysMenu, ItemFlags.mfSeparator, 0, "");
         }
 
         public bool AppendMenu(int ID, string Item)
         {
+            if (m_Form != null)
+                return m_Form.ContextMenu.MenuItems.Add(Item, (s, e) =>
+                {
+                    object[] args = { Message.Create(m_Form.Handle, 0x0112 /* WM_SYSCOMMAND */, (IntPtr)ID, IntPtr.Zero) };
+                    typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(m_Form, args);
+                }) != null;
             return AppendMenu(m_SysMenu, ItemFlags.mfString, ID, Item);
         }
     }

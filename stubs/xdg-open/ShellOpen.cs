@@ -1,12 +1,13 @@
+// Mono adapter beside the xdg-open stand-in: how the programs hand a URL or document to the desktop.
 using System;
 using System.Diagnostics;
 
-namespace AldeRen
+namespace XdgOpen
 {
     /// <summary>
     /// Opens a URL or document with the desktop's handler: through the shell (Process.Start) on the
     /// .NET Framework. Mono's shell execute fails to start the handler, so under Mono the desktop's
-    /// opener (xdg-open) is started directly with the target.
+    /// opener (xdg-open) is started directly with the target. Parts link this file into their build.
     /// </summary>
     static class ShellOpen
     {
