@@ -149,7 +149,7 @@ namespace SonaVuManagement
             }
             // Opens the URL with the system's default handler; a failure is logged by the catch
             // below.
-            Process.Start(url);
+            XdgOpen.ShellOpen.Start(url);
          }
          catch (Exception ex)
          {
@@ -184,7 +184,7 @@ namespace SonaVuManagement
             {
                Logger.TextBoxLogger.AppendText(rtboxLog, "Device not found on GARRALIA Extranet, navigating to all devices.", Logger.TextBoxLogger.GetLogColor(LogLevel.Warning));
             }
-            Process.Start(url);
+            XdgOpen.ShellOpen.Start(url);
          }
          catch (Exception ex)
          {
@@ -207,7 +207,7 @@ namespace SonaVuManagement
 
             // Runs even when the path is empty; any exception from Process.Start is logged by the
             // catch below.
-            Process.Start(m_calibReportPath);
+            XdgOpen.ShellOpen.Start(m_calibReportPath);
          }
          catch (Exception ex)
          {

@@ -985,7 +985,7 @@ namespace MimeLia
                 // swallowed and also gives false.
                 if (urlAddress != string.Empty)
                 {
-                    Process.Start(urlAddress);
+                    XdgOpen.ShellOpen.Start(urlAddress);
 
                     return true;
                 }
@@ -1035,7 +1035,7 @@ namespace MimeLia
                 string urlAddress = m_Extranet.GetDeviceUrl(m_deviceInfo.p_ExtranetEquipmentId);
                 if (urlAddress != string.Empty)
                 {
-                    Process.Start(urlAddress);
+                    XdgOpen.ShellOpen.Start(urlAddress);
 
                     return true;
                 }

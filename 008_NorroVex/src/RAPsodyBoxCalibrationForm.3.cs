@@ -80,7 +80,7 @@ namespace NorroVex
 					TextBoxLogger.AppendText(this.richTextBoxLog, "Device not found on Vendor Extranet, navigating to all devices.", TextBoxLogger.GetLogColor(LogLevel.WARN), false, true);
 				}
 
-				Process.Start(url);
+				XdgOpen.ShellOpen.Start(url);
 			} catch (Exception alle) {
 				TextBoxLogger.AppendText(richTextBoxLog, "Oops...could not navigate to " + url + "! Maybe your firewall is blocking this ? (error: " + alle.Message + ").", TextBoxLogger.GetLogColor(LogLevel.ERROR), false, true);
 			}
@@ -99,7 +99,7 @@ namespace NorroVex
 					TextBoxLogger.AppendText(this.richTextBoxLog, "Company not found on Vendor Extranet, navigating to all companies.", TextBoxLogger.GetLogColor(LogLevel.WARN), false, true);
 				}
 
-				Process.Start(url);
+				XdgOpen.ShellOpen.Start(url);
 			} catch (Exception alle) {
 				TextBoxLogger.AppendText(richTextBoxLog, "Oops...could not navigate to " + url + "! Maybe your firewall is blocking this ? (error: " + alle.Message + ").", TextBoxLogger.GetLogColor(LogLevel.ERROR), false, true);
 			}

@@ -644,7 +644,7 @@ namespace NorroVex
             {
                 linkUrl = m_Extranet.GetBaseUrl();
                 Logger.TextBoxLogger.AppendText(richTextBoxLog, "Navigating to " + linkUrl, Logger.TextBoxLogger.GetLogColor(LogLevel.Info));
-                Process.Start(linkUrl);
+                XdgOpen.ShellOpen.Start(linkUrl);
             }
             catch (Exception ex)
             {

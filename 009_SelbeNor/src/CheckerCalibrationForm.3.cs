@@ -348,7 +348,7 @@ namespace SelbeNor
                 log.TextBoxLogger.AppendText(tboxLog, "Navigating to " + url, log.TextBoxLogger.GetLogColor(LogLevel.INFO), false, true);
                 // On .NET Framework, Process.Start with a URL goes through the shell and opens the
                 // default browser.
-                Process.Start(url);
+                XdgOpen.ShellOpen.Start(url);
             }
             catch (Exception ex)
             {
@@ -381,7 +381,7 @@ namespace SelbeNor
                 }
 
                 //open the link in a separate process
-                Process.Start(url);
+                XdgOpen.ShellOpen.Start(url);
             }
             catch (Exception ex)
             {
@@ -414,7 +414,7 @@ namespace SelbeNor
                 }
 
                 //open the link in a separate process
-                Process.Start(url);
+                XdgOpen.ShellOpen.Start(url);
             }
             catch (Exception ex)
             {

@@ -188,7 +188,7 @@ namespace VigilantManagement
 
                 // On .NET Framework, Process.Start with a URL goes through the shell, so it opens
                 // in the default browser. Failures are only logged, never rethrown.
-                Process.Start(garraliaExtranetUrl);
+                XdgOpen.ShellOpen.Start(garraliaExtranetUrl);
             }
             catch (Exception ex)
             {
@@ -236,7 +236,7 @@ namespace VigilantManagement
                 // Reached whether or not the path is empty, since the check above only chooses the
                 // log message. Any exception Process.Start throws, including for an empty path, is
                 // caught and logged below.
-                Process.Start(m_calibReportPath);
+                XdgOpen.ShellOpen.Start(m_calibReportPath);
             }
             catch (Exception ex)
             {
@@ -281,7 +281,7 @@ namespace VigilantManagement
                         false, true);
                 }
 
-                Process.Start(garraliaExtranetUrl);
+                XdgOpen.ShellOpen.Start(garraliaExtranetUrl);
             }
             catch (Exception ex)
             {

@@ -172,18 +172,14 @@ namespace AldeRen.Tests
         [Fact]
         public void CustomPanel_OpensTheThreeLinks()
         {
-            string opener = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/xdg-open"));
-            string record = Path.GetTempFileName();
-            Environment.SetEnvironmentVariable("PATH", opener + ":" + Environment.GetEnvironmentVariable("PATH"));
-            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", record);
+            string record = XdgOpen.Tests.OpenerRecord.Start();
 
             CustomControl panel = new CustomControl(f.SinuTest);
             Click(panel, "lnkExtranetSinutests");
             Click(panel, "lnkSinutestLogXls");
             Click(panel, "lnkProcedure");
 
-            Assert.True(WaitFor(() => File.ReadAllLines(record).Length == 3, 5000));
-            string[] opened = File.ReadAllLines(record);
+            string[] opened = XdgOpen.Tests.OpenerRecord.Opened(record, 3);
             Assert.Contains("http://extranet.example/sinutests", opened);
             Assert.Contains(@"\\fileserver.example\Company\Technique\LOG\Sinutest\Sinutest Calibrations.xlsx", opened);
             Assert.Contains(opened, line => line.EndsWith(@"\Sinutest Calibration Procedure (for last version cf Jane Doe).docx"));

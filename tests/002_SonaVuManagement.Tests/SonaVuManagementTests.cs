@@ -182,6 +182,7 @@ namespace SonaVuManagement.Tests
         [Fact]
         public void Links_AndViewReport_OpenTheirTargets()
         {
+            string record = XdgOpen.Tests.OpenerRecord.Start();
             Open();
             Connect();
             Save();
@@ -193,6 +194,9 @@ namespace SonaVuManagement.Tests
             Assert.Contains("Navigating to http://localhost/devices/1", Log);
             Assert.Contains("Navigating to http://localhost/companies/2", Log);
             Assert.Contains("Open document to " + Get<string>("m_calibReportPath"), Log);
+            string[] opened = XdgOpen.Tests.OpenerRecord.Opened(record, 3);
+            Assert.Contains("http://localhost/devices/1", opened);
+            Assert.Contains(Get<string>("m_calibReportPath"), opened);
         }
 
         [Fact]

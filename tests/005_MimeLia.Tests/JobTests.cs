@@ -184,12 +184,14 @@ namespace MimeLia.Tests
         }
 
         [Fact]
-        public void Links_PointAtTheDevicePage()
+        public void Links_OpenTheDevicePage()
         {
+            string record = XdgOpen.Tests.OpenerRecord.Start();
             MimeLiaForm form = m_bench.Connected();
             ExtranetUtils ext = Bench.Extranet(form);
             ext.DeviceInfo.p_ExtranetEquipmentId = 7;
-            Assert.Equal("http://localhost/devices/7", ext.GetDeviceUrl());
+            Bench.Call(form, "lnkExtranetDevice_LinkClicked", null, null);
+            Assert.Equal(new[] { "http://localhost/devices/7" }, XdgOpen.Tests.OpenerRecord.Opened(record, 1));
         }
     }
 }

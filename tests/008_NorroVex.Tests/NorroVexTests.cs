@@ -224,9 +224,12 @@ namespace NorroVex.Tests
         [Fact]
         public void DeviceLinkNavigatesToTheDevicePage()
         {
+            string record = XdgOpen.Tests.OpenerRecord.Start();
             Set("m_devInfoExtranet", new GARRALIADeviceInfo { p_ExtranetEquipmentId = 12 });
             Call("lnkExtranetDevices_LinkClicked", null, null);
             Assert.Contains("http://localhost/devices/12", Log);
+            string[] opened = XdgOpen.Tests.OpenerRecord.Opened(record, 1);
+            Assert.Equal(new[] { "http://localhost/devices/12" }, opened);
         }
 
         [Fact]

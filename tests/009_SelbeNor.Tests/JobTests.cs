@@ -121,6 +121,21 @@ namespace SelbeNor.Tests
             }
         }
 
+        [Fact]
+        public void Links_open_the_extranet_pages_of_the_device_and_its_company()
+        {
+            string record = XdgOpen.Tests.OpenerRecord.Start();
+            using (CheckerCalibrationForm form = m_bench.OpenForm())
+            {
+                Bench.Call(form, "Scan");
+                Bench.Call(form, "lnkExtranetDevices_LinkClicked", null, null);
+                Bench.Call(form, "lnkExtranetCompanies_LinkClicked", null, null);
+                string[] opened = XdgOpen.Tests.OpenerRecord.Opened(record, 2);
+                Assert.Contains("http://localhost/companies/1", opened);
+                Assert.Contains(opened, url => url.StartsWith("http://localhost/devices/"));
+            }
+        }
+
         /// <summary>
         /// Calibration (13 levels at 40 kHz), report, its upload, the calibration key and the log
         /// mail, then the verification-only test on the calibrated Checker.

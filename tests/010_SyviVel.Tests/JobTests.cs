@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using GARRALIA.SharedClasses;
 using WebserviceInterface.Forms;
@@ -111,6 +112,7 @@ namespace SyviVel.Tests
         {
             using (Bench b = new Bench())
             {
+                string record = XdgOpen.Tests.OpenerRecord.Start();
                 b.Open();
                 b.Connect();
                 b.Save();
@@ -120,6 +122,9 @@ namespace SyviVel.Tests
                 Assert.Contains("Navigating to http://localhost/devices/1", b.Log);
                 Assert.Contains("Navigating to http://localhost/companies/1", b.Log);
                 Assert.Contains("Open document to " + b.Get<string>("m_calibReportPath"), b.Log);
+                string[] opened = XdgOpen.Tests.OpenerRecord.Opened(record, 3);
+                Assert.Contains("http://localhost/companies/1", opened);
+                Assert.Contains(b.Get<string>("m_calibReportPath"), opened);
             }
         }
 

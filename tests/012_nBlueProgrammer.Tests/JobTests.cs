@@ -181,14 +181,10 @@ namespace nBlue_Programmer.Tests
         [Fact]
         public void WebLink_OpensTheMakersSite()
         {
-            string record = Path.GetTempFileName();
-            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "../../../../stubs/xdg-open")) + ":" + Environment.GetEnvironmentVariable("PATH"));
-            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", record);
+            string record = XdgOpen.Tests.OpenerRecord.Start();
             b.Ui(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(b.Field<PictureBox>("pictureBox1"), new object[] { EventArgs.Empty }));
-            Assert.NotNull(Wait(() => File.ReadAllText(record) == "" ? null : File.ReadAllText(record)));
-            Assert.Equal("http://www.melmeza.example\n", File.ReadAllText(record));
+            Assert.Equal(new[] { "http://www.melmeza.example" }, XdgOpen.Tests.OpenerRecord.Opened(record, 1));
         }
     }
 }

@@ -204,6 +204,22 @@ namespace SensorReadout.Tests
             Assert.StartsWith("2. Dealer Example", CONMONSenseFixture.Get<Control>(form, "txtLblAssignedToTitle").Text);
         }
 
+        // Job: the links to the sensor's and its company's pages on the Extranet.
+        [Fact]
+        public void Links_OpenTheSensorAndCompanyPages()
+        {
+            string record = XdgOpen.Tests.OpenerRecord.Start();
+            CONMONSenseForm form = F.NewForm();
+            SensorInfo found = CONMONSenseFixture.Get<SensorInfo>(form, "m_sensorInfoExtranet");
+            found.p_ExtranetEquipmentId = 5;
+            found.p_ExtranetAssignedCompanyId = 2;
+            CONMONSenseFixture.Call(form, "lnkExtranetSensor_LinkClicked", null, null);
+            CONMONSenseFixture.Call(form, "lnkExtranetCompanies_LinkClicked", null, null);
+            string[] opened = XdgOpen.Tests.OpenerRecord.Opened(record, 2);
+            Assert.Contains("http://localhost/sensors/5", opened);
+            Assert.Contains("http://localhost/companies/2", opened);
+        }
+
         // Job: the verification report (Generate report: values on the Extranet, report filled, uploaded).
         [Fact]
         public void Report_StoresTheVerificationAndFillsTheTemplate()

@@ -176,6 +176,7 @@ namespace VigilantManagement.Tests
         [Fact]
         public void Links_OpenTheDeviceAndCompanyPagesOfTheExtranet()
         {
+            string record = XdgOpen.Tests.OpenerRecord.Start();
             Connect("vigilant");
             Register("2");
             string id = (string)Data.Element("devices").Elements().Single().Attribute("id");
@@ -185,16 +186,21 @@ namespace VigilantManagement.Tests
 
             Assert.Contains("Navigating to http://localhost/devices/" + id, Log);
             Assert.Contains("Navigating to http://localhost/companies/2", Log);
+            string[] opened = XdgOpen.Tests.OpenerRecord.Opened(record, 2);
+            Assert.Contains("http://localhost/devices/" + id, opened);
         }
 
         [Fact]
         public void ViewReport_OpensTheDownloadedCertificate()
         {
+            string record = XdgOpen.Tests.OpenerRecord.Start();
             Connect("vigilant");
 
             Call("btnViewReport_Click", null, EventArgs.Empty);
 
             Assert.Contains("Open document to " + Field<string>("m_calibReportPath"), Log);
+            string[] opened = XdgOpen.Tests.OpenerRecord.Opened(record, 1);
+            Assert.Equal(new[] { Field<string>("m_calibReportPath") }, opened);
         }
 
         [Fact]

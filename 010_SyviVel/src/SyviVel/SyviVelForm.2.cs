@@ -853,7 +853,7 @@ namespace SyviVel
 
                 // On .NET Framework, Process.Start with a URL opens it through the shell in the
                 // default browser. Any failure is only logged.
-                Process.Start(v_urlAddress);
+                XdgOpen.ShellOpen.Start(v_urlAddress);
             }
             catch (Exception v_urlEx)
             {
@@ -893,7 +893,7 @@ namespace SyviVel
                     TextBoxLogger.AppendText(rtboxLog, "Third Party Device not found on GARRALIA Extranet, navigating to all third party devices.", TextBoxLogger.GetLogColor(LogLevel.WARNING), false, true);
                 }
 
-                Process.Start(v_urlAddress);
+                XdgOpen.ShellOpen.Start(v_urlAddress);
             }
             catch (Exception v_urlEx)
             {

@@ -41,7 +41,7 @@ namespace SyviVel
                     SingletonLogger.Logger.TextBoxLogger.AppendText(rtboxLog, "Open document to " + m_calibReportPath, SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.Standard), false, true);
                     // On .NET Framework this goes through the shell, so the file opens in its
                     // associated viewer; a missing file or association throws and is logged below.
-                    Process.Start(m_calibReportPath);
+                    XdgOpen.ShellOpen.Start(m_calibReportPath);
                 }
                 else
                     SingletonLogger.Logger.TextBoxLogger.AppendText(rtboxLog, "Cannot open document.", SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.Error), false, true);

@@ -725,7 +725,7 @@ namespace SensorReadout.CONMONSense
 
                 // Process.Start opens the URL with the system's default handler. Any failure is
                 // only logged.
-                Process.Start(sUrl);
+                XdgOpen.ShellOpen.Start(sUrl);
             }
             catch (Exception ex)
             {
@@ -755,7 +755,7 @@ namespace SensorReadout.CONMONSense
                         TextBoxLogger.GetLogColor(LogLevel.Warning), false, true);
                 }
 
-                Process.Start(sUrl);
+                XdgOpen.ShellOpen.Start(sUrl);
             }
             catch (Exception ex)
             {
