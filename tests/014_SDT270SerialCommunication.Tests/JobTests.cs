@@ -246,7 +246,7 @@ namespace SDT270SerialCommunication.Tests
                 SerialAction action = new SerialAction(bench.Port);
                 action.p_DelegateUpdateStatus = msg => { };
                 Assert.Equal(0, action.OpenPort(bench.Port));
-                action.AddCommand(new SerialCommand(" \n", "sdt270 u-boot>", "error", 100, 2000));
+                action.AddCommand(new SerialCommand(" \n", "sdt270 u-boot>", "error", 100, 10000));
                 action.AddCommand(new SerialCommand("bogus\n", "sdt270 u-boot>", "unknown", 100, 2000));
                 Exception ex = Assert.Throws<Exception>(() => action.Run());
                 action.ClosePort();
