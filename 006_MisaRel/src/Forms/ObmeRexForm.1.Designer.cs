@@ -866,6 +866,9 @@ namespace MisaRel.Forms
             this.tableLayoutPanelCalibration.Controls.Add(this.gbCalibration);
         }
 
+        private System.Windows.Forms.LinkLabel lnkExtranetDeviceAssign;
+        private System.Windows.Forms.LinkLabel lnkHelp;
+
         private void InitializeComponentPart4()
         {
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
@@ -873,6 +876,16 @@ namespace MisaRel.Forms
             this.ClientSize = new System.Drawing.Size(1362, 830);
             this.Name = "ObmeRexForm";
             this.Text = "ObmeRex";
+            // the Extranet links and the help link (first on the top panel)
+            this.lnkExtranetDevices.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkExtranetDevices_LinkClicked);
+            this.lnkExtranetCompanies.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkExtranetCompanies_LinkClicked);
+            this.lnkGARRALIAExtranet.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkGARRALIAExtranet_LinkClicked);
+            this.lnkHelp = new System.Windows.Forms.LinkLabel { Name = "lnkHelp", Text = "Help", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 8, 10, 0) };
+            this.lnkHelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkHelp_LinkClicked);
+            this.flowLayoutPanelTop.Controls.Add(this.lnkHelp);
+            this.lnkExtranetDeviceAssign = new System.Windows.Forms.LinkLabel { Name = "lnkExtranetDeviceAssign", Text = "Assign device", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 8, 10, 0) };
+            this.lnkExtranetDeviceAssign.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkExtranetDeviceAssign_LinkClicked);
+            this.flowLayoutPanelTop.Controls.Add(this.lnkExtranetDeviceAssign);
         }
     }
 }

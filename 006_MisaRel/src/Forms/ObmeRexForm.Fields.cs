@@ -25,7 +25,7 @@ namespace MisaRel.Forms
         private string username = string.Empty;
         private string password = string.Empty;
         private bool userIsGARRALIAAdmin;
-        private bool userIsSDTAdmin;
+        private bool userIsSDTAdmin { get { return userIsGARRALIAAdmin; } }
         private GARRALIA.SharedClasses.Enums.ExtranetEnvironment m_environment;
 
         private string m_sinuCom;
@@ -205,17 +205,20 @@ namespace MisaRel.Forms
         #endregion
 
         /// <summary>The signed-in user is an SDT (GARRALIA) administrator; read by AdvancedActionForm.</summary>
-        public static bool UserIsSdtAdmin { get; private set; }
+        public bool UserIsSdtAdmin { get { return userIsGARRALIAAdmin; } }
 
         /// <summary>
         /// Builds the form on the signed-in Extranet session, runs the form's Init and logs the
         /// user on (contact lookup).
         /// </summary>
-        public ObmeRexForm(ExtranetProxy extranet)
+        public ObmeRexForm(ExtranetProxy extranet, string extranetPassword = "")
         {
             m_Extranet = extranet;
+            username = extranet.p_Login;
+            password = extranetPassword;
             InitializeComponent();
             Logon();
+            IsGarraliaAdmin();
             advActForm = new AdvancedActionForm(this, ToSdtContact(m_LoggedOnContact));
             Init();
         }

@@ -197,6 +197,8 @@ namespace MisaRel.Forms
         private void btnShowAdvancedForm_Click(object sender, EventArgs e)
         {
             advActForm.ShowDialog();
+            // the dialog ends by Hide(): Mono then leaves its owner disabled
+            Enabled = true;
             FlushMouseMessages();
         }
         #endregion

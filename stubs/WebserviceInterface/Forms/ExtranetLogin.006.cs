@@ -9,6 +9,9 @@ namespace WebserviceInterface.Forms
 {
     public partial class ExtranetLogin
     {
+        /// <summary>The password the user signed in with (006 keeps it in its settings).</summary>
+        public string p_Password { get { return tbPassword.Text; } }
+
         public static SecureString ToSecureString(string input)
         {
             SecureString secure = new SecureString();
