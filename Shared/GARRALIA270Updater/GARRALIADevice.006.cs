@@ -40,10 +40,13 @@ namespace GARRALIA270Updater.GARRALIADevice
             p_DeviceInfo = info;
         }
 
+        /// <summary>A message of the online update goes to its own callback, else to this one's.</summary>
         internal void Status(string msg)
         {
-            p_DelegateUpdateStatus?.Invoke(msg);
-            Online.p_DelegateUpdateStatus?.Invoke(msg);
+            if (Online.p_DelegateUpdateStatus != null)
+                Online.p_DelegateUpdateStatus(msg);
+            else
+                p_DelegateUpdateStatus?.Invoke(msg);
         }
 
         /// <summary>The online update of the device and its options.</summary>

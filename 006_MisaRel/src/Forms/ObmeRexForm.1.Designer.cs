@@ -868,6 +868,8 @@ namespace MisaRel.Forms
 
         private System.Windows.Forms.LinkLabel lnkExtranetDeviceAssign;
         private System.Windows.Forms.LinkLabel lnkHelp;
+        private System.Windows.Forms.Button btnGetDateTime;
+        private System.Windows.Forms.Button btnSetDateTime;
 
         private void InitializeComponentPart4()
         {
@@ -886,6 +888,18 @@ namespace MisaRel.Forms
             this.lnkExtranetDeviceAssign = new System.Windows.Forms.LinkLabel { Name = "lnkExtranetDeviceAssign", Text = "Assign device", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 8, 10, 0) };
             this.lnkExtranetDeviceAssign.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkExtranetDeviceAssign_LinkClicked);
             this.flowLayoutPanelTop.Controls.Add(this.lnkExtranetDeviceAssign);
+            // the device's date and time, under the connection view
+            this.btnGetDateTime = new System.Windows.Forms.Button { Name = "btnGetDateTime", Text = "Get date/time", AutoSize = true };
+            this.btnGetDateTime.Click += new System.EventHandler(this.btnGetDateTime_Click);
+            this.btnSetDateTime = new System.Windows.Forms.Button { Name = "btnSetDateTime", Text = "Set date/time", AutoSize = true };
+            this.btnSetDateTime.Click += new System.EventHandler(this.btnSetDateTime_Click_1);
+            System.Windows.Forms.FlowLayoutPanel flowDateTime = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Bottom, AutoSize = true };
+            flowDateTime.Controls.Add(this.btnGetDateTime);
+            flowDateTime.Controls.Add(this.btnSetDateTime);
+            this.ultraTabPageControlConnection.Controls.Add(flowDateTime);
+            // closing saves the user's inputs and hands the devices back as they were
+            this.FormClosing += delegate { CloseForm(); };
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ObmeRexForm_FormClosed);
         }
     }
 }
