@@ -68,6 +68,12 @@ namespace GARRALIA270Stub
                     re.IsAuthorized = true;
                     SendFile(channel, re.Request.ConvertTo<CommandRequestMessage>().Command.Substring(8).Trim('"', '\''));
                 }
+                else if (re.RequestType == ChannelRequestTypes.Command && re.Request.ConvertTo<CommandRequestMessage>().Command.StartsWith("scp -t "))
+                {
+                    re.IsAuthorized = true;
+                    string command = re.Request.ConvertTo<CommandRequestMessage>().Command;
+                    re.ResponseContinuation = m => ReceiveFile(channel, command);
+                }
                 else if (re.RequestType == ChannelRequestTypes.Command)
                 {
                     string command = re.Request.ConvertTo<CommandRequestMessage>().Command;
@@ -175,6 +181,14 @@ namespace GARRALIA270Stub
             }
             if (words.Length == 3 && words[0] == "test" && words[1] == "-f")
                 return Files.ContainsKey(words[2].Trim('\'')) ? 0u : 1u;
+            // the files an upload replaces: removed, copied under their new name
+            if (words.Length == 2 && words[0] == "rm")
+                return Files.Remove(words[1].Trim('\'')) ? 0u : 1u;
+            if (words.Length == 3 && words[0] == "cp" && Files.ContainsKey(words[1].Trim('\'')))
+            {
+                Files[words[2].Trim('\'')] = Files[words[1].Trim('\'')];
+                return 0;
+            }
             if (words.Length == 2 && words[0] == "killall")
                 return Processes.Remove(words[1]) ? 0u : 1u;
             // the device's stop script of its application, and a signal sent over exec
