@@ -194,6 +194,12 @@ namespace GARRALIA270Stub
             // the device's stop script of its application, and a signal sent over exec
             if (command == "/sbin/garralia270stop")
                 return Processes.Remove("garralia270app") ? 0u : 1u;
+            // a reboot: the device comes up with its application running
+            if (command == "/sbin/reboot")
+            {
+                Processes["garralia270app"] = m_nextPid++;
+                return 0;
+            }
             if (words.Length > 1 && words[0] == "kill")
             {
                 ShellLine(command);
