@@ -1,0 +1,247 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+using GARRALIA.SharedClasses;
+using GARRALIA270Stub;
+using DeviceHelper = MisaRel.Communication.GARRALIA270.ObmeRex;
+using MisaRel.Entity;
+using MisaRel.Forms;
+using WebserviceInterface;
+using Xunit;
+
+namespace MisaRel.Tests
+{
+    /// <summary>
+    /// The advanced dialog's debug actions, the firmware update, the device application and clock,
+    /// the Excel export, the log mail, the links and the user's settings, through the form's code.
+    /// </summary>
+    [Collection("bench")]
+    public class AdvancedActionTests
+    {
+        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        private readonly GARRALIA270Device m_device;
+
+        public AdvancedActionTests(BenchFixture f)
+        {
+            m_device = f.Device;
+            StringWriter sw = new StringWriter();
+            new XmlSerializer(typeof(GARRALIADeviceInfo)).Serialize(sw, new GARRALIADeviceInfo { p_EquipmentNr = 270123456, p_PcbSerialId = "PCB-27-1", p_PcbNr = 2710001 });
+            m_device.Records["DeviceInfo"] = sw.ToString();
+        }
+
+        private static object Get(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, ANY);
+                if (f != null) return f.GetValue(o);
+                PropertyInfo p = t.GetProperty(name, ANY);
+                if (p != null) return p.GetValue(o);
+            }
+            throw new MissingMemberException(name);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethods(ANY).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+        }
+
+        private static ObmeRexForm SignIn(string login = "operator", string password = "operator123")
+        {
+            return new ObmeRexForm(new ExtranetProxy(login, password, "ObmeRex"), password);
+        }
+
+        private static string Log(ObmeRexForm form) { return ((RichTextBox)Get(form, "txtLogBox")).Text; }
+
+        /// <summary>Clicks a button of the advanced dialog (its handler forwards to the form) and waits for the form's action.</summary>
+        private static void ClickAdvanced(ObmeRexForm form, string handler, object sender = null)
+        {
+            Call(Get(form, "advActForm"), handler, sender ?? new Button(), EventArgs.Empty);
+            Thread t = (Thread)Get(form, "actionThread");
+            Assert.True(t == null || t.Join(30000));
+        }
+
+        /// <summary>The form connected to the stand-in as Connect leaves it.</summary>
+        private static void Connect(ObmeRexForm form)
+        {
+            DeviceHelper device = new DeviceHelper(BenchFixture.IP);
+            SDT.SharedClasses.SDTDeviceInfo info = null;
+            device.SetupSDT270Connection(ref info, false);
+            form.GetType().GetField("m_sdt270_calib", ANY).SetValue(form, device);
+            form.GetType().GetField("m_sdt270devInfo", ANY).SetValue(form, info);
+            form.GetType().GetField("m_sdt270_ipaddress", ANY).SetValue(form, BenchFixture.IP);
+        }
+
+        [Fact]
+        public void Debug_ReadCalibrationParameters_ShowsTheDevicesCompensation()
+        {
+            new CyriRia.GARRALIA270SocketControl.ObmeRexCommunication.GARRALIA270Communication(BenchFixture.IP)
+                .WriteCompensationInfo(new CompensationInfo { p_Pot1 = 512, p_Pot2 = 600 });
+            using (ObmeRexForm form = SignIn())
+            {
+                Connect(form);
+                ClickAdvanced(form, "btnDebugReadCalibParam_Click");
+                Assert.Contains("CURRENT CALIBRATION PARAMETERS", Log(form));
+                Assert.Contains("  - Pot1: 512", Log(form));
+                Assert.Contains("  - Pot2: 600", Log(form));
+            }
+        }
+
+        [Fact]
+        public void DeviceApp_StopAndStartButtonsTellApartByTheirTag()
+        {
+            using (ObmeRexForm form = SignIn())
+            {
+                Connect(form);
+                ClickAdvanced(form, "ManageSDTApp_Click", Get(Get(form, "advActForm"), "btnSDT270Stop"));
+                Assert.False(m_device.Processes.ContainsKey("garralia270app"));
+                ClickAdvanced(form, "ManageSDTApp_Click", Get(Get(form, "advActForm"), "btnSDT270Start"));
+                Assert.True(SpinWait.SpinUntil(() => m_device.Processes.ContainsKey("garralia270app"), 5000));
+            }
+        }
+
+        [Fact]
+        public void LogOn_OnlyAnAdministratorGetsTheAdvancedDialog()
+        {
+            foreach (string user in new[] { "operator", "viewer" })
+                using (ObmeRexForm form = SignIn(user, user + "123"))
+                {
+                    // Ctrl+D in the advanced dialog asks the form whether the user is an administrator
+                    Assert.Equal(user == "operator", form.UserIsSdtAdmin);
+                    Assert.Equal(user == "operator", form.UserIsGarraliaAdmin);
+                }
+        }
+
+        [Fact]
+        public void Update_ReportsTheDevicesVersionsAndTheMissingPackageServer()
+        {
+            using (ObmeRexForm form = SignIn())
+            {
+                Connect(form);
+                ClickAdvanced(form, "btnUpdateDevice_Click");
+                Assert.Contains("DynamicUpdate started.", Log(form));
+                Assert.Contains("Device 270123456 (", Log(form));
+                Assert.Single(Log(form).Split('\n'), l => l.Contains("No update package server"));
+            }
+        }
+
+        [Fact]
+        public void DateTime_SetWritesThePcClockIntoTheDevice()
+        {
+            using (ObmeRexForm form = SignIn())
+            {
+                Connect(form);
+                Call(form, "btnSetDateTime_Click_1", null, EventArgs.Empty);
+                Assert.Contains("Date & time synchronized successfully.", Log(form));
+                Assert.True(Math.Abs(m_device.ClockOffset.TotalSeconds) < 2);
+            }
+        }
+
+        [Fact]
+        public void DateTime_WithoutDeviceConnectionLogsTheError()
+        {
+            using (ObmeRexForm form = SignIn())
+            {
+                Call(form, "btnSetDateTime_Click_1", null, EventArgs.Empty);
+                Assert.DoesNotContain("synchronized successfully", Log(form));
+                Assert.Contains("Object reference", Log(form));
+            }
+        }
+
+        [Fact]
+        public void Excel_ExportWritesTheVgndAndVerificationTables()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "excel-006");
+            Directory.CreateDirectory(dir);
+            string cwd = Environment.CurrentDirectory;
+            using (ObmeRexForm form = SignIn())
+            {
+                SDT.SharedClasses.SDTDeviceInfo extranet = (SDT.SharedClasses.SDTDeviceInfo)Get(form, "m_sdt270devInfoExtranet");
+                extranet.p_EquipmentNr = 270123456;
+                VerificationDataCollection data = new VerificationDataCollection();
+                data.Add(new VerificationData { m_inputLevel = 30, m_inputChannel = 2, m_standardBand = true });
+                try
+                {
+                    Environment.CurrentDirectory = dir;
+                    Call(form, "ExportToExcel", data, new System.Collections.Generic.List<VgndMeasurement>());
+                }
+                finally { Environment.CurrentDirectory = cwd; }
+            }
+            string file = Directory.GetFiles(dir, "*_270123456_*.xlsx").OrderBy(File.GetLastWriteTime).Last();
+            using (ZipArchive zip = ZipFile.OpenRead(file))
+            {
+                string xml = string.Concat(zip.Entries.Where(e => e.FullName.StartsWith("xl/")).Select(e => new StreamReader(e.Open()).ReadToEnd()));
+                Assert.Contains("VGND", xml);
+                Assert.Contains("Output", xml);
+                Assert.Contains("US", xml);
+            }
+        }
+
+        [Fact]
+        public void Mail_LogMailIsStoredOnTheExtranet()
+        {
+            using (ObmeRexForm form = SignIn())
+            {
+                Connect(form);
+                Call(form, "SendLogMail", "FuncTest");
+                XElement mail = XDocument.Load(Environment.GetEnvironmentVariable("EXTRANET_DATA_FILE")).Descendants("mail").Last();
+                Assert.Equal("calibration@garralia.example", (string)mail.Attribute("to"));
+                Assert.Equal("ObmeRex - FuncTest (log details)", (string)mail.Attribute("subject"));
+                Assert.Contains("Welcome, Olivia Operator.", mail.Value);
+            }
+        }
+
+        [Fact]
+        public void Mail_ActionWithoutMailSettingSendsNothing()
+        {
+            string data = Environment.GetEnvironmentVariable("EXTRANET_DATA_FILE");
+            using (ObmeRexForm form = SignIn())
+            {
+                int before = File.Exists(data) ? XDocument.Load(data).Descendants("mail").Count() : 0;
+                Call(form, "SendLogMail", "Unknown");
+                Assert.Equal(before, XDocument.Load(data).Descendants("mail").Count());
+            }
+        }
+
+        [Fact]
+        public void Links_OpenTheExtranetAndTheHelpWithTheDesktopOpener()
+        {
+            string log = Path.Combine(Path.GetTempPath(), "xdg-open-006.log");
+            File.Delete(log);
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
+            string opener = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "xdg-open"));
+            Environment.SetEnvironmentVariable("PATH", opener + ":" + Environment.GetEnvironmentVariable("PATH"));
+            using (ObmeRexForm form = SignIn())
+            {
+                Call(form, "lnkGARRALIAExtranet_LinkClicked", null, null);
+                Call(form, "lnkHelp_LinkClicked", null, null);
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(log) && File.ReadAllLines(log).Length == 2, 5000));
+                Assert.Equal("http://localhost/", File.ReadAllLines(log)[0]);
+                Assert.EndsWith("HOWTO.pdf", File.ReadAllLines(log)[1]);
+                Assert.Contains("Navigating to http://localhost/", Log(form));
+            }
+        }
+
+        [Fact]
+        public void LogOn_SettingsKeepTheUserAndTheAdvancedInputs()
+        {
+            using (ObmeRexForm form = SignIn())
+            {
+                ((NumericUpDown)Get(Get(form, "advActForm"), "numVerificationRetries")).Value = 5;
+                form.SaveUserSettings();
+            }
+            System.Configuration.SettingsBase settings = (System.Configuration.SettingsBase)Type.GetType("MisaRel.Properties.MisaRel, MisaRel").GetProperty("Default").GetValue(null);
+            Assert.Equal("operator", settings["Input_UserName"]);
+            Assert.NotEqual(string.Empty, settings["Input_Password"]);
+            Assert.NotEqual("operator123", settings["Input_Password"]);
+            using (ObmeRexForm form = SignIn())
+                Assert.Equal(5, ((NumericUpDown)Get(Get(form, "advActForm"), "numVerificationRetries")).Value);
+        }
+    }
+}
