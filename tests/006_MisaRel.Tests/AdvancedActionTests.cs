@@ -212,18 +212,14 @@ namespace MisaRel.Tests
         [Fact]
         public void Links_OpenTheExtranetAndTheHelpWithTheDesktopOpener()
         {
-            string log = Path.Combine(Path.GetTempPath(), "xdg-open-006.log");
-            File.Delete(log);
-            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
-            string opener = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "xdg-open"));
-            Environment.SetEnvironmentVariable("PATH", opener + ":" + Environment.GetEnvironmentVariable("PATH"));
+            string record = XdgOpen.Tests.OpenerRecord.Start();
             using (ObmeRexForm form = SignIn())
             {
                 Call(form, "lnkGARRALIAExtranet_LinkClicked", null, null);
                 Call(form, "lnkHelp_LinkClicked", null, null);
-                Assert.True(SpinWait.SpinUntil(() => File.Exists(log) && File.ReadAllLines(log).Length == 2, 5000));
-                Assert.Equal("http://localhost/", File.ReadAllLines(log)[0]);
-                Assert.EndsWith("HOWTO.pdf", File.ReadAllLines(log)[1]);
+                string[] opened = XdgOpen.Tests.OpenerRecord.Opened(record, 2);
+                Assert.Equal("http://localhost/", opened[0]);
+                Assert.EndsWith("HOWTO.pdf", opened[1]);
                 Assert.Contains("Navigating to http://localhost/", Log(form));
             }
         }

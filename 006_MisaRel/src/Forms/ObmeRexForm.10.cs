@@ -352,7 +352,7 @@ namespace MisaRel.Forms
 
                 // The URL is opened in the default browser. Any failure to launch is caught and
                 // logged, not thrown.
-                SharedFormsClasses.ShellOpen.Start(webRequest);
+                XdgOpen.ShellOpen.Start(webRequest);
             }
             catch (Exception ex)
             {
@@ -372,7 +372,7 @@ namespace MisaRel.Forms
                 else
                     SingletonLogger.Logger.TextBoxLogger.AppendText(txtLogBox, "Company not found on GARRALIA Extranet, navigating to all companies.", SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.WARN), false);
 
-                SharedFormsClasses.ShellOpen.Start(webRequest);
+                XdgOpen.ShellOpen.Start(webRequest);
             }
             catch (Exception ex)
             {
@@ -395,7 +395,7 @@ namespace MisaRel.Forms
                 else
                     SingletonLogger.Logger.TextBoxLogger.AppendText(txtLogBox, "Device not found on GARRALIA Extranet, navigating to all devices.", SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.WARN), false);
 
-                SharedFormsClasses.ShellOpen.Start(webRequest);
+                XdgOpen.ShellOpen.Start(webRequest);
             }
             catch (Exception ex)
             {
@@ -409,7 +409,7 @@ namespace MisaRel.Forms
             {
                 webRequest = m_Extranet.GetBaseUrl();
                 SingletonLogger.Logger.TextBoxLogger.AppendText(txtLogBox, "Navigating to " + webRequest, SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.INFO), false);
-                SharedFormsClasses.ShellOpen.Start(webRequest);
+                XdgOpen.ShellOpen.Start(webRequest);
             }
             catch (Exception ex)
             {
@@ -437,7 +437,7 @@ namespace MisaRel.Forms
             }
 
             // The file opens with the program registered for .pdf files.
-            SharedFormsClasses.ShellOpen.Start(tempFile);
+            XdgOpen.ShellOpen.Start(tempFile);
         }
 
         private void btnDisconnect_Click(object sender, EventArgs e)
