@@ -88,6 +88,8 @@ namespace SensorReadout
         private void TSonic1CalibrationForm_Load(object sender, EventArgs e)
         {
             Init();
+            // The Extranet sign-in state (lookups run only when signed in) and the operator's steps.
+            LogStartupMessage();
             LoadUserSettings();
         }
 

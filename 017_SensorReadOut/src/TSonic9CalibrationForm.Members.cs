@@ -32,6 +32,8 @@ namespace SensorReadout
             server.onStatus = SetStatus;
             ReportDir = General.GetSaveStorageFolder(null) + @"Reports\";
             Init();
+            // The operator's steps (nothing else shows them).
+            LogStartupMessage();
             LoadUserSettings();
         }
 

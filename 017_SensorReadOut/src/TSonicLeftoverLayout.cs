@@ -10,7 +10,8 @@ namespace SensorReadout
     /// parts that did are missing): each such control goes, in declaration order, into a scrolling
     /// flow panel on the page of its job (connection, equipment info, calibration, report actions);
     /// those of the connection bar go into the top panel's flow panel.
-    /// Empty group boxes and panels are left out; an input field is preceded by its field name.
+    /// Empty group boxes and panels are left out; an input field or a button is preceded by its
+    /// field name (several buttons share one caption, e.g. the two Save and Refresh buttons).
     /// </summary>
     internal static class TSonicLeftoverLayout
     {
@@ -45,17 +46,19 @@ namespace SensorReadout
                         flow.Dock = DockStyle.Fill;
                     else
                     {
+                        // As high as its rows, at most 220 (the page's own controls keep the rest).
                         flow.Dock = DockStyle.Bottom;
-                        flow.Height = 220;
+                        flow.AutoSize = true;
+                        flow.MaximumSize = new System.Drawing.Size(0, 220);
                     }
                     page.Controls.Add(flow);
                     flows[page] = flow;
                 }
                 c.Dock = DockStyle.None;
                 c.Anchor = AnchorStyles.Top | AnchorStyles.Left;
-                // An input field is preceded by its name, its own caption being placed apart.
-                if (c is TextBoxBase || c is ComboBox)
-                    flow.Controls.Add(new Label { Text = Regex.Replace(f.Name, "^(txt|tb|tSonic|tProbe)", "") + ":", AutoSize = true, Margin = new Padding(6, 6, 0, 0) });
+                // An input field or a button is preceded by its name, its own caption being placed apart.
+                if (c is TextBoxBase || c is ComboBox || c is Button && page != top)
+                    flow.Controls.Add(new Label { Text = Regex.Replace(f.Name, "^(txt|tb|tSonic|tProbe|btn)", "") + ":", AutoSize = true, Margin = new Padding(6, 6, 0, 0) });
                 flow.Controls.Add(c);
             }
         }

@@ -95,8 +95,9 @@ namespace SensorReadout.Properties
             set { this["ExtranetOrderNumber"] = value; }
         }
 
+        // 0: nothing saved yet, the pages get three quarters of the tab's height (GetSplitterDistance).
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public int Size_Log_TSonic1
         {
             get { return ((int)(this["Size_Log_TSonic1"])); }
