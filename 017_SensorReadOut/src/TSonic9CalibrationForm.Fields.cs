@@ -289,6 +289,7 @@ namespace SensorReadout
         private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage2;
         private System.Windows.Forms.Button writeEqInfoBtn;
         private System.Windows.Forms.Button writePCBBtn;
+        private System.Windows.Forms.Button ReportBtn;
         #endregion Controls
 
         #region State

@@ -99,6 +99,8 @@ namespace SensorReadout
             pbTopPanelSDT270Status = new PictureBox();
             txtLblExtraSDTOrder = new TextBox();
             txtSDTOrderNo = new MaskedTextBox();
+            // The report's button (its handler ReportBtn_Click is the only way to the report).
+            ReportBtn = new Button();
         }
 
         /// <summary>
@@ -203,6 +205,8 @@ namespace SensorReadout
             writeEqInfoBtn.Click += writeEqInfoBtn_Click;
             writePCBBtn.Click += writePCBBtn_Click;
             btnReportPathBrowse.Click += SelectReportFolderBtn_Click;
+            ReportBtn.Text = "Report";
+            ReportBtn.Click += ReportBtn_Click;
             TestAnythingBtn.Click += TestAnythingBtn_Click;
             UncalibrateBtn.Click += UnCalibrateBtn_Click;
             buttonEquipmentNoMinus.Click += buttonEquipmentNoMinus_Click;
