@@ -249,6 +249,71 @@ namespace SensorReadout.Tests
             finally { t.Disconnect(); }
         }
 
+        /// <summary>
+        /// T-Sonic9 verification run as the tab makes it (level 5 boosted, the nine piezos each
+        /// brought into the reference band by the QC unit's RMS); the form adds only the operator's
+        /// "put the probe on piezo N" box between the piezos. The run resumes off its measuring
+        /// thread (which it aborts), as on the form's UI thread.
+        /// </summary>
+        [Fact]
+        public void VerificationRun_NinePiezosInTheBand()
+        {
+            TSonic9 t = Detected9();
+            ServerConnection server = Server();
+            SynchronizationContext previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new PostingContext());
+            try
+            {
+                Assert.True(t.EnterTestMode());
+                Assert.True(t.SetVBoost(5));
+                TransmitterCalibration cal = new TransmitterCalibration(server, t, 5, 0.5f);
+                cal.setTransmitterPotentiometer = (level, p) => t.SetDutyPWM(p);
+                // Each piezo's reading counts once measured; the form then checks all nine
+                // against their average (highest and lowest left out) widened to whole dB.
+                float[] rms = new float[9];
+                for (int piezo = 0; piezo < 9; piezo++)
+                {
+                    Thread.Sleep(1000); // the operator moves the probe (the form's box)
+                    cal.StartVerification().Wait();
+                    rms[piezo] = cal.p_CurrentMeasRms;
+                }
+                float avg = rms.OrderByDescending(r => r).Skip(1).Take(7).Average();
+                Assert.InRange(avg, t.GetDefaultRefValues(5) - 1f, t.GetDefaultRefValues(5) + 1f);
+                foreach (float r in rms)
+                    Assert.InRange(r, (float)Math.Floor(avg - 0.5f), (float)Math.Ceiling(avg + 0.5f));
+            }
+            finally { SynchronizationContext.SetSynchronizationContext(previous); t.SetDutyPWM(0); server.Close(); t.Disconnect(); }
+        }
+
+        /// <summary>Resumes awaits on the thread pool (the base class posts there).</summary>
+        private sealed class PostingContext : SynchronizationContext { }
+
+        /// <summary>
+        /// The Bluetooth update as the tab's button runs it: test mode, the module switched onto
+        /// USB for the updater (General.StartBluetoothUpdate starts the program its appSetting
+        /// names and waits; none is named here), the port back, the module off USB again.
+        /// </summary>
+        [Fact]
+        public void BluetoothUpdate_ModuleOnUsbForTheUpdater()
+        {
+            TSonic9 t = Detected9();
+            try
+            {
+                Assert.True(t.MustUpdateBLE("1.5.0"));
+                Assert.True(t.EnterTestMode());
+                Assert.True(t.BLEOnUSB(true));
+                t.DisconnectTemporary();
+                Assert.True(f.Device9.BleOnUsb && f.Device9.TestMode);
+                General.StartBluetoothUpdate(DeviceFamilyType.TSONIC9);
+                Assert.True(t.Reconnect());
+                Assert.True(t.BLEOnUSB(false));
+                Assert.True(t.LeaveTestMode());
+                Assert.False(f.Device9.BleOnUsb);
+                Assert.False(f.Device9.TestMode);
+            }
+            finally { t.Disconnect(); }
+        }
+
         [Fact]
         public void SaveAndLookupOnTheExtranet_ThenReport()
         {
