@@ -205,6 +205,10 @@ namespace SensorReadout
             writeEqInfoBtn.Click += writeEqInfoBtn_Click;
             writePCBBtn.Click += writePCBBtn_Click;
             btnReportPathBrowse.Click += SelectReportFolderBtn_Click;
+            // The connection bar's empty sub-panel, set up as its neighbour flowLayoutPanel2 (not
+            // the 100-pixel-high default, which pushed the bar's second row out of sight).
+            flowLayoutPanel1.AutoSize = true;
+            flowLayoutPanel1.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             ReportBtn.Text = "Report";
             ReportBtn.Click += ReportBtn_Click;
             TestAnythingBtn.Click += TestAnythingBtn_Click;

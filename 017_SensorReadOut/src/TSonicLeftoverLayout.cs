@@ -48,10 +48,10 @@ namespace SensorReadout
                         flow.Dock = DockStyle.Fill;
                     else
                     {
-                        // As high as its rows, at most 300 (the page's own controls keep the rest).
+                        // As high as its rows (the page's own controls keep the rest and scroll;
+                        // a scrolling flow is not repainted reliably under Mono).
                         flow.Dock = DockStyle.Bottom;
                         flow.AutoSize = true;
-                        flow.MaximumSize = new System.Drawing.Size(0, 300);
                     }
                     page.Controls.Add(flow);
                     flows[page] = flow;
