@@ -181,7 +181,8 @@ namespace SensorReadout
             tsc = new TaskCompletionSource<bool>();
             FTestLevelThread = new Thread(VerificationLevel);
             FTestLevelThread.Start();
-            new System.Threading.Timer(_ => tsc.TrySetException(new TimeoutException()), null, FTimeout, -1);
+            // The timeout ends this call's measurement only (the tab verifies nine piezos with one object).
+            new System.Threading.Timer(state => ((TaskCompletionSource<bool>)state).TrySetException(new TimeoutException()), tsc, FTimeout, -1);
             await Task.WhenAny(tsc.Task);
             var success = !tsc.Task.IsCanceled && !tsc.Task.IsFaulted;
             if (FTestLevelThread.IsAlive)
