@@ -32,6 +32,8 @@ namespace SensorReadout
             server.onStatus = SetStatus;
             ReportDir = General.GetSaveStorageFolder(null) + @"Reports\";
             Init();
+            // The operator's steps (nothing else shows them).
+            LogStartupMessage();
             LoadUserSettings();
         }
 
@@ -97,6 +99,8 @@ namespace SensorReadout
             pbTopPanelSDT270Status = new PictureBox();
             txtLblExtraSDTOrder = new TextBox();
             txtSDTOrderNo = new MaskedTextBox();
+            // The report's button (its handler ReportBtn_Click is the only way to the report).
+            ReportBtn = new Button();
         }
 
         /// <summary>
@@ -201,6 +205,12 @@ namespace SensorReadout
             writeEqInfoBtn.Click += writeEqInfoBtn_Click;
             writePCBBtn.Click += writePCBBtn_Click;
             btnReportPathBrowse.Click += SelectReportFolderBtn_Click;
+            // The connection bar's empty sub-panel, set up as its neighbour flowLayoutPanel2 (not
+            // the 100-pixel-high default, which pushed the bar's second row out of sight).
+            flowLayoutPanel1.AutoSize = true;
+            flowLayoutPanel1.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            ReportBtn.Text = "Report";
+            ReportBtn.Click += ReportBtn_Click;
             TestAnythingBtn.Click += TestAnythingBtn_Click;
             UncalibrateBtn.Click += UnCalibrateBtn_Click;
             buttonEquipmentNoMinus.Click += buttonEquipmentNoMinus_Click;
