@@ -367,7 +367,7 @@ namespace SensorReadout
 
                 // Process.Start opens the URL with the default handler. Failures such as a blocked
                 // browser land in the catch block and are only logged.
-                Process.Start(url);
+                XdgOpen.ShellOpen.Start(url);
             }
             catch (Exception ex)
             {
@@ -390,7 +390,7 @@ namespace SensorReadout
                 else
                     TextBoxLogger.AppendText(logTextBox, false, "Device not found on GARRALIA Extranet, navigating to all devices.", SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.Warning));
 
-                Process.Start(url);
+                XdgOpen.ShellOpen.Start(url);
             }
             catch (Exception ex)
             {
@@ -538,7 +538,7 @@ namespace SensorReadout
                 url = m_Extranet.GetBaseUrl();
                 TextBoxLogger.AppendText(logTextBox, false, "Navigating to " + url, SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.Debug));
 
-                Process.Start(url);
+                XdgOpen.ShellOpen.Start(url);
             }
             catch (Exception ex)
             {

@@ -148,7 +148,7 @@ namespace SensorReadout
                 }
                 // Any failure to launch the browser is logged instead of thrown out of the click
                 // handler.
-                Process.Start(strUrl);
+                XdgOpen.ShellOpen.Start(strUrl);
             }
             catch (Exception err)
             {
@@ -178,7 +178,7 @@ namespace SensorReadout
                         "Device not found on GARRALIA Extranet, navigating to all devices.",
                         SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.WARN), false, true);
                 }
-                Process.Start(strUrl);
+                XdgOpen.ShellOpen.Start(strUrl);
             }
             catch (Exception err)
             {
@@ -410,7 +410,7 @@ namespace SensorReadout
                 SingletonLogger.Logger.TextBoxLogger.AppendText(logTextBox, false,
                     "Navigating to " + strUrl,
                     SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.DEBUG), false, true);
-                Process.Start(strUrl);
+                XdgOpen.ShellOpen.Start(strUrl);
             }
             catch (Exception err)
             {
