@@ -1,5 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using FSM.DotNetSSH;
+using WebserviceInterface;
 using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Enums;
 
@@ -18,8 +24,10 @@ namespace GARRALIA270Updater.GARRALIADevice
 
     /// <summary>
     /// Updater of a GARRALIA2xx device (006's firmware update and flash test). The online update
-    /// reports the device's versions and asks for the newest package; the maker's package server
-    /// is not part of this code, so no package is installed and the device does not restart.
+    /// reports the device's versions, asks the Extranet's update service for the newest package of
+    /// its software, downloads the package's images that are newer than the device's parts from
+    /// the update FTP server the answer names, copies them into the device's update folder and
+    /// reboots the device, which installs them while it starts.
     /// </summary>
     public class GARRALIADeviceUserControl
     {
@@ -73,6 +81,12 @@ namespace GARRALIA270Updater.GARRALIADevice
 
             public void ChangeForceUpdate(bool force) { ForceUpdate = force; }
 
+            /// <summary>The device on the USB network (setting GARRALIA270Updater.DeviceAddress).</summary>
+            public string DeviceAddress { get; set; } = ConfigurationManager.AppSettings["GARRALIA270Updater.DeviceAddress"] ?? "192.168.200.1";
+
+            /// <summary>Folder of the device where the images go; the device installs them while it starts.</summary>
+            public const string DeviceUpdateFolder = "/update/";
+
             /// <summary>
             /// Updates the device when a newer package exists; true when the device restarts.
             /// </summary>
@@ -86,8 +100,85 @@ namespace GARRALIA270Updater.GARRALIADevice
                     return false;
                 }
                 m_owner.Status("Device " + info.p_EquipmentNr + " (" + family + "): firmware " + info.p_FirmwareVersionNo + ", FPGA " + info.p_FpgaVersionNo + ", kernel " + info.p_KernelVersionNo + ".");
-                m_owner.Status("No update package server for " + family + " (force " + ForceUpdate + ", db update " + UpdateDb + "): the device keeps its versions.");
-                return false;
+                try
+                {
+                    HardwareUpdateRequest request = new HardwareUpdateRequest();
+                    request.environment = Environment;
+                    request.forceUpdate = ForceUpdate;
+                    request.requestingSoftwareInfo.versionNo = appVersion;
+                    request.updatingSoftwareInfo.softwareCode = m_owner.p_SoftwareCode;
+                    request.updatingSoftwareInfo.versionNo = info.p_FirmwareVersionNo;
+                    request.deviceInfo = info;
+                    ExtranetResponse response = new UpdateServiceProxy(Environment).CreateUpdateRequest(request);
+                    if (response.status != ExtranetResponse.Status.OK)
+                        throw new Exception(response.message);
+                    UpdateRequestResponse answer = (UpdateRequestResponse)response.objects[0];
+                    m_owner.Status(answer.statusText);
+
+                    // only the images newer than the part they replace, all of them when forced
+                    List<UpdateImage> images = answer.updateImages.FindAll(i => ForceUpdate || i.version > PartVersion(info, i.fileName));
+                    if (images.Count == 0)
+                    {
+                        m_owner.Status("The device keeps its versions.");
+                        return false;
+                    }
+
+                    string cache = Path.Combine(Path.GetTempPath(), "GARRALIA270Updater", "images");
+                    Directory.CreateDirectory(cache);
+                    Scp scp = new Scp(DeviceAddress, "root") { Password = "<DEVICE_ROOT_PASSWORD>" };
+                    scp.Connect();
+                    try
+                    {
+                        foreach (UpdateImage image in images)
+                        {
+                            string local = Path.Combine(cache, Path.GetFileName(image.fileName));
+                            if (!EnableUpdateImageFtpCaching || !File.Exists(local))
+                            {
+                                m_owner.Status("Downloading " + image.fileName + " (version " + image.version + ") from " + image.ftpHost + ".");
+                                WebserviceInterface.Helpers.Result download = new UpdateFtpServerProxy(image.ftpHost, image.ftpUserName, image.ftpPassword, true).DownloadFile(image.filePath, image.fileName);
+                                if (download.files.Count == 0)
+                                    throw new Exception(download.message);
+                                File.WriteAllBytes(local, download.files.Values.First());
+                            }
+                            m_owner.Status("Copying " + image.fileName + " to the device.");
+                            scp.To(local, DeviceUpdateFolder + Path.GetFileName(image.fileName));
+                        }
+                    }
+                    finally
+                    {
+                        scp.Close();
+                    }
+
+                    m_owner.Status("Rebooting the device to install " + images.Count + " image(s).");
+                    SshExec exec = new SshExec(DeviceAddress, "root") { Password = "<DEVICE_ROOT_PASSWORD>" };
+                    exec.Connect();
+                    try
+                    {
+                        string output = string.Empty, error = string.Empty;
+                        exec.RunCommand("/sbin/reboot", ref output, ref error);
+                    }
+                    finally
+                    {
+                        exec.Close();
+                    }
+                    return true;
+                }
+                catch (Exception ex)
+                {
+                    Exception = ex;
+                    return false;
+                }
+            }
+
+            /// <summary>
+            /// The device's version of the part an image replaces, told by the image's name:
+            /// sdt270.bit.r&lt;n&gt; the FPGA, uImage.r&lt;n&gt; the kernel, any other the firmware.
+            /// </summary>
+            public static int PartVersion(GARRALIADeviceInfo info, string fileName)
+            {
+                if (fileName.StartsWith("sdt270.bit")) return info.p_FpgaVersionNo;
+                if (fileName.StartsWith("uImage")) return info.p_KernelVersionNo;
+                return info.p_FirmwareVersionNo;
             }
 
             /// <summary>Flash test of the device with the given number of blocks; false when no device is set.</summary>

@@ -71,8 +71,7 @@ namespace GARRALIA270Stub
         public GARRALIA270Device(string address)
         {
             Address = IPAddress.Parse(address);
-            Files["/var/lock/sdt270appInfo.xml"] = Encoding.UTF8.GetBytes(
-                "<device><PcbId>" + PcbId + "</PcbId><PcbIssue>" + PcbIssue + "</PcbIssue></device>");
+            WriteAppInfo();
         }
 
         public void Start()

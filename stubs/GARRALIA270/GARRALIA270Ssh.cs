@@ -194,9 +194,10 @@ namespace GARRALIA270Stub
             // the device's stop script of its application, and a signal sent over exec
             if (command == "/sbin/garralia270stop")
                 return Processes.Remove("garralia270app") ? 0u : 1u;
-            // a reboot: the device comes up with its application running
+            // a reboot: the device installs its update images and comes up with its application running
             if (command == "/sbin/reboot")
             {
+                InstallUpdates();
                 Processes["garralia270app"] = m_nextPid++;
                 return 0;
             }
