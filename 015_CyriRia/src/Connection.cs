@@ -32,7 +32,8 @@ namespace CyriRia
                 p.StartInfo.UseShellExecute = false;
                 p.StartInfo.RedirectStandardOutput = true;
                 p.StartInfo.CreateNoWindow = true;
-                p.StartInfo.FileName = @"resources\devcon.exe";
+                // resources\devcon.exe with the platform's separator (Mono maps no backslashes)
+                p.StartInfo.FileName = System.IO.Path.Combine("resources", "devcon.exe");
                 if (_enable)
                 {
                     p.StartInfo.Arguments = @"enable @USB\" + reference + "*";

@@ -152,6 +152,8 @@ namespace FSM.DotNetSSH
 
         public void From(string remoteFile, string localFile)
         {
+            // a new file each time (a download into an existing file leaves the end of a longer old one)
+            File.Delete(localFile);
             m_client.Download(remoteFile, new FileInfo(localFile));
         }
 

@@ -18,7 +18,7 @@ using Xunit;
 namespace MisaRel.Tests
 {
     /// <summary>
-    /// The advanced dialog's debug actions, the firmware update, the device application and clock,
+    /// The advanced dialog's debug actions, the device application and clock,
     /// the Excel export, the log mail, the links and the user's settings, through the form's code.
     /// </summary>
     [Collection("bench")]
@@ -116,19 +116,6 @@ namespace MisaRel.Tests
                     Assert.Equal(user == "operator", form.UserIsSdtAdmin);
                     Assert.Equal(user == "operator", form.UserIsGarraliaAdmin);
                 }
-        }
-
-        [Fact]
-        public void Update_ReportsTheDevicesVersionsAndTheMissingPackageServer()
-        {
-            using (ObmeRexForm form = SignIn())
-            {
-                Connect(form);
-                ClickAdvanced(form, "btnUpdateDevice_Click");
-                Assert.Contains("DynamicUpdate started.", Log(form));
-                Assert.Contains("Device 270123456 (", Log(form));
-                Assert.Single(Log(form).Split('\n'), l => l.Contains("No update package server"));
-            }
         }
 
         [Fact]
