@@ -124,14 +124,15 @@ namespace GARRALIA270Updater.GARRALIADevice
                     }
 
                     string cache = Path.Combine(Path.GetTempPath(), "GARRALIA270Updater", "images");
-                    Directory.CreateDirectory(cache);
                     Scp scp = new Scp(DeviceAddress, "root") { Password = "<DEVICE_ROOT_PASSWORD>" };
                     scp.Connect();
                     try
                     {
                         foreach (UpdateImage image in images)
                         {
-                            string local = Path.Combine(cache, Path.GetFileName(image.fileName));
+                            // cached by server, folder and name
+                            string local = Path.Combine(cache, image.ftpHost.Replace(':', '_'), image.filePath.Trim('/'), Path.GetFileName(image.fileName));
+                            Directory.CreateDirectory(Path.GetDirectoryName(local));
                             if (!EnableUpdateImageFtpCaching || !File.Exists(local))
                             {
                                 m_owner.Status("Downloading " + image.fileName + " (version " + image.version + ") from " + image.ftpHost + ".");
