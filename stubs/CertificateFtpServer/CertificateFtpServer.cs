@@ -2,6 +2,7 @@
 // (QualityCalibrationCertificate/<equipment no>/Certificate_<equipment no>_<yyMMdd>.pdf), which is
 // not here. A small FTP server (RFC 959, passive mode) serving the files of a local folder: it
 // signs in any user, lists a folder (NLST, LIST) and sends a file (RETR), read only.
+// 006 (MisaRel) also serves its device update images from it, in place of the update FTP server.
 using System;
 using System.IO;
 using System.Linq;
