@@ -1,5 +1,6 @@
 // Stands in for a GARRALIA270 device: starts GARRALIA270Device on the address given
-// (default 127.0.0.1), SSH on the port given second (default 22), and serves until Enter.
+// (default 127.0.0.1), SSH on the port given second (default 22), its sensor connectors wired to
+// the SinuTest stand-in whose --cable file is given third (optional), and serves until Enter.
 using System;
 using System.Threading;
 
@@ -13,6 +14,8 @@ namespace GARRALIA270Stub
             using (GARRALIA270Device device = new GARRALIA270Device(address))
             {
                 int sshPort = args.Length > 1 ? int.Parse(args[1]) : 22;
+                if (args.Length > 2)
+                    device.CableFile = args[2];
                 device.Start();
                 device.StartSsh(sshPort);
                 Console.WriteLine("GARRALIA270 stand-in on {0}: update 3491, analog 3492, digital 3493, ssh {1}.", address, sshPort);

@@ -1,7 +1,8 @@
 // Stand-in for the SinuTest signal generator board: console host.
-//   mono stubs/sinutest/bin/Debug/sinutest.exe /tmp/vport70 [--slave 0xAA] [--keithley]
+//   mono stubs/sinutest/bin/Debug/sinutest.exe /tmp/vport70 [--slave 0xAA] [--keithley] [--cable FILE]
 // serves the board on the device end of a serial kit pair (stubs/serial/vport.sh 70) until killed;
-// --keithley answers function 11 with the Keithley ID (earlier boards) instead of the firmware version.
+// --keithley answers function 11 with the Keithley ID (earlier boards) instead of the firmware version;
+// --cable FILE publishes the board's routing for a device stand-in wired to it (SinuTestBoard.Cable.cs).
 using System;
 using System.Threading;
 
@@ -13,7 +14,7 @@ namespace SinuTestStandIn
         {
             if (args.Length < 1)
             {
-                Console.Error.WriteLine("usage: sinutest.exe <device port, e.g. /tmp/vport70> [--slave 0xAA] [--keithley]");
+                Console.Error.WriteLine("usage: sinutest.exe <device port, e.g. /tmp/vport70> [--slave 0xAA] [--keithley] [--cable FILE]");
                 return 2;
             }
             var board = new SinuTestBoard();
@@ -21,6 +22,8 @@ namespace SinuTestStandIn
             {
                 if (args[i] == "--slave" && i + 1 < args.Length)
                     board.SlaveId = Convert.ToByte(args[++i], 16);
+                else if (args[i] == "--cable" && i + 1 < args.Length)
+                    board.CableFile = args[++i];
                 else if (args[i] == "--keithley")
                     board.Function11Mode = SinuTestBoard.Function11.KeithleyId;
             }
@@ -28,6 +31,7 @@ namespace SinuTestStandIn
             {
                 server.Log = line => { Console.WriteLine(line); Console.WriteLine("   state: " + board); };
                 server.Start();
+                board.PublishCable();
                 Console.WriteLine("SinuTest stand-in on {0}, slave 0x{1:X2}, 19200 baud", args[0], board.SlaveId);
                 Thread.Sleep(Timeout.Infinite);
             }

@@ -7,7 +7,7 @@ using GARRALIA;
 
 namespace SinuTestStandIn
 {
-    public class SinuTestBoard
+    public partial class SinuTestBoard
     {
         /// <summary>Function code 11 is the firmware version read on later boards, the Keithley ID read on earlier ones.</summary>
         public enum Function11 { FirmwareVersion, KeithleyId }

@@ -65,7 +65,7 @@ namespace SinuTestStandIn
                     byte[] frame = buffer.GetRange(0, len).ToArray();
                     buffer.RemoveRange(0, len);
                     byte[] reply;
-                    lock (Board) reply = Board.Answer(frame);
+                    lock (Board) { reply = Board.Answer(frame); Board.PublishCable(); }
                     Log?.Invoke("rx " + BitConverter.ToString(frame) + (reply == null ? "  (no answer)" : "  tx " + BitConverter.ToString(reply)));
                     if (reply != null)
                         m_port.Write(reply, 0, reply.Length);

@@ -16,6 +16,8 @@ namespace MisaRel.Forms
         private System.Windows.Forms.TextBox GARRALIA270PcbNrLblTopPanel;
         private System.Windows.Forms.Label GARRALIA2xxStatusConnectionLbl;
         private System.Windows.Forms.Button SavePCBBtn;
+        private System.Windows.Forms.Button writePCBBtn;
+        private System.Windows.Forms.Button writeDeviceBtn;
         private System.Windows.Forms.Button btnCalibration;
         private System.Windows.Forms.Button btnConnect;
         private System.Windows.Forms.Button btnDisconnect;
@@ -242,6 +244,8 @@ namespace MisaRel.Forms
             this.GARRALIA270PcbNrLblTopPanel = new System.Windows.Forms.TextBox();
             this.GARRALIA2xxStatusConnectionLbl = new System.Windows.Forms.Label();
             this.SavePCBBtn = new System.Windows.Forms.Button();
+            this.writePCBBtn = new System.Windows.Forms.Button();
+            this.writeDeviceBtn = new System.Windows.Forms.Button();
             this.SinuTestEqNrTopPanel = new TextBox();
             this.SinutestCalibEndDtTopPanel = new TextBox();
             this.btnCalibration = new System.Windows.Forms.Button();
@@ -479,7 +483,6 @@ namespace MisaRel.Forms
             this.tbPcbComment = new TextBox();
             this.tbPcbIssue = new TextBox();
             this.tbPcbNr = new MaskedTextBox();
-            this.tbSDTOrderNo = new MaskedTextBox();
             this.tbSerialId = new TextBox();
             this.tbSinuTestConnectionInfo = new System.Windows.Forms.TextBox();
             this.tbSinuTestEqNr = new System.Windows.Forms.TextBox();
@@ -513,6 +516,7 @@ namespace MisaRel.Forms
             this.SDT270PcbNrLblTopPanel = this.GARRALIA270PcbNrLblTopPanel;
             this.lblSDT270NrTopPanel = this.lblGARRALIA270NrTopPanel;
             this.SDT270EqNrLblTopPanel = this.GARRALIA270EqNrLblTopPanel;
+            this.tbSDTOrderNo = this.tbGARRALIAOrderNo;
             this.picConnSdtPc = this.picConnGarraliaPc;
             this.picConnSinuSdt = this.picConnSinuGarralia;
             this.pbSdt2xxConnectionInfo = this.pbGarralia2xxConnectionInfo;
@@ -584,275 +588,217 @@ namespace MisaRel.Forms
             flowConnection.Controls.Add(this.picConnErrorBlackCable);
             flowConnection.Controls.Add(this.picConnErrorCablesSwitched);
             this.ultraTabPageControlConnection.Controls.Add(flowConnection);
-            this.gbInitPCB.Text = "InitPCB";
-            this.gbInitPCB.Size = new System.Drawing.Size(420, 260);
-            System.Windows.Forms.FlowLayoutPanel flowgbInitPCB = new System.Windows.Forms.FlowLayoutPanel();
-            flowgbInitPCB.Dock = System.Windows.Forms.DockStyle.Fill;
-            flowgbInitPCB.AutoScroll = true;
-            flowgbInitPCB.Controls.Add(this.SavePCBBtn);
-            flowgbInitPCB.Controls.Add(this.btnPcbNoMinus);
-            flowgbInitPCB.Controls.Add(this.btnPcbNoPlus);
-            flowgbInitPCB.Controls.Add(this.comboBoxPcbType);
-            flowgbInitPCB.Controls.Add(this.lblSavePcbInformation);
-            flowgbInitPCB.Controls.Add(this.tbBatchMonth);
-            flowgbInitPCB.Controls.Add(this.tbBatchNo);
-            flowgbInitPCB.Controls.Add(this.tbBatchYear);
-            flowgbInitPCB.Controls.Add(this.tbPcbComment);
-            flowgbInitPCB.Controls.Add(this.tbPcbIssue);
-            flowgbInitPCB.Controls.Add(this.tbPcbNr);
-            flowgbInitPCB.Controls.Add(this.tbSerialId);
-            this.gbInitPCB.Controls.Add(flowgbInitPCB);
-            this.gbInitDevice.Text = "InitDevice";
-            this.gbInitDevice.Size = new System.Drawing.Size(420, 260);
-            System.Windows.Forms.FlowLayoutPanel flowgbInitDevice = new System.Windows.Forms.FlowLayoutPanel();
-            flowgbInitDevice.Dock = System.Windows.Forms.DockStyle.Fill;
-            flowgbInitDevice.AutoScroll = true;
-            flowgbInitDevice.Controls.Add(this.btnEquipmentNoMinus);
-            flowgbInitDevice.Controls.Add(this.btnEquipmentNoPlus);
-            flowgbInitDevice.Controls.Add(this.btnInitSaveAndCalib);
-            flowgbInitDevice.Controls.Add(this.btnInitSaveDevice);
-            flowgbInitDevice.Controls.Add(this.cbDemo);
-            flowgbInitDevice.Controls.Add(this.lblMonths);
-            flowgbInitDevice.Controls.Add(this.lineSaveDevice);
-            flowgbInitDevice.Controls.Add(this.tbAssignedCompanyID);
-            flowgbInitDevice.Controls.Add(this.tbCalibMonths);
-            flowgbInitDevice.Controls.Add(this.tbDeviceCalibrated);
-            flowgbInitDevice.Controls.Add(this.tbDeviceComment);
-            flowgbInitDevice.Controls.Add(this.tbDeviceType);
-            flowgbInitDevice.Controls.Add(this.tbEqNr);
-            flowgbInitDevice.Controls.Add(this.tbGARRALIAOrderNo);
-            flowgbInitDevice.Controls.Add(this.tbPOno);
-            flowgbInitDevice.Controls.Add(this.tbSDTOrderNo);
-            this.gbInitDevice.Controls.Add(flowgbInitDevice);
-            this.gbInitCompanyInfo.Text = "InitCompanyInfo";
-            this.gbInitCompanyInfo.Size = new System.Drawing.Size(420, 260);
+            // the PCB group: each box under the field name it holds, the +/- buttons beside the PCB
+            // number, the PCB type beside it; Save registers the PCB on the Extranet, Write writes it
+            // into the device (the places parts 3 and 5 give are kept: they set them again)
+            this.gbInitPCB.Text = "PCB Info";
+            this.gbInitPCB.Size = new System.Drawing.Size(513, 266);
+            this.gbInitPCB.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gbInitPCB.Controls.Add(FieldLabel("PCB serial id:", 14, 42));
+            this.gbInitPCB.Controls.Add(this.tbSerialId);
+            this.gbInitPCB.Controls.Add(FieldLabel("PCB n°:", 14, 68));
+            this.tbPcbNr.Location = new System.Drawing.Point(102, 65);
+            this.tbPcbNr.Size = new System.Drawing.Size(100, 22);
+            this.gbInitPCB.Controls.Add(this.tbPcbNr);
+            this.gbInitPCB.Controls.Add(this.btnPcbNoPlus);
+            this.btnPcbNoMinus.Location = new System.Drawing.Point(231, 65);
+            this.btnPcbNoMinus.Size = new System.Drawing.Size(25, 25);
+            this.gbInitPCB.Controls.Add(this.btnPcbNoMinus);
+            this.gbInitPCB.Controls.Add(FieldLabel("PCB type:", 262, 42));
+            this.comboBoxPcbType.Location = new System.Drawing.Point(340, 39);
+            this.comboBoxPcbType.Size = new System.Drawing.Size(151, 24);
+            this.comboBoxPcbType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxPcbType.SelectedIndexChanged += new System.EventHandler(this.comboBoxPcbType_SelectedIndexChanged);
+            this.gbInitPCB.Controls.Add(this.comboBoxPcbType);
+            this.gbInitPCB.Controls.Add(FieldLabel("PCB issue:", 14, 96));
+            this.gbInitPCB.Controls.Add(this.tbPcbIssue);
+            this.gbInitPCB.Controls.Add(FieldLabel("Batch n°:", 14, 123));
+            this.gbInitPCB.Controls.Add(this.tbBatchNo);
+            this.gbInitPCB.Controls.Add(FieldLabel("Batch month:", 14, 150));
+            this.gbInitPCB.Controls.Add(this.tbBatchMonth);
+            this.gbInitPCB.Controls.Add(FieldLabel("Batch year:", 14, 177));
+            this.gbInitPCB.Controls.Add(this.tbBatchYear);
+            this.gbInitPCB.Controls.Add(FieldLabel("PCB comment:", 164, 96));
+            this.gbInitPCB.Controls.Add(this.tbPcbComment);
+            this.gbInitPCB.Controls.Add(this.lblSavePcbInformation);
+            this.gbInitPCB.Controls.Add(this.labelInfoValuesPCB);
+            this.writePCBBtn.Location = new System.Drawing.Point(370, 227);
+            this.writePCBBtn.Size = new System.Drawing.Size(58, 30);
+            this.writePCBBtn.Text = "Write";
+            this.writePCBBtn.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.writePCBBtn.Click += new System.EventHandler(this.writePCBBtn_Click);
+            this.gbInitPCB.Controls.Add(this.writePCBBtn);
+            this.gbInitPCB.Controls.Add(this.SavePCBBtn);
+            // the device group (its boxes and labels placed by part 3) gets its Write button
+            this.writeDeviceBtn.Location = new System.Drawing.Point(300, 227);
+            this.writeDeviceBtn.Size = new System.Drawing.Size(64, 30);
+            this.writeDeviceBtn.Text = "Write";
+            this.writeDeviceBtn.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.writeDeviceBtn.Click += new System.EventHandler(this.writeDeviceBtn_Click);
+            this.gbInitDevice.Controls.Add(this.writeDeviceBtn);
+            // PCB (left) and device (docked right by part 3) side by side
+            this.gbInitInfo.Text = string.Empty;
+            this.gbInitInfo.Size = new System.Drawing.Size(1175, 296);
+            this.gbInitInfo.Controls.Add(this.gbInitPCB);
+            this.gbInitInfo.Controls.Add(this.gbInitDevice);
+            this.gbInitInfo.Controls.Add(this.btnRefreshDeviceInfo);
+            this.btnRefreshDeviceInfo.Visible = false;
+            // the company the device is assigned to: one line each, top down
+            this.gbInitCompanyInfo.Text = "Assigned company";
+            this.gbInitCompanyInfo.Size = new System.Drawing.Size(330, 250);
             System.Windows.Forms.FlowLayoutPanel flowgbInitCompanyInfo = new System.Windows.Forms.FlowLayoutPanel();
             flowgbInitCompanyInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowgbInitCompanyInfo.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             flowgbInitCompanyInfo.AutoScroll = true;
-            flowgbInitCompanyInfo.Controls.Add(this.btnRefreshAssignmentInfo);
-            flowgbInitCompanyInfo.Controls.Add(this.icoLnkExtranetCompanies);
-            flowgbInitCompanyInfo.Controls.Add(this.icoLnkExtranetDevices);
-            flowgbInitCompanyInfo.Controls.Add(this.lblCompanyRegion);
-            flowgbInitCompanyInfo.Controls.Add(this.lblContactEmail);
-            flowgbInitCompanyInfo.Controls.Add(this.lnkExtranetCompanies);
-            flowgbInitCompanyInfo.Controls.Add(this.lnkExtranetDevices);
-            flowgbInitCompanyInfo.Controls.Add(this.lnkGARRALIAExtranet);
-            flowgbInitCompanyInfo.Controls.Add(this.lnkSDTExtranet);
             flowgbInitCompanyInfo.Controls.Add(this.txtLblAssignedToTitle);
             flowgbInitCompanyInfo.Controls.Add(this.txtLblCompanyAddressLine1);
             flowgbInitCompanyInfo.Controls.Add(this.txtLblCompanyAddressLine2);
-            flowgbInitCompanyInfo.Controls.Add(this.txtLblCompanyAdminEmail);
-            flowgbInitCompanyInfo.Controls.Add(this.txtLblCompanyCity);
-            flowgbInitCompanyInfo.Controls.Add(this.txtLblCompanyCountry);
-            flowgbInitCompanyInfo.Controls.Add(this.txtLblCompanyRegion);
             flowgbInitCompanyInfo.Controls.Add(this.txtLblCompanyZip);
+            flowgbInitCompanyInfo.Controls.Add(this.txtLblCompanyCity);
+            flowgbInitCompanyInfo.Controls.Add(this.lblCompanyRegion);
+            flowgbInitCompanyInfo.Controls.Add(this.txtLblCompanyRegion);
+            flowgbInitCompanyInfo.Controls.Add(this.txtLblCompanyCountry);
+            flowgbInitCompanyInfo.Controls.Add(this.txtLblCompanyAdminEmail);
+            flowgbInitCompanyInfo.Controls.Add(this.lblContactEmail);
             flowgbInitCompanyInfo.Controls.Add(this.txtLblContactEmail);
+            flowgbInitCompanyInfo.Controls.Add(this.btnRefreshAssignmentInfo);
+            flowgbInitCompanyInfo.Controls.Add(this.icoLnkExtranetCompanies);
+            flowgbInitCompanyInfo.Controls.Add(this.lnkExtranetCompanies);
+            flowgbInitCompanyInfo.Controls.Add(this.icoLnkExtranetDevices);
+            flowgbInitCompanyInfo.Controls.Add(this.lnkExtranetDevices);
+            flowgbInitCompanyInfo.Controls.Add(this.lnkGARRALIAExtranet);
+            flowgbInitCompanyInfo.Controls.Add(this.lnkSDTExtranet);
+            foreach (System.Windows.Forms.Control c in flowgbInitCompanyInfo.Controls)
+                if (c is System.Windows.Forms.TextBox) c.Width = 300;
+            this.lblCompanyRegion.Text = "Region:";
+            this.lblContactEmail.Text = "Contact e-mail:";
+            this.lblCompanyRegion.AutoSize = this.lblContactEmail.AutoSize = true;
             this.gbInitCompanyInfo.Controls.Add(flowgbInitCompanyInfo);
-            this.gbInitInfo.Text = "InitInfo";
-            this.gbInitInfo.Size = new System.Drawing.Size(420, 260);
-            System.Windows.Forms.FlowLayoutPanel flowgbInitInfo = new System.Windows.Forms.FlowLayoutPanel();
-            flowgbInitInfo.Dock = System.Windows.Forms.DockStyle.Fill;
-            flowgbInitInfo.AutoScroll = true;
-            flowgbInitInfo.Controls.Add(this.btnRefreshDeviceInfo);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoCalibEndDt);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoCalibMonth);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoCompanyID);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoCusPO);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoDemo);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoDevType);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoEqNo);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoFPGA);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoFirmware);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoGarraliaOrder);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoKernel);
-            flowgbInitInfo.Controls.Add(this.lblDevInfoUboot);
-            flowgbInitInfo.Controls.Add(this.tbFPGA);
-            flowgbInitInfo.Controls.Add(this.tbFirmware);
-            flowgbInitInfo.Controls.Add(this.tbKernel);
-            flowgbInitInfo.Controls.Add(this.tbUboot);
-            this.gbInitInfo.Controls.Add(flowgbInitInfo);
-            this.gbOrderInfo.Text = "OrderInfo";
-            this.gbOrderInfo.Size = new System.Drawing.Size(420, 260);
-            System.Windows.Forms.FlowLayoutPanel flowgbOrderInfo = new System.Windows.Forms.FlowLayoutPanel();
-            flowgbOrderInfo.Dock = System.Windows.Forms.DockStyle.Fill;
-            flowgbOrderInfo.AutoScroll = true;
-            flowgbOrderInfo.Controls.Add(this.btnReportPathBrowse);
-            flowgbOrderInfo.Controls.Add(this.chkDocOpen);
-            flowgbOrderInfo.Controls.Add(this.chkDocPrintCalib);
-            flowgbOrderInfo.Controls.Add(this.chkDocPrintFuncTest);
-            flowgbOrderInfo.Controls.Add(this.comboBoxPrinter);
-            flowgbOrderInfo.Controls.Add(this.comboBoxPrinterConnection);
-            flowgbOrderInfo.Controls.Add(this.lblActionsAfterReport);
-            flowgbOrderInfo.Controls.Add(this.lblActionsComments);
-            flowgbOrderInfo.Controls.Add(this.lblActionsPoNo);
-            flowgbOrderInfo.Controls.Add(this.lblActionsPrinter);
-            flowgbOrderInfo.Controls.Add(this.lblActionsSaveReport);
-            flowgbOrderInfo.Controls.Add(this.lblReport);
-            flowgbOrderInfo.Controls.Add(this.txtDeviceKeyPO);
-            flowgbOrderInfo.Controls.Add(this.txtOrderComment);
-            flowgbOrderInfo.Controls.Add(this.txtReportDir);
-            this.gbOrderInfo.Controls.Add(flowgbOrderInfo);
-            this.gbInitExtranetInfo.Text = "InitExtranetInfo";
-            this.gbInitExtranetInfo.Size = new System.Drawing.Size(420, 260);
-            System.Windows.Forms.FlowLayoutPanel flowgbInitExtranetInfo = new System.Windows.Forms.FlowLayoutPanel();
-            flowgbInitExtranetInfo.Dock = System.Windows.Forms.DockStyle.Fill;
-            flowgbInitExtranetInfo.AutoScroll = true;
-            flowgbInitExtranetInfo.Controls.Add(this.cbExtraDemo);
-            flowgbInitExtranetInfo.Controls.Add(this.labelInfoValuesDevice);
-            flowgbInitExtranetInfo.Controls.Add(this.labelInfoValuesPCB);
-            flowgbInitExtranetInfo.Controls.Add(this.lblFromExtranetCbDemo);
-            flowgbInitExtranetInfo.Controls.Add(this.lblFromExtranetCompanyId);
-            flowgbInitExtranetInfo.Controls.Add(this.lblFromExtranetDeviceComment);
-            flowgbInitExtranetInfo.Controls.Add(this.lblFromExtranetGARRALIAOrder);
-            flowgbInitExtranetInfo.Controls.Add(this.lblFromExtranetPcbComment);
-            flowgbInitExtranetInfo.Controls.Add(this.lblFromExtranetPoNo);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraAssignedCompanyID);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraBatchMonth);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraBatchNo);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraBatchYear);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraCalibrated);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraDeviceComment);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraDeviceType);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraEqNo);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraFPGA);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraFirmware);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraIssue);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraKernel);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraPcbComment);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraPcbNo);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraPoNo);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraSDTOrder);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraSerialId);
-            flowgbInitExtranetInfo.Controls.Add(this.tbExtraUboot);
-            this.gbInitExtranetInfo.Controls.Add(flowgbInitExtranetInfo);
-            this.gbInitStatusInfo.Text = "InitStatusInfo";
-            this.gbInitStatusInfo.Size = new System.Drawing.Size(420, 260);
-            System.Windows.Forms.FlowLayoutPanel flowgbInitStatusInfo = new System.Windows.Forms.FlowLayoutPanel();
-            flowgbInitStatusInfo.Dock = System.Windows.Forms.DockStyle.Fill;
-            flowgbInitStatusInfo.AutoScroll = true;
-            flowgbInitStatusInfo.Controls.Add(this.labelDeviceCalibratedStaus);
-            flowgbInitStatusInfo.Controls.Add(this.labelDeviceRegisteredStau);
-            flowgbInitStatusInfo.Controls.Add(this.labelLifetimeWarantyStaus);
-            flowgbInitStatusInfo.Controls.Add(this.labelPcbRegisteredStaus);
-            flowgbInitStatusInfo.Controls.Add(this.picBoxDeviceCalibratedStatusValue);
-            flowgbInitStatusInfo.Controls.Add(this.picBoxDeviceRegisteredStausValue);
-            flowgbInitStatusInfo.Controls.Add(this.picBoxLifetimeWarrantyStatusValue);
-            flowgbInitStatusInfo.Controls.Add(this.picBoxPcbRegisteredStausValue);
-            this.gbInitStatusInfo.Controls.Add(flowgbInitStatusInfo);
-            this.gbSinutestInfo.Text = "SinutestInfo";
-            this.gbSinutestInfo.Size = new System.Drawing.Size(420, 260);
-            System.Windows.Forms.FlowLayoutPanel flowgbSinutestInfo = new System.Windows.Forms.FlowLayoutPanel();
-            flowgbSinutestInfo.Dock = System.Windows.Forms.DockStyle.Fill;
-            flowgbSinutestInfo.AutoScroll = true;
-            flowgbSinutestInfo.Controls.Add(this.picBoxSinuTestCalibratedStatusValue);
-            flowgbSinutestInfo.Controls.Add(this.sinuTestBlackChannelLbl);
-            flowgbSinutestInfo.Controls.Add(this.sinuTestCalibrateLbl);
-            flowgbSinutestInfo.Controls.Add(this.sinuTestFirmwareLbl);
-            flowgbSinutestInfo.Controls.Add(this.sinuTestRedChannelLbl);
-            flowgbSinutestInfo.Controls.Add(this.tbSinuTestEqNr);
-            this.gbSinutestInfo.Controls.Add(flowgbSinutestInfo);
-            this.tableLayoutPnlCalibrationCh2.ColumnCount = 8;
+            // what the Extranet holds for the PCB and the device, each value under its field name
+            this.gbInitExtranetInfo.Text = "From Extranet";
+            this.gbInitExtranetInfo.Size = new System.Drawing.Size(560, 250);
+            System.Windows.Forms.TableLayoutPanel tableExtranet = new System.Windows.Forms.TableLayoutPanel();
+            tableExtranet.Dock = System.Windows.Forms.DockStyle.Fill;
+            tableExtranet.AutoScroll = true;
+            tableExtranet.ColumnCount = 6;
+            System.Windows.Forms.Control[] extranetValues = {
+                FieldLabel("PCB serial id:"), this.tbExtraSerialId, FieldLabel("Equipment n°:"), this.tbExtraEqNo, FieldLabel("Firmware:"), this.tbExtraFirmware,
+                FieldLabel("PCB n°:"), this.tbExtraPcbNo, FieldLabel("Device type:"), this.tbExtraDeviceType, FieldLabel("Kernel:"), this.tbExtraKernel,
+                FieldLabel("PCB issue:"), this.tbExtraIssue, FieldLabel("Company id:"), this.tbExtraAssignedCompanyID, FieldLabel("FPGA:"), this.tbExtraFPGA,
+                FieldLabel("Batch n°:"), this.tbExtraBatchNo, FieldLabel("PO n°:"), this.tbExtraPoNo, FieldLabel("Uboot:"), this.tbExtraUboot,
+                FieldLabel("Batch month:"), this.tbExtraBatchMonth, FieldLabel("Order n°:"), this.tbExtraSDTOrder, FieldLabel("Calibrated:"), this.tbExtraCalibrated,
+                FieldLabel("Batch year:"), this.tbExtraBatchYear, FieldLabel("Demo:"), this.cbExtraDemo, this.labelInfoValuesDevice, new System.Windows.Forms.Label(),
+                FieldLabel("PCB comment:"), this.tbExtraPcbComment, FieldLabel("Device comment:"), this.tbExtraDeviceComment };
+            foreach (System.Windows.Forms.Control c in extranetValues)
+            {
+                if (c is System.Windows.Forms.TextBox) c.Width = 95;
+                tableExtranet.Controls.Add(c);
+            }
+            this.gbInitExtranetInfo.Controls.Add(tableExtranet);
+            // the SinuTest tester
+            this.gbSinutestInfo.Text = "SinuTest";
+            this.gbSinutestInfo.Size = new System.Drawing.Size(270, 250);
+            System.Windows.Forms.TableLayoutPanel tableSinutest = new System.Windows.Forms.TableLayoutPanel();
+            tableSinutest.Dock = System.Windows.Forms.DockStyle.Fill;
+            tableSinutest.ColumnCount = 2;
+            tableSinutest.Controls.Add(FieldLabel("Equipment n°:"));
+            tableSinutest.Controls.Add(this.tbSinuTestEqNr);
+            tableSinutest.Controls.Add(FieldLabel("Calibrated:"));
+            tableSinutest.Controls.Add(this.sinuTestCalibrateLbl);
+            tableSinutest.Controls.Add(FieldLabel("Firmware:"));
+            tableSinutest.Controls.Add(this.sinuTestFirmwareLbl);
+            tableSinutest.Controls.Add(FieldLabel("Red channel:"));
+            tableSinutest.Controls.Add(this.sinuTestRedChannelLbl);
+            tableSinutest.Controls.Add(FieldLabel("Black channel:"));
+            tableSinutest.Controls.Add(this.sinuTestBlackChannelLbl);
+            this.gbSinutestInfo.Controls.Add(tableSinutest);
+            // the buttons of the equipment page, one under the other
+            System.Windows.Forms.FlowLayoutPanel flowEquipmentButtons = new System.Windows.Forms.FlowLayoutPanel();
+            flowEquipmentButtons.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            flowEquipmentButtons.Size = new System.Drawing.Size(156, 296);
+            flowEquipmentButtons.Controls.Add(this.btnInit);
+            flowEquipmentButtons.Controls.Add(this.btnInitCalibrate);
+            flowEquipmentButtons.Controls.Add(this.btnShowAdvancedFormCalib);
+            System.Windows.Forms.FlowLayoutPanel flowEquipment = new System.Windows.Forms.FlowLayoutPanel();
+            flowEquipment.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowEquipment.AutoScroll = true;
+            flowEquipment.Controls.Add(this.gbInitInfo);
+            flowEquipment.Controls.Add(flowEquipmentButtons);
+            flowEquipment.Controls.Add(this.gbInitStatusInfo);
+            flowEquipment.Controls.Add(this.gbInitCompanyInfo);
+            flowEquipment.Controls.Add(this.gbInitExtranetInfo);
+            flowEquipment.Controls.Add(this.gbSinutestInfo);
+            flowEquipment.SetFlowBreak(flowEquipmentButtons, true);
+            flowEquipment.SetFlowBreak(this.gbInitStatusInfo, true);
+            this.ultraTabPageControlEquipmentInfo.Controls.Add(flowEquipment);
+            // the report options (the boxes parts 3 and 5 do not place): folder, open, print, order
+            this.lblActionsSaveReport.Text = "Save in:";
+            this.lblActionsSaveReport.Location = new System.Drawing.Point(10, 68);
+            this.lblActionsSaveReport.AutoSize = true;
+            this.txtReportDir.Location = new System.Drawing.Point(140, 65);
+            this.txtReportDir.Size = new System.Drawing.Size(280, 22);
+            this.btnReportPathBrowse.Text = "...";
+            this.btnReportPathBrowse.Location = new System.Drawing.Point(425, 64);
+            this.btnReportPathBrowse.Size = new System.Drawing.Size(30, 24);
+            this.btnReportPathBrowse.Click += new System.EventHandler(this.btnReportPathBrowse_Click);
+            this.lblActionsAfterReport.Text = "After report:";
+            this.lblActionsAfterReport.Location = new System.Drawing.Point(10, 96);
+            this.lblActionsAfterReport.AutoSize = true;
+            this.chkDocOpen.Text = "Open";
+            this.chkDocOpen.Location = new System.Drawing.Point(140, 94);
+            this.chkDocOpen.AutoSize = true;
+            this.chkDocPrintFuncTest.Text = "Functional test";
+            this.chkDocPrintFuncTest.Location = new System.Drawing.Point(187, 122);
+            this.chkDocPrintFuncTest.AutoSize = true;
+            this.lblActionsPrinter.Text = "Printer:";
+            this.comboBoxPrinter.Location = new System.Drawing.Point(140, 179);
+            this.comboBoxPrinter.Size = new System.Drawing.Size(315, 24);
+            this.comboBoxPrinter.SelectionChangeCommitted += new System.EventHandler(this.comboBoxPrinter_SelectionChangeCommitted);
+            this.lblActionsPoNo.Text = "Key PO n°:";
+            this.lblActionsPoNo.Location = new System.Drawing.Point(480, 68);
+            this.lblActionsPoNo.AutoSize = true;
+            this.txtDeviceKeyPO.Location = new System.Drawing.Point(580, 65);
+            this.txtDeviceKeyPO.Size = new System.Drawing.Size(318, 22);
+            this.lblActionsComments.Text = "Comment:";
+            this.lblActionsComments.Location = new System.Drawing.Point(480, 96);
+            this.lblActionsComments.AutoSize = true;
+            this.txtOrderComment.Location = new System.Drawing.Point(580, 93);
+            this.txtOrderComment.Multiline = true;
+            this.txtOrderComment.Size = new System.Drawing.Size(318, 110);
+            this.label18.Visible = false;
+            // the printer list again on the connection page (the code keeps both on one index)
+            this.comboBoxPrinterConnection.Size = new System.Drawing.Size(315, 24);
+            this.comboBoxPrinterConnection.SelectionChangeCommitted += new System.EventHandler(this.comboBoxPrinter_SelectionChangeCommitted);
+            flowConnection.SetFlowBreak(this.picConnErrorCablesSwitched, true);
+            flowConnection.Controls.Add(FieldLabel("Printer:"));
+            flowConnection.Controls.Add(this.comboBoxPrinterConnection);
+            // the calibration table of channel 2: a row per level (the number ending each cell's
+            // name), a column per value; the header row names the columns
+            this.tableLayoutPnlCalibrationCh2.ColumnCount = 7;
             this.tableLayoutPnlCalibrationCh2.AutoSize = true;
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblChannel2);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAmpliCh2);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblGainCh2);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblStandardbandMsCh2);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAudioBandMsCh2);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompStandardBandCh2);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompAudioBandCh2);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAmpliCh20);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAmpliCh210);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblGainCh210);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblExpectValue10);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblStandardbandMsCh210);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAudioBandMsCh210);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompStandardBandCh210);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompAudioBandCh210);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAmpliCh220);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblGainCh220);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblExpectValue20);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblStandardbandMsCh220);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAudioBandMsCh220);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompStandardBandCh220);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompAudioBandCh220);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAmpliCh230);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblGainCh230);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblExpectValue30);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblStandardbandMsCh230);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAudioBandMsCh230);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompStandardBandCh230);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompAudioBandCh230);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAmpliCh240);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblGainCh240);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblExpectValue40);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblStandardbandMsCh240);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAudioBandMsCh240);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompStandardBandCh240);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompAudioBandCh240);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAmpliCh250);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblGainCh250);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblExpectValue50);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblStandardbandMsCh250);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAudioBandMsCh250);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompStandardBandCh250);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompAudioBandCh250);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAmpliCh260);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblGainCh260);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblExpectValue60);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblStandardbandMsCh260);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAudioBandMsCh260);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompStandardBandCh260);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompAudioBandCh260);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAmpliCh270);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblGainCh270);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblStandardbandMsCh270);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAudioBandMsCh270);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompStandardBandCh270);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompAudioBandCh270);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAmpliCh280);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblGainCh280);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblExpectValue80);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompStandardBandCh280);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompAudioBandCh280);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblAmpliCh290);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblGainCh290);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblExpectValue90);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompStandardBandCh290);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompAudioBandCh290);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblGainCh2100);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblExpectValue100);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompStandardBandCh2100);
-            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblCompAudioBandCh2100);
-            this.tableLayoutPnlCalibrationCh3.ColumnCount = 8;
+            this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblChannel2, 0, 0);
+            this.tableLayoutPnlCalibrationCh2.SetColumnSpan(this.lblChannel2, 7);
+            System.Windows.Forms.Control[] calibrationHeaders = { this.lblGainCh2, this.lblAmpliCh2, FieldLabel("Expected"), this.lblStandardbandMsCh2, this.lblAudioBandMsCh2, this.lblCompStandardBandCh2, this.lblCompAudioBandCh2 };
+            for (int column = 0; column < calibrationHeaders.Length; column++)
+                this.tableLayoutPnlCalibrationCh2.Controls.Add(calibrationHeaders[column], column, 1);
+            System.Windows.Forms.Control[][] calibrationCells = {
+                new System.Windows.Forms.Control[] { null, this.lblGainCh210, this.lblGainCh220, this.lblGainCh230, this.lblGainCh240, this.lblGainCh250, this.lblGainCh260, this.lblGainCh270, this.lblGainCh280, this.lblGainCh290, this.lblGainCh2100 },
+                new System.Windows.Forms.Control[] { this.lblAmpliCh20, this.lblAmpliCh210, this.lblAmpliCh220, this.lblAmpliCh230, this.lblAmpliCh240, this.lblAmpliCh250, this.lblAmpliCh260, this.lblAmpliCh270, this.lblAmpliCh280, this.lblAmpliCh290 },
+                new System.Windows.Forms.Control[] { null, this.lblExpectValue10, this.lblExpectValue20, this.lblExpectValue30, this.lblExpectValue40, this.lblExpectValue50, this.lblExpectValue60, null, this.lblExpectValue80, this.lblExpectValue90, this.lblExpectValue100 },
+                new System.Windows.Forms.Control[] { null, this.lblStandardbandMsCh210, this.lblStandardbandMsCh220, this.lblStandardbandMsCh230, this.lblStandardbandMsCh240, this.lblStandardbandMsCh250, this.lblStandardbandMsCh260, this.lblStandardbandMsCh270 },
+                new System.Windows.Forms.Control[] { null, this.lblAudioBandMsCh210, this.lblAudioBandMsCh220, this.lblAudioBandMsCh230, this.lblAudioBandMsCh240, this.lblAudioBandMsCh250, this.lblAudioBandMsCh260, this.lblAudioBandMsCh270 },
+                new System.Windows.Forms.Control[] { null, this.lblCompStandardBandCh210, this.lblCompStandardBandCh220, this.lblCompStandardBandCh230, this.lblCompStandardBandCh240, this.lblCompStandardBandCh250, this.lblCompStandardBandCh260, this.lblCompStandardBandCh270, this.lblCompStandardBandCh280, this.lblCompStandardBandCh290, this.lblCompStandardBandCh2100 },
+                new System.Windows.Forms.Control[] { null, this.lblCompAudioBandCh210, this.lblCompAudioBandCh220, this.lblCompAudioBandCh230, this.lblCompAudioBandCh240, this.lblCompAudioBandCh250, this.lblCompAudioBandCh260, this.lblCompAudioBandCh270, this.lblCompAudioBandCh280, this.lblCompAudioBandCh290, this.lblCompAudioBandCh2100 } };
+            for (int column = 0; column < calibrationCells.Length; column++)
+                for (int level = 0; level < calibrationCells[column].Length; level++)
+                    if (calibrationCells[column][level] != null)
+                        this.tableLayoutPnlCalibrationCh2.Controls.Add(calibrationCells[column][level], column, 2 + level);
+            this.tableLayoutPnlCalibrationCh3.ColumnCount = 4;
             this.tableLayoutPnlCalibrationCh3.AutoSize = true;
             this.tableLayoutPnlCalibrationCh3.Controls.Add(this.lblStandardbandMsCh3);
             this.tableLayoutPnlCalibrationCh3.Controls.Add(this.lblAudioBandMsCh3);
             this.tableLayoutPnlCalibrationCh3.Controls.Add(this.lblCompStandardBandCh3);
             this.tableLayoutPnlCalibrationCh3.Controls.Add(this.lblCompAudioBandCh3);
-            System.Windows.Forms.FlowLayoutPanel flowEquipment = new System.Windows.Forms.FlowLayoutPanel();
-            flowEquipment.Dock = System.Windows.Forms.DockStyle.Fill;
-            flowEquipment.AutoScroll = true;
-            flowEquipment.Controls.Add(this.gbInitPCB);
-            flowEquipment.Controls.Add(this.gbInitDevice);
-            flowEquipment.Controls.Add(this.gbInitCompanyInfo);
-            flowEquipment.Controls.Add(this.gbInitInfo);
-            flowEquipment.Controls.Add(this.gbOrderInfo);
-            flowEquipment.Controls.Add(this.gbInitExtranetInfo);
-            flowEquipment.Controls.Add(this.gbInitStatusInfo);
-            flowEquipment.Controls.Add(this.gbSinutestInfo);
-            flowEquipment.Controls.Add(this.btnInit);
-            flowEquipment.Controls.Add(this.btnInitCalibrate);
-            flowEquipment.Controls.Add(this.btnCalibration);
-            flowEquipment.Controls.Add(this.btnVerifFuncTest);
-            flowEquipment.Controls.Add(this.btnFunctionalTest);
-            flowEquipment.Controls.Add(this.btnShowAdvancedFormCalib);
-            flowEquipment.Controls.Add(this.btnIdForm);
-            flowEquipment.Controls.Add(this.label11);
-            flowEquipment.Controls.Add(this.label18);
-            flowEquipment.Controls.Add(this.label2);
-            flowEquipment.Controls.Add(this.label6);
-            flowEquipment.Controls.Add(this.tableLayoutEquipInfo);
-            this.ultraTabPageControlEquipmentInfo.Controls.Add(flowEquipment);
             this.gbCalibration.Text = "Calibration";
             this.gbCalibration.Size = new System.Drawing.Size(1300, 420);
             System.Windows.Forms.FlowLayoutPanel flowCalibrationTables = new System.Windows.Forms.FlowLayoutPanel();
@@ -861,9 +807,14 @@ namespace MisaRel.Forms
             flowCalibrationTables.Controls.Add(this.tableLayoutPnlCalibrationCh2);
             flowCalibrationTables.Controls.Add(this.tableLayoutPnlCalibrationCh3);
             flowCalibrationTables.Controls.Add(this.lineCalibrationTable);
-            flowCalibrationTables.Controls.Add(this.panel2);
             this.gbCalibration.Controls.Add(flowCalibrationTables);
             this.tableLayoutPanelCalibration.Controls.Add(this.gbCalibration);
+        }
+
+        /// <summary>A field name before its box (the boxes of parts 1 and 3 have none).</summary>
+        private static System.Windows.Forms.Label FieldLabel(string text, int x = 0, int y = 0)
+        {
+            return new System.Windows.Forms.Label { Text = text, AutoSize = true, Location = new System.Drawing.Point(x, y), Margin = new System.Windows.Forms.Padding(3, 6, 3, 0) };
         }
 
         private void InitializeComponentPart4()
@@ -873,6 +824,11 @@ namespace MisaRel.Forms
             this.ClientSize = new System.Drawing.Size(1362, 830);
             this.Name = "ObmeRexForm";
             this.Text = "ObmeRex";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+            this.Location = new System.Drawing.Point(0, 0);
+            // the PCB group's Save (part 3 hides it and no part shows it again): the one button
+            // that registers a new PCB on the Extranet
+            this.SavePCBBtn.Visible = true;
         }
     }
 }

@@ -147,7 +147,7 @@ namespace MisaRel.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("400")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public int Size_Log_GARRALIA270 {
             get {
                 return ((int)(this["Size_Log_GARRALIA270"]));
