@@ -1,7 +1,10 @@
 // Stands in for the GARRALIA270 device: the sensor checks 006 (MisaRel) runs in its functional
 // test, the I2C chip of a sensor connector (it reads back what it is sent) and the TEDS id of the
-// sensor on connector 3.
+// sensor on connector 3; the device record of a board fresh from production (its PCB serial id
+// and issue, no PCB or equipment number yet) that 006 registers.
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
 
 namespace GARRALIA270Stub
 {
@@ -17,6 +20,18 @@ namespace GARRALIA270Stub
         public int I2CReadBack(int sensor, int data)
         {
             return I2CSensors.Contains(sensor) ? data : 0xFF;
+        }
+
+        /// <summary>
+        /// Stores the device record production leaves: the PCB serial id (from the PCB id) and
+        /// issue, nothing registered yet.
+        /// </summary>
+        public void StoreFactoryDeviceInfo()
+        {
+            StringWriter sw = new StringWriter();
+            new XmlSerializer(typeof(GARRALIA.SharedClasses.GARRALIADeviceInfo)).Serialize(sw,
+                new GARRALIA.SharedClasses.GARRALIADeviceInfo { p_PcbSerialId = PcbId.ToString("X12"), p_PcbIssue = PcbIssue });
+            Records["DeviceInfo"] = sw.ToString();
         }
     }
 }

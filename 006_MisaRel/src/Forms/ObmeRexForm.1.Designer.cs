@@ -829,6 +829,9 @@ namespace MisaRel.Forms
             // the PCB group's Save (part 3 hides it and no part shows it again): the one button
             // that registers a new PCB on the Extranet
             this.SavePCBBtn.Visible = true;
+            // the PCB's batch and comment are the operator's inputs (SaveUserSettings keeps them,
+            // IsNewPcb marks them for a new PCB); part 3 makes them read-only and no part lifts it
+            this.tbBatchNo.ReadOnly = this.tbBatchMonth.ReadOnly = this.tbBatchYear.ReadOnly = this.tbPcbComment.ReadOnly = false;
         }
     }
 }

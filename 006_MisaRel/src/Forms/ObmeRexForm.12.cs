@@ -134,6 +134,8 @@ namespace MisaRel.Forms
             comboBoxPcbType.Items.Add(PcbType.DISKtrionX);
             comboBoxPcbType.Items.Add(PcbType.DISKtrionXCA);
             comboBoxPcbType.Items.Add(PcbType.DISKovery);
+            // the types DeterminePcbType selects from a PCB number's prefix (the list held none)
+            comboBoxPcbType.Items.AddRange(new object[] { PcbType.GARRALIA271_PCB, PcbType.GARRALIA272_PCB, PcbType.GARRALIA501_PCB, PcbType.SAR084_PCB_RS, PcbType.SAR084_PCB_SNS, PcbType.GARRALIA508_PCB, PcbType.GARRALIA525_PCB, PcbType.GARRALIA526_PCB });
         }
 
         private void PopulateComboBoxPrinter()

@@ -33,6 +33,15 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
 
         public void WriteDeviceInformation(GARRALIA.SharedClasses.GARRALIADeviceInfo devInfo)
         {
+            // an info under the older name (SDTDeviceInfo) is written as the record the reads take
+            if (devInfo.GetType() != typeof(GARRALIA.SharedClasses.GARRALIADeviceInfo))
+            {
+                GARRALIA.SharedClasses.GARRALIADeviceInfo record = new GARRALIA.SharedClasses.GARRALIADeviceInfo();
+                foreach (System.Reflection.PropertyInfo p in typeof(GARRALIA.SharedClasses.GARRALIADeviceInfo).GetProperties())
+                    if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0)
+                        p.SetValue(record, p.GetValue(devInfo));
+                devInfo = record;
+            }
             WriteRecord("DeviceInfo", devInfo);
         }
 
