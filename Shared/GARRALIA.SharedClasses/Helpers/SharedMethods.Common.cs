@@ -36,13 +36,16 @@ namespace GARRALIA.SharedClasses.Helpers
             return !string.IsNullOrEmpty(address) && address.Split('.').Length == 4 && IPAddress.TryParse(address, out ip);
         }
 
-        /// <summary>Starts a named thread of a parameterized method (with no argument) and keeps it in the list.</summary>
-        public static Thread StartParameterizedThread(ParameterizedThreadStart start, bool isBackground, ref List<Thread> listThreads, string name)
+        /// <summary>
+        /// Starts a named background thread of a parameterized method with its (bool) argument
+        /// (006's device save takes whether it runs from the init) and keeps it in the list.
+        /// </summary>
+        public static Thread StartParameterizedThread(ParameterizedThreadStart start, bool parameter, ref List<Thread> listThreads, string name)
         {
-            Thread th = new Thread(start) { IsBackground = isBackground, Name = name };
+            Thread th = new Thread(start) { IsBackground = true, Name = name };
             if (listThreads == null) listThreads = new List<Thread>();
             lock (listThreads) listThreads.Add(th);
-            th.Start();
+            th.Start(parameter);
             return th;
         }
     }
