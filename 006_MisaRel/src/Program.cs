@@ -19,7 +19,7 @@ namespace MisaRel
             ExtranetLogin login = new ExtranetLogin("ObmeRex", ExtranetLogin.GetExtranetHost());
             if (login.ShowDialog() == DialogResult.OK)
             {
-                Application.Run(new ObmeRexForm(login.Extranet));
+                Application.Run(new ObmeRexForm(login.Extranet, login.p_Login, login.p_Password));
             }
         }
     }

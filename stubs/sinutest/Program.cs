@@ -1,7 +1,8 @@
 // Stand-in for the SinuTest signal generator board: console host.
-//   mono stubs/sinutest/bin/Debug/sinutest.exe /tmp/vport70 [--slave 0xAA] [--keithley] [--cable FILE]
+//   mono stubs/sinutest/bin/Debug/sinutest.exe /tmp/vport70 [--slave 0xAA] [--keithley] [--serial N] [--cable FILE]
 // serves the board on the device end of a serial kit pair (stubs/serial/vport.sh 70) until killed;
 // --keithley answers function 11 with the Keithley ID (earlier boards) instead of the firmware version;
+// --serial N sets the board's serial id (decimal);
 // --cable FILE publishes the board's routing for a device stand-in wired to it (SinuTestBoard.Cable.cs).
 using System;
 using System.Threading;
@@ -14,7 +15,7 @@ namespace SinuTestStandIn
         {
             if (args.Length < 1)
             {
-                Console.Error.WriteLine("usage: sinutest.exe <device port, e.g. /tmp/vport70> [--slave 0xAA] [--keithley] [--cable FILE]");
+                Console.Error.WriteLine("usage: sinutest.exe <device port, e.g. /tmp/vport70> [--slave 0xAA] [--keithley] [--serial N] [--cable FILE]");
                 return 2;
             }
             var board = new SinuTestBoard();
@@ -22,6 +23,8 @@ namespace SinuTestStandIn
             {
                 if (args[i] == "--slave" && i + 1 < args.Length)
                     board.SlaveId = Convert.ToByte(args[++i], 16);
+                else if (args[i] == "--serial" && i + 1 < args.Length)
+                    board.SerialId = long.Parse(args[++i]);
                 else if (args[i] == "--cable" && i + 1 < args.Length)
                     board.CableFile = args[++i];
                 else if (args[i] == "--keithley")

@@ -774,6 +774,16 @@ namespace MisaRel.Forms
             flowConnection.Controls.Add(this.comboBoxPrinterConnection);
             // the calibration table of channel 2: a row per level (the number ending each cell's
             // name), a column per value; the header row names the columns
+            // the column headers the code finds the cells by (GetColumnName reads their names)
+            this.lblStandardbandMsCh2.Name = "lblStandardbandMsCh2";
+            this.lblStandardbandMsCh2.Text = "Measured\r\nStandard Band\r\ndbµV";
+            this.lblAudioBandMsCh2.Name = "lblAudioBandMsCh2";
+            this.lblAudioBandMsCh2.Text = "Measured\r\nAudio Band\r\ndbµV";
+            this.lblStandardbandMsCh3.Name = "lblStandardbandMsCh3";
+            this.lblAudioBandMsCh3.Name = "lblAudioBandMsCh3";
+            this.lblCompStandardBandCh3.Name = "lblCompStandardBandCh3";
+            this.lblCompAudioBandCh3.Name = "lblCompAudioBandCh3";
+            this.lblStandardbandMsCh2.AutoSize = this.lblAudioBandMsCh2.AutoSize = true;
             this.tableLayoutPnlCalibrationCh2.ColumnCount = 7;
             this.tableLayoutPnlCalibrationCh2.AutoSize = true;
             this.tableLayoutPnlCalibrationCh2.Controls.Add(this.lblChannel2, 0, 0);

@@ -220,6 +220,16 @@ namespace MisaRel.Forms
             Init();
         }
 
+        /// <summary>
+        /// The same, keeping the user name and password signed in with: the form hands them to
+        /// the calibration and verification libraries, which sign in on the Extranet themselves.
+        /// </summary>
+        public ObmeRexForm(ExtranetProxy extranet, string login, string password) : this(extranet)
+        {
+            username = login;
+            this.password = password;
+        }
+
         /// <summary>The signed-in contact as the advanced dialog takes it (the older type).</summary>
         private static SDT.SharedClasses.ExtranetContact ToSdtContact(ExtranetContact contact)
         {

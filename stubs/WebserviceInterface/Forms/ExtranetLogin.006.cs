@@ -9,6 +9,10 @@ namespace WebserviceInterface.Forms
 {
     public partial class ExtranetLogin
     {
+        /// <summary>The user name and password signed in with (006 hands them to its calibration library's own Extranet client).</summary>
+        public string p_Login { get { return tbLogin.Text.Trim(); } }
+        public string p_Password { get { return tbPassword.Text; } }
+
         public static SecureString ToSecureString(string input)
         {
             SecureString secure = new SecureString();
