@@ -146,9 +146,9 @@ namespace ObmeRex.Business
             // Fixed device address on the bus. It is used only by OpenSinuTestConnection(bool),
             // not by OpenDevices.
             m_SinutestDeviceAddress = 170;
-            // The sinutest port comes from the caller, but the IP argument is ignored: the
-            // device address is fixed here, unless deviceConnection.xml (GARRALIA270IP) names one.
-            m_GARRALIA270ipaddr = "192.168.200.1";
+            // The device address is deviceConnection.xml's (GARRALIA270IP) when it names one, else
+            // the caller's (006 hands its device address setting), else the fixed USB address.
+            m_GARRALIA270ipaddr = String.IsNullOrEmpty(GARRALIA270IpAddr) ? "192.168.200.1" : GARRALIA270IpAddr;
             string configuredIp = null;
             if (new global::ObmeRex.XML.XMLDeviceConnection().LoadGARRALIA270IP(ref configuredIp) && !String.IsNullOrEmpty(configuredIp))
                 m_GARRALIA270ipaddr = configuredIp;
