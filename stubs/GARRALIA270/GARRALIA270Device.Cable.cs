@@ -1,7 +1,10 @@
 // Stands in for a GARRALIA270 device's sensor connectors 2 (black lemo) and 3 (red lemo) wired to
 // a SinuTest board (stubs/sinutest, --cable FILE): the resistance the device's ADC reads on a
 // connector is the SinuTest's test resistor when the board routes its output to that lemo
-// (1k2 path: 1000 ohm, otherwise 100 kohm), an open input (1 Mohm) when it does not.
+// (1k2 path: 1000 ohm, otherwise 100 kohm), an open input (1 Mohm) when it does not; the signal
+// on an amplifier input (mux 0 internal, 1 black, 2 red) is the SinuTest's signal when the board
+// routes its output there (its level from the board's attenuation and path), nothing otherwise.
+using System;
 using System.Globalization;
 using System.IO;
 
@@ -19,16 +22,44 @@ namespace GARRALIA270Stub
         public float? CableResistance(int adcChannel)
         {
             int connector = adcChannel == 0x22 || adcChannel == 0x25 ? 2 : adcChannel == 0x35 ? 3 : 0;
-            if (connector == 0 || CableFile == null || !File.Exists(CableFile))
+            int[] state = CableState();
+            if (connector == 0 || state == null)
                 return null;
-            string[] state = File.ReadAllText(CableFile).Split(' ');
-            int switches = int.Parse(state[0], CultureInfo.InvariantCulture);
-            int processing = int.Parse(state[1], CultureInfo.InvariantCulture);
             // switch bit 2: output to lemo 2 (black), bit 4: to lemo 3 (red); processing bit 7: 1k2
-            bool routed = connector == 2 ? (switches & 0x04) != 0 : (switches & 0x10) != 0;
+            bool routed = connector == 2 ? (state[0] & 0x04) != 0 : (state[0] & 0x10) != 0;
             if (!routed)
                 return 1000000f;
-            return (processing & 0x80) != 0 ? 1000f : 100000f;
+            return (state[1] & 0x80) != 0 ? 1000f : 100000f;
+        }
+
+        /// <summary>
+        /// The signal in Vrms on an amplifier input (0 internal: switch bit 1, 1 black: bit 2, 2
+        /// red: bit 4), or null when no SinuTest is wired.
+        /// </summary>
+        public float? CableInputRms(int mux)
+        {
+            int[] state = CableState();
+            if (state == null)
+                return null;
+            int bit = mux == 0 ? 0x02 : mux == 1 ? 0x04 : mux == 2 ? 0x10 : 0;
+            if ((state[0] & bit) == 0)
+                return 0f;
+            // attenuation byte: steps in the low 5 bits, bit 5 and bit 6 16 dB each, bit 7 32 dB;
+            // the signal is 70 dBuV less that on the bypass path (processing bit 2), 100 dBuV less
+            // it on the filtered path
+            int att = state[2];
+            int db = (att & 0x1F) + ((att & 0x20) != 0 ? 16 : 0) + ((att & 0x40) != 0 ? 16 : 0) + ((att & 0x80) != 0 ? 32 : 0);
+            int level = ((state[1] & 0x04) != 0 ? 70 : 100) - db;
+            return (float)(Math.Pow(10d, level / 20d) * 1e-6);
+        }
+
+        /// <summary>The SinuTest's switch, processing and attenuation bytes, or null when nothing is wired.</summary>
+        private int[] CableState()
+        {
+            if (CableFile == null || !File.Exists(CableFile))
+                return null;
+            string[] state = File.ReadAllText(CableFile).Split(' ');
+            return new[] { int.Parse(state[0], CultureInfo.InvariantCulture), int.Parse(state[1], CultureInfo.InvariantCulture), int.Parse(state[2], CultureInfo.InvariantCulture) };
         }
     }
 }

@@ -271,7 +271,7 @@ namespace GARRALIA270Stub
         public float MeasuredRms()
         {
             double amp = Math.Pow(10d, GainDb(Gain) / 20d);
-            return (float)(InputRms[Mux] * amp + Math.Abs(Pot2 - BalancedPot2) * 1e-6);
+            return (float)((CableInputRms(Mux) ?? InputRms[Mux]) * amp + Math.Abs(Pot2 - BalancedPot2) * 1e-6);
         }
 
         /// <summary>
