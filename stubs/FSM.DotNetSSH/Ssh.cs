@@ -152,7 +152,9 @@ namespace FSM.DotNetSSH
 
         public void From(string remoteFile, string localFile)
         {
-            m_client.Download(remoteFile, new FileInfo(localFile));
+            // a new local file each time (downloading onto a FileInfo keeps the tail of a longer old one)
+            using (FileStream local = File.Create(localFile))
+                m_client.Download(remoteFile, local);
         }
 
         public override void Close()

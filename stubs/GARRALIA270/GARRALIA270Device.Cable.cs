@@ -44,11 +44,11 @@ namespace GARRALIA270Stub
             int bit = mux == 0 ? 0x02 : mux == 1 ? 0x04 : mux == 2 ? 0x10 : 0;
             if ((state[0] & bit) == 0)
                 return 0f;
-            // attenuation byte: steps in the low 5 bits, bit 5 and bit 6 16 dB each, bit 7 32 dB;
-            // the signal is 70 dBuV less that on the bypass path (processing bit 2), 100 dBuV less
-            // it on the filtered path
+            // attenuation byte as the driver writes it: below 32 dB the steps; 32 to 63 dB the steps
+            // with bit 7 set; 64 dB and up the steps beyond 64 with bits 5, 6 and 7 set. The signal
+            // is 70 dBuV less that on the bypass path (processing bit 2), 100 dBuV less it filtered.
             int att = state[2];
-            int db = (att & 0x1F) + ((att & 0x20) != 0 ? 16 : 0) + ((att & 0x40) != 0 ? 16 : 0) + ((att & 0x80) != 0 ? 32 : 0);
+            int db = (att & 0xE0) == 0xE0 ? 64 + (att & 0x1F) : att & 0x7F;
             int level = ((state[1] & 0x04) != 0 ? 70 : 100) - db;
             return (float)(Math.Pow(10d, level / 20d) * 1e-6);
         }
