@@ -153,8 +153,8 @@ namespace FSM.DotNetSSH
         public void From(string remoteFile, string localFile)
         {
             // a new local file each time (downloading onto a FileInfo keeps the tail of a longer old one)
-            using (FileStream local = File.Create(localFile))
-                m_client.Download(remoteFile, local);
+            File.Delete(localFile);
+            m_client.Download(remoteFile, new FileInfo(localFile));
         }
 
         public override void Close()
