@@ -1,0 +1,125 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using GARRALIA.SharedClasses;
+using GARRALIA270Stub;
+using DeviceHelper = MisaRel.Communication.GARRALIA270.ObmeRex;
+using MisaRel.Forms;
+using WebserviceInterface;
+using Xunit;
+
+namespace MisaRel.Tests
+{
+    /// <summary>
+    /// Setting up the PCB and the device on the Extranet, the SinuTest cable check and the
+    /// calibration's device address, through the part's classes as the form joins them (the
+    /// form's own handlers end in message boxes).
+    /// </summary>
+    [Collection("bench")]
+    public class SetupCalibrationTests
+    {
+        private const string IP = BenchFixture.IP;
+        private readonly GARRALIA270Device m_device;
+
+        public SetupCalibrationTests(BenchFixture f) { m_device = f.Device; }
+
+        private static ExtranetProxy Extranet() { return new ExtranetProxy("operator", "operator123", "ObmeRex"); }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        private DeviceHelper Connected()
+        {
+            m_device.StoreFactoryDeviceInfo();
+            DeviceHelper device = new DeviceHelper(IP);
+            GARRALIADeviceInfo info = null;
+            device.SetupGARRALIA270Connection(ref info, false);
+            return device;
+        }
+
+        [Fact]
+        public void SavePcb_RegistersThePcbAndWritesItIntoTheDevice()
+        {
+            Connected();
+            // as SavePcbOnExtranetThread: the PCB on the Extranet, then its numbers into the device
+            SDT.SharedClasses.Pcb pcb = new SDT.SharedClasses.Pcb { m_pcbNr = 271007, m_batchNr = 12, m_batchMonth = 6, m_batchYear = 26, m_issue = 3, m_pcbSerialId = "PCB-SAVE-7", m_pcbType = SDT.SharedClasses.Enums.PcbType.GARRALIA271_PCB };
+            Assert.Equal(WebserviceInterface.Helpers.Result.ResultStatus.OK, Extranet().CreatePcb(pcb).status);
+            Assert.True(Extranet().getPCBIDFromExtranet("PCB-SAVE-7") > 0);
+
+            SDT.SharedClasses.SDTDeviceInfo info = new SDT.SharedClasses.SDTDeviceInfo { p_PcbSerialId = "PCB-SAVE-7", p_PcbNr = pcb.m_pcbNr, p_BatchNr = pcb.m_batchNr, p_PcbIssue = pcb.m_issue };
+            new CyriRia.SDT270SocketControl.ObmeRexCommunication.SDT270Communication(IP).WriteDeviceInfo(info);
+            GARRALIADeviceInfo read = new DeviceHelper(IP).ReadDeviceInfo();
+            Assert.Equal(271007, read.p_PcbNr);
+            Assert.Equal(12, read.p_BatchNr);
+        }
+
+        [Fact]
+        public void InitSaveDevice_CreatesTheDeviceAndTheDeviceTakesItsNumber()
+        {
+            Connected();
+            // as SaveDeviceOnExtranet, then WriteEqInfoOnDeviceThread
+            SDT.SharedClasses.SDTDeviceInfo info = new SDT.SharedClasses.SDTDeviceInfo { p_EquipmentNr = 270765432, p_PcbSerialId = "PCB-DEV-1", p_ExtranetAssignedCompanyId = 2, p_PoNo = "PO-9" };
+            SDT.SharedClasses.ExtranetResponse r = Extranet().CreateDevice(info, SDT.SharedClasses.Enums.DeviceType.SDT2xxUsb);
+            Assert.Equal(SDT.SharedClasses.ExtranetResponse.Status.success, r.status);
+            XmlNode device = r.xmlDocs.Last().SelectSingleNode("/response/output/data/device");
+            Assert.True(Convert.ToInt32(device.Attributes.GetNamedItem("id").Value) > 0);
+
+            new CyriRia.SDT270SocketControl.ObmeRexCommunication.SDT270Communication(IP).WriteDeviceInfo(info);
+            Assert.Equal(270765432, new DeviceHelper(IP).ReadDeviceInfo().p_EquipmentNr);
+        }
+
+        [Fact]
+        public void PcbNumberPrefix_SelectsThePcbTypeTheSaveNeeds()
+        {
+            using (ObmeRexForm form = new ObmeRexForm(Extranet()))
+            {
+                MaskedTextBox pcbNr = Field<MaskedTextBox>(form, "tbPcbNr");
+                ComboBox type = Field<ComboBox>(form, "comboBoxPcbType");
+                MethodInfo determine = typeof(ObmeRexForm).GetMethod("DeterminePcbType", BindingFlags.Instance | BindingFlags.NonPublic);
+                pcbNr.Text = "271001";
+                determine.Invoke(form, new object[] { pcbNr.Text });
+                Assert.Equal(GARRALIA.SharedClasses.Enums.PcbType.GARRALIA271_PCB, type.SelectedItem);
+                // an unknown prefix selects the empty entry: the save then asks for the prefix
+                pcbNr.Text = "999001";
+                determine.Invoke(form, new object[] { pcbNr.Text });
+                Assert.Equal(string.Empty, type.Text);
+            }
+        }
+
+        [Fact]
+        public void CableCheck_DeviceSeesTheSinuTestResistorOnlyWhereItIsSwitchedIn()
+        {
+            string cable = Path.Combine(Path.GetTempPath(), "cable-006-tests");
+            // the SinuTest routes its output to the red lemo (connector 3) over the 1k2 resistor
+            SinuTestStandIn.SinuTestBoard board = new SinuTestStandIn.SinuTestBoard { CableFile = cable, Switch = 0x11, Processing = 0x80 };
+            board.PublishCable();
+            m_device.CableFile = cable;
+            try
+            {
+                DeviceHelper device = Connected();
+                float red = 0, black = 0;
+                device.ReadGARRALIA270Resistor(3, false, ref red);
+                device.ReadGARRALIA270Resistor(2, false, ref black);
+                // CheckIfSinuTestConnected accepts 800..1200 on the cable kit
+                Assert.InRange(red, 800f, 1200f);
+                Assert.False(black >= 800f && black <= 1200f);
+                // a sensor other than 2 or 3 is refused before the device is read
+                Assert.Throws<Exception>(() => device.ReadGARRALIA270Resistor(4, false, ref red));
+            }
+            finally { m_device.CableFile = null; File.Delete(cable); }
+        }
+
+        [Fact]
+        public void Calibration_TalksToTheDeviceAddressTheFormGives()
+        {
+            // 011's workflow once talked to the fixed USB address whatever the form gave it
+            ObmeRex.Business.ObmeRex calibration = new ObmeRex.Business.ObmeRex("/dev/ttyUSB69", IP, new GARRALIADeviceInfo(), true, false);
+            Assert.Equal(IP, Field<string>(calibration, "m_GARRALIA270ipaddr"));
+        }
+    }
+}
