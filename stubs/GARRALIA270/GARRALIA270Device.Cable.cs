@@ -34,7 +34,7 @@ namespace GARRALIA270Stub
 
         /// <summary>
         /// The signal in Vrms on an amplifier input (0 internal: switch bit 1, 1 black: bit 2, 2
-        /// red: bit 4), or null when no SinuTest is wired.
+        /// red: bit 4, 3: the S2S AB line), or null when no SinuTest is wired.
         /// </summary>
         public float? CableInputRms(int mux)
         {
@@ -42,7 +42,8 @@ namespace GARRALIA270Stub
             if (state == null)
                 return null;
             int bit = mux == 0 ? 0x02 : mux == 1 ? 0x04 : mux == 2 ? 0x10 : 0;
-            if ((state[0] & bit) == 0)
+            // the fourth input (mux 3) takes the board's S2S AB line (processing bit 0)
+            if (mux == 3 ? (state[1] & 0x01) == 0 : (state[0] & bit) == 0)
                 return 0f;
             // attenuation byte as the driver writes it: below 32 dB the steps; 32 to 63 dB the steps
             // with bit 7 set; 64 dB and up the steps beyond 64 with bits 5, 6 and 7 set. The signal

@@ -119,7 +119,7 @@ namespace MisaRel.Tests
         {
             // 011's workflow once talked to the fixed USB address whatever the form gave it
             ObmeRex.Business.ObmeRex calibration = new ObmeRex.Business.ObmeRex("/dev/ttyUSB69", IP, new GARRALIADeviceInfo(), true, false);
-            Assert.Equal(IP, Field<string>(calibration, "m_GARRALIA270ipaddr"));
+            Assert.Equal(IP, calibration.m_GARRALIA270ipaddr);
         }
     }
 }
