@@ -164,7 +164,8 @@ namespace GARRALIA270Stub
                 // analog channel
                 case AnalogMessages.SENSOR_SETUP:
                     int mux = r.ReadByte(), gain = r.ReadInt16(), mixer = r.ReadInt32(), bypass = r.ReadByte(), filter = r.ReadByte();
-                    if (mux > 3 || GainDb(gain) < 0 || filter < 1 || filter > 3)
+                    // with the amplifier bypassed (006's supply voltage checks) no filter is chosen
+                    if (mux > 3 || GainDb(gain) < 0 || (filter < 1 && bypass == 0) || filter > 3)
                         return Ack(id, 1);
                     Mux = mux; Gain = gain; Mixer = mixer; Bypass = bypass; Filter = filter;
                     return Ack(id, 0);
