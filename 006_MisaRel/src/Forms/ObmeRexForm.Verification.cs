@@ -140,6 +140,10 @@ namespace MisaRel.Forms
                 }
                 report.IsConform = conform && report.ValuesOut.Count > 0;
                 m_report = report;
+                // a calibration's final verification (given the report folder) leaves its Word
+                // document there: the functional test appends to it
+                if (reportDir != null)
+                    report.Generate(OpenDocument);
                 p_DelegateUpdateStatus?.Invoke("Verification " + (report.IsConform ? "conform" : "not conform") + " (" + report.ValuesOut.Count + " readings).");
                 return report;
             }
