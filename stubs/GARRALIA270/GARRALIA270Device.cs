@@ -163,7 +163,8 @@ namespace GARRALIA270Stub
                 // analog channel
                 case AnalogMessages.SENSOR_SETUP:
                     int mux = r.ReadByte(), gain = r.ReadInt16(), mixer = r.ReadInt32(), bypass = r.ReadByte(), filter = r.ReadByte();
-                    if (mux > 3 || GainDb(gain) < 0 || filter < 1 || filter > 3)
+                    // with the amplifier bypassed (006's supply voltage checks) no filter is chosen
+                    if (mux > 3 || GainDb(gain) < 0 || (filter < 1 && bypass == 0) || filter > 3)
                         return Ack(id, 1);
                     Mux = mux; Gain = gain; Mixer = mixer; Bypass = bypass; Filter = filter;
                     return Ack(id, 0);
@@ -177,7 +178,7 @@ namespace GARRALIA270Stub
                     return Ack(id, 0);
                 case AnalogMessages.DC_ADC_READ:
                     int channel = r.ReadByte();
-                    return Reply(id, w => w.Write(channel * 0.05f));
+                    return Reply(id, w => w.Write(CableResistance(channel) ?? channel * 0.05f));
                 case AnalogMessages.POT_SETUP:
                     int p1 = r.ReadInt16(), p2 = r.ReadInt16();
                     if (p1 < 0 || p1 > 1023 || p2 < 0 || p2 > 1023)
@@ -270,7 +271,7 @@ namespace GARRALIA270Stub
         public float MeasuredRms()
         {
             double amp = Math.Pow(10d, GainDb(Gain) / 20d);
-            return (float)(InputRms[Mux] * amp + Math.Abs(Pot2 - BalancedPot2) * 1e-6);
+            return (float)((CableInputRms(Mux) ?? InputRms[Mux]) * amp + Math.Abs(Pot2 - BalancedPot2) * 1e-6);
         }
 
         /// <summary>
