@@ -12,11 +12,12 @@ namespace GARRALIA.SharedClasses.Helpers
         /// </summary>
         public static string GetAppSetting(string key, string configFile = null)
         {
-            if (string.IsNullOrEmpty(configFile)) return ConfigurationManager.AppSettings[key];
+            // an unset key reads as empty (006's report picks its fallback template on an empty name)
+            if (string.IsNullOrEmpty(configFile)) return ConfigurationManager.AppSettings[key] ?? string.Empty;
             ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = configFile };
             Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
             KeyValueConfigurationElement e = config.AppSettings.Settings[key];
-            return e == null ? null : e.Value;
+            return e == null ? string.Empty : e.Value;
         }
 
         /// <summary>Folder of the operators' signature images (in the storage folder), created if missing.</summary>
