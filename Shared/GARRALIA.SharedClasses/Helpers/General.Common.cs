@@ -8,7 +8,7 @@ namespace GARRALIA.SharedClasses.Helpers
     {
         /// <summary>
         /// Value of an appSetting of the program's configuration, or of the given configuration
-        /// file; null when absent.
+        /// file; empty when absent.
         /// </summary>
         public static string GetAppSetting(string key, string configFile = null)
         {
