@@ -26,7 +26,11 @@ namespace SinuTestStandIn
                 else if (args[i] == "--serial" && i + 1 < args.Length)
                     board.SerialId = long.Parse(args[++i]);
                 else if (args[i] == "--cable" && i + 1 < args.Length)
+                {
                     board.CableFile = args[++i];
+                    // the wired device feeds its sensor supply to both lemo connectors
+                    board.Device2Power = board.Device3Power = true;
+                }
                 else if (args[i] == "--keithley")
                     board.Function11Mode = SinuTestBoard.Function11.KeithleyId;
             }
