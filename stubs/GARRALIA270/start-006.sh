@@ -15,7 +15,7 @@ CABLE=/tmp/006-sinutest-cable
 PKG=/tmp/update006
 
 P=$("$REPO/stubs/serial/vport.sh" 60)
-LD_PRELOAD="$REPO/stubs/serial/ptyshim.so" mono "$REPO/stubs/sinutest/bin/Debug/sinutest.exe" /tmp/vport60 --cable $CABLE >/tmp/006-sinutest.log &
+LD_PRELOAD="$REPO/stubs/serial/ptyshim.so" mono "$REPO/stubs/sinutest/bin/Debug/sinutest.exe" /tmp/vport60 --serial 560001234 --cable $CABLE >/tmp/006-sinutest.log &
 S=$!
 sleep infinity | mono "$REPO/stubs/GARRALIA270/bin/Debug/GARRALIA270Stub.exe" $IP $SSH $CABLE >/tmp/006-device.log &
 D=$!
@@ -34,7 +34,8 @@ if [ ! -f "$DATA" ]; then
 fi
 # the device address settings (USB network 192.168.200.1 in the code) point at the stand-in
 sed -i "s/192.168.200.1/$IP/" "$BIN/MisaRel.exe.config"
-mkdir -p "$BIN/resources"
+# the report folder the code writes into (it makes none)
+mkdir -p "$BIN/resources" "$HOME/GARRALIA/MisaRel/Reports"
 ln -sf "$REPO/stubs/devcon/devcon" "$BIN/resources/devcon.exe"
 cd "$BIN"
 PATH="$REPO/stubs/xdg-open:$PATH" EXTRANET_DATA_FILE="$DATA" FSM_SSH_PORT=$SSH GARRALIA_DEVICE_PORTS='ttyUSB6[0-9]$' \
