@@ -33,6 +33,22 @@ namespace GARRALIA270Stub
         }
 
         /// <summary>
+        /// The level the ADC reads on a connector's A or B line (0x21/0x22: connector 2, 0x31/0x32:
+        /// connector 3) while the SinuTest drives its DC output onto that line (processing: bypass
+        /// and 1k2 set, filter and external generator clear, bit 5 lemo 2, bit 6 line B): the
+        /// input stage's 2.5 V; null for any other channel or state.
+        /// </summary>
+        public float? CableDcVolts(int adcChannel)
+        {
+            int[] state = CableState();
+            int connector = adcChannel >> 4, line = adcChannel & 0x0F;
+            if (state == null || (connector != 2 && connector != 3) || (line != 1 && line != 2) || (state[1] & 0x9C) != 0x84)
+                return null;
+            bool onLine = ((state[1] & 0x20) != 0) == (connector == 2) && ((state[1] & 0x40) != 0) == (line == 2);
+            return onLine ? 2.5f : (float?)null;
+        }
+
+        /// <summary>
         /// The signal in Vrms on an amplifier input (0 internal: switch bit 1, 1 black: bit 2, 2
         /// red: bit 4, 3: the S2S AB line), or null when no SinuTest is wired.
         /// </summary>

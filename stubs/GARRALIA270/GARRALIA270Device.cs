@@ -178,7 +178,7 @@ namespace GARRALIA270Stub
                     return Ack(id, 0);
                 case AnalogMessages.DC_ADC_READ:
                     int channel = r.ReadByte();
-                    return Reply(id, w => w.Write(CableResistance(channel) ?? channel * 0.05f));
+                    return Reply(id, w => w.Write(CableDcVolts(channel) ?? CableResistance(channel) ?? channel * 0.05f));
                 case AnalogMessages.POT_SETUP:
                     int p1 = r.ReadInt16(), p2 = r.ReadInt16();
                     if (p1 < 0 || p1 > 1023 || p2 < 0 || p2 > 1023)
