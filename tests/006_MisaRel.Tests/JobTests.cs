@@ -149,6 +149,41 @@ namespace MisaRel.Tests
         }
 
         [Fact]
+        public void FunctionalTest_PassesAgainstTheWiredSinuTestAndDevice()
+        {
+            string cable = Path.Combine(Path.GetTempPath(), "cable-006-functest");
+            // the SinuTest as start-006.sh runs it (--cable): wired to the device, both lemo supplies on
+            SinuTestStandIn.SinuTestBoard board = new SinuTestStandIn.SinuTestBoard { CableFile = cable, Device2Power = true, Device3Power = true };
+            using (SinuTestStandIn.SerialKit kit = new SinuTestStandIn.SerialKit(61))
+            using (new SinuTestStandIn.SinuTestServer(kit.DevicePort, board).Start())
+            using (ObmeRexForm form = new ObmeRexForm(new ExtranetProxy("operator", "operator123", "ObmeRex")))
+            {
+                board.PublishCable();
+                m_device.CableFile = cable;
+                try
+                {
+                    StoreDeviceRecord(270123456, "PCB-27-1");
+                    DeviceHelper calib = new DeviceHelper(kit.ProgramPort, IP);
+                    calib.OpenSinuTestConnection(false);
+                    GARRALIADeviceInfo info = null;
+                    calib.SetupGARRALIA270Connection(ref info, false);
+                    // what the connection and the Extranet lookup leave in the form
+                    BindingFlags nf = BindingFlags.Instance | BindingFlags.NonPublic;
+                    typeof(ObmeRexForm).GetField("m_sdt270_calib", nf).SetValue(form, calib);
+                    typeof(ObmeRexForm).GetField("m_sdt270devInfo", nf).SetValue(form, new SDT.SharedClasses.SDTDeviceInfo { p_EquipmentNr = info.p_EquipmentNr });
+                    Field<SDT.SharedClasses.SDTDeviceInfo>(form, "m_sdt270devInfoExtranet").p_ExtranetEquipmentId = 5;
+                    typeof(ObmeRexForm).GetField("m_deviceType", nf).SetValue(form, GARRALIA.SharedClasses.Enums.DeviceType.SDT270);
+                    // as InitFunctionnalTestThread: init only, no document, nothing stored
+                    Assert.True((bool)typeof(ObmeRexForm).GetMethod("StartFunctionalTest", nf).Invoke(form, new object[] { false, false, false, false, false, true, false, true, false, string.Empty }));
+                    string log = Field<RichTextBox>(form, "txtLogBox").Text;
+                    Assert.Contains("Analog B test for sensor 2 OK (value=2.5)", log);
+                    Assert.Contains("Functional test OK.", log);
+                }
+                finally { m_device.CableFile = null; File.Delete(cable); }
+            }
+        }
+
+        [Fact]
         public void Report_FunctionalTestDocumentListsEachPart()
         {
             FunctionalTestReport report = new FunctionalTestReport { ReportNo = 12 };
