@@ -191,7 +191,9 @@ namespace MisaRel.Tests
             using (ObmeRexForm form = SignIn())
             {
                 int before = File.Exists(data) ? XDocument.Load(data).Descendants("mail").Count() : 0;
-                Call(form, "SendLogMail", "Unknown");
+                // an unset setting reads as empty, which is no boolean: the mail is refused
+                Exception refused = Record.Exception(() => Call(form, "SendLogMail", "Unknown"));
+                Assert.StartsWith("Mail was not sent", (refused.InnerException ?? refused).Message);
                 Assert.Equal(before, XDocument.Load(data).Descendants("mail").Count());
             }
         }
