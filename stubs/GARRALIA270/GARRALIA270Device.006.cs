@@ -1,9 +1,12 @@
 // Stands in for the GARRALIA270 device: the sensor checks 006 (MisaRel) runs in its functional
 // test, the I2C chip of a sensor connector (it reads back what it is sent) and the TEDS id of the
 // sensor on connector 3; the device record of a board fresh from production (its PCB serial id
-// and issue, no PCB or equipment number yet) that 006 registers.
+// and issue, no PCB or equipment number yet) that 006 registers; a key uploaded for an equipment
+// number gives the device that number, as 006 expects after its new key upload.
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 
 namespace GARRALIA270Stub
@@ -31,6 +34,24 @@ namespace GARRALIA270Stub
             StringWriter sw = new StringWriter();
             new XmlSerializer(typeof(GARRALIA.SharedClasses.GARRALIADeviceInfo)).Serialize(sw,
                 new GARRALIA.SharedClasses.GARRALIADeviceInfo { p_PcbSerialId = PcbId.ToString("X12"), p_PcbIssue = PcbIssue });
+            Records["DeviceInfo"] = sw.ToString();
+        }
+
+        /// <summary>
+        /// A key made for an equipment number (the Extranet stand-in's key names it: "... for
+        /// &lt;equipment no&gt; pcb ...") numbers the device: its device record takes that number.
+        /// </summary>
+        private void ApplyKeyEquipmentNr()
+        {
+            Match m = Regex.Match(Encoding.ASCII.GetString(Key), @" for (\d+) pcb ");
+            string record;
+            if (!m.Success || !Records.TryGetValue("DeviceInfo", out record))
+                return;
+            XmlSerializer xs = new XmlSerializer(typeof(GARRALIA.SharedClasses.GARRALIADeviceInfo));
+            GARRALIA.SharedClasses.GARRALIADeviceInfo info = (GARRALIA.SharedClasses.GARRALIADeviceInfo)xs.Deserialize(new StringReader(record));
+            info.p_EquipmentNr = long.Parse(m.Groups[1].Value);
+            StringWriter sw = new StringWriter();
+            xs.Serialize(sw, info);
             Records["DeviceInfo"] = sw.ToString();
         }
     }

@@ -221,6 +221,7 @@ namespace GARRALIA270Stub
                         return Reply(id, w => { w.Write(3); SocketMessages.WriteString(w, "Key size mismatch."); });
                     Key = payload;
                     m_keySize = 0;
+                    ApplyKeyEquipmentNr();
                     return Reply(id, w => { w.Write(0); SocketMessages.WriteString(w, "Key stored (" + payload.Length + " bytes)."); });
                 case DigitalMessages.PROCESS_REQUEST:
                     return Ack(id, 0);

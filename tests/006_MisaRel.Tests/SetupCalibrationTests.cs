@@ -74,6 +74,24 @@ namespace MisaRel.Tests
         }
 
         [Fact]
+        public void InitSave_NewKeyUploadedSilentlyNumbersTheDevice()
+        {
+            Connected();
+            Assert.Equal(SDT.SharedClasses.ExtranetResponse.Status.success, Extranet().CreateDevice(new SDT.SharedClasses.SDTDeviceInfo { p_EquipmentNr = 270765433, p_PcbSerialId = "PCB-KEY-1" }, SDT.SharedClasses.Enums.DeviceType.SDT2xxUsb).status);
+            using (ObmeRexForm form = new ObmeRexForm(Extranet()))
+            {
+                BindingFlags nf = BindingFlags.Instance | BindingFlags.NonPublic;
+                typeof(ObmeRexForm).GetField("m_sdt270_ipaddress", nf).SetValue(form, IP);
+                typeof(ObmeRexForm).GetField("m_sdt270devInfo", nf).SetValue(form, new SDT.SharedClasses.SDTDeviceInfo());
+                // as InitSaveDeviceThread: the Extranet's key, uploaded through 013's form in silent mode
+                typeof(ObmeRexForm).GetMethod("GetAndStoreNewKey", nf).Invoke(form, new object[] { 270765433L, 271008 });
+                Assert.Contains("New key uploaded to device.", Field<RichTextBox>(form, "txtLogBox").Text);
+            }
+            Assert.Contains("for 270765433 pcb 271008", System.Text.Encoding.ASCII.GetString(m_device.Key));
+            Assert.Equal(270765433, new DeviceHelper(IP).ReadDeviceInfo().p_EquipmentNr);
+        }
+
+        [Fact]
         public void PcbNumberPrefix_SelectsThePcbTypeTheSaveNeeds()
         {
             using (ObmeRexForm form = new ObmeRexForm(Extranet()))

@@ -37,8 +37,8 @@ namespace WebserviceInterface
         }
 
         /// <summary>
-        /// Makes a key for a device (the key file's name is in files). A calibration key sets the
-        /// device's calibration date to the start date.
+        /// Makes a key for a device (the key file's name is in files; its content: the terms and
+        /// their signature). A calibration key sets the device's calibration date to the start date.
         /// </summary>
         public Helpers.Result CreateKey(long equipmentNr, int pcbNr, KeyType keyType, DateTime startDate, DateTime? endDate, string poNo, string comment)
         {
@@ -64,7 +64,10 @@ namespace WebserviceInterface
                     new XAttribute("file", file)));
                 if (keyType == KeyType.Calibration) SetCalibrated(device, startDate);
                 Helpers.Result r = OkResult("Key created.", id, keyType + " key " + id + " created for device " + equipmentNr + ".");
-                r.files.Add(file, System.Text.Encoding.ASCII.GetBytes(keyType + " key " + id + " for " + equipmentNr + " pcb " + pcbNr + " from " + ExtranetStore.DateText(startDate) + (endDate.HasValue ? " to " + ExtranetStore.DateText(endDate.Value) : string.Empty)));
+                // the key's terms, then their SHA-256 as its signature (a device takes keys of 120 bytes and more)
+                string terms = keyType + " key " + id + " for " + equipmentNr + " pcb " + pcbNr + " from " + ExtranetStore.DateText(startDate) + (endDate.HasValue ? " to " + ExtranetStore.DateText(endDate.Value) : string.Empty);
+                byte[] signature = System.Security.Cryptography.SHA256.Create().ComputeHash(System.Text.Encoding.ASCII.GetBytes(terms));
+                r.files.Add(file, System.Text.Encoding.ASCII.GetBytes(terms + "\nsignature " + BitConverter.ToString(signature).Replace("-", string.Empty)));
                 return r;
             });
         }
