@@ -171,6 +171,39 @@ namespace MisaRel.Tests
         }
 
         [Fact]
+        public void AdHocVerification_FromTheClosedDialogMeasuresTheStepChannelsAndExports()
+        {
+            string cable = Path.Combine(Path.GetTempPath(), "cable-006-verify");
+            string dir = Path.Combine(Path.GetTempPath(), "excel-006-verify");
+            Directory.CreateDirectory(dir);
+            string cwd = Environment.CurrentDirectory;
+            SinuTestStandIn.SinuTestBoard board = new SinuTestStandIn.SinuTestBoard { CableFile = cable, Device2Power = true, Device3Power = true };
+            using (SinuTestStandIn.SerialKit kit = new SinuTestStandIn.SerialKit(62))
+            using (new SinuTestStandIn.SinuTestServer(kit.DevicePort, board).Start())
+            using (ObmeRexForm form = SignIn())
+            {
+                board.PublishCable();
+                m_device.CableFile = cable;
+                try
+                {
+                    ((TextBox)Get(form, "txt_IPAddress")).Text = BenchFixture.IP;
+                    Environment.CurrentDirectory = dir;
+                    // Verify clicked in the dialog: the verification starts and the dialog hides, ending its ShowDialog
+                    Form dialog = (Form)Get(form, "advActForm");
+                    dialog.Shown += (s, e) => Call(dialog, "btnVerification_Click", new Button(), EventArgs.Empty);
+                    dialog.ShowDialog();
+                    Thread t = (Thread)Get(form, "actionThread");
+                    for (int i = 0; i < 2400 && t.IsAlive; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    Assert.Contains("Verification conform (20 readings)", Log(form));
+                }
+                finally { Environment.CurrentDirectory = cwd; m_device.CableFile = null; File.Delete(cable); }
+            }
+            string file = Directory.GetFiles(dir, "*.xlsx").OrderBy(File.GetLastWriteTime).Last();
+            using (ZipArchive zip = ZipFile.OpenRead(file))
+                Assert.Contains("100.05", new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open()).ReadToEnd());
+        }
+
+        [Fact]
         public void Mail_LogMailIsStoredOnTheExtranet()
         {
             using (ObmeRexForm form = SignIn())

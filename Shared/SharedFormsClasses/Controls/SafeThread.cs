@@ -16,9 +16,11 @@ namespace SharedFormsClasses.Controls
         {
             if (c == null) return;
             Control owner = Owner(c);
-            if (owner.InvokeRequired)
+            if (owner.IsDisposed) return;
+            // with no window anywhere up the chain (a hidden dialog's) the call runs here, as .NET
+            // does (Mono still reports the thread that made the window it had)
+            if (owner.InvokeRequired && owner.IsHandleCreated)
             {
-                if (owner.IsDisposed || !owner.IsHandleCreated) return;
                 try { owner.Invoke(a); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
             }
             else a();
@@ -41,9 +43,9 @@ namespace SharedFormsClasses.Controls
         {
             if (c == null) return default(T);
             Control owner = Owner(c);
-            if (owner.InvokeRequired)
+            if (owner.IsDisposed) return default(T);
+            if (owner.InvokeRequired && owner.IsHandleCreated)
             {
-                if (owner.IsDisposed || !owner.IsHandleCreated) return default(T);
                 try { return (T)owner.Invoke(f); } catch (ObjectDisposedException) { return default(T); } catch (InvalidOperationException) { return default(T); }
             }
             return f();
