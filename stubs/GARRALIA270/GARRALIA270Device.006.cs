@@ -31,9 +31,14 @@ namespace GARRALIA270Stub
         /// </summary>
         public void StoreFactoryDeviceInfo()
         {
+            StoreDeviceInfo(new GARRALIA.SharedClasses.GARRALIADeviceInfo { p_PcbSerialId = PcbId.ToString("X12"), p_PcbIssue = PcbIssue });
+        }
+
+        /// <summary>Stores a device record as the device keeps it (XML text, as the digital channel writes it).</summary>
+        public void StoreDeviceInfo(GARRALIA.SharedClasses.GARRALIADeviceInfo info)
+        {
             StringWriter sw = new StringWriter();
-            new XmlSerializer(typeof(GARRALIA.SharedClasses.GARRALIADeviceInfo)).Serialize(sw,
-                new GARRALIA.SharedClasses.GARRALIADeviceInfo { p_PcbSerialId = PcbId.ToString("X12"), p_PcbIssue = PcbIssue });
+            new XmlSerializer(typeof(GARRALIA.SharedClasses.GARRALIADeviceInfo)).Serialize(sw, info);
             Records["DeviceInfo"] = sw.ToString();
         }
 
@@ -47,12 +52,9 @@ namespace GARRALIA270Stub
             string record;
             if (!m.Success || !Records.TryGetValue("DeviceInfo", out record))
                 return;
-            XmlSerializer xs = new XmlSerializer(typeof(GARRALIA.SharedClasses.GARRALIADeviceInfo));
-            GARRALIA.SharedClasses.GARRALIADeviceInfo info = (GARRALIA.SharedClasses.GARRALIADeviceInfo)xs.Deserialize(new StringReader(record));
+            GARRALIA.SharedClasses.GARRALIADeviceInfo info = (GARRALIA.SharedClasses.GARRALIADeviceInfo)new XmlSerializer(typeof(GARRALIA.SharedClasses.GARRALIADeviceInfo)).Deserialize(new StringReader(record));
             info.p_EquipmentNr = long.Parse(m.Groups[1].Value);
-            StringWriter sw = new StringWriter();
-            xs.Serialize(sw, info);
-            Records["DeviceInfo"] = sw.ToString();
+            StoreDeviceInfo(info);
         }
     }
 }

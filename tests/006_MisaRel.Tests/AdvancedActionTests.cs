@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using System.Xml.Serialization;
 using GARRALIA.SharedClasses;
 using GARRALIA270Stub;
 using DeviceHelper = MisaRel.Communication.GARRALIA270.ObmeRex;
@@ -30,9 +29,7 @@ namespace MisaRel.Tests
         public AdvancedActionTests(BenchFixture f)
         {
             m_device = f.Device;
-            StringWriter sw = new StringWriter();
-            new XmlSerializer(typeof(GARRALIADeviceInfo)).Serialize(sw, new GARRALIADeviceInfo { p_EquipmentNr = 270123456, p_PcbSerialId = "PCB-27-1", p_PcbNr = 2710001 });
-            m_device.Records["DeviceInfo"] = sw.ToString();
+            m_device.StoreDeviceInfo(new GARRALIADeviceInfo { p_EquipmentNr = 270123456, p_PcbSerialId = "PCB-27-1", p_PcbNr = 2710001 });
         }
 
         private static object Get(object o, string name)

@@ -3,7 +3,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using GARRALIA.SharedClasses;
 using GARRALIA270Stub;
 using DeviceHelper = MisaRel.Communication.GARRALIA270.ObmeRex;
@@ -53,9 +52,7 @@ namespace MisaRel.Tests
 
         private void StoreDeviceRecord(long equipmentNr, string pcbSerialId)
         {
-            StringWriter sw = new StringWriter();
-            new XmlSerializer(typeof(GARRALIADeviceInfo)).Serialize(sw, new GARRALIADeviceInfo { p_EquipmentNr = equipmentNr, p_PcbSerialId = pcbSerialId, p_PcbNr = 271 });
-            m_device.Records["DeviceInfo"] = sw.ToString();
+            m_device.StoreDeviceInfo(new GARRALIADeviceInfo { p_EquipmentNr = equipmentNr, p_PcbSerialId = pcbSerialId, p_PcbNr = 271 });
         }
 
         private static T Field<T>(object o, string name)

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using System.Xml.Serialization;
 using GARRALIA.SharedClasses;
 using GARRALIA270Stub;
 using DeviceHelper = MisaRel.Communication.GARRALIA270.ObmeRex;
@@ -28,9 +27,7 @@ namespace MisaRel.Tests
         public UpdateTests(BenchFixture f)
         {
             m_device = f.Device;
-            StringWriter sw = new StringWriter();
-            new XmlSerializer(typeof(GARRALIADeviceInfo)).Serialize(sw, new GARRALIADeviceInfo { p_EquipmentNr = 270123456, p_PcbSerialId = "PCB-27-1", p_PcbNr = 2710001 });
-            m_device.Records["DeviceInfo"] = sw.ToString();
+            m_device.StoreDeviceInfo(new GARRALIADeviceInfo { p_EquipmentNr = 270123456, p_PcbSerialId = "PCB-27-1", p_PcbNr = 2710001 });
             Directory.CreateDirectory(Path.Combine(m_ftpRoot, "SDT270", "830"));
             File.WriteAllText(Path.Combine(m_ftpRoot, "SDT270", "830", "rootfs.arm_nofpu.jffs2.r830"), "rootfs 830");
             File.WriteAllText(Path.Combine(m_ftpRoot, "SDT270", "830", "sdt270.bit.r380"), "fpga 380");
