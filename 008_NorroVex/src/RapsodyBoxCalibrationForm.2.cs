@@ -327,6 +327,7 @@ namespace NorroVex
                                     Application.DoEvents();
                                 }
                             }
+                            actionRunning = false;
                         }
                     }
                     // Also reached when the link is not connected, because updated stays false in

@@ -222,6 +222,16 @@ namespace NorroVex.Tests
         }
 
         [Fact]
+        public void ConnectToABoxWithoutUpdateLogUpdatesItAndLeavesConnectEnabled()
+        {
+            m_extranet.CreatePcb(new Pcb { m_pcbSerialId = "00000000c0ffee42", m_pcbNr = 90, m_issue = 2 });
+            File.Delete(Path.Combine(m_box.State, "box", "SDT", "RAPsodyBoxUpdatePackage.log"));
+            Call("Connect");
+            Assert.EndsWith("#1.5.0\n", m_box.File("SDT/RAPsodyBoxUpdatePackage.log"));
+            Assert.True(Control<Button>("btnConnection").Enabled);
+        }
+
+        [Fact]
         public void DeviceLinkNavigatesToTheDevicePage()
         {
             string record = XdgOpen.Tests.OpenerRecord.Start();
