@@ -766,6 +766,11 @@ namespace SeltaLix
                 string msg = "Error when setting up the sensor: " + Environment.NewLine + e.Message;
                 MessageBox.Show(msg, "Start sensor emulation", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.logTextBox.AppendText(msg.Replace(Environment.NewLine, string.Empty), Logger.TextBoxLogger.GetLogColor(LogLevel.WARNING));
+
+                this.btnStartEmulation.SetTag(false);
+                this.btnStartEmulation.SetText("Start");
+                this.actionInProgress = false;
+                this.EnableDisplay(true);
             }
             finally
             {

@@ -16,7 +16,7 @@ namespace SeltaLix.Tests
 {
     /// <summary>
     /// The jobs of the SimSensor window, clicked through its handlers, against the SimSensor board
-    /// stand-in on the serial kit (/dev/ttyUSB161..169). One class: the tests share the storage
+    /// stand-in on the serial kit (/dev/ttyUSB160..169). One class: the tests share the storage
     /// folder and the port filter of the detection, so they run one after the other.
     /// </summary>
     public class SimSensorFormTests
@@ -191,6 +191,29 @@ namespace SeltaLix.Tests
                 Assert.Equal(0, bench.Board.Source);
                 Assert.Equal("", bench.Board.Sensor.Name);
                 Assert.Equal("Start", bench.Text("btnStartEmulation"));
+            }
+        }
+
+        [Fact]
+        public void AFrequencyOutOfRangeIsSetToTheLimitAndStartCanBeClickedAgain()
+        {
+            using (Bench bench = new Bench(160))
+            {
+                bench.Connect();
+                bench.Get<Control>("tbFrequency").Text = "5";
+                bench.Click("btnStartEmulation_Click");
+
+                // The message box, closed as the user would.
+                Assert.True(bench.Until(() => Application.OpenForms.Count > 1));
+                Form message = Application.OpenForms[Application.OpenForms.Count - 1];
+                Assert.Equal("Start sensor emulation", message.Text);
+                message.BeginInvoke(new MethodInvoker(message.Close));
+                Assert.True(bench.Until(() => bench.Text("logTextBox").Contains("Frequency cannot be inferior to 10 Hz.")));
+                Assert.Equal("10", bench.Text("tbFrequency"));
+
+                Assert.True(bench.Until(() => bench.Get<Control>("btnStartEmulation").Enabled), bench.Text("btnStartEmulation") + " greyed");
+                bench.StartEmulation("100");
+                Assert.Equal(10, bench.Board.Frequency);
             }
         }
 
