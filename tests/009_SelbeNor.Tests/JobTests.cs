@@ -144,9 +144,6 @@ namespace SelbeNor.Tests
         public void Calibration_then_calibration_test()
         {
             string reportDir = Path.Combine(Path.GetTempPath(), "reports009-" + Guid.NewGuid().ToString("N"));
-            Type settings = typeof(CheckerCalibrationForm).Assembly.GetType("SelbeNor.Properties.SelbeNor");
-            object defaults = settings.GetProperty("Default").GetValue(null);
-            ((System.Configuration.SettingsBase)defaults)["Log_Mail_Calibration_Enabled"] = true;
             lock (m_bench.Checker)
             {
                 m_bench.Checker.StoredCompensation = new float[13];

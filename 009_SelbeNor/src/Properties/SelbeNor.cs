@@ -214,7 +214,7 @@ namespace SelbeNor.Properties
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
         public bool Log_Mail_Calibration_Enabled
         {
             get { return ((bool)(this["Log_Mail_Calibration_Enabled"])); }
