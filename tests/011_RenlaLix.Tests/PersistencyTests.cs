@@ -40,15 +40,16 @@ namespace RenlaLix.Tests
         }
 
         [Fact]
-        public void DataMapper_StoresMeasurementRow()
+        public void DataMapper_StoresMeasurementRowAndReadsItBackByTimestamp()
         {
             DateTime at = new DateTime(2026, 5, 6, 17, 0, 1);
             PersistenceFacade.GetInstance.Set(new VerificationData { m_sessionId = 9001, m_type = 1, m_inputChannel = 3, m_inputLevel = 40, m_output90dB = 12.5f, m_timestamp = at });
-            DataRow row = new MySQLDAL().GetDataTable("SELECT * FROM calibrationData WHERE sessionId = 9001 ORDER BY id DESC").Rows[0];
-            Assert.Equal(3, Convert.ToInt32(row["inputChannel"]));
-            Assert.Equal(12.5f, Convert.ToSingle(row["output90dB"]));
-            Assert.Equal(1, Convert.ToInt32(row["active"]));
-            Assert.Equal(at, Convert.ToDateTime(row["datetime"]));
+            VerificationData back = (VerificationData)PersistenceFacade.GetInstance.Get(new VerificationData { m_timestamp = at }, VerificationData.ClassName).Single();
+            Assert.Equal(9001, back.m_sessionId);
+            Assert.Equal(3, back.m_inputChannel);
+            Assert.Equal(12.5f, back.m_output90dB);
+            Assert.True(back.m_active);
+            Assert.Equal(at, back.m_timestamp);
         }
 
         [Fact]

@@ -176,13 +176,61 @@ namespace Persistency.DAL.MySQL
             }
         }
 
+        /// <summary>
+        /// Fills cm in place; when several rows share the timestamp, the last row read wins.
+        /// </summary>
         public void GetVerificationDataOnTimeStamp(DateTime dt, VerificationData cm)
         {
+            string query = null;
+            try
+            {
+                // Matched to the second, in the text format Set writes.
+                query = string.Format("SELECT * FROM {0} WHERE datetime=@datetime;", m_tableName);
+                MySql.Data.MySqlClient.MySqlCommand cmd = GetCommand(query);
+                cmd.Parameters.AddWithValue("@datetime", dt.ToString("yyyy-MM-dd HH:mm:ss"));
 
+                MySql.Data.MySqlClient.MySqlDataReader dataReader = GetSQLReader(cmd);
+                while (dataReader.Read())
+                {
+                    ReadVerificationData(dataReader, cm);
+                }
+                dataReader.Close();
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(string.Format("Exception during query {0}: {1}", query, ex.Message));
+            }
         }
 
         /// <summary>
-        /// Returns an empty list when no rows match; rows are read but not converted.
+        /// Fills vd from the reader's current row, the columns Set writes.
+        /// </summary>
+        private static void ReadVerificationData(MySql.Data.MySqlClient.MySqlDataReader dataReader, VerificationData vd)
+        {
+            vd.m_id = Convert.ToInt32(dataReader["id"]);
+            vd.m_sessionId = (int)dataReader["sessionId"];
+            vd.m_type = (int)dataReader["inputTypeId"];
+            vd.m_inputChannel = (int)dataReader["inputChannel"];
+            vd.m_inputLevel = (float)dataReader["inputLevel"];
+            vd.m_inputFreqDown = (float)dataReader["inputFreqDown"];
+            vd.m_inputFreqTop = (float)dataReader["inputFreqTop"];
+            vd.m_temperature = (float)dataReader["temperature"];
+            vd.m_output0dB = (float)dataReader["output0dB"];
+            vd.m_output10dB = (float)dataReader["output10dB"];
+            vd.m_output20dB = (float)dataReader["output20dB"];
+            vd.m_output30dB = (float)dataReader["output30dB"];
+            vd.m_output40dB = (float)dataReader["output40dB"];
+            vd.m_output50dB = (float)dataReader["output50dB"];
+            vd.m_output60dB = (float)dataReader["output60dB"];
+            vd.m_output70dB = (float)dataReader["output70dB"];
+            vd.m_output80dB = (float)dataReader["output80dB"];
+            vd.m_output90dB = (float)dataReader["output90dB"];
+            vd.m_active = (int)dataReader["active"] == 1;
+            vd.m_timestamp = (DateTime)dataReader["datetime"];
+        }
+
+        /// <summary>
+        /// Returns one VerificationData per row of the session, an empty list when no rows match.
         /// </summary>
         public List<VerificationData> GetVerificationDataOnSessionId(int session)
         {
@@ -200,6 +248,9 @@ namespace Persistency.DAL.MySQL
                 {
                     if (dataReader.HasRows)
                     {
+                        VerificationData vd = new VerificationData();
+                        ReadVerificationData(dataReader, vd);
+                        verificationDataList.Add(vd);
                     }
                 }
                 dataReader.Close();

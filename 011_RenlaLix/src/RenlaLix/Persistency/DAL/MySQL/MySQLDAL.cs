@@ -176,6 +176,18 @@ namespace RenlaLix.Persistency.DAL.MySQL
             return myReader;
         }
 
+        /// <summary>
+        /// GetSQLReader for a command of GetCommand with its parameters set.
+        /// </summary>
+        public MySqlDataReader GetSQLReader(MySqlCommand cmd)
+        {
+            if (this.m_Connection.State == ConnectionState.Closed)
+            {
+                m_Connection.Open();
+            }
+            return cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+        }
+
         //
         // Summary:
         //     Executes a command without returning a result set
