@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using CyriRia.SDT270SocketControl.ObmeRexCommunication;
 using ObmeRex.Business;
+using Persistency.DAL.MySQL;
 using RenlaLix.Persistency.DAL;
 using RenlaLix.Persistency.DAL.MySQL;
 using RenlaLix.Persistency.Model;
@@ -44,21 +47,20 @@ namespace RenlaLix.Tests
         }
 
         [Fact]
-        public void Verification_ConnectsAndReportsThatStorageIsNotThere()
+        public void Verification_MeasuresBothChannels_StoredAsSessionWithItsData()
         {
             SDT270Verification v = new SDT270Verification(h.Kit.ProgramPort, Hosts.IP);
-            string finished = null;
-            v.p_DelegateThreadFinished = (msg, code) => finished = code + " " + msg;
-            v.OpenDevices();
-            try
-            {
-                v.SetupSinuTestConnection();
-                v.SetupSDT270Connection();
-                Assert.Equal(Hosts.SINUTEST_SERIAL, v.p_SinutestDeviceInfo.DeviceId);
-                v.StoreAmplifierVerifications();
-                Assert.Equal("503 Storage failure: TODO: store amplifier verification!", finished);
-            }
+            List<string> finished = new List<string>();
+            v.p_DelegateThreadFinished = (msg, code) => finished.Add(code + msg);
+            try { v.RunAutomatedTask(); }
             finally { v.CloseDevices(); }
+            Assert.Equal(new[] { "206 Verify Amplifiers done" }, finished);
+
+            // The session's rows: what the sweep measured last (input level 100) on channels 2 and 3.
+            List<VerificationData> rows = new VerificationDataMapper().GetVerificationDataOnSessionId(v.p_AmpVeriData_Standard_Band_Channel2.m_sessionId);
+            Assert.Equal(new[] { 2, 3 }, rows.Select(r => r.m_inputChannel));
+            Assert.All(rows, r => Assert.Equal(100, r.m_inputLevel));
+            Assert.Equal(v.p_AmpVeriData_Standard_Band_Channel3.m_output90dB, rows[1].m_output90dB, 3);
         }
     }
 }

@@ -4,7 +4,10 @@ using AldeRen;
 using CyriRia.SDT270SocketControl.ObmeRexCommunication;
 using SDT.SharedClasses;
 using RenlaLix.Persistency.Controller;
+using RenlaLix.Persistency.DAL;
+using RenlaLix.Persistency.Model;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ObmeRex.Business
 {
@@ -204,15 +207,29 @@ namespace ObmeRex.Business
             StartAmplifierVerificationNoThread();
         }
 
+        /// <summary>
+        /// Stores a verification session of the device and the SinuTest, read back for its id, and
+        /// the measured rows of channels 2 and 3 as its data (each row keeps the session's id). A
+        /// failure is reported as Exception through the finished delegate.
+        /// </summary>
         public void StoreAmplifierVerifications()
         {
             try
             {
                 this.ValidateAmplificationVerificationInformation();
 
-                // Storage always ends in the catch, which reports it as Exception through the
-                // finished delegate.
-                throw new Exception("TODO: store amplifier verification!");
+                VerificationSession session = new VerificationSession { p_equipmentNr = (int)m_sdt270DeviceInfo.p_EquipmentNr, p_pcbNr = m_sdt270DeviceInfo.p_PcbNr, p_pcbId = m_sdt270DeviceInfo.p_PcbId ?? 0, p_sinutestId = m_sinutestDeviceInfo.DeviceId, p_temperature = p_AmpVeriData_Standard_Band_Channel2.m_temperature, p_timestamp = DateTime.Now, p_active = true };
+                PersistenceFacade.GetInstance.Set(session);
+                m_AmplifierVerification.p_Session = (VerificationSession)PersistenceFacade.GetInstance.Get(session, VerificationSession.ClassName).Single();
+                foreach (AmplifierVerificationData measured in new[] { p_AmpVeriData_Standard_Band_Channel2, p_AmpVeriData_Standard_Band_Channel3 })
+                {
+                    measured.m_sessionId = m_AmplifierVerification.p_Session.p_id;
+                    // the row the mapper takes has the same fields
+                    VerificationData row = new VerificationData();
+                    foreach (System.Reflection.FieldInfo field in typeof(VerificationData).GetFields())
+                        field.SetValue(row, typeof(AmplifierVerificationData).GetField(field.Name).GetValue(measured));
+                    PersistenceFacade.GetInstance.Set(row);
+                }
             }
             catch(Exception e)
             {
@@ -258,9 +275,11 @@ namespace ObmeRex.Business
             }
 
             // Adds to the chain rather than replacing it, so the default handler and earlier
-            // subscribers also run.
+            // subscribers also run; the verification's finish goes to the same handlers (so
+            // ThreadFinished stores a successful one).
             set
             {
+                m_AmplifierVerification.p_DelegateThreadFinished += value;
                 this.m_DelegateThreadFinished += value;
             }
         }
