@@ -1,13 +1,15 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using CyriRia.GARRALIA270SocketControl.ObmeRexCommunication;
 using GARRALIA.SharedClasses;
+using GARRALIA.SharedClasses.Enums;
 using ObmeRex.Business;
+using Persistency.DAL.MySQL;
 using RenlaLix.Persistency.DAL;
-using RenlaLix.Persistency.DAL.MySQL;
 using RenlaLix.Persistency.Model;
+using WebserviceInterface;
 using Calibration = ObmeRex.Business.ObmeRex;
 
 namespace ObmeRexExample
@@ -16,10 +18,11 @@ namespace ObmeRexExample
     /// Example: ObmeRexExample.exe [SinuTest port]  (run in its output folder: AppConfig.xml and
     /// deviceConnection.xml are read from the working directory)
     /// Runs the jobs of the calibration workflow one after the other, as 006's ObmeRexForm joins
-    /// them, printing what comes back: connect (SinuTest, Extranet lookup, GARRALIA270), Keithley
-    /// id, sensor check, virtual ground, the automated run (amplifier calibration, compensation
-    /// written to the device and the Extranet), a verification session with its data stored in the
-    /// database and read back, firmware stop/start and halt.
+    /// them, printing what comes back: connect (SinuTest, Extranet lookup, GARRALIA270), the PCB
+    /// saved and written into the device, Keithley id, sensor check, virtual ground, the automated
+    /// run (amplifier calibration, compensation written to the device and the Extranet), a
+    /// verification session with its data stored in the database and read back, the SDT270
+    /// verification stored and read back, firmware stop/start and halt.
     /// </summary>
     static class Program
     {
@@ -31,6 +34,7 @@ namespace ObmeRexExample
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "extranet-011.xml"), data);
 
             Calibration c = NewCalibration(port);
+            GARRALIADeviceInfo pcb = null;
             try
             {
                 Console.WriteLine("== Connect");
@@ -40,6 +44,15 @@ namespace ObmeRexExample
                 Console.WriteLine("SinuTest {0} (no. {1}, calibrated {2:d} with multimeter {3}); GARRALIA270 PCB {4}",
                     c.p_SinutestDeviceInfo.DeviceId, c.p_SinutestDeviceInfo.DeviceNo, c.p_SinutestDeviceInfo.CalibratedOn,
                     c.p_SinutestDeviceInfo.CalibratedWith, c.p_GARRALIA270DevInfo.p_PcbId);
+
+                Console.WriteLine("== PCB saved on the Extranet, then written into the device (as 006's bench, before it calibrates)");
+                pcb = c.p_GARRALIA270DevInfo;
+                ExtranetProxy extranet = new ExtranetProxy(c.p_ExtranetUsername, c.p_ExtranetPassword, c.p_AppName);
+                Console.WriteLine(extranet.CreatePcb(new Pcb { m_pcbSerialId = pcb.p_PcbSerialId, m_pcbNr = 271001, m_issue = pcb.p_PcbIssue, m_batchNr = 1, m_batchMonth = 6, m_batchYear = 26, m_pcbType = PcbType.GARRALIA271_PCB }).message);
+                pcb.p_PcbNr = 271001;
+                pcb.p_PcbId = extranet.getPCBIDFromExtranet(pcb.p_PcbSerialId);
+                new GARRALIA270Communication(c.m_GARRALIA270ipaddr).WriteDeviceInfo(pcb);
+                Console.WriteLine("PCB {0} (serial id {1}, Extranet id {2}) written into the device", pcb.p_PcbNr, pcb.p_PcbSerialId, pcb.p_PcbId);
 
                 Console.WriteLine("== Keithley id: {0}", c.ReadKeithleyId());
 
@@ -81,6 +94,8 @@ namespace ObmeRexExample
 
             Console.WriteLine("== Automated run (amplifier calibration, Extranet, device)");
             c = NewCalibration(port);
+            // As 006 hands its device info to the run: the PCB id looked up on the Extranet.
+            c.p_GARRALIA270DevInfo.p_PcbId = pcb.p_PcbId;
             c.m_calibrateVGND = false;
             c.m_currentPot2 = vgndPot2(c);
             c.m_sensor3active = false;
@@ -103,8 +118,13 @@ namespace ObmeRexExample
             VerificationSession session = (VerificationSession)PersistenceFacade.GetInstance.Get(new VerificationSession { p_timestamp = at }, VerificationSession.ClassName).Single();
             Console.WriteLine("session {0}: SinuTest {1}, PCB {2}, {3}", session.p_id, session.p_sinutestId, session.p_pcbId, session.p_timestamp);
             PersistenceFacade.GetInstance.Set(new VerificationData { m_sessionId = session.p_id, m_inputChannel = 2, m_inputLevel = 70, m_inputFreqDown = 38400, m_inputFreqTop = 39600, m_output0dB = c.p_StandardBand.stage1_sensor2_0dB, m_output30dB = c.p_StandardBand.stage1_sensor2_30dB, m_timestamp = at });
-            foreach (DataRow row in new MySQLDAL().GetDataTable("SELECT id, inputChannel, inputLevel, output0dB, output30dB FROM calibrationData WHERE sessionId = " + session.p_id).Rows)
-                Console.WriteLine("data {0}: channel {1}, input {2} dB, 0dB {3:0.00}, 30dB {4:0.00}", row["id"], row["inputChannel"], row["inputLevel"], row["output0dB"], row["output30dB"]);
+            PrintData(session.p_id);
+
+            Console.WriteLine("== SDT270 verification (amplifier sweep of channels 2 and 3, stored as a session with its data)");
+            SDT270Verification v = new SDT270Verification(port, c.m_GARRALIA270ipaddr);
+            v.p_DelegateThreadFinished = (msg, code) => Console.WriteLine("finished: {0} ({1})", msg, code);
+            v.RunAutomatedTask();
+            PrintData(v.p_AmpVeriData_Standard_Band_Channel2.m_sessionId);
 
             Console.WriteLine("== Firmware application and halt");
             c.StopFirmwareApplication();
@@ -123,6 +143,13 @@ namespace ObmeRexExample
             c.p_ExtranetPassword = "operator123";
             c.p_AppName = "ObmeRex";
             return c;
+        }
+
+        /// <summary>The data rows of a session, read back through the mapper.</summary>
+        private static void PrintData(int session)
+        {
+            foreach (VerificationData row in new VerificationDataMapper().GetVerificationDataOnSessionId(session))
+                Console.WriteLine("data {0} of session {1}: channel {2}, input {3} dB, 0dB {4:0.00}, 30dB {5:0.00}, 90dB {6:0.00}", row.m_id, row.m_sessionId, row.m_inputChannel, row.m_inputLevel, row.m_output0dB, row.m_output30dB, row.m_output90dB);
         }
 
         /// <summary>The pot2 stored in the device by the virtual ground step.</summary>

@@ -4,11 +4,15 @@ using System.Data;
 using System.Linq;
 using System.Threading;
 using GARRALIA.SharedClasses;
+using CyriRia.GARRALIA270SocketControl.ObmeRexCommunication;
+using GARRALIA.SharedClasses.Enums;
 using ObmeRex.Business;
+using Persistency.DAL.MySQL;
 using RenlaLix.Persistency.DAL;
 using RenlaLix.Persistency.DAL.MySQL;
 using RenlaLix.Persistency.Model;
 using SinuTestStandIn;
+using WebserviceInterface;
 using Xunit;
 using Calibration = ObmeRex.Business.ObmeRex;
 
@@ -137,7 +141,19 @@ namespace RenlaLix.Tests
         [Fact]
         public void AutomatedRun_CalibratesAmplifiers_StoresOnExtranetDeviceAndDatabase()
         {
-            Calibration c = new Calibration(h.Kit.ProgramPort, null, new GARRALIADeviceInfo { p_PcbId = 0, p_ExtranetEquipmentId = 5 });
+            // The device as the stand-in starts, fresh from production (no PCB id). As 006's bench
+            // before it calibrates: the PCB saved on the Extranet, then written into the device; the
+            // run is handed the PCB id looked up on the Extranet.
+            h.Device.StoreFactoryDeviceInfo();
+            GARRALIA270Communication device = new GARRALIA270Communication(Hosts.IP);
+            GARRALIADeviceInfo pcb = null;
+            device.ReadDeviceInfo(ref pcb);
+            ExtranetProxy extranet = new ExtranetProxy("operator", "operator123", "ObmeRex");
+            extranet.CreatePcb(new Pcb { m_pcbSerialId = pcb.p_PcbSerialId, m_pcbNr = 271002, m_issue = pcb.p_PcbIssue, m_pcbType = PcbType.GARRALIA271_PCB });
+            pcb.p_PcbId = extranet.getPCBIDFromExtranet(pcb.p_PcbSerialId);
+            device.WriteDeviceInfo(pcb);
+
+            Calibration c = new Calibration(h.Kit.ProgramPort, null, new GARRALIADeviceInfo { p_PcbId = pcb.p_PcbId, p_ExtranetEquipmentId = 5 });
             c.p_ExtranetUsername = "operator";
             c.p_ExtranetPassword = "operator123";
             c.p_AppName = "ObmeRex";
@@ -159,8 +175,9 @@ namespace RenlaLix.Tests
             PersistenceFacade.GetInstance.Set(new VerificationSession { p_sinutestId = c.p_SinutestDeviceInfo.DeviceId, p_timestamp = at, p_active = true });
             int session = ((VerificationSession)PersistenceFacade.GetInstance.Get(new VerificationSession { p_timestamp = at }, VerificationSession.ClassName).Single()).p_id;
             PersistenceFacade.GetInstance.Set(new VerificationData { m_sessionId = session, m_inputChannel = 2, m_inputLevel = 70, m_inputFreqDown = 38400, m_inputFreqTop = 39600, m_output0dB = c.p_StandardBand.stage1_sensor2_0dB, m_output30dB = c.p_StandardBand.stage2_30dB, m_timestamp = at });
-            DataTable rows = new MySQLDAL().GetDataTable("SELECT inputChannel, output0dB FROM calibrationData WHERE sessionId = " + session);
-            Assert.Equal(2, Convert.ToInt32(rows.Rows.Cast<DataRow>().Single()["inputChannel"]));
+            VerificationData row = new VerificationDataMapper().GetVerificationDataOnSessionId(session).Single();
+            Assert.Equal(2, row.m_inputChannel);
+            Assert.Equal(c.p_StandardBand.stage2_30dB, row.m_output30dB, 3);
         }
     
         [Fact]
