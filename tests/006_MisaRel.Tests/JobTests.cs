@@ -72,6 +72,16 @@ namespace MisaRel.Tests
         }
 
         [Fact]
+        public void Pcb_TypingItsNumberSelectsItsType()
+        {
+            using (ObmeRexForm form = new ObmeRexForm(new ExtranetProxy("operator", "operator123", "ObmeRex")))
+            {
+                Field<MaskedTextBox>(form, "tbPcbNr").Text = "501358";
+                Assert.Equal(GARRALIA.SharedClasses.Enums.PcbType.GARRALIA501_PCB, Field<ComboBox>(form, "comboBoxPcbType").SelectedItem);
+            }
+        }
+
+        [Fact]
         public void Connect_ReadsTheDeviceRecord()
         {
             StoreDeviceRecord(270123456, "PCB-27-1");

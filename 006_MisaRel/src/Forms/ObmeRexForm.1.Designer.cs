@@ -599,6 +599,7 @@ namespace MisaRel.Forms
             this.gbInitPCB.Controls.Add(FieldLabel("PCB n°:", 14, 68));
             this.tbPcbNr.Location = new System.Drawing.Point(102, 65);
             this.tbPcbNr.Size = new System.Drawing.Size(100, 22);
+            this.tbPcbNr.TextChanged += new System.EventHandler(this.tbPcbNr_TextChanged);
             this.gbInitPCB.Controls.Add(this.tbPcbNr);
             this.gbInitPCB.Controls.Add(this.btnPcbNoPlus);
             this.btnPcbNoMinus.Location = new System.Drawing.Point(231, 65);
