@@ -167,8 +167,13 @@ namespace MisaRel.Tests
             }
         }
 
-        [Fact]
-        public void AdHocVerification_FromTheClosedDialogMeasuresTheStepChannelsAndExports()
+        /// <summary>
+        /// Ticks the advanced dialog's verification choices (channel 2, the standard band and the
+        /// others as given), clicks its Verify (the verification starts and the dialog hides,
+        /// ending its ShowDialog) with the SinuTest wired to the device, waits for the verification
+        /// and returns the sheet of the Excel file it exported.
+        /// </summary>
+        private string VerifyInDialog(ObmeRexForm form, bool channel3, bool vgnd, bool audio, int min, int max)
         {
             string cable = Path.Combine(Path.GetTempPath(), "cable-006-verify");
             string dir = Path.Combine(Path.GetTempPath(), "excel-006-verify");
@@ -177,7 +182,6 @@ namespace MisaRel.Tests
             SinuTestStandIn.SinuTestBoard board = new SinuTestStandIn.SinuTestBoard { CableFile = cable, Device2Power = true, Device3Power = true };
             using (SinuTestStandIn.SerialKit kit = new SinuTestStandIn.SerialKit(62))
             using (new SinuTestStandIn.SinuTestServer(kit.DevicePort, board).Start())
-            using (ObmeRexForm form = SignIn())
             {
                 board.PublishCable();
                 m_device.CableFile = cable;
@@ -185,19 +189,43 @@ namespace MisaRel.Tests
                 {
                     ((TextBox)Get(form, "txt_IPAddress")).Text = BenchFixture.IP;
                     Environment.CurrentDirectory = dir;
-                    // Verify clicked in the dialog: the verification starts and the dialog hides, ending its ShowDialog
-                    Form dialog = (Form)Get(form, "advActForm");
+                    AdvancedActionForm dialog = (AdvancedActionForm)Get(form, "advActForm");
+                    dialog.chkBoxVerifChannel2.Checked = dialog.chkBoxVerifStandard.Checked = true;
+                    dialog.chkBoxVerifChannel3.Checked = channel3;
+                    dialog.chkBoxVerifVGND.Checked = vgnd;
+                    dialog.chkBoxVerifAudio.Checked = audio;
+                    dialog.numVerifRangeMin.Value = min;
+                    dialog.numVerifRangeMax.Value = max;
                     dialog.Shown += (s, e) => Call(dialog, "btnVerification_Click", new Button(), EventArgs.Empty);
                     dialog.ShowDialog();
                     Thread t = (Thread)Get(form, "actionThread");
                     for (int i = 0; i < 2400 && t.IsAlive; i++) { Application.DoEvents(); Thread.Sleep(50); }
-                    Assert.Contains("Verification conform (20 readings)", Log(form));
                 }
                 finally { Environment.CurrentDirectory = cwd; m_device.CableFile = null; File.Delete(cable); }
             }
             string file = Directory.GetFiles(dir, "*.xlsx").OrderBy(File.GetLastWriteTime).Last();
             using (ZipArchive zip = ZipFile.OpenRead(file))
-                Assert.Contains("100.05", new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open()).ReadToEnd());
+                return new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open()).ReadToEnd();
+        }
+
+        [Fact]
+        public void AdHocVerification_FromTheClosedDialogMeasuresTheStepChannelsAndExports()
+        {
+            using (ObmeRexForm form = SignIn())
+            {
+                Assert.Contains("100.05", VerifyInDialog(form, true, false, false, 10, 100));
+                Assert.Contains("Verification conform (20 readings)", Log(form));
+            }
+        }
+
+        [Fact]
+        public void AdHocVerification_MeasuresTheChannelAndRangeTickedInTheDialog()
+        {
+            using (ObmeRexForm form = SignIn())
+            {
+                VerifyInDialog(form, false, false, false, 20, 70);
+                Assert.Contains("Verification conform (6 readings)", Log(form));
+            }
         }
 
         [Fact]

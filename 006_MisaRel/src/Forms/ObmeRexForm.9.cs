@@ -375,6 +375,8 @@ namespace MisaRel.Forms
             int verificationChannelsNr = -1;
             bool b = true;
             IsActionRunning = true;
+            // the dialog's choices are saved before DetectDevice loads the settings back
+            SaveUserSettings();
             if (!m_loggedOn)
             {
                 TextBoxLogger.AppendText(txtLogBox, "Not logged on!", TextBoxLogger.GetLogColor(LogLevel.Warning));
