@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -226,6 +227,25 @@ namespace MisaRel.Tests
                 VerifyInDialog(form, false, false, false, 20, 70);
                 Assert.Contains("Verification conform (6 readings)", Log(form));
             }
+        }
+
+        [Fact]
+        public void AdHocVerification_ExportsTheVirtualGroundAndTheAudioBandTicked()
+        {
+            int balanced = m_device.BalancedPot2;
+            // pot2 100 steps off its balance: the virtual ground leaks 100 µV, 40 dBµV
+            m_device.BalancedPot2 = m_device.Pot2 + 100;
+            try
+            {
+                using (ObmeRexForm form = SignIn())
+                {
+                    string sheet = VerifyInDialog(form, false, true, true, 90, 100);
+                    Assert.Contains("Verification conform (4 readings)", Log(form));
+                    Assert.Contains("<t>40</t>", sheet);
+                    Assert.Equal(2, Regex.Matches(sheet, "<t>AUDIO</t>").Count);
+                }
+            }
+            finally { m_device.BalancedPot2 = balanced; }
         }
 
         [Fact]

@@ -19,13 +19,15 @@ namespace MisaRel.Forms
         /// 100 dBµV) the SinuTest puts the signal on the channel and the device reads it back at
         /// the amplification suited to the level; a reading within 0.5 dB of the level (1.5 dB at
         /// 10 dBµV) is conform. Each reading goes to the form's calibration table; the report holds
-        /// the readings and the verdict.
+        /// the readings and the verdict. The virtual ground, the standard band and the audio band
+        /// are measured as ticked (p_VerifyVGND, p_VerifyStandardBand, p_VerifyAudioBand).
         /// </summary>
         private class VerificationForm : Form
         {
             private static readonly int[] LEVELS = { 10, 20, 30, 40, 50, 60, 70, 80, 90, 100 };
             private const int MIXER = 38400;
             private const int FILTER_BAND_PASS = 2;
+            private const int FILTER_LOW_PASS = 1;
 
             private readonly string m_sinutestPort;
             private readonly string m_ipAddress;
@@ -105,24 +107,35 @@ namespace MisaRel.Forms
                 m_device.SetupGARRALIA270Connection(ref info, false);
                 try
                 {
+                    if (p_VerifyVGND)
+                    {
+                        VgndMeasurement vgnd = MeasureVgnd();
+                        p_dataVgnd.Add(vgnd);
+                        conform &= vgnd.IsConform();
+                        Log("Virtual ground: " + vgnd.Value.ToString("0.00") + " dBµV" + (vgnd.IsConform() ? " OK" : " NOK"), vgnd.IsConform() ? Color.Green : Color.Red);
+                    }
                     List<int> channels = new List<int>();
                     if (channel2 && p_VerifyChannel2) channels.Add(2);
                     if (channel3 && p_VerifyChannel3) channels.Add(3);
+                    List<bool> bands = new List<bool>();
+                    if (p_VerifyStandardBand) bands.Add(true);
+                    if (p_VerifyAudioBand) bands.Add(false);
+                    foreach (bool standardBand in bands)
                     foreach (int channel in channels)
                     {
-                        TableCalibColumn column = channel == 2 ? TableCalibColumn.STANDARD_MS_CH2 : TableCalibColumn.STANDARD_MS_CH3;
+                        TableCalibColumn column = channel == 2 ? (standardBand ? TableCalibColumn.STANDARD_MS_CH2 : TableCalibColumn.AUDIO_MS_CH2) : (standardBand ? TableCalibColumn.STANDARD_MS_CH3 : TableCalibColumn.AUDIO_MS_CH3);
                         foreach (int level in LEVELS)
                         {
                             if (level < p_VerifyRangeMin || level > p_VerifyRangeMax)
                                 continue;
                             p_DelegateOnCalibrationBeforeAction?.Invoke(level, column, channel);
-                            VerificationData data = Measure(channel, level, compensateMixer);
+                            VerificationData data = Measure(channel, level, compensateMixer, standardBand);
                             int tries = 1;
                             float criteria = level == 10 ? 1.5f : 0.5f;
                             while (!data.IsConform(criteria) && isLongVerification && tries <= p_retryOnError)
                             {
                                 System.Threading.Thread.Sleep(p_retryDelayMs);
-                                data = Measure(channel, level, compensateMixer);
+                                data = Measure(channel, level, compensateMixer, standardBand);
                                 data.m_retry = tries++;
                             }
                             p_data.Add(data);
@@ -130,7 +143,7 @@ namespace MisaRel.Forms
                             p_DelegateAddMesure?.Invoke(level, data.OutputAtOptimateAmp.ToString("0.00"), column, channel);
                             bool ok = data.IsConform(criteria);
                             conform &= ok;
-                            Log("Channel " + channel + ", " + level + " dBµV at " + data.OptimateAmp + " dB: " + data.OutputAtOptimateAmp.ToString("0.00") + (ok ? " OK" : " NOK"), ok ? Color.Green : Color.Red);
+                            Log("Channel " + channel + (standardBand ? ", " : " audio, ") + level + " dBµV at " + data.OptimateAmp + " dB: " + data.OutputAtOptimateAmp.ToString("0.00") + (ok ? " OK" : " NOK"), ok ? Color.Green : Color.Red);
                         }
                     }
                 }
@@ -154,21 +167,40 @@ namespace MisaRel.Forms
                 return Math.Max(0, Math.Min(90, 100 - level));
             }
 
-            private VerificationData Measure(int channel, int level, bool compensateMixer)
+            /// <summary>
+            /// A level on a channel: the standard band through the band-pass filter at the mixer,
+            /// the audio band (as 011's calibration) through the low-pass filter without mixer, at 1200 Hz.
+            /// </summary>
+            private VerificationData Measure(int channel, int level, bool compensateMixer, bool standardBand)
             {
                 float[] rms = new float[10];
                 int amp = OptimalAmplification(level);
-                m_device.DynamicAmplificationTest(channel, MIXER, FILTER_BAND_PASS, level, ref rms, amp, compensateMixer);
+                int mixer = standardBand ? MIXER : 0;
+                m_device.DynamicAmplificationTest(channel, mixer, standardBand ? FILTER_BAND_PASS : FILTER_LOW_PASS, level, ref rms, amp, compensateMixer);
                 return new VerificationData
                 {
                     m_timestamp = DateTime.Now,
-                    m_standardBand = true,
+                    m_standardBand = standardBand,
                     m_inputChannel = channel,
-                    m_inputFreqDown = MIXER + 1200,
+                    m_inputFreqDown = mixer + 1200,
                     m_inputLevel = level,
                     OptimateAmp = amp,
                     OutputAtOptimateAmp = rms[amp / 10],
                 };
+            }
+
+            /// <summary>
+            /// The virtual ground as 011's calibration reads it: the internal input (sensor 1) at
+            /// mixer 38400 through the low-pass filter, 10000 subsamples, 0 dB, in dBµV.
+            /// </summary>
+            private VgndMeasurement MeasureVgnd()
+            {
+                float rms = 0;
+                m_device.GARRALIA270.SetupDevice(1, MIXER, 0, 10000, CyriRia.GARRALIA270SocketControl.ObmeRexCommunication.GARRALIA270Communication.Filter.ENABLED);
+                m_device.GARRALIA270.UpdateAmplificationLevel(0);
+                System.Threading.Thread.Sleep(100);
+                m_device.GARRALIA270.RMSRead(0, ref rms);
+                return new VgndMeasurement(DateTime.Now, rms, 0);
             }
 
             /// <summary>The report of the last verification as a Word document in reportDir.</summary>
