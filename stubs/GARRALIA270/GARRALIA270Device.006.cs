@@ -2,11 +2,13 @@
 // test, the I2C chip of a sensor connector (it reads back what it is sent) and the TEDS id of the
 // sensor on connector 3; the device record of a board fresh from production (its PCB serial id
 // and issue, no PCB or equipment number yet) that 006 registers; a key uploaded for an equipment
-// number gives the device that number, as 006 expects after its new key upload.
+// number gives the device that number, as 006 expects after its new key upload; its parameter
+// table, kept from what the calibration writes.
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using System.Xml.Serialization;
 
 namespace GARRALIA270Stub
@@ -40,6 +42,21 @@ namespace GARRALIA270Stub
             StringWriter sw = new StringWriter();
             new XmlSerializer(typeof(GARRALIA.SharedClasses.GARRALIADeviceInfo)).Serialize(sw, info);
             Records["DeviceInfo"] = sw.ToString();
+        }
+
+        /// <summary>
+        /// Keeps the device's parameter table (its "Parameters" record, 006's "Read all par.") from
+        /// the records the calibration wrote: each value of the virtual ground and compensation
+        /// records as "name=value;".
+        /// </summary>
+        private void StoreParameters()
+        {
+            StringBuilder table = new StringBuilder();
+            foreach (string record in new[] { "VirtualGroundCompensation", "Compensation" })
+                if (Records.ContainsKey(record))
+                    foreach (XElement e in XElement.Parse(Records[record]).Elements())
+                        table.Append(e.Name.LocalName).Append('=').Append(e.Value).Append(';');
+            Records["Parameters"] = table.ToString();
         }
 
         /// <summary>

@@ -76,19 +76,26 @@ namespace MisaRel.Tests
             form.GetType().GetField("m_sdt270_ipaddress", ANY).SetValue(form, BenchFixture.IP);
         }
 
-        [Fact]
-        public void Debug_ReadCalibrationParameters_ShowsTheDevicesCompensation()
+        /// <summary>The compensation written into the device as the calibration writes it, then a debug read of the dialog clicked: the log.</summary>
+        private static string DebugReadAfterCalibration(string handler)
         {
             new CyriRia.GARRALIA270SocketControl.ObmeRexCommunication.GARRALIA270Communication(BenchFixture.IP)
                 .WriteCompensationInfo(new CompensationInfo { p_Pot1 = 512, p_Pot2 = 600 });
             using (ObmeRexForm form = SignIn())
             {
                 Connect(form);
-                ClickAdvanced(form, "btnDebugReadCalibParam_Click");
-                Assert.Contains("CURRENT CALIBRATION PARAMETERS", Log(form));
-                Assert.Contains("  - Pot1: 512", Log(form));
-                Assert.Contains("  - Pot2: 600", Log(form));
+                ClickAdvanced(form, handler);
+                return Log(form);
             }
+        }
+
+        [Fact]
+        public void Debug_ReadCalibrationParameters_ShowsTheDevicesCompensation()
+        {
+            string log = DebugReadAfterCalibration("btnDebugReadCalibParam_Click");
+            Assert.Contains("CURRENT CALIBRATION PARAMETERS", log);
+            Assert.Contains("  - Pot1: 512", log);
+            Assert.Contains("  - Pot2: 600", log);
         }
 
         [Fact]
@@ -246,6 +253,15 @@ namespace MisaRel.Tests
                 }
             }
             finally { m_device.BalancedPot2 = balanced; }
+        }
+
+        [Fact]
+        public void Debug_ReadAllParameters_LogsTheTableTheCalibrationWrote()
+        {
+            // each entry logged is "index ; value", a byte of the device's parameter table
+            string log = DebugReadAfterCalibration("btnDebugReadAllParam_Click");
+            string table = new string(Regex.Matches(log, @"^\s+\d+ ; (\d+)$", RegexOptions.Multiline).Cast<Match>().Select(m => (char)int.Parse(m.Groups[1].Value)).ToArray());
+            Assert.Contains("p_Pot1=512;p_Pot2=600;", table);
         }
 
         [Fact]
