@@ -182,11 +182,54 @@ namespace GARRALIA270Updater.GARRALIADevice
                 return info.p_FirmwareVersionNo;
             }
 
-            /// <summary>Flash test of the device with the given number of blocks; false when no device is set.</summary>
+            /// <summary>Size of a block of the flash test.</summary>
+            public const int FlashBlockSize = 65536;
+
+            /// <summary>
+            /// Flash test of the device at DeviceAddress: the given number of blocks of random data
+            /// are written into files of its flash (its root file system), then read back, compared
+            /// and removed; true only when every block reads back as written.
+            /// </summary>
             public bool TestFlash(int blocks)
             {
-                m_owner.Status("Flash test (" + blocks + " blocks): " + (m_owner.p_DeviceInfo == null ? "no device." : "device " + m_owner.p_DeviceInfo.p_EquipmentNr + "."));
-                return m_owner.p_DeviceInfo != null && blocks > 0;
+                string sent = Path.Combine(Path.GetTempPath(), "GARRALIA270Updater", "flashtest.sent"), read = Path.ChangeExtension(sent, "read");
+                Directory.CreateDirectory(Path.GetDirectoryName(sent));
+                List<byte[]> written = new List<byte[]>();
+                Random random = new Random();
+                int same = 0;
+                Scp scp = new Scp(DeviceAddress, "root") { Password = "<DEVICE_ROOT_PASSWORD>" };
+                SshExec exec = new SshExec(DeviceAddress, "root") { Password = "<DEVICE_ROOT_PASSWORD>" };
+                try
+                {
+                    scp.Connect();
+                    exec.Connect();
+                    for (int i = 0; i < blocks; i++)
+                    {
+                        written.Add(new byte[FlashBlockSize]);
+                        random.NextBytes(written[i]);
+                        File.WriteAllBytes(sent, written[i]);
+                        scp.To(sent, "/flashtest" + i + ".bin");
+                    }
+                    for (int i = 0; i < blocks; i++)
+                    {
+                        scp.From("/flashtest" + i + ".bin", read);
+                        if (File.ReadAllBytes(read).SequenceEqual(written[i]))
+                            same++;
+                        string output = string.Empty, error = string.Empty;
+                        exec.RunCommand("rm /flashtest" + i + ".bin", ref output, ref error);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    m_owner.Status("Flash test: " + ex.Message);
+                }
+                finally
+                {
+                    scp.Close();
+                    exec.Close();
+                }
+                m_owner.Status("Flash test (" + blocks + " blocks of " + FlashBlockSize + " bytes): " + same + " read back as written.");
+                return blocks > 0 && same == blocks;
             }
         }
     }

@@ -265,6 +265,20 @@ namespace MisaRel.Tests
         }
 
         [Fact]
+        public void Debug_FlashTest_WritesTheBlocksTypedReadsThemBackAndRemovesThem()
+        {
+            int commands = m_device.Commands.Count;
+            using (ObmeRexForm form = SignIn())
+            {
+                ((MaskedTextBox)Get(Get(form, "advActForm"), "txtFlashTestNum")).Text = "3";
+                ClickAdvanced(form, "btnFlashTest_Click");
+                Assert.Contains("Flash test result: True", Log(form));
+            }
+            Assert.Equal(3, m_device.Commands.Skip(commands).Count(c => c.StartsWith("rm /flashtest")));
+            Assert.DoesNotContain(m_device.Files.Keys, f => f.StartsWith("/flashtest"));
+        }
+
+        [Fact]
         public void Mail_LogMailIsStoredOnTheExtranet()
         {
             using (ObmeRexForm form = SignIn())
