@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -75,19 +76,26 @@ namespace MisaRel.Tests
             form.GetType().GetField("m_sdt270_ipaddress", ANY).SetValue(form, BenchFixture.IP);
         }
 
-        [Fact]
-        public void Debug_ReadCalibrationParameters_ShowsTheDevicesCompensation()
+        /// <summary>The compensation written into the device as the calibration writes it, then a debug read of the dialog clicked: the log.</summary>
+        private static string DebugReadAfterCalibration(string handler)
         {
             new CyriRia.GARRALIA270SocketControl.ObmeRexCommunication.GARRALIA270Communication(BenchFixture.IP)
                 .WriteCompensationInfo(new CompensationInfo { p_Pot1 = 512, p_Pot2 = 600 });
             using (ObmeRexForm form = SignIn())
             {
                 Connect(form);
-                ClickAdvanced(form, "btnDebugReadCalibParam_Click");
-                Assert.Contains("CURRENT CALIBRATION PARAMETERS", Log(form));
-                Assert.Contains("  - Pot1: 512", Log(form));
-                Assert.Contains("  - Pot2: 600", Log(form));
+                ClickAdvanced(form, handler);
+                return Log(form);
             }
+        }
+
+        [Fact]
+        public void Debug_ReadCalibrationParameters_ShowsTheDevicesCompensation()
+        {
+            string log = DebugReadAfterCalibration("btnDebugReadCalibParam_Click");
+            Assert.Contains("CURRENT CALIBRATION PARAMETERS", log);
+            Assert.Contains("  - Pot1: 512", log);
+            Assert.Contains("  - Pot2: 600", log);
         }
 
         [Fact]
@@ -167,8 +175,13 @@ namespace MisaRel.Tests
             }
         }
 
-        [Fact]
-        public void AdHocVerification_FromTheClosedDialogMeasuresTheStepChannelsAndExports()
+        /// <summary>
+        /// Ticks the advanced dialog's verification choices (channel 2, the standard band and the
+        /// others as given), clicks its Verify (the verification starts and the dialog hides,
+        /// ending its ShowDialog) with the SinuTest wired to the device, waits for the verification
+        /// and returns the sheet of the Excel file it exported.
+        /// </summary>
+        private string VerifyInDialog(ObmeRexForm form, bool channel3, bool vgnd, bool audio, int min, int max)
         {
             string cable = Path.Combine(Path.GetTempPath(), "cable-006-verify");
             string dir = Path.Combine(Path.GetTempPath(), "excel-006-verify");
@@ -177,7 +190,6 @@ namespace MisaRel.Tests
             SinuTestStandIn.SinuTestBoard board = new SinuTestStandIn.SinuTestBoard { CableFile = cable, Device2Power = true, Device3Power = true };
             using (SinuTestStandIn.SerialKit kit = new SinuTestStandIn.SerialKit(62))
             using (new SinuTestStandIn.SinuTestServer(kit.DevicePort, board).Start())
-            using (ObmeRexForm form = SignIn())
             {
                 board.PublishCable();
                 m_device.CableFile = cable;
@@ -185,19 +197,85 @@ namespace MisaRel.Tests
                 {
                     ((TextBox)Get(form, "txt_IPAddress")).Text = BenchFixture.IP;
                     Environment.CurrentDirectory = dir;
-                    // Verify clicked in the dialog: the verification starts and the dialog hides, ending its ShowDialog
-                    Form dialog = (Form)Get(form, "advActForm");
+                    AdvancedActionForm dialog = (AdvancedActionForm)Get(form, "advActForm");
+                    dialog.chkBoxVerifChannel2.Checked = dialog.chkBoxVerifStandard.Checked = true;
+                    dialog.chkBoxVerifChannel3.Checked = channel3;
+                    dialog.chkBoxVerifVGND.Checked = vgnd;
+                    dialog.chkBoxVerifAudio.Checked = audio;
+                    dialog.numVerifRangeMin.Value = min;
+                    dialog.numVerifRangeMax.Value = max;
                     dialog.Shown += (s, e) => Call(dialog, "btnVerification_Click", new Button(), EventArgs.Empty);
                     dialog.ShowDialog();
                     Thread t = (Thread)Get(form, "actionThread");
                     for (int i = 0; i < 2400 && t.IsAlive; i++) { Application.DoEvents(); Thread.Sleep(50); }
-                    Assert.Contains("Verification conform (20 readings)", Log(form));
                 }
                 finally { Environment.CurrentDirectory = cwd; m_device.CableFile = null; File.Delete(cable); }
             }
             string file = Directory.GetFiles(dir, "*.xlsx").OrderBy(File.GetLastWriteTime).Last();
             using (ZipArchive zip = ZipFile.OpenRead(file))
-                Assert.Contains("100.05", new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open()).ReadToEnd());
+                return new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open()).ReadToEnd();
+        }
+
+        [Fact]
+        public void AdHocVerification_FromTheClosedDialogMeasuresTheStepChannelsAndExports()
+        {
+            using (ObmeRexForm form = SignIn())
+            {
+                Assert.Contains("100.05", VerifyInDialog(form, true, false, false, 10, 100));
+                Assert.Contains("Verification conform (20 readings)", Log(form));
+            }
+        }
+
+        [Fact]
+        public void AdHocVerification_MeasuresTheChannelAndRangeTickedInTheDialog()
+        {
+            using (ObmeRexForm form = SignIn())
+            {
+                VerifyInDialog(form, false, false, false, 20, 70);
+                Assert.Contains("Verification conform (6 readings)", Log(form));
+            }
+        }
+
+        [Fact]
+        public void AdHocVerification_ExportsTheVirtualGroundAndTheAudioBandTicked()
+        {
+            int balanced = m_device.BalancedPot2;
+            // pot2 100 steps off its balance: the virtual ground leaks 100 µV, 40 dBµV
+            m_device.BalancedPot2 = m_device.Pot2 + 100;
+            try
+            {
+                using (ObmeRexForm form = SignIn())
+                {
+                    string sheet = VerifyInDialog(form, false, true, true, 90, 100);
+                    Assert.Contains("Verification conform (4 readings)", Log(form));
+                    Assert.Contains("<t>40</t>", sheet);
+                    Assert.Equal(2, Regex.Matches(sheet, "<t>AUDIO</t>").Count);
+                }
+            }
+            finally { m_device.BalancedPot2 = balanced; }
+        }
+
+        [Fact]
+        public void Debug_ReadAllParameters_LogsTheTableTheCalibrationWrote()
+        {
+            // each entry logged is "index ; value", a byte of the device's parameter table
+            string log = DebugReadAfterCalibration("btnDebugReadAllParam_Click");
+            string table = new string(Regex.Matches(log, @"^\s+\d+ ; (\d+)$", RegexOptions.Multiline).Cast<Match>().Select(m => (char)int.Parse(m.Groups[1].Value)).ToArray());
+            Assert.Contains("p_Pot1=512;p_Pot2=600;", table);
+        }
+
+        [Fact]
+        public void Debug_FlashTest_WritesTheBlocksTypedReadsThemBackAndRemovesThem()
+        {
+            int commands = m_device.Commands.Count;
+            using (ObmeRexForm form = SignIn())
+            {
+                ((MaskedTextBox)Get(Get(form, "advActForm"), "txtFlashTestNum")).Text = "3";
+                ClickAdvanced(form, "btnFlashTest_Click");
+                Assert.Contains("Flash test result: True", Log(form));
+            }
+            Assert.Equal(3, m_device.Commands.Skip(commands).Count(c => c.StartsWith("rm /flashtest")));
+            Assert.DoesNotContain(m_device.Files.Keys, f => f.StartsWith("/flashtest"));
         }
 
         [Fact]
