@@ -293,7 +293,7 @@ namespace SensorReadout
         #endregion Controls
 
         #region State
-        private CheckState[] ActionState = new CheckState[8];
+        private CheckState[] ActionState = new CheckState[Enum.GetValues(typeof(Test)).Length];
         private bool CalculatingAvg;
         private bool Calibrating;
         private bool calibrationInProgress;
