@@ -4,12 +4,15 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
 using GARRALIA.SharedClasses.Enums;
 using GARRALIA.SharedClasses.Helpers;
 using SensorReadOut.TSONIC;
 using TSonicDeviceStandIn;
 using WebserviceInterface;
 using Xunit;
+using static SensorReadout.Tests.CONMONSenseFixture;
 
 namespace SensorReadout.Tests
 {
@@ -24,15 +27,15 @@ namespace SensorReadout.Tests
         public readonly TSonicTransmitter Device1, Device9;
         public readonly QCUnit QC;
         private readonly Process[] m_socat = new Process[2];
-        private readonly SettingsBase m_settings;
+        public readonly SettingsBase Settings;
         private readonly object m_host;
 
         public TSonicFixture()
         {
-            m_settings = (SettingsBase)typeof(SensorCalibrationForm).Assembly
+            Settings = (SettingsBase)typeof(SensorCalibrationForm).Assembly
                 .GetType("SensorReadout.Properties.SensorReadOut").GetProperty("Default").GetValue(null);
-            m_host = m_settings["Host"];
-            m_settings["Host"] = HOST;
+            m_host = Settings["Host"];
+            Settings["Host"] = HOST;
             for (int i = 0; i < 2; i++)
             {
                 ProcessStartInfo psi = new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link=/dev/ttyUSB{0} pty,raw,echo=0,link=/tmp/vport{0}", 172 + i)) { UseShellExecute = false };
@@ -50,7 +53,7 @@ namespace SensorReadout.Tests
 
         public void Dispose()
         {
-            m_settings["Host"] = m_host;
+            Settings["Host"] = m_host;
             QC.Dispose();
             Device1.Dispose();
             Device9.Dispose();
@@ -366,6 +369,94 @@ namespace SensorReadout.Tests
             {
                 t.Disconnect();
                 Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", null);
+            }
+        }
+
+        /// <summary>
+        /// A T-Sonic9 run through its tab with every step passing (the LED, display and buzzer
+        /// checks ticked, the buttons, all six levels, the verification with OK on each piezo's
+        /// box): the calibration is written into the transmitter, then the conform report and the
+        /// calibration key follow. The tab's reference is a QC200 (the fixture's unit is a
+        /// GARRALIA270), on 127.0.17.3, registered with its probe on a fresh Extranet file.
+        /// </summary>
+        [Fact]
+        public void T9RunWithAllStepsPassing_WritesTheCalibrationReportsConformAndMakesTheKey()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "017-t9-run-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(data, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "extranet-seed.xml")).Replace("<devices />",
+                "<devices><device id=\"902\" equipment_no=\"200000017\" type=\"0\" calibrated_on=\"2026-01-01\" calibration_due=\"2099-01-01\" /></devices>" +
+                "<measuring_devices><measuring_device id=\"917\" type=\"MDT_TS_PROBE\" equipment_no=\"400000017\" calibrated_on=\"2026-01-01\" calibrated_till=\"2099-01-01\" /></measuring_devices>"));
+            string[] env = { Environment.GetEnvironmentVariable("EXTRANET_DATA_FILE"), Environment.GetEnvironmentVariable("GARRALIA_DEVICE_PORTS") };
+            Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", data);
+            Environment.SetEnvironmentVariable("GARRALIA_DEVICE_PORTS", "^/dev/ttyUSB173$");
+            f.Settings["Host"] = "127.0.17.3";
+            QCUnit qc200 = new QCUnit("127.0.17.3", 200000017, 400000017);
+            qc200.Heard.Add(f.Device9);
+            // The tab reads the Extranet host from WebserviceInterface.dll.config beside the running program (here the test host).
+            string config = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "WebserviceInterface.dll.config");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebserviceInterface.dll.config"), config);
+            TSonic9CalibrationForm form = null;
+            try
+            {
+                ExtranetProxy extranet = new ExtranetProxy("operator", "operator123", "SensorReadout");
+                ExtranetUtils x = new ExtranetUtils(extranet) { delegateDisplayMsgBox = (text, caption) => { } };
+                TSonic9 t = Detected9();
+                x.SavePcbOnExtranet(t, 223000017, 5, 12, 26, "new board");
+                x.SaveDeviceOnExtranet(t, 309000017, 1, 4711, "PO-17", "new transmitter");
+                t.Disconnect();
+                new Thread(() => { form = new TSonic9CalibrationForm(extranet); Application.Run(form); }).Start();
+                for (int i = 0; i < 100 && (form == null || !form.IsHandleCreated); i++)
+                    Thread.Sleep(100);
+                Action<string> click = handler => form.Invoke(new MethodInvoker(() => Call(form, handler, null, EventArgs.Empty)));
+                Action<int> passed = step =>
+                {
+                    for (int i = 0; i < 900 && (CheckState)form.Invoke(new Func<CheckState>(() => Get<CheckState[]>(form, "ActionState")[step])) == CheckState.Indeterminate; i++)
+                        Thread.Sleep(100);
+                };
+                // The operator answers OK to every box (the verification's "put the probe on piezo N").
+                using (new System.Threading.Timer(_ => form.BeginInvoke(new MethodInvoker(() =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.Modal).ToList())
+                        box.DialogResult = DialogResult.OK;
+                })), null, 1000, 1000))
+                {
+                    // The QC unit's network link comes up (the tab's network callback), then Connect, Connect QC200 Server, Enter test mode.
+                    Call(form, "ConnectGARRALIA2xxDevice");
+                    click("connectBtn_Click");
+                    Get<Thread>(form, "connectThread").Join();
+                    click("connectToServerBtn_Click");
+                    Get<Thread>(form, "serverThread").Join();
+                    click("StartBtn_Click");
+                    form.Invoke(new MethodInvoker(() =>
+                    {
+                        Get<TextBox>(form, "txtReportDir").Text = Path.GetTempPath();
+                        foreach (string box in new[] { "TestLedcheckBox", "testSegmentCheckBox", "testBuzzercheckBox" })
+                            Get<CheckBox>(form, box).Checked = true;
+                    }));
+                    click("TestBtnBtn_Click");
+                    passed(2);
+                    click("StartAllLevelBtn_Click");
+                    passed(4);
+                    click("StartVerificationBtn_Click");
+                    passed(5);
+                    Get<Thread>(form, "testThread")?.Join();
+                }
+
+                Assert.True(f.Device9.Calibrated);
+                XElement root = XDocument.Load(data).Root;
+                XElement session = root.Element("calibrations").Elements().Single();
+                Assert.Equal(new[] { "1", "1" }, new[] { (string)session.Attribute("calibration"), (string)session.Attribute("functional_test") });
+                Assert.Matches(@"Conform:\s+YES", DocumentText((string)root.Element("documents").Elements().Single().Attribute("stored")));
+                Assert.Equal(session.Attribute("device_id").Value, root.Element("keys").Elements().Single(k => (string)k.Attribute("type") == "Calibration").Attribute("device_id").Value);
+            }
+            finally
+            {
+                form?.Invoke(new MethodInvoker(form.Close));
+                File.Delete(config);
+                qc200.Dispose();
+                f.Settings["Host"] = TSonicFixture.HOST;
+                Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", env[0]);
+                Environment.SetEnvironmentVariable("GARRALIA_DEVICE_PORTS", env[1]);
             }
         }
 
