@@ -58,7 +58,9 @@ namespace SelbeNor
         private bool cbDocOpenChecked;
         private bool cbDocPrintChecked;
         private string comboPrinterText { get { return SharedFormsClasses.Controls.SafeThread.GetText(comboBoxPrinter); } }
-        private string ReportDir;
+        // the report folder is the one the "Save report in" box shows: the settings load it there and
+        // save it from there, browsing sets it, and the operator may type it
+        private string ReportDir { get { return SharedFormsClasses.Controls.SafeThread.GetText(txtReportDir); } set { SharedFormsClasses.Controls.SafeThread.SetText(txtReportDir, value); } }
         private FolderBrowserDialog m_reportDirDialog;
 
         // Threads

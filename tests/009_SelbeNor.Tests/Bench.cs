@@ -57,11 +57,6 @@ namespace SelbeNor.Tests
             return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
-        public static void Set(object form, string field, object value)
-        {
-            form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, value);
-        }
-
         public void Dispose()
         {
             CheckerServer.Dispose();

@@ -152,7 +152,7 @@ namespace SelbeNor.Tests
             using (CheckerCalibrationForm form = m_bench.OpenForm())
             {
                 Bench.Call(form, "Scan");
-                Bench.Set(form, "ReportDir", reportDir);
+                Bench.Get<TextBox>(form, "txtReportDir").Text = reportDir; // typed into "Save report in"
 
                 Assert.True((bool)Bench.Call(form, "Calibration"));
 
@@ -167,6 +167,7 @@ namespace SelbeNor.Tests
                 Assert.Equal(13, data.Element("checkerVerifications").Elements().Count());
                 Assert.Equal("Calibration", (string)data.Element("keys").Elements().Single().Attribute("type"));
                 Assert.Contains("540000123", (string)data.Element("mails").Elements().Single());
+                Assert.Single(Directory.GetFiles(reportDir, "*.docx"));
                 string report = (string)data.Element("documents").Elements().Single().Attribute("stored");
                 using (ZipArchive zip = ZipFile.OpenRead(report))
                 using (StreamReader r = new StreamReader(zip.GetEntry("word/document.xml").Open()))
