@@ -847,7 +847,7 @@ namespace SeltaLix
                     this.btnApplyFreq.SetEnability(this.signalIsInternal);
                     // While the signal is internal, Enter in the frequency box triggers Apply.
                     if (this.signalIsInternal)
-                        this.AcceptButton = this.btnApplyFreq;
+                        this.InvokeMethod(() => this.AcceptButton = this.btnApplyFreq);
 
                     // The loop runs until the Start button's Tag turns false, polling every 500
                     // ms. StopSensorEmulation and DisconnectSimSensorBoard clear that Tag, so the
@@ -874,7 +874,7 @@ namespace SeltaLix
 
                 this.actionInProgress = false;
 
-                this.AcceptButton = null;
+                this.InvokeMethod(() => this.AcceptButton = null);
             }
         }
 

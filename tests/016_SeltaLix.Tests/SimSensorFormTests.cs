@@ -97,6 +97,7 @@ namespace SeltaLix.Tests
                 Board.Dispose();
                 Pair.Dispose();
                 Environment.SetEnvironmentVariable(PortComDetection.PORTS_FILTER_VARIABLE, null);
+                Control.CheckForIllegalCrossThreadCalls = false;
             }
         }
 
@@ -244,6 +245,27 @@ namespace SeltaLix.Tests
                 Assert.True(bench.Until(() => bench.Text("tbMeasuredUSVoltage") == "70"), bench.Board.State());
                 Assert.Equal(2, bench.Board.Source);
                 Assert.Equal(0, bench.Board.Amplitude);
+            }
+        }
+
+        [Fact]
+        public void EnterInTheFrequencyBoxAppliesItWhileRunning()
+        {
+            using (Bench bench = new Bench(163))
+            {
+                // .NET's own check (on under its debugger): a control touched off its UI thread
+                // throws, where Mono's GDI+ could free the same region twice.
+                Control.CheckForIllegalCrossThreadCalls = true;
+                bench.Connect();
+                bench.StartEmulation("100");
+
+                // Enter typed in the box, as the message loop hands it over (WM_KEYDOWN).
+                TextBox frequency = bench.Get<TextBox>("tbFrequency");
+                frequency.Text = "12000";
+                frequency.Focus();
+                Message enter = Message.Create(frequency.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+                Assert.True(frequency.PreProcessMessage(ref enter));
+                Assert.True(bench.Until(() => bench.Board.Frequency == 12000), bench.Board.State());
             }
         }
 
