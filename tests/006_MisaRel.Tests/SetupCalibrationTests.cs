@@ -16,7 +16,7 @@ namespace MisaRel.Tests
     /// <summary>
     /// Setting up the PCB and the device on the Extranet, the SinuTest cable check and the
     /// calibration's device address, through the part's classes as the form joins them (the
-    /// form's own handlers end in message boxes).
+    /// form's own handlers end in message boxes); the calibration through the form's buttons.
     /// </summary>
     [Collection("bench")]
     public class SetupCalibrationTests
@@ -130,6 +130,54 @@ namespace MisaRel.Tests
                 Assert.Throws<Exception>(() => device.ReadGARRALIA270Resistor(4, false, ref red));
             }
             finally { m_device.CableFile = null; File.Delete(cable); }
+        }
+
+        /// <summary>Clicks a button of the form and waits for the thread it starts, answering its message boxes Yes.</summary>
+        private static void Click(ObmeRexForm form, string handler, string button, string thread)
+        {
+            typeof(ObmeRexForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Field<Button>(form, button), EventArgs.Empty });
+            System.Threading.Thread t = Field<System.Threading.Thread>(form, thread);
+            for (int i = 0; i < 3600 && t.IsAlive; i++)
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox") && f.IsHandleCreated).ToList())
+                    box.BeginInvoke(new MethodInvoker(() => box.DialogResult = DialogResult.Yes));
+                Application.DoEvents(); System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void CalibrateFuncTest_DeviceWhoseVirtualGroundIsOff_GetsItsVgndCalibrated()
+        {
+            Assert.Equal(SDT.SharedClasses.ExtranetResponse.Status.success, Extranet().CreateDevice(new SDT.SharedClasses.SDTDeviceInfo { p_EquipmentNr = 270765434, p_PcbSerialId = "PCB-VGND-1" }, SDT.SharedClasses.Enums.DeviceType.SDT2xxUsb).status);
+            m_device.StoreDeviceInfo(new GARRALIADeviceInfo { p_EquipmentNr = 270765434, p_PcbSerialId = "PCB-VGND-1", p_PcbNr = 271009 });
+            CyriRia.GARRALIA270SocketControl.ObmeRexCommunication.GARRALIA270Communication pots = new CyriRia.GARRALIA270SocketControl.ObmeRexCommunication.GARRALIA270Communication(IP);
+            int pot1 = m_device.Pot1, pot2 = m_device.Pot2;
+            // pot2 at 0, as the device comes from production: 600 steps off its balance, 600 µV, 55.6 dBµV
+            pots.PotmeterSetup(pot1, 0);
+            string cable = Path.Combine(Path.GetTempPath(), "cable-006-calibrate");
+            // the SinuTest as start-006.sh runs it: registered on the Extranet, wired to the device
+            SinuTestStandIn.SinuTestBoard board = new SinuTestStandIn.SinuTestBoard { SerialId = 560001234, CableFile = cable, Device2Power = true, Device3Power = true };
+            using (SinuTestStandIn.SerialKit kit = new SinuTestStandIn.SerialKit(63))
+            using (new SinuTestStandIn.SinuTestServer(kit.DevicePort, board).Start())
+            using (ObmeRexForm form = new ObmeRexForm(Extranet(), "operator123"))
+            {
+                board.PublishCable();
+                m_device.CableFile = cable;
+                try
+                {
+                    Field<TextBox>(form, "txt_IPAddress").Text = IP;
+                    // the steps without the device update (the update tests leave a package on a server that is gone)
+                    Field<AdvancedActionForm>(form, "advActForm").chkBoxStepsDynamicUpdate.Checked = false;
+                    Click(form, "btnConnect_Click", "btnConnect", "connectThread");
+                    Click(form, "btnInitCalibration_Click", "btnCalibration", "calibThread");
+                    string log = Field<RichTextBox>(form, "txtLogBox").Text;
+                    Assert.Contains("Will run VGND calibration (init VGND not OK).", log);
+                    // its amplifiers are conform: the virtual ground alone does not call for their calibration
+                    Assert.Contains("Will not run AMP calibration (device conform).", log);
+                    Assert.True(20 * Math.Log10(Math.Abs(m_device.Pot2 - m_device.BalancedPot2)) <= ObmeRex.Business.ObmeRex.MAXVGND);
+                }
+                finally { m_device.CableFile = null; File.Delete(cable); pots.PotmeterSetup(pot1, pot2); }
+            }
         }
 
         [Fact]

@@ -20,7 +20,8 @@ namespace MisaRel.Forms
         /// the amplification suited to the level; a reading within 0.5 dB of the level (1.5 dB at
         /// 10 dBµV) is conform. Each reading goes to the form's calibration table; the report holds
         /// the readings and the verdict. The virtual ground, the standard band and the audio band
-        /// are measured as ticked (p_VerifyVGND, p_VerifyStandardBand, p_VerifyAudioBand).
+        /// are measured as ticked (p_VerifyVGND, p_VerifyStandardBand, p_VerifyAudioBand); the
+        /// virtual ground also when the caller asks (verifyVgnd), into the report's Vgnd0db.
         /// </summary>
         private class VerificationForm : Form
         {
@@ -107,11 +108,14 @@ namespace MisaRel.Forms
                 m_device.SetupGARRALIA270Connection(ref info, false);
                 try
                 {
-                    if (p_VerifyVGND)
+                    // ticked in the ad hoc verification, or asked by a calibration, which decides on its
+                    // VGND calibration from Vgnd0db apart from the verdict (its AMP calibration's)
+                    if (p_VerifyVGND || verifyVgnd)
                     {
                         VgndMeasurement vgnd = MeasureVgnd();
                         p_dataVgnd.Add(vgnd);
-                        conform &= vgnd.IsConform();
+                        report.Vgnd0db = vgnd.Value;
+                        conform &= !p_VerifyVGND || vgnd.IsConform();
                         Log("Virtual ground: " + vgnd.Value.ToString("0.00") + " dBµV" + (vgnd.IsConform() ? " OK" : " NOK"), vgnd.IsConform() ? Color.Green : Color.Red);
                     }
                     List<int> channels = new List<int>();
