@@ -236,7 +236,9 @@ namespace SensorReadout
         private long FSDT270EquipmentNr;
         private System.Threading.Thread FWaitTestButtonThread;
         private long FprobeEquipmentNr;
-        private string ReportDir = string.Empty;
+        // the report folder is the one the "Save Report" box shows: browsing sets it, the settings
+        // save it from there, and the operator may type it
+        private string ReportDir { get { return SharedFormsClasses.Controls.SafeThread.GetText(txtReportDir); } set { SharedFormsClasses.Controls.SafeThread.SetText(txtReportDir, value); } }
         private bool TestingBtn;
         private int TestingButtonNr;
         private bool TestingLed;

@@ -669,6 +669,8 @@ namespace SensorReadout
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
                 ReportDir = folderBrowserDialog.SelectedPath;
+                // kept as the setting, so the lookups' LoadUserSettings give it back
+                SaveUserSettings();
                 FToolTip.SetToolTip(btnReportPathBrowse, folderBrowserDialog.SelectedPath);
             }
         }

@@ -310,7 +310,9 @@ namespace SensorReadout
         private float[] PiezoRMS = new float[9];
         private bool[] PiezoState = new bool[9];
         private bool[] PiezoTested = new bool[9];
-        private string ReportDir = string.Empty;
+        // the report folder is the one its box (txtReportDir) shows: the settings load it there and
+        // save it from there, browsing sets it, and the operator may type it
+        private string ReportDir { get { return SharedFormsClasses.Controls.SafeThread.GetText(txtReportDir); } set { SharedFormsClasses.Controls.SafeThread.SetText(txtReportDir, value); } }
         private const string TABS_NAME_CONNECTION = "Connection";
         private const string TABS_NAME_EQUIPMENT_INFO = "Equipment Info";
         private bool TestingBtn;

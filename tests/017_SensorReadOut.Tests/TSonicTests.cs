@@ -373,90 +373,149 @@ namespace SensorReadout.Tests
         }
 
         /// <summary>
+        /// A T-Sonic tab as the program opens it, on its own UI thread, against a fresh Extranet file
+        /// where the QC unit (equipment number qc) and its probe are registered and calibrated and
+        /// the transmitter's PCB and device are saved; the tab sees only the transmitter's port
+        /// and reads the Extranet host from WebserviceInterface.dll.config beside the running program
+        /// (here the test host). The operator answers OK to every box, and in the folder browser
+        /// picks folder.
+        /// </summary>
+        private sealed class OpenTab<F> : IDisposable where F : Form
+        {
+            public readonly string Data = Path.Combine(Path.GetTempPath(), "017-tab-" + Guid.NewGuid().ToString("N") + ".xml");
+            public F Form;
+            private readonly string[] m_env = { Environment.GetEnvironmentVariable("EXTRANET_DATA_FILE"), Environment.GetEnvironmentVariable("GARRALIA_DEVICE_PORTS") };
+            private readonly string m_config = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "WebserviceInterface.dll.config");
+            private readonly System.Threading.Timer m_operator;
+
+            public OpenTab(long qc, string port, TSonic transmitter, int pcb, int equipment, string folder, Func<ExtranetProxy, F> create)
+            {
+                File.WriteAllText(Data, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "extranet-seed.xml")).Replace("<devices />",
+                    "<devices><device id=\"902\" equipment_no=\"" + qc + "\" type=\"0\" calibrated_on=\"2026-01-01\" calibration_due=\"2099-01-01\" /></devices>" +
+                    "<measuring_devices><measuring_device id=\"917\" type=\"MDT_TS_PROBE\" equipment_no=\"400000017\" calibrated_on=\"2026-01-01\" calibrated_till=\"2099-01-01\" /></measuring_devices>"));
+                Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", Data);
+                Environment.SetEnvironmentVariable("GARRALIA_DEVICE_PORTS", "^" + port + "$");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebserviceInterface.dll.config"), m_config);
+                ExtranetProxy extranet = new ExtranetProxy("operator", "operator123", "SensorReadout");
+                ExtranetUtils x = new ExtranetUtils(extranet) { delegateDisplayMsgBox = (text, caption) => { } };
+                x.SavePcbOnExtranet(transmitter, pcb, 5, 12, 26, "new board");
+                x.SaveDeviceOnExtranet(transmitter, equipment, 1, 4711, "PO-17", "new transmitter");
+                transmitter.Disconnect();
+                new Thread(() => { Form = create(extranet); Application.Run(Form); }).Start();
+                for (int i = 0; i < 100 && (Form == null || !Form.IsHandleCreated); i++)
+                    Thread.Sleep(100);
+                m_operator = new System.Threading.Timer(_ => Form.BeginInvoke(new MethodInvoker(() =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.Modal).ToList())
+                    {
+                        // the folder browser (its tree takes no path under Mono: the dialog does)
+                        if (box.Controls.OfType<TreeView>().Any())
+                            Get<FolderBrowserDialog>(Form, "folderBrowserDialog").SelectedPath = folder;
+                        box.DialogResult = DialogResult.OK;
+                    }
+                })), null, 1000, 1000);
+            }
+
+            /// <summary>Runs a handler of the tab on its UI thread, as a click does.</summary>
+            public void Click(string handler)
+            {
+                Form.Invoke(new MethodInvoker(() => Call(Form, handler, null, EventArgs.Empty)));
+            }
+
+            /// <summary>The QC unit's network link comes up (the tab's network callback), then Connect and Connect ... Server.</summary>
+            public void Connect()
+            {
+                Call(Form, "ConnectGARRALIA2xxDevice");
+                Click("connectBtn_Click");
+                Get<Thread>(Form, "connectThread").Join();
+                Click("connectToServerBtn_Click");
+                Get<Thread>(Form, "serverThread").Join();
+            }
+
+            public void Dispose()
+            {
+                m_operator.Dispose();
+                Form?.Invoke(new MethodInvoker(Form.Close));
+                File.Delete(m_config);
+                Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", m_env[0]);
+                Environment.SetEnvironmentVariable("GARRALIA_DEVICE_PORTS", m_env[1]);
+            }
+        }
+
+        /// <summary>
         /// A T-Sonic9 run through its tab with every step passing (the LED, display and buzzer
         /// checks ticked, the buttons, all six levels, the verification with OK on each piezo's
         /// box): the calibration is written into the transmitter, then the conform report and the
-        /// calibration key follow. The tab's reference is a QC200 (the fixture's unit is a
-        /// GARRALIA270), on 127.0.17.3, registered with its probe on a fresh Extranet file.
+        /// calibration key follow. The report folder is browsed just before Calibrate All, whose
+        /// lookups load the settings again: the report is written there. The tab's reference is a
+        /// QC200 (the fixture's unit is a GARRALIA270), on 127.0.17.3.
         /// </summary>
         [Fact]
         public void T9RunWithAllStepsPassing_WritesTheCalibrationReportsConformAndMakesTheKey()
         {
-            string data = Path.Combine(Path.GetTempPath(), "017-t9-run-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(data, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "extranet-seed.xml")).Replace("<devices />",
-                "<devices><device id=\"902\" equipment_no=\"200000017\" type=\"0\" calibrated_on=\"2026-01-01\" calibration_due=\"2099-01-01\" /></devices>" +
-                "<measuring_devices><measuring_device id=\"917\" type=\"MDT_TS_PROBE\" equipment_no=\"400000017\" calibrated_on=\"2026-01-01\" calibrated_till=\"2099-01-01\" /></measuring_devices>"));
-            string[] env = { Environment.GetEnvironmentVariable("EXTRANET_DATA_FILE"), Environment.GetEnvironmentVariable("GARRALIA_DEVICE_PORTS") };
-            Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", data);
-            Environment.SetEnvironmentVariable("GARRALIA_DEVICE_PORTS", "^/dev/ttyUSB173$");
+            string reports = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "017-t9-reports-" + Guid.NewGuid().ToString("N"))).FullName;
             f.Settings["Host"] = "127.0.17.3";
             QCUnit qc200 = new QCUnit("127.0.17.3", 200000017, 400000017);
             qc200.Heard.Add(f.Device9);
-            // The tab reads the Extranet host from WebserviceInterface.dll.config beside the running program (here the test host).
-            string config = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "WebserviceInterface.dll.config");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebserviceInterface.dll.config"), config);
-            TSonic9CalibrationForm form = null;
             try
             {
-                ExtranetProxy extranet = new ExtranetProxy("operator", "operator123", "SensorReadout");
-                ExtranetUtils x = new ExtranetUtils(extranet) { delegateDisplayMsgBox = (text, caption) => { } };
-                TSonic9 t = Detected9();
-                x.SavePcbOnExtranet(t, 223000017, 5, 12, 26, "new board");
-                x.SaveDeviceOnExtranet(t, 309000017, 1, 4711, "PO-17", "new transmitter");
-                t.Disconnect();
-                new Thread(() => { form = new TSonic9CalibrationForm(extranet); Application.Run(form); }).Start();
-                for (int i = 0; i < 100 && (form == null || !form.IsHandleCreated); i++)
-                    Thread.Sleep(100);
-                Action<string> click = handler => form.Invoke(new MethodInvoker(() => Call(form, handler, null, EventArgs.Empty)));
-                Action<int> passed = step =>
+                using (OpenTab<TSonic9CalibrationForm> tab = new OpenTab<TSonic9CalibrationForm>(200000017, "/dev/ttyUSB173", Detected9(), 223000017, 309000017, reports, extranet => new TSonic9CalibrationForm(extranet)))
                 {
-                    for (int i = 0; i < 900 && (CheckState)form.Invoke(new Func<CheckState>(() => Get<CheckState[]>(form, "ActionState")[step])) == CheckState.Indeterminate; i++)
-                        Thread.Sleep(100);
-                };
-                // The operator answers OK to every box (the verification's "put the probe on piezo N").
-                using (new System.Threading.Timer(_ => form.BeginInvoke(new MethodInvoker(() =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.Modal).ToList())
-                        box.DialogResult = DialogResult.OK;
-                })), null, 1000, 1000))
-                {
-                    // The QC unit's network link comes up (the tab's network callback), then Connect, Connect QC200 Server, Enter test mode.
-                    Call(form, "ConnectGARRALIA2xxDevice");
-                    click("connectBtn_Click");
-                    Get<Thread>(form, "connectThread").Join();
-                    click("connectToServerBtn_Click");
-                    Get<Thread>(form, "serverThread").Join();
-                    click("StartBtn_Click");
+                    TSonic9CalibrationForm form = tab.Form;
+                    Action<int> passed = step =>
+                    {
+                        for (int i = 0; i < 900 && (CheckState)form.Invoke(new Func<CheckState>(() => Get<CheckState[]>(form, "ActionState")[step])) == CheckState.Indeterminate; i++)
+                            Thread.Sleep(100);
+                    };
+                    tab.Connect();
+                    tab.Click("StartBtn_Click");
                     form.Invoke(new MethodInvoker(() =>
                     {
-                        Get<TextBox>(form, "txtReportDir").Text = Path.GetTempPath();
                         foreach (string box in new[] { "TestLedcheckBox", "testSegmentCheckBox", "testBuzzercheckBox" })
                             Get<CheckBox>(form, box).Checked = true;
                     }));
-                    click("TestBtnBtn_Click");
+                    tab.Click("TestBtnBtn_Click");
                     passed(2);
-                    click("StartAllLevelBtn_Click");
+                    tab.Click("SelectReportFolderBtn_Click");
+                    tab.Click("StartAllLevelBtn_Click");
                     passed(4);
-                    click("StartVerificationBtn_Click");
+                    tab.Click("StartVerificationBtn_Click");
                     passed(5);
                     Get<Thread>(form, "testThread")?.Join();
-                }
 
-                Assert.True(f.Device9.Calibrated);
-                XElement root = XDocument.Load(data).Root;
-                XElement session = root.Element("calibrations").Elements().Single();
-                Assert.Equal(new[] { "1", "1" }, new[] { (string)session.Attribute("calibration"), (string)session.Attribute("functional_test") });
-                Assert.Matches(@"Conform:\s+YES", DocumentText((string)root.Element("documents").Elements().Single().Attribute("stored")));
-                Assert.Equal(session.Attribute("device_id").Value, root.Element("keys").Elements().Single(k => (string)k.Attribute("type") == "Calibration").Attribute("device_id").Value);
+                    Assert.True(f.Device9.Calibrated);
+                    XElement root = XDocument.Load(tab.Data).Root;
+                    XElement session = root.Element("calibrations").Elements().Single();
+                    Assert.Equal(new[] { "1", "1" }, new[] { (string)session.Attribute("calibration"), (string)session.Attribute("functional_test") });
+                    Assert.Matches(@"Conform:\s+YES", DocumentText((string)root.Element("documents").Elements().Single().Attribute("stored")));
+                    Assert.Equal(session.Attribute("device_id").Value, root.Element("keys").Elements().Single(k => (string)k.Attribute("type") == "Calibration").Attribute("device_id").Value);
+                    Assert.Single(Directory.GetFiles(reports, "Report_*.docx"));
+                }
             }
             finally
             {
-                form?.Invoke(new MethodInvoker(form.Close));
-                File.Delete(config);
                 qc200.Dispose();
                 f.Settings["Host"] = TSonicFixture.HOST;
-                Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", env[0]);
-                Environment.SetEnvironmentVariable("GARRALIA_DEVICE_PORTS", env[1]);
+            }
+        }
+
+        /// <summary>
+        /// T-Sonic1's report, as the tab makes it after a calibration, is written into the folder
+        /// its "Save Report" box shows, here typed by the operator.
+        /// </summary>
+        [Fact]
+        public void T1Report_WrittenIntoTheFolderItsBoxShows()
+        {
+            string reports = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "017-t1-reports-" + Guid.NewGuid().ToString("N"))).FullName;
+            using (OpenTab<TSonic1CalibrationForm> tab = new OpenTab<TSonic1CalibrationForm>(270000017, "/dev/ttyUSB172", Detected1(), 223000018, 301000017, reports, extranet => new TSonic1CalibrationForm(extranet)))
+            {
+                tab.Connect();
+                tab.Form.Invoke(new MethodInvoker(() =>
+                {
+                    Get<TextBox>(tab.Form, "txtReportDir").Text = reports;
+                    Call(tab.Form, "Report");
+                }));
+                Assert.Single(Directory.GetFiles(reports, "Report_*.docx"));
             }
         }
 
