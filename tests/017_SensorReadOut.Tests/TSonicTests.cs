@@ -42,7 +42,7 @@ namespace SensorReadout.Tests
                 psi.EnvironmentVariables.Remove("LD_PRELOAD");
                 m_socat[i] = Process.Start(psi);
             }
-            for (int i = 0; i < 50 && !File.Exists("/tmp/vport173"); i++)
+            for (int i = 0; i < 50 && !new[] { "/dev/ttyUSB172", "/dev/ttyUSB173", "/tmp/vport172", "/tmp/vport173" }.All(File.Exists); i++)
                 Thread.Sleep(100);
             Device1 = new TSonicTransmitter("/tmp/vport172", TSonicTransmitter.T_SONIC_1) { PressDelayMs = 500 };
             Device9 = new TSonicTransmitter("/tmp/vport173", TSonicTransmitter.T_SONIC_9) { PressDelayMs = 500 };
@@ -387,6 +387,9 @@ namespace SensorReadout.Tests
             private readonly string[] m_env = { Environment.GetEnvironmentVariable("EXTRANET_DATA_FILE"), Environment.GetEnvironmentVariable("GARRALIA_DEVICE_PORTS") };
             private readonly string m_config = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "WebserviceInterface.dll.config");
             private readonly System.Threading.Timer m_operator;
+            private static readonly System.Reflection.FieldInfo InvokeControl = typeof(WindowsFormsSynchronizationContext)
+                .GetField("invoke_control", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            private object m_invokeControl;
 
             public OpenTab(long qc, string port, TSonic transmitter, int pcb, int equipment, string folder, Func<ExtranetProxy, F> create)
             {
@@ -395,13 +398,22 @@ namespace SensorReadout.Tests
                     "<measuring_devices><measuring_device id=\"917\" type=\"MDT_TS_PROBE\" equipment_no=\"400000017\" calibrated_on=\"2026-01-01\" calibrated_till=\"2099-01-01\" /></measuring_devices>"));
                 Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", Data);
                 Environment.SetEnvironmentVariable("GARRALIA_DEVICE_PORTS", "^" + port + "$");
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebserviceInterface.dll.config"), m_config);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebserviceInterface.dll.config"), m_config, true);
                 ExtranetProxy extranet = new ExtranetProxy("operator", "operator123", "SensorReadout");
                 ExtranetUtils x = new ExtranetUtils(extranet) { delegateDisplayMsgBox = (text, caption) => { } };
                 x.SavePcbOnExtranet(transmitter, pcb, 5, 12, 26, "new board");
                 x.SaveDeviceOnExtranet(transmitter, equipment, 1, 4711, "PO-17", "new transmitter");
                 transmitter.Disconnect();
-                new Thread(() => { Form = create(extranet); Application.Run(Form); }).Start();
+                new Thread(() =>
+                {
+                    Form = create(extranet);
+                    // Mono posts every await's continuation to one control, made by the first control of
+                    // the process (maybe on a test's thread, which pumps no messages); the program has one
+                    // UI thread, here the tab's
+                    m_invokeControl = InvokeControl?.GetValue(null);
+                    InvokeControl?.SetValue(null, Form);
+                    Application.Run(Form);
+                }).Start();
                 for (int i = 0; i < 100 && (Form == null || !Form.IsHandleCreated); i++)
                     Thread.Sleep(100);
                 m_operator = new System.Threading.Timer(_ => Form.BeginInvoke(new MethodInvoker(() =>
@@ -436,6 +448,7 @@ namespace SensorReadout.Tests
             {
                 m_operator.Dispose();
                 Form?.Invoke(new MethodInvoker(Form.Close));
+                InvokeControl?.SetValue(null, m_invokeControl);
                 File.Delete(m_config);
                 Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", m_env[0]);
                 Environment.SetEnvironmentVariable("GARRALIA_DEVICE_PORTS", m_env[1]);
