@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using RenlaLix.Persistency.DAL;
-using RenlaLix.Persistency.DAL.MySQL;
 using RenlaLix.Persistency.Model;
 using Xunit;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using System.Threading;
 using GARRALIA.SharedClasses;
@@ -9,7 +8,6 @@ using GARRALIA.SharedClasses.Enums;
 using ObmeRex.Business;
 using Persistency.DAL.MySQL;
 using RenlaLix.Persistency.DAL;
-using RenlaLix.Persistency.DAL.MySQL;
 using RenlaLix.Persistency.Model;
 using SinuTestStandIn;
 using WebserviceInterface;

@@ -1,6 +1,5 @@
 using System;
 using System.Configuration;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -8,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using GARRALIA.SharedClasses.Enums;
 using GARRALIA.SharedClasses.Helpers;
+using SinuTestStandIn;
 using SensorReadOut.TSONIC;
 using TSonicDeviceStandIn;
 using WebserviceInterface;
@@ -26,7 +26,7 @@ namespace SensorReadout.Tests
         public const string HOST = "127.0.17.2";
         public readonly TSonicTransmitter Device1, Device9;
         public readonly QCUnit QC;
-        private readonly Process[] m_socat = new Process[2];
+        private readonly SerialKit[] m_kits = new SerialKit[2];
         public readonly SettingsBase Settings;
         private readonly object m_host;
 
@@ -37,15 +37,9 @@ namespace SensorReadout.Tests
             m_host = Settings["Host"];
             Settings["Host"] = HOST;
             for (int i = 0; i < 2; i++)
-            {
-                ProcessStartInfo psi = new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link=/dev/ttyUSB{0} pty,raw,echo=0,link=/tmp/vport{0}", 172 + i)) { UseShellExecute = false };
-                psi.EnvironmentVariables.Remove("LD_PRELOAD");
-                m_socat[i] = Process.Start(psi);
-            }
-            for (int i = 0; i < 50 && !new[] { "/dev/ttyUSB172", "/dev/ttyUSB173", "/tmp/vport172", "/tmp/vport173" }.All(File.Exists); i++)
-                Thread.Sleep(100);
-            Device1 = new TSonicTransmitter("/tmp/vport172", TSonicTransmitter.T_SONIC_1) { PressDelayMs = 500 };
-            Device9 = new TSonicTransmitter("/tmp/vport173", TSonicTransmitter.T_SONIC_9) { PressDelayMs = 500 };
+                m_kits[i] = new SerialKit(172 + i);
+            Device1 = new TSonicTransmitter(m_kits[0].DevicePort, TSonicTransmitter.T_SONIC_1) { PressDelayMs = 500 };
+            Device9 = new TSonicTransmitter(m_kits[1].DevicePort, TSonicTransmitter.T_SONIC_9) { PressDelayMs = 500 };
             QC = new QCUnit(HOST, 270000017, 400000017);
             QC.Heard.Add(Device1);
             QC.Heard.Add(Device9);
@@ -57,8 +51,8 @@ namespace SensorReadout.Tests
             QC.Dispose();
             Device1.Dispose();
             Device9.Dispose();
-            foreach (Process p in m_socat)
-                try { Process.Start("kill", p.Id.ToString()).WaitForExit(1000); } catch (Exception) { }
+            foreach (SerialKit kit in m_kits)
+                kit.Dispose();
         }
     }
 

@@ -166,12 +166,7 @@ namespace RenlaLix.Persistency.DAL.MySQL
         {
             if (m_Connection == null)
                 return null;
-            MySqlCommand cmd = new MySqlCommand(SQL, m_Connection);
-            if (this.m_Connection.State == ConnectionState.Closed)
-            {
-                m_Connection.Open();
-            }
-            MySqlDataReader myReader = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+            MySqlDataReader myReader = GetSQLReader(GetCommand(SQL));
             SingletonLogger.Logger.Log.Instance.LogMsg("DataAccess: GetSQLReader " + SQL, SingletonLogger.Logger.Log.Level.Debug);
             return myReader;
         }
