@@ -46,13 +46,13 @@ namespace GARRALIA270Stub
 
         /// <summary>
         /// Keeps the device's parameter table (its "Parameters" record, 006's "Read all par.") from
-        /// the records the calibration wrote: each value of the virtual ground and compensation
-        /// records as "name=value;".
+        /// the records the calibration wrote: each value of the virtual ground record and of the
+        /// compensation record of each band (standard 38400, base 0) as "name=value;".
         /// </summary>
         private void StoreParameters()
         {
             StringBuilder table = new StringBuilder();
-            foreach (string record in new[] { "VirtualGroundCompensation", "Compensation" })
+            foreach (string record in new[] { "VirtualGroundCompensation", "Compensation38400", "Compensation0" })
                 if (Records.ContainsKey(record))
                     foreach (XElement e in XElement.Parse(Records[record]).Elements())
                         table.Append(e.Name.LocalName).Append('=').Append(e.Value).Append(';');

@@ -258,7 +258,7 @@ namespace GARRALIA270Stub
                 case DigitalMessages.RECORD_WRITE:
                     string rec = SocketMessages.ReadString(r);
                     Records[rec] = Encoding.UTF8.GetString(r.ReadBytes(r.ReadUInt16()));
-                    if (rec.EndsWith("Compensation"))
+                    if (rec.Contains("Compensation"))
                         StoreParameters();
                     return Ack(id, 0);
                 case DigitalMessages.TEMPERATURE_READ:

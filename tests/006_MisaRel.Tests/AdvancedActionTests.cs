@@ -76,11 +76,15 @@ namespace MisaRel.Tests
             form.GetType().GetField("m_sdt270_ipaddress", ANY).SetValue(form, BenchFixture.IP);
         }
 
-        /// <summary>The compensation written into the device as the calibration writes it, then a debug read of the dialog clicked: the log.</summary>
+        /// <summary>The compensation written into the device as the calibration writes it (both bands), then a debug read of the dialog clicked: the log.</summary>
         private static string DebugReadAfterCalibration(string handler)
         {
-            new CyriRia.GARRALIA270SocketControl.ObmeRexCommunication.GARRALIA270Communication(BenchFixture.IP)
-                .WriteCompensationInfo(new CompensationInfo { p_Pot1 = 512, p_Pot2 = 600 });
+            ObmeRex.Business.ObmeRex calibration = new ObmeRex.Business.ObmeRex("/dev/ttyUSB69", BenchFixture.IP, new GARRALIADeviceInfo(), true, false) { m_calibrateVGND = false, m_currentPot1 = 512, m_currentPot2 = 600, m_currentVgnd0dB = 3.5f };
+            calibration.SetupGARRALIA270Connection();
+            calibration.p_StandardBand.stage2_30dB = 0.25f;
+            calibration.p_StandardBand_Mixer.stage2_30dB = 0.5f;
+            calibration.p_BaseBand.stage2_30dB = 0.75f;
+            calibration.WriteCompensationInfo();
             using (ObmeRexForm form = SignIn())
             {
                 Connect(form);
@@ -96,6 +100,10 @@ namespace MisaRel.Tests
             Assert.Contains("CURRENT CALIBRATION PARAMETERS", log);
             Assert.Contains("  - Pot1: 512", log);
             Assert.Contains("  - Pot2: 600", log);
+            // each band as stored: the standard band's mixer step, the base band's stage 2 at 30 dB as its mixer
+            Assert.Matches(@"Frequency: 38400\s+- VGND 0dB: 3\.5\s+- Mixer: 0\.5\s+- Pot1: 512", log);
+            Assert.Contains("  - Stage 2, amp 30dB: 0.25", log);
+            Assert.Matches(@"Frequency: 0\s+- VGND 0dB: 3\.5\s+- Mixer: 0\.75\s+- Pot1: 512", log);
         }
 
         [Fact]
@@ -262,6 +270,8 @@ namespace MisaRel.Tests
             string log = DebugReadAfterCalibration("btnDebugReadAllParam_Click");
             string table = new string(Regex.Matches(log, @"^\s+\d+ ; (\d+)$", RegexOptions.Multiline).Cast<Match>().Select(m => (char)int.Parse(m.Groups[1].Value)).ToArray());
             Assert.Contains("p_Pot1=512;p_Pot2=600;", table);
+            Assert.Contains("p_upperFrequency=38400;", table);
+            Assert.Contains("p_upperFrequency=0;", table);
         }
 
         [Fact]

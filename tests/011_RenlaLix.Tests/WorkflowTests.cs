@@ -158,14 +158,22 @@ namespace RenlaLix.Tests
             c.m_calibrateVGND = false;
             c.m_currentPot2 = 600;
             c.m_sensor3active = false;
-            // The device is balanced at its present pot2 (the run keeps the stored virtual ground).
-            h.Device.BalancedPot2 = h.Device.Pot2;
+            // The run keeps the stored virtual ground: 100 steps off the device's balance, 100 µV leak in.
+            h.Device.BalancedPot2 = h.Device.Pot2 + 100;
             Assert.Equal((int)Calibration.ThreadResult.Successful + " Amplifier Calibration done", Wait(c, () => c.RunAutomatedTask(true)));
 
-            // The stand-in amplifies as set, so every compensation is close to 0 dB.
-            Assert.InRange(c.p_StandardBand.stage1_sensor2_0dB, -0.1f, 0.1f);
-            Assert.InRange(c.p_StandardBand.stage2_30dB, -0.1f, 0.1f);
-            Assert.Contains("<Compensation", h.Device.Records["Compensation"]);
+            // The stand-in amplifies as set: the leak alone moves the compensations off 0 dB
+            // (70.27 dBµV read at 0 dB, 70.01 at 30 dB), the mixer alone changes nothing.
+            Assert.InRange(c.p_StandardBand.stage1_sensor2_0dB, -0.3f, -0.2f);
+            Assert.InRange(c.p_StandardBand.stage2_30dB, 0.2f, 0.3f);
+            Assert.InRange(c.p_StandardBand_Mixer.stage2_30dB, -0.05f, 0.05f);
+            // Each band reads back what was written for it: the standard band's mixer step, the
+            // base band's stage 2 at 30 dB as its mixer.
+            CompensationInfo standard = new CompensationInfo { p_upperFrequency = 38400 }, baseBand = new CompensationInfo { p_upperFrequency = 0 };
+            device.ReadCompensationInfo(ref standard);
+            device.ReadCompensationInfo(ref baseBand);
+            Assert.Equal(c.p_StandardBand_Mixer.stage2_30dB, standard.p_mixer);
+            Assert.Equal(c.p_BaseBand.stage2_30dB, baseBand.p_mixer);
             Assert.Empty(c.ValidateAmplificationCompensationInformation(string.Empty, -1, -1, -1, -1.0f, false));
 
             // The results of the run as calibration data of a session.

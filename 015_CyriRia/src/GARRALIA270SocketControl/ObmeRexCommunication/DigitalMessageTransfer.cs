@@ -45,14 +45,15 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
             WriteRecord("DeviceInfo", devInfo);
         }
 
+        // one compensation record per band, named by the caller's p_upperFrequency (38400: standard, 0: base)
         public void ReadCompensationInformation(ref GARRALIA.SharedClasses.CompensationInfo compInfo)
         {
-            compInfo = ReadRecord<GARRALIA.SharedClasses.CompensationInfo>("Compensation") ?? compInfo;
+            compInfo = ReadRecord<GARRALIA.SharedClasses.CompensationInfo>("Compensation" + compInfo.p_upperFrequency) ?? compInfo;
         }
 
         public void WriteCompensationInformation(GARRALIA.SharedClasses.CompensationInfo compInfo)
         {
-            WriteRecord("Compensation", compInfo);
+            WriteRecord("Compensation" + compInfo.p_upperFrequency, compInfo);
         }
 
         public void ReadVirtualGroundCompensation(ref GARRALIA.SharedClasses.CompensationInfo compInfo)

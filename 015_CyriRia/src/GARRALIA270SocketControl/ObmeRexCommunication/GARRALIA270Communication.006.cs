@@ -190,14 +190,17 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
         }
 
         /// <summary>
-        /// The compensation stored in the device as 006's calibration record: the virtual ground
-        /// potentiometers (the amplifier stages stay as the caller set them).
+        /// The compensation stored in the device for the band the caller's p_upperFrequency names,
+        /// as 006's calibration record: every value the two records share.
         /// </summary>
         public void ReadCompensationInfo(ref GARRALIA.SharedClasses.CalibrationData calData) {
-            GARRALIA.SharedClasses.CompensationInfo compInfo = new GARRALIA.SharedClasses.CompensationInfo();
+            GARRALIA.SharedClasses.CompensationInfo compInfo = new GARRALIA.SharedClasses.CompensationInfo { p_upperFrequency = calData.p_upperFrequency };
             ReadCompensationInfo(ref compInfo);
-            calData.p_pot1 = compInfo.p_Pot1;
-            calData.p_pot2 = compInfo.p_Pot2;
+            foreach (System.Reflection.PropertyInfo p in typeof(GARRALIA.SharedClasses.CalibrationData).GetProperties()) {
+                System.Reflection.PropertyInfo c = typeof(GARRALIA.SharedClasses.CompensationInfo).GetProperty(p.Name);
+                if (c != null)
+                    p.SetValue(calData, c.GetValue(compInfo));
+            }
         }
 
         /// <summary>006's names of the device application's stop and start.</summary>
