@@ -60,7 +60,8 @@ namespace RenlaLix.Tests
             List<VerificationData> rows = new VerificationDataMapper().GetVerificationDataOnSessionId(v.p_AmpVeriData_Standard_Band_Channel2.m_sessionId);
             Assert.Equal(new[] { 2, 3 }, rows.Select(r => r.m_inputChannel));
             Assert.All(rows, r => Assert.Equal(100, r.m_inputLevel));
-            Assert.Equal(v.p_AmpVeriData_Standard_Band_Channel3.m_output90dB, rows[1].m_output90dB, 3);
+            float output90dB = v.p_AmpVeriData_Standard_Band_Channel3.m_output90dB;
+            Assert.InRange(rows[1].m_output90dB, output90dB - 0.001f, output90dB + 0.001f);
         }
     }
 }
