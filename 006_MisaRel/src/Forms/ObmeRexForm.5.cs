@@ -670,6 +670,15 @@ namespace MisaRel.Forms
         // Upload SDT key
         private void UploadKey(string _keyFileName)
         {
+            // The key upload form pumps messages (DoEvents) on the thread that makes it, so off the
+            // UI thread (calibration) the upload re-enters on the UI thread and the caller waits.
+            if (this.InvokeRequired)
+            {
+                // Mono's Invoke wraps what the upload throws: the caller gets it as it was thrown.
+                try { Invoke(new MethodInvoker(delegate { UploadKey(_keyFileName); })); }
+                catch (System.Reflection.TargetInvocationException e) { throw e.InnerException; }
+                return;
+            }
             MainForm keyUploadForm = new MainForm();
 
             keyUploadForm.KeyFilename = _keyFileName;
