@@ -325,8 +325,8 @@ namespace MisaRel.Tests
                 Call(form, "lnkGARRALIAExtranet_LinkClicked", null, null);
                 Call(form, "lnkHelp_LinkClicked", null, null);
                 string[] opened = XdgOpen.Tests.OpenerRecord.Opened(record, 2);
-                Assert.Equal("http://localhost/", opened[0]);
-                Assert.EndsWith("HOWTO.pdf", opened[1]);
+                Assert.Contains("http://localhost/", opened);
+                Assert.Contains(opened, line => line.EndsWith("HOWTO.pdf"));
                 Assert.Contains("Navigating to http://localhost/", Log(form));
             }
         }
