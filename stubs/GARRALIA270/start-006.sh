@@ -25,7 +25,7 @@ for f in rootfs.arm_nofpu.jffs2.r830:300000 sdt270.bit.r380:200000 uImage.r2640:
 done
 mono "$REPO/stubs/CertificateFtpServer/bin/Debug/certificate-ftp.exe" --ip $IP --port 2121 --root $PKG >/tmp/006-ftp.log &
 F=$!
-trap 'kill $S $D $F $P 2>/dev/null' EXIT
+trap 'kill $S $D $F $P 2>/dev/null; pkill -P $$ -x sleep' EXIT
 if [ ! -f "$DATA" ]; then
     cp "$REPO/stubs/WebserviceInterface/extranet-seed.xml" "$DATA"
     IMG='<image fileName="%s" filePath="/SDT270/830" version="%s" ftpHost="'$IP':2121" ftpUserName="update" ftpPassword="update" />'
