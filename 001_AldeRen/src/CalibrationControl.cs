@@ -125,6 +125,11 @@ namespace AldeRen
 
         private void btnCalibrate100_Click(object sender, EventArgs e)
         {
+            if (cmbKeithley.SelectedIndex == -1)
+            {
+                UpdateStatus("Select the Keithley port first");
+                return;
+            }
             // Clearing bCalibrate70 keeps the Calibrated handler from going on to the 70 dBµV
             // pass.
             bCalibrate70 = false;
@@ -146,6 +151,11 @@ namespace AldeRen
 
         private void btnCalibrate70_Click(object sender, EventArgs e)
         {
+            if (cmbKeithley.SelectedIndex == -1)
+            {
+                UpdateStatus("Select the Keithley port first");
+                return;
+            }
             bCalibrate70 = true;
             // Clearing bCalibrate100 keeps the Calibrated handler from going back to the 100 dBµV
             // pass.
@@ -169,6 +179,11 @@ namespace AldeRen
 
         private void btnCalibrate_Click(object sender, EventArgs e)
         {
+            if (cmbKeithley.SelectedIndex == -1)
+            {
+                UpdateStatus("Select the Keithley port first");
+                return;
+            }
             UpdateStatus(string.Format("Keitley Id:{0}", Calibrator.KeitleyId));
             lblKeithleyId.Text = Calibrator.KeitleyId.ToString();
             bCalibrate70 = true;
@@ -398,6 +413,11 @@ namespace AldeRen
 
         private void btnReadIDs_Click(object sender, EventArgs e)
         {
+            if (cmbKeithley.SelectedIndex == -1)
+            {
+                UpdateStatus("Select the Keithley port first");
+                return;
+            }
             lblKeithleyId.Text = Calibrator.KeitleyId.ToString();
             UpdateStatus(string.Format("Keitley ID:{0}", Calibrator.KeitleyId));
 
@@ -430,10 +450,15 @@ namespace AldeRen
 
         /// <summary>
         /// Steps the Black channel from 0 to 100 dBµV in steps of 10 and shows each reading. It
-        /// calls InitializeSDT270 without a check, so it needs _useSdt270 set.
+        /// does nothing but log a message when _useSdt270 is not set.
         /// </summary>
         private void btnVerify_Click(object sender, EventArgs e)
         {
+            if (!_useSdt270)
+            {
+                UpdateStatus("SDT270 not used, verification not available");
+                return;
+            }
             UpdateStatus("Verify calibration results");
             InitializeSDT270();
 
@@ -479,8 +504,8 @@ namespace AldeRen
             lbl90dB.Text = fResultValue.ToString();
             
             _sinutest.SetupSDT270Signal(SinuTestCommunication.Channel.Black, 100);
-            _sdt270.RMSRead(100, ref fResultValue);
             _sdt270.ReadDCChannel(2, ref fResultValue);
+            _sdt270.RMSRead(100, ref fResultValue);
             lbl100dB.Text = fResultValue.ToString();
             
             _sdt270.StartSDT270app();
