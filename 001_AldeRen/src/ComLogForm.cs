@@ -100,7 +100,7 @@ namespace AldeRen {
 					tick = 0;
 					// For example, in the first window TxMin is 0, TxLastMin is 50 and NrMin is 1,
 					// giving 50, which is shown as 300.
-					TxMin = (TxMin + TxLastMin) / NrMin;
+					TxMin = (TxMin * (NrMin - 1) + TxLastMin) / NrMin;
 					LbTxMinPackets.Text = (TxMin*6).ToString();
 					TxLastMin = 0;
 				}
@@ -185,7 +185,7 @@ namespace AldeRen {
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(84, 13);
 			this.label1.TabIndex = 2;
-			this.label1.Text = "Tx Packets Min:";
+			this.label1.Text = "Tx Packets Sec:";
 			// 
 			// label2
 			// 
@@ -194,7 +194,7 @@ namespace AldeRen {
 			this.label2.Name = "label2";
 			this.label2.Size = new System.Drawing.Size(86, 13);
 			this.label2.TabIndex = 4;
-			this.label2.Text = "Tx Packets Sec:";
+			this.label2.Text = "Tx Packets Min:";
 			// 
 			// LbTxMinPackets
 			// 
