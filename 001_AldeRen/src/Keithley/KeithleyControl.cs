@@ -59,6 +59,8 @@ namespace Keithley
 			// Unhook the reading handler so it cannot consume the identification reply and try to
 			// parse it as a number.
 			_serialport.DataReceived -= _serialport_DataReceived;
+			try
+			{
 			SerialPortWatcher watcher = new SerialPortWatcher(_serialport);
 
 			_serialport.WriteLine("*IDN?");
@@ -83,7 +85,11 @@ namespace Keithley
 			else
 				throw new Exception("Error reading Keithley ID");
 
-			_serialport.DataReceived += _serialport_DataReceived;
+			}
+			finally
+			{
+				_serialport.DataReceived += _serialport_DataReceived;
+			}
 		}
 
 		private void _serialport_DataReceived(object sender, EventArgs e)
