@@ -37,7 +37,7 @@ namespace AldeRen.Packet
 	/// </summary>
 	public class BasePacket
 	{
-		private const int MINSIZE = 3;					// minimum size of packet
+		private const int MINSIZE = 5;					// minimum size of packet
 		public BasePacket()
 		{
 		}
@@ -64,7 +64,8 @@ namespace AldeRen.Packet
 			p_slaveId = data[0];
 			p_function = data[1];
 			p_length = data[2];
-			p_crc = data[3];
+			p_crc_high = data[3];
+			p_crc_low = data[4];
 		}
 		/// <summary>
 		/// Builds the header-only frame and sends the CRC16 high byte before the low byte.
@@ -91,12 +92,14 @@ namespace AldeRen.Packet
 			return s;
 		}
 		/// <summary>
-		/// ValidateCrc calls ToByte, which rewrites p_crc first, so the stored value is compared
-		/// with a freshly computed one.
+		/// ValidateCrc calls ToByte, which rewrites p_crc, so the stored value is kept aside and
+		/// put back before it is compared with the freshly computed one.
 		/// </summary>
 		public virtual void ValidateCrc()			// validate CRC of packet
 		{
+			ushort storedcrc = p_crc;
 			byte[] tocrc = ToByte();
+			p_crc = storedcrc;
 			ushort calccrc = Crc16.Crc16CITT(tocrc,tocrc.Length-2);
 			byte xLow = (byte)(calccrc & 0xff);
 			byte xHigh = (byte)((calccrc & 0xff00) >> 8);
