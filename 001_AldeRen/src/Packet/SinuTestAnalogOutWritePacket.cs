@@ -35,6 +35,7 @@ namespace AldeRen.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[0x2];
+            p_data = (data[3] << 8) | data[4];
             p_crc = data[5];
         }
 
