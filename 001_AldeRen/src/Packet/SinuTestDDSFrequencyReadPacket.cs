@@ -50,6 +50,6 @@ namespace AldeRen.Packet
 			data.Add(p_crc_low);
 			return data.ToArray();
 		}
-		const int MINSIZE = 6;
+		const int MINSIZE = 5;
 	}
 }
