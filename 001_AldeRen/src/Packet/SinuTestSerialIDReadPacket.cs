@@ -6,7 +6,7 @@ namespace AldeRen.Packet
 {
     public class SinuTestSerialIDReadPacket : BasePacket
     {              
-        const int MINSIZE = 6;
+        const int MINSIZE = 5;
 
         #region Constructor
         public SinuTestSerialIDReadPacket(byte slaveId)
