@@ -191,6 +191,13 @@ namespace AldeRen
 			}
 			logForm.LogText("\r\n");
 
+			if (RxLenght < length)
+			{
+				logForm.LogError("Timeout, incomplete answer (" + RxLenght.ToString() + " of " + length.ToString() + " bytes)\r\n");
+				ExpectRx = 0;
+				return (-2);
+			}
+
 			//Checks if the transmitted packet is the same as is received in the receive buffer
 			for (Count = 0; Count < length; Count++)
 			{
