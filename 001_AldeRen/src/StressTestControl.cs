@@ -55,9 +55,9 @@ namespace AldeRen
                 combo_Keithley.Items.Add(p);
             }
             combo_Keithley.SelectedIndex = combo_Keithley.FindString("COM17");
-            if (combo_Keithley.SelectedIndex == -1 && combo_Keithley.Items.Count > 1)
+            if (combo_Keithley.SelectedIndex == -1 && combo_Keithley.Items.Count > 0)
             {
-                combo_Keithley.SelectedIndex = 1;
+                combo_Keithley.SelectedIndex = combo_Keithley.Items.Count > 1 ? 1 : 0;
             }
 
         }
@@ -211,6 +211,10 @@ namespace AldeRen
         {
             // The port is read from the combo on the UI thread before the worker starts, because
             // the worker must not touch the control.
+            if ((m_SyncThread != null) && (m_SyncThread.IsAlive))
+            {
+                return;
+            }
             m_keithleyPort = combo_Keithley.Items[combo_Keithley.SelectedIndex].ToString();
             m_EventStopThread.Reset();
             m_EventThreadStopped.Reset();
