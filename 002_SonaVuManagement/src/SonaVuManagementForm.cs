@@ -672,14 +672,17 @@ namespace SonaVuManagement
                 // the same day creates nothing the second time.
                 if (DateTime.Compare(m_calibDateToSave.Date, m_deviceInfoExtranet.p_CalibratedOn.Date) > 0)
                 {
-                    // CreateKeyNew logs its own errors and does not rethrow, so the session below
-                    // is created and true is returned even if key creation failed.
+                    // CreateKeyNew logs its own errors and does not rethrow; it only updates the
+                    // stored calibration date on success, so the session below is created only then.
                     CreateKeyNew(WebserviceInterface.ExtranetProxy.KeyType.Calibration, m_deviceInfo.p_EquipmentNr, m_deviceInfo.p_PcbNr, m_calibDateToSave);
 
-                    // create a new calibration session on Extranet
-                    CreateDeviceCalibrationExtranet();
+                    if (DateTime.Compare(m_calibDateToSave.Date, m_deviceInfoExtranet.p_CalibratedOn.Date) == 0)
+                    {
+                        // create a new calibration session on Extranet
+                        CreateDeviceCalibrationExtranet();
 
-                    isCreated = true;
+                        isCreated = true;
+                    }
                 }
             }
 
