@@ -108,7 +108,9 @@ namespace MuxBoardControl.MuxBoard.Packet
         {
             // The checksum covers everything except the last two bytes, which hold the checksum
             // itself.
+            UInt16 storedCrc = m_crc;
             byte[] packet = ToByte();
+            m_crc = storedCrc;
             UInt16 crc = MuxBoard.Packet.Crc16.Crc16CITT(packet, packet.Length - 2);
             byte low = (byte)(crc & 0xff);
             byte high = (byte)((crc & 0xff00) >> 8);
