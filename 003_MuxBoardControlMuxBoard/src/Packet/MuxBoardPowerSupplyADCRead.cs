@@ -9,7 +9,7 @@ namespace MuxBoardControl.MuxBoard.Packet
     /// </summary>
     public class MuxBoardPowerSupplyADCRead : BasePacket
     {
-        private const int MINSIZE = 10;
+        private const int MINSIZE = 6;
         private byte m_device;
         /// <summary>
         /// constructor
@@ -17,9 +17,8 @@ namespace MuxBoardControl.MuxBoard.Packet
         /// <param name="slaveId">the slaveId</param>
         public MuxBoardPowerSupplyADCRead(byte slaveId, short deviceNo) : base(slaveId)
         {
-            // The function code here is 10, which is the same value as MINSIZE. The reply to it is
-            // 138.
-            p_function = MINSIZE;
+            // The function code here is 10. The reply to it is 138.
+            p_function = 10;
             p_slaveId = slaveId;
             p_length = 1;
             // Only the low byte of deviceNo is sent. For example, 256 becomes 0.
