@@ -7,7 +7,7 @@ namespace MuxBoardControl.MuxBoard.Packet
 
     public class MuxBoardStatusRead : BasePacket
     {
-        private const int MINSIZE = 10;
+        private const int MINSIZE = 5;
 
         /// <summary>
         /// Status request: function 3 and length 0, with no data bytes between the header and the
@@ -22,7 +22,7 @@ namespace MuxBoardControl.MuxBoard.Packet
         }
 
         /// <summary>
-        /// Rebuilds the request from received bytes. Fewer than ten bytes throws.
+        /// Rebuilds the request from received bytes. Fewer than five bytes throws.
         /// </summary>
         public MuxBoardStatusRead(byte[] data)
         {
