@@ -48,6 +48,7 @@ namespace MuxBoardControl.MuxBoard.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[2];
+            m_on = data[3];
             p_crc = data[5];
         }
 
