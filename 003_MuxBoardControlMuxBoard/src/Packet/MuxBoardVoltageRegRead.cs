@@ -7,7 +7,7 @@ namespace MuxBoardControl.MuxBoard.Packet
 
     public class MuxBoardVoltageRegRead : BasePacket
     {
-        private const int MINSIZE = 7;
+        private const int MINSIZE = 6;
         /// <summary>
         /// Stays 0xff unless parsed from received bytes. It is sent as the single data byte.
         /// </summary>
@@ -25,7 +25,7 @@ namespace MuxBoardControl.MuxBoard.Packet
         }
 
         /// <summary>
-        /// Rebuilds the request from received bytes. Fewer than seven bytes throws.
+        /// Rebuilds the request from received bytes. Fewer than six bytes throws.
         /// </summary>
         public MuxBoardVoltageRegRead(byte[] data)
         {
