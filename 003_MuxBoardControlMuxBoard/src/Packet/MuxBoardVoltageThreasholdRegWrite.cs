@@ -90,7 +90,7 @@ namespace MuxBoardControl.MuxBoard.Packet
             // The payload is the store byte, then the under-threshold bytes, then the
             // over-threshold bytes. The checksum is computed over this whole list in this order.
             List<byte> bytes = new List<byte> { p_slaveId, p_function, p_length,
-                m_store, m_under.m_input1_lsbs, m_under.m_input1_lsbs, m_under.m_input2_lsbs, m_under.m_input3_lsbs, m_under.m_input4_lsbs, m_under.m_input5_lsbs, m_under.m_input6_lsbs,
+                m_store, m_under.m_input1_lsbs, m_under.m_input2_lsbs, m_under.m_input3_lsbs, m_under.m_input4_lsbs, m_under.m_input5_lsbs, m_under.m_input6_lsbs,
             m_over.m_input1_lsbs, m_over.m_input2_lsbs, m_over.m_input3_lsbs, m_over.m_input4_lsbs, m_over.m_input5_lsbs, m_over.m_input6_lsbs};
             byte[] packet = bytes.ToArray();
             p_crc = MuxBoard.Packet.Crc16.Crc16CITT(packet, packet.Length);
