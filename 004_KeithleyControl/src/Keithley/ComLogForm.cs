@@ -105,14 +105,14 @@ namespace KeithleyControl.Keithley
                 this.tick++;
                 LbTxSecPackets.Text = TxSec.ToString();
                 TxSec= 0;
-                // Every ten ticks, TxMin becomes (TxMin + TxLastMin) / NrMin and is shown times 6.
+                // Every ten ticks, TxMin becomes (TxMin * (NrMin - 1) + TxLastMin) / NrMin and is shown times 6.
                 // For example, NrMin 1, TxMin 0 and TxLastMin 30 give TxMin 30, and the label
                 // shows 180.
                 if (this.tick >= 10)
                 {
                     this.NrMin++;
                     this.tick = 0;
-                    this.TxMin = (TxMin + TxLastMin) / NrMin;
+                    this.TxMin = (TxMin * (NrMin - 1) + TxLastMin) / NrMin;
                     this.LbTxMinPackets.Text = (this.TxMin * 6).ToString();
                     this.TxLastMin = 0;
                 }
