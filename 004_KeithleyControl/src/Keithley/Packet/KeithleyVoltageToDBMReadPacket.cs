@@ -12,8 +12,8 @@ namespace KeithleyControl.Keithley.Packet
 		{
             if (voltage == VoltageType.AC)
             {
-                // The AC text differs from the DC form by having a space before DB.
-                p_command = ":UNIT:VOLTage:AC DB:DB:REFerence 0.001";
+                // The AC text matches the DC form apart from the voltage type.
+                p_command = ":UNIT:VOLTage:AC:DB:REFerence 0.001";
             }
             else if (voltage == VoltageType.DC)
                 p_command = ":UNIT:VOLTage:DC:DB:REFerence 0.001";
