@@ -181,8 +181,8 @@ namespace MimeLia
                     {
                         // Completing both sources lets CheckThread's wait loop exit on failure.
                         Error = true;
-                        tsc?.SetResult(false);
-                        tscTimer?.SetResult(false);
+                        tsc?.TrySetResult(false);
+                        tscTimer?.TrySetResult(false);
                         break;
                     }
 
@@ -192,8 +192,8 @@ namespace MimeLia
 
                     if (signal > 100)
                     {
-                        tsc?.SetResult(true);
-                        tscTimer?.SetResult(false);
+                        tsc?.TrySetResult(true);
+                        tscTimer?.TrySetResult(false);
                         break;
 
                     }
@@ -219,6 +219,17 @@ namespace MimeLia
                     // Signal and i only advance after a step succeeds, so an exception repeats the
                     // same step until it passes, fails, times out or is stopped.
                     Console.WriteLine(e.Message);
+                    if (tscTimer.Task.IsCompleted)
+                    {
+                        break;
+                    }
+                    if (StopAction)
+                    {
+                        tsc?.TrySetResult(false);
+                        tscTimer?.TrySetResult(false);
+                        break;
+                    }
+                    Thread.Sleep(500);
                 }
 
             }
