@@ -945,10 +945,10 @@ namespace MimeLia
         /// <param name="reportDocPath">The report doc path.</param>
         public bool UploadReportToExtranet(String reportDocPath)
         {
-            bool uploadStatus = true;
+            bool uploadStatus = false;
             try
             {
-                // When no session was stored (id -1) the method returns true without uploading
+                // When no session was stored (id -1) the method returns false without uploading
                 // anything.
                 if (m_CalibrationSession.p_id != -1)
                 {
@@ -957,9 +957,9 @@ namespace MimeLia
                     {
                         throw new Exception(result.message);
                     }
-                    // A successful upload sets the result to false, so true comes back only when
+                    // A successful upload sets the result to true, so false comes back when
                     // the upload was skipped.
-                    uploadStatus = false;
+                    uploadStatus = true;
                 }
             }
             catch (Exception ex)
