@@ -175,7 +175,8 @@ namespace MisaRel.Communication.GARRALIA270.Base
 				{
 					// CloseConnection also runs on the success path inside the loop. Calling it
 					// again here only closes a socket that is already closed.
-					CloseConnection();
+					if (client != null)
+						CloseConnection();
 				}
 				catch (Exception e)
 				{
