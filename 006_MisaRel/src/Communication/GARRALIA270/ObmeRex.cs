@@ -869,7 +869,7 @@ namespace MisaRel.Communication.GARRALIA270
                     m_garralia270.UpdateAmplificationLevel(amplification);
                     Thread.Sleep(timeout);
                     m_garralia270.RMSRead(amplification, ref ampRMS[0]);
-                    comp_rms[1] = before_rms[0] - ampRMS[0];
+                    comp_rms[0] = before_rms[0] - ampRMS[0];
                     Log(string.Format("GARRALIA270 input {0}db, amplification {1}dB, before mixer {2,5:0.00} dB, after mixer {3,5:0.00} dB, stage {5} compensation {4,5:0.00} dB (CompensateAnalogMixer, step 1)", signal, amplification, before_rms[0], ampRMS[0], comp_rms[0], stage));
                 }
             }
@@ -1176,7 +1176,7 @@ namespace MisaRel.Communication.GARRALIA270
                 }
                 catch (Exception ex)
                 {
-                    if (retrying)
+                    if (retrying && retry < retryCount)
                     {
                         retry++;
                         continue;
