@@ -26,10 +26,11 @@ namespace MisaRel.Communication.SDT270
         private Socket thread_client;
 
         /// <summary>
-        /// One receive buffer is shared by all requests and by the loop thread. Each reply is
+        /// One receive buffer is shared by all one-shot requests; the loop thread has its own. Each reply is
         /// parsed only up to the byte count returned by Receive.
         /// </summary>
         private byte[] data = new byte[1024];         // data buffer for incoming data
+        private byte[] thread_data = new byte[1024];  // data buffer for incoming data in the rms loop thread
         /// <summary>
         /// Timeout in milliseconds for the ordinary replies. I2C uses 5000 and TEDS uses 250
         /// instead.
@@ -41,6 +42,7 @@ namespace MisaRel.Communication.SDT270
         /// generate communication message frame
         /// </summary>
         private AnalogMessages m_tm = new AnalogMessages();
+        private AnalogMessages m_thread_tm = new AnalogMessages();  // used by the rms loop thread only
         private String m_ipAddress;  // holds current ip address
 
         /// <summary>
@@ -230,7 +232,7 @@ namespace MisaRel.Communication.SDT270
                 try
                 {
                     // close current socket instance
-                    CloseConnection();
+                    CloseThreadConnection();
                 }
                 catch (Exception ex)
                 {
@@ -535,7 +537,7 @@ namespace MisaRel.Communication.SDT270
             try
             {
                 int sendDataCount;
-                m_tm.CreateSensorACRMSReadRequestMessage(ref sendData, out sendDataCount);
+                m_thread_tm.CreateSensorACRMSReadRequestMessage(ref sendData, out sendDataCount);
 
                 thread_client.Send(sendData, sendDataCount, SocketFlags.None);
 
@@ -544,7 +546,7 @@ namespace MisaRel.Communication.SDT270
 
                 try
                 {
-                    reply = thread_client.Receive(data);
+                    reply = thread_client.Receive(thread_data);
                 }
                 catch (SocketException e)
                 {
@@ -553,7 +555,7 @@ namespace MisaRel.Communication.SDT270
                     throw new Exception(str + e.Message);
                 }
 
-                if (m_tm.HandleSensorACRMSReadReplyMessage(data, reply, ref rms) != 0)
+                if (m_thread_tm.HandleSensorACRMSReadReplyMessage(thread_data, reply, ref rms) != 0)
                 {
                     str = "No rms setup message acknownledge";
                     ReportProcessInfo(str);
