@@ -373,6 +373,11 @@ namespace MisaRel.Forms
 
                 if (vfData != null)
                 {
+                    if (vfDataVgnd == null)
+                    {
+                        i += 2;
+                        j = 1;
+                    }
                     worksheet.Cells[i, j++] = "Timestamp";
                     worksheet.Cells[i, j++] = "Band";
                     worksheet.Cells[i, j++] = "Channel";
