@@ -131,6 +131,7 @@ namespace MisaRel.Forms
                 return;
             }
 
+            bool sdt270AppStarted = false;
             try
             {
                 // The calibration validity of the reference is only checked when wwwOk is set.
@@ -206,12 +207,12 @@ namespace MisaRel.Forms
                     blackOk = true;
                 }
 
-                // If this start runs, the start after the catch block runs as well when no
-                // exception occurred. With _restartSDT270App set, StartSDT270App can therefore be
-                // called twice on the success path.
+                // If this start runs, the start after the catch block is skipped, so
+                // StartSDT270App is called only once.
                 if (_restartSDT270App)
                 {
                     StartSDT270App();
+                    sdt270AppStarted = true;
                 }
 
                 // Both channels OK: show the link as good and hide all three cable-error pictures,
@@ -265,8 +266,8 @@ namespace MisaRel.Forms
                 }
             }
             // This runs after the catch block, so the SDT270 application is restarted even when
-            // the check failed.
-            if (_restartSDT270App)
+            // the check failed, unless it was already started inside the try block.
+            if (_restartSDT270App && !sdt270AppStarted)
             {
                 StartSDT270App();
             }
