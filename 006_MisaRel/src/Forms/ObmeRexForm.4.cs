@@ -156,6 +156,7 @@ namespace MisaRel.Forms
             VerificationDataCollection vd = null;
 
             IsCalibRunning = true;
+            m_needsMttWorkaround = false;
 
             // When not logged on, ok stays false and every later step is skipped. The FPGA restore
             // check and the application restart at the end still run.
@@ -255,7 +256,7 @@ namespace MisaRel.Forms
                 // reread just before this, so the FPGA number reflects the connected device. The
                 // swap has to happen before any verification, so that both verifications and the
                 // calibration run on FPGA 378.
-                if (m_deviceType == DeviceType.DEVICE_SDT270 && m_sdt270devInfo.p_FpgaVersionNo == 377)
+                if (m_deviceType == DeviceType.DEVICE_SDT270 && m_sdt270devInfo != null && m_sdt270devInfo.p_FpgaVersionNo == 377)
                 {
                     m_needsMttWorkaround = true;
                     SingletonLogger.Logger.TextBoxLogger.AppendText(txtLogBox, "Device uses TankTest FPGA 377. Temporarily installing FPGA 378 to allow a successful calibration.", SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.Warning), false, true);
@@ -555,10 +556,10 @@ namespace MisaRel.Forms
                 }
 
                 // The `&&` binds tighter than `||`. A key is issued either when the final report
-                // is conform, or when no amplifier calibration ran and the initial report was
-                // already conform. The second case covers a run where only the VGND calibration
-                // ran, or nothing ran at all.
-                if (m_newVerificationReport != null && m_newVerificationReport.IsConform || (!calibrAmplif && initialVerificationReport.IsConform))
+                // is conform, or when no calibration ran, the report was generated and the
+                // initial report was already conform. The second case covers a run where nothing
+                // ran at all.
+                if (m_newVerificationReport != null && m_newVerificationReport.IsConform || (ok && !calibrAmplif && !calibrVgnd && initialVerificationReport.IsConform))
                 {
                     if (advActForm.chkBoxStepsCreateCalibKeyChecked.Checked)
                     {
@@ -623,8 +624,8 @@ namespace MisaRel.Forms
             }
 
             // Runs on every unsuccessful path, including ones that stopped before the FPGA swap.
-            // In that case the flag keeps whatever value an earlier run left in it, so it is not
-            // reset here. After a successful run the temporary FPGA 378 stays on the device.
+            // In that case the flag is still false, as it is reset at the start of each run.
+            // After a successful run the temporary FPGA 378 stays on the device.
             if (!returnValue && m_needsMttWorkaround)
             {
                 SingletonLogger.Logger.TextBoxLogger.AppendText(txtLogBox, "Reinstalling TankTest FPGA 377.", SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.Warning), false, true);
