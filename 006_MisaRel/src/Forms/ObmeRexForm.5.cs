@@ -35,6 +35,8 @@ namespace MisaRel.Forms
         {
             this.IsInitCalibRunning = true;
 
+            try
+            {
             bool actionPerformed;
             // Only DIRECT companies run the full init when _doInit is set. Everyone else,
             // including when _doInit is false, only has the device detected before calibration.
@@ -79,9 +81,12 @@ namespace MisaRel.Forms
                 this.LogCanDetach();
             }
 
-            // This is not in a finally block, so if any step throws, IsInitCalibRunning stays
-            // true.
-            this.IsInitCalibRunning = false;
+            }
+            finally
+            {
+                // This is in a finally block, so IsInitCalibRunning is reset even if any step throws.
+                this.IsInitCalibRunning = false;
+            }
         }
 
         #endregion
@@ -357,9 +362,10 @@ namespace MisaRel.Forms
             }
             catch (Exception ex)
             {
-                // The original exception is reduced to its message, and IsUpdateRunning stays true
-                // when this throws.
-                throw new Exception("Could not update the device (error=" + ex.Message + ")");
+                // The original exception is kept as the inner exception, and IsUpdateRunning is
+                // reset before this throws.
+                this.IsUpdateRunning = false;
+                throw new Exception("Could not update the device (error=" + ex.Message + ")", ex);
             }
 
             this.IsUpdateRunning = false;
@@ -373,10 +379,12 @@ namespace MisaRel.Forms
 
             // Remove logging during connection
             // Log mesage will be for checking local ip with reserved IP of gateway. pushes on boot start
-            if (this.m_sdt270_calib != null && this.m_sdt270_calib.m_DelegateLog != null)
+            bool hadDelegateLog = this.m_sdt270_calib != null && this.m_sdt270_calib.m_DelegateLog != null;
+            if (hadDelegateLog)
                 this.m_sdt270_calib.m_DelegateLog -= Log;
 
-            if (this.m_sdt270_calib != null && this.m_sdt270_calib.m_DelegateLogLevel != null)
+            bool hadDelegateLogLevel = this.m_sdt270_calib != null && this.m_sdt270_calib.m_DelegateLogLevel != null;
+            if (hadDelegateLogLevel)
                 this.m_sdt270_calib.m_DelegateLogLevel -= Log;
 
             bool sdt270IsPingable = false;
@@ -455,10 +463,10 @@ namespace MisaRel.Forms
             }
 
             // Add logging after connection
-            if (this.m_sdt270_calib != null && this.m_sdt270_calib.m_DelegateLog != null)
+            if (hadDelegateLog && this.m_sdt270_calib != null)
                 this.m_sdt270_calib.m_DelegateLog += Log;
 
-            if (this.m_sdt270_calib != null && this.m_sdt270_calib.m_DelegateLogLevel != null)
+            if (hadDelegateLogLevel && this.m_sdt270_calib != null)
                 this.m_sdt270_calib.m_DelegateLogLevel += Log;
         }
 
