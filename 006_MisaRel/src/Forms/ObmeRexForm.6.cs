@@ -204,10 +204,10 @@ namespace MisaRel.Forms
 		/// <param name="_eqNo">Equipment Number (determines type of key and filename (Factory, Calib, Final test) </param>
 		private void GetAndStoreNewKey(long _eqNo, int _pcbNo)
 		{
-			// Unrestricted key, saved locally, with _mustReturnFile false. On failure CreateKeyNew
-			// returns "OK" instead of a path, so the rooted-path test is what keeps a failed key
-			// from being uploaded.
-			string keyFileName = CreateKeyNew(KeyType.Unrestricted, _eqNo, _pcbNo, true, false);
+			// Unrestricted key, saved locally, with _mustReturnFile true. On failure CreateKeyNew
+			// logs the error and rethrows, so a failed key is never uploaded and the caller sees
+			// the failure.
+			string keyFileName = CreateKeyNew(KeyType.Unrestricted, _eqNo, _pcbNo, true, true);
 
 			if(Path.IsPathRooted(keyFileName))
 			{
