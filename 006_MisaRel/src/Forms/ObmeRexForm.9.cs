@@ -229,12 +229,14 @@ namespace MisaRel.Forms
             int verificationChannelsNr = -1;
             bool b = true;
             // IsCalibRunning is set before the logon check, so returning early when not logged on
-            // leaves it true and skips RemoveThread.
+            // clears it again and calls RemoveThread.
             IsCalibRunning = true;
 
             if (!m_loggedOn)
             {
                 TextBoxLogger.AppendText(txtLogBox, "Not logged on!", TextBoxLogger.GetLogColor(LogLevel.Warning));
+                IsCalibRunning = false;
+                SharedMethods.RemoveThread(calibThread, ref listThread);
                 return;
             }
 
