@@ -18,8 +18,8 @@ namespace SinuTestCommunication.Packet
         //******************************
         //** Members for de-serializing
         //******************************
-        //First 3 bytes of the packet are the slaveId, TxData func.code and the length
-        private const int MINSIZE = 3;
+        //First 3 bytes of the packet are the slaveId, TxData func.code and the length, then the 2 CRC bytes
+        private const int MINSIZE = 5;
 
         public BasePacket()
         {
@@ -41,8 +41,8 @@ namespace SinuTestCommunication.Packet
         }
 
         /// <summary>
-        /// Reads the header from a received buffer and rejects anything shorter than the three
-        /// header bytes.
+        /// Reads the header and the CRC from a received buffer and rejects anything shorter than the
+        /// three header bytes and the two CRC bytes.
         /// </summary>
         public BasePacket(byte[] data)
         {
@@ -52,9 +52,9 @@ namespace SinuTestCommunication.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[2];
-            // Only the single byte at index 3 is taken as the checksum, so the high checksum byte
-            // stays zero after this constructor.
-            p_crc = data[3];
+            // The checksum is taken from indexes 3 and 4, high byte first.
+            p_crc_high = data[3];
+            p_crc_low = data[4];
         }
 
         /// <summary>
@@ -89,9 +89,11 @@ namespace SinuTestCommunication.Packet
         /// </summary>
         public virtual void ValidateCrc()
         {
-            // ToByte rewrites m_crc from the current fields, so the stored value compared below is
-            // the freshly computed one rather than one received from the wire.
+            // ToByte rewrites m_crc from the current fields, so the stored value is kept aside and
+            // restored before the comparison below.
+            ushort storedcrc = m_crc;
             byte[] block = ToByte();
+            m_crc = storedcrc;
             byte crclo;
             byte crchi;
 
