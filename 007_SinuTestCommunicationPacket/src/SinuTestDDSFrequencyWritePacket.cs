@@ -60,12 +60,12 @@ namespace SinuTestCommunication.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[2];
-            m_data3 = data[4];
-            m_data2 = data[5];
-            m_data1 = data[6];
-            m_data0 = data[7];
-            m_store = data[8];
-            p_crc = (ushort)data[9];
+            m_data3 = data[3];
+            m_data2 = data[4];
+            m_data1 = data[5];
+            m_data0 = data[6];
+            m_store = data[7];
+            p_crc = (ushort)((data[8] << 8) | data[9]);
         }
 
         public override string ToString()
