@@ -9,10 +9,10 @@ namespace SinuTestCommunication.Packet
     //**********************************   
     public class SinuTestProcessingPacket : BasePacket
     {
-        //Fixed part of packet is 5 bytes long.
+        //Fixed part of packet is 6 bytes long.
         //Message contains  slaveId, function, length, data, crc
         private byte m_data;
-        private const int MINSIZE = 5;
+        private const int MINSIZE = 6;
 
         //SinuTestProcessingPacket extends BasePacket
         //BasePacket members to be set by SinuTestProcessingPacket:  
@@ -75,7 +75,7 @@ namespace SinuTestCommunication.Packet
             p_function = data[1];
             p_length = data[2];
             p_data = data[3];
-            p_crc = (ushort)data[4];
+            p_crc = (ushort)((data[4] << 8) | data[5]);
         }
 
         public override string ToString()
