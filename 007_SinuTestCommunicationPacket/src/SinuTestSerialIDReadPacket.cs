@@ -9,9 +9,9 @@ namespace SinuTestCommunication.Packet
     //*************************************   
     public class SinuTestSerialIDReadPacket : BasePacket
     {
-        //Fixed part of packet is 6 bytes long. 
+        //Fixed part of packet is 5 bytes long. 
         //Message contains slaveId, function, length, crc
-        private const int MINSIZE = 6;
+        private const int MINSIZE = 5;
 
         //SinuTestSerialIDReadPacket extends BasePacket
         //BasePacket members to be set by SinuTestSerialIDReadPacket:  
