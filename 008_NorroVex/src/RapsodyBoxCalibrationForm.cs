@@ -373,8 +373,8 @@ namespace NorroVex
                         bValueCorrect = false;
                     }
                 }
-                // Both conditions must hold, so only an empty company ID box is rejected here.
-                if (tbAssignedCompanyID.Text == string.Empty && companyID <= 0)
+                // An empty company ID box, or one that does not parse above zero, is rejected here.
+                if (tbAssignedCompanyID.Text == string.Empty || companyID <= 0)
                 {
                     ErrorText += "company ID  " + line;
                     bValueCorrect = false;
