@@ -223,29 +223,29 @@ namespace SelbeNor
             SelbeNor.Properties.SelbeNor.Default.Input_ReportPath = SharedFormsClasses.Controls.SafeThread.GetText(txtReportDir);
             SelbeNor.Properties.SelbeNor.Default.Input_PONoActions = SharedFormsClasses.Controls.SafeThread.GetText(tbOrderDealerPo);
             SelbeNor.Properties.SelbeNor.Default.Input_ActionsComments = SharedFormsClasses.Controls.SafeThread.GetText(tbOrderComment);
-            // Convert.ToInt32 throws FormatException on non-numeric text, and the exception leaves
-            // this method before Save. Disconnect and CloseForm call this before closing ports. An
+            // Non-numeric text is handled like an empty field, so the method always reaches Save.
+            // Disconnect and CloseForm call this before closing ports. An
             // empty field falls back to 12 months.
-            if (SharedFormsClasses.Controls.SafeThread.GetText(tbCalibMonth) != string.Empty)
+            if (SharedFormsClasses.Controls.SafeThread.GetText(tbCalibMonth) != string.Empty && Int32.TryParse(SharedFormsClasses.Controls.SafeThread.GetText(tbCalibMonth), out int parseCalibMonth))
             {
-                SelbeNor.Properties.SelbeNor.Default.Input_AdminCalibMonths = Convert.ToInt32(SharedFormsClasses.Controls.SafeThread.GetText(tbCalibMonth));
+                SelbeNor.Properties.SelbeNor.Default.Input_AdminCalibMonths = parseCalibMonth;
             }
             else
             {
                 SelbeNor.Properties.SelbeNor.Default.Input_AdminCalibMonths = 12;
             }
 
-            if (SharedFormsClasses.Controls.SafeThread.GetText(tbAssignedCompanyID) != string.Empty)
+            if (SharedFormsClasses.Controls.SafeThread.GetText(tbAssignedCompanyID) != string.Empty && Int32.TryParse(SharedFormsClasses.Controls.SafeThread.GetText(tbAssignedCompanyID), out int parseCompanyId))
             {
-                SelbeNor.Properties.SelbeNor.Default.Input_AssignedCompanyID = Convert.ToInt32(SharedFormsClasses.Controls.SafeThread.GetText(tbAssignedCompanyID));
+                SelbeNor.Properties.SelbeNor.Default.Input_AssignedCompanyID = parseCompanyId;
             }
             else
             {
                 SelbeNor.Properties.SelbeNor.Default.Input_AssignedCompanyID = 0;
             }
-            if (SharedFormsClasses.Controls.SafeThread.GetText(tbGARRALIAOrderNo) != string.Empty)
+            if (SharedFormsClasses.Controls.SafeThread.GetText(tbGARRALIAOrderNo) != string.Empty && Int32.TryParse(SharedFormsClasses.Controls.SafeThread.GetText(tbGARRALIAOrderNo), out int parseOrderNo))
             {
-                SelbeNor.Properties.SelbeNor.Default.Input_GARRALIAOrderNo = Convert.ToInt32(SharedFormsClasses.Controls.SafeThread.GetText(tbGARRALIAOrderNo));
+                SelbeNor.Properties.SelbeNor.Default.Input_GARRALIAOrderNo = parseOrderNo;
             }
             else
             {
@@ -256,11 +256,11 @@ namespace SelbeNor
             // hold the same value.
             SelbeNor.Properties.SelbeNor.Default.Input_DeviceCalibKeyPO = SharedFormsClasses.Controls.SafeThread.GetText(tbOrderDealerPo);
 
-            if (SharedFormsClasses.Controls.SafeThread.GetText(tbEQ) != string.Empty)
+            if (SharedFormsClasses.Controls.SafeThread.GetText(tbEQ) != string.Empty && Int64.TryParse(SharedFormsClasses.Controls.SafeThread.GetText(tbEQ), out long parseEquipmentNr))
             {
                 // The equipment number is parsed as a 64-bit value. The other numeric fields use
                 // 32 bits.
-                SelbeNor.Properties.SelbeNor.Default.Input_EquipmentNumber = Convert.ToInt64(SharedFormsClasses.Controls.SafeThread.GetText(tbEQ));
+                SelbeNor.Properties.SelbeNor.Default.Input_EquipmentNumber = parseEquipmentNr;
             }
             else
             {
