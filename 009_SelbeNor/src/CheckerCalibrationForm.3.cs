@@ -275,14 +275,25 @@ namespace SelbeNor
             SetCursorAndEnabledButtonsAndPanels(false, false);
             buttonCalibKeyClicked = true;
             SaveUserSettings();
-            if (m_Checker.IsDeviceChecker(m_Checker.p_checkerCommunication.PortName, true) == true)
+            try
             {
-               updateThread = SharedMethods.StartThread(StartUpdateFirmwareOrCalibrationThread,
-                    true, ref listThreads, "calibrationThread");
+                if (m_Checker.IsDeviceChecker(m_Checker.p_checkerCommunication.PortName, true) == true)
+                {
+                   updateThread = SharedMethods.StartThread(StartUpdateFirmwareOrCalibrationThread,
+                        true, ref listThreads, "calibrationThread");
+                }
+                else
+                {
+                    DisconnectDevice();
+                }
             }
-            else
+            catch (UnauthorizedAccessException uae)
             {
-                DisconnectDevice();
+                ShowUnauthrorizedPortComException(uae.Message, true);
+                SafeThread.ShowModalMessageBox(this, uae.Message, "Update / Calibration", MessageBoxButtons.OK,
+                        MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                Disconnect(false);
+                SetCursorAndEnabledButtonsAndPanels(true, formIsClosed);
             }
 
         }
