@@ -239,7 +239,7 @@ namespace SelbeNor
                     int.TryParse(tbBatchNo.Text.Trim(), out pcb.m_batchNr);
                     int.TryParse(tbPcbIssue.Text.Trim(), out pcb.m_issue);
                     // No extranet number comes back on this path, so the typed PCB number is what
-                    // gets written. With the box empty, TryParse leaves it at 0, and 0 is written.
+                    // gets written. An empty box is therefore rejected below.
                     int.TryParse(tbPCBNo.Text.Trim(), out pcb.m_pcbNr);
                     bool isComplete = true;
                     string messageText = "Please enter a correct:  " + newLine;
@@ -252,7 +252,7 @@ namespace SelbeNor
                     {
                         throw new Exception("Invalid PCB Serial id");
                     }
-                    if (tbPCBNo.Text != string.Empty && (!tbPCBNo.MaskCompleted || pcb.m_pcbNr <= 0 || tbPCBNo.Text == 548999999.ToString()))
+                    if (tbPCBNo.Text == string.Empty || !tbPCBNo.MaskCompleted || pcb.m_pcbNr <= 0 || tbPCBNo.Text == 548999999.ToString())
                     {
                         messageText += "PCB number  " + newLine;
                         if (tbPCBNo.Text == 548999999.ToString())
@@ -499,9 +499,9 @@ namespace SelbeNor
                             isComplete = false;
                         }
                     }
-                    // The company entry is rejected only when the box is empty and the parsed id
-                    // is not positive.
-                    if (tbAssignedCompanyID.Text == string.Empty && companyId <= 0)
+                    // The company entry is rejected when the box is empty or the parsed id is not
+                    // positive.
+                    if (tbAssignedCompanyID.Text == string.Empty || companyId <= 0)
                     {
                         messageText += "Company ID  " + newLine;
                         isComplete = false;
