@@ -332,6 +332,7 @@ namespace SelbeNor
 
         private void ProcessThread()
         {
+            bool threadStarted = false;
             try
             {
                 #region Thread Block
@@ -343,9 +344,10 @@ namespace SelbeNor
                 SaveUserSettings();
 
                 // check if update is needed
-                if (cbUpdate.Checked)
+                if (cbUpdate.Checked && !cbForceUpdate.Checked)
                 {
                     updateFirmware = SharedMethods.StartThread(StartUpdateFirmwareOrCalibrationThread, true, ref listThreads, "actionsThread");
+                    threadStarted = true;
                 }
 
                 // check if force is selected
@@ -353,9 +355,9 @@ namespace SelbeNor
                 {
                     // The force flag is set before the thread starts so that the thread sees it.
                     m_forceUpdate = true;
-                    // If both update boxes are checked, the update thread is started twice and
-                    // updateFirmware holds only the second thread.
+                    // If both update boxes are checked, only this forced update thread is started.
                     updateFirmware = SharedMethods.StartThread(StartUpdateFirmwareOrCalibrationThread, true, ref listThreads, "actionsThread");
+                    threadStarted = true;
                 }
 
 
@@ -365,6 +367,7 @@ namespace SelbeNor
                 if (cbCalibrationTest.Checked && !cbForceUpdate.Checked && !cbUpdate.Checked && !sinutestIsDisconnect && sinutestGARRALIADeviceConnected && m_deviceSinutest && m_sinutestReady)
                 {
                     calibrationThread = SharedMethods.StartThread(StartCalibrationTestThread, true, ref listThreads, "calibrationThread");
+                    threadStarted = true;
                 }
                 #endregion
             }
@@ -383,7 +386,7 @@ namespace SelbeNor
             {
                 // When any action thread was started, controls stay disabled here; re-enabling is
                 // left to the end of that thread.
-                if (!cbCalibrationTest.Checked && !cbForceUpdate.Checked && !cbUpdate.Checked)
+                if (!threadStarted)
                 {
                     // after calibtest the start button should be enabled again
                     SetCursorAndEnabledButtonsAndPanels(true, false);
