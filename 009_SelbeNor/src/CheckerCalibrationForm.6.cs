@@ -394,6 +394,10 @@ namespace SelbeNor
                     result = false;
                 }
             }
+            else
+            {
+                result = false;
+            }
             return result;
         }
 
