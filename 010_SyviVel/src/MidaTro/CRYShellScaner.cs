@@ -41,7 +41,12 @@ namespace MidaTro
                     // i * 100 / 253 runs from 0 at i = 2 to 100 at i = 254.
                     Console.Write(String.Format("\rSACN Progress : {0,2}%", i * 100 / 253));
                     // A host already in ShellList is reconnected directly, without a ping.
-                    if (isContainIp(ip))
+                    bool known;
+                    lock (this)
+                    {
+                        known = isContainIp(ip);
+                    }
+                    if (known)
                     {
                         ConnectTo(ip);
                     }
@@ -212,7 +217,11 @@ namespace MidaTro
                 { "DeviceList", ShellList}
             };
 
-            var json = JsonConvert.SerializeObject(dic, Newtonsoft.Json.Formatting.Indented);
+            string json;
+            lock (this)
+            {
+                json = JsonConvert.SerializeObject(dic, Newtonsoft.Json.Formatting.Indented);
+            }
             
             // File.Create replaces any existing file.
             using (FileStream file = File.Create(OutPutFile))
