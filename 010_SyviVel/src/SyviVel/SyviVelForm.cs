@@ -657,9 +657,9 @@ namespace SyviVel
                         // match on the day only.
                         m_ThirdPartyDeviceInfoExtranet.p_CalibratedOn = new DateTime(_startDate.Year, _startDate.Month, _startDate.Day);
                         calibrationSession.p_lastCalibration = m_ThirdPartyDeviceInfoExtranet.p_CalibratedOn;
-                        // The next calibration is set to the same day one year later, for example
-                        // 2023-04-15 gives 2024-04-15.
-                        calibrationSession.p_nextCalibration = new DateTime(_startDate.Year + 1, _startDate.Month, _startDate.Day);
+                        // The next calibration is set to the same day one year later (or February 28
+                        // when that day does not exist), for example 2023-04-15 gives 2024-04-15.
+                        calibrationSession.p_nextCalibration = _startDate.Date.AddYears(1);
                     }
                     else
                     {
