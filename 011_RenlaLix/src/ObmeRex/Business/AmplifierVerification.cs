@@ -224,7 +224,7 @@ namespace ObmeRex.Business
                 // stage 1 gives 0 or 30, stage 2 gives 0 to 30, stage 3 gives the rest. Example:
                 // 70 dB = stage1 30 + stage2 30 + stage3 10, so output70dB = rms[7] + those three
                 // values + mixer.
-                m_AmpVeriData_Standard_Band_Channel2.m_output0dB = (float)(rms[0] + compInfo.p_stage1Ch2Amp0dB + mixerCalibration);
+                m_AmpVeriData_Standard_Band_Channel2.m_output0dB = (float)(rms[0] + compInfo.p_stage1Ch2Amp0dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration);
                 m_AmpVeriData_Standard_Band_Channel2.m_output10dB = (float)(rms[1] + compInfo.p_stage1Ch2Amp0dB + compInfo.p_stage2Amp10dB + compInfo.p_stage3Amp0dB + mixerCalibration);
                 m_AmpVeriData_Standard_Band_Channel2.m_output20dB = (float)(rms[2] + compInfo.p_stage1Ch2Amp0dB + compInfo.p_stage2Amp20dB + compInfo.p_stage3Amp0dB + mixerCalibration);
                 m_AmpVeriData_Standard_Band_Channel2.m_output30dB = (float)(rms[3] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration);
@@ -262,7 +262,7 @@ namespace ObmeRex.Business
                 m_AmpVeriData_Standard_Band_Channel3.m_inputFreqDown = upperFrequency + 1200;
                 m_AmpVeriData_Standard_Band_Channel3.m_inputFreqTop = upperFrequency + 1200;
                 m_AmpVeriData_Standard_Band_Channel3.m_inputLevel = inputLevel;
-                m_AmpVeriData_Standard_Band_Channel3.m_output0dB = (float)(rms[0] + compInfo.p_stage1Ch3Amp0dB + mixerCalibration);
+                m_AmpVeriData_Standard_Band_Channel3.m_output0dB = (float)(rms[0] + compInfo.p_stage1Ch3Amp0dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration);
                 m_AmpVeriData_Standard_Band_Channel3.m_output10dB = (float)(rms[1] + compInfo.p_stage1Ch3Amp0dB + compInfo.p_stage2Amp10dB + compInfo.p_stage3Amp0dB + mixerCalibration);
                 m_AmpVeriData_Standard_Band_Channel3.m_output20dB = (float)(rms[2] + compInfo.p_stage1Ch3Amp0dB + compInfo.p_stage2Amp20dB + compInfo.p_stage3Amp0dB + mixerCalibration);
                 m_AmpVeriData_Standard_Band_Channel3.m_output30dB = (float)(rms[3] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration);
