@@ -253,9 +253,10 @@ namespace ObmeRex.Business
 
         public void OpenSinuTestConnection(bool _showComLogOnError)
         {
-            // A new communication object replaces the one shared with both calibration objects in
-            // the constructor. Those objects keep the old instance.
-            m_sinutest = new SinuTestCommunication();
+            // The communication object shared with both calibration objects in the constructor is
+            // reused, so they talk through the port opened here.
+            if (m_sinutest == null)
+                m_sinutest = new SinuTestCommunication();
             m_sinutest.OpenPort(m_SinutestPort, m_SinutestDeviceAddress, _showComLogOnError);
             Log("Opened sinutest connection on port " + m_SinutestPort);
         }
@@ -1510,12 +1511,12 @@ namespace ObmeRex.Business
         {
             try
             {
-                // No valid session id means nothing is stored or written to the device. Failure is
-                // only reported through the delegates, and the method returns without throwing.
+                // No valid session id means nothing is stored or written to the device. The failure
+                // is reported as an exception to the caller.
                 if (m_CalibrationSession.p_id <= 0)
                 {
                     this.m_DelegateUpdateStatus.Invoke("Could not get a valid session ID.");
-                    this.m_DelegateThreadFinished.Invoke("Could not get a valid session ID.", (int)ThreadResult.Exception);
+                    throw new Exception("Could not get a valid session ID.");
                     
                 }
                 else 
