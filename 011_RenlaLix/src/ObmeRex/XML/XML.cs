@@ -269,7 +269,7 @@ namespace ObmeRex.XML
             {
                 XmlDeclaration xmlDeclaration = this.m_xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null);
                 this.m_xmlDoc.AppendChild(xmlDeclaration);
-                this.m_xmlDoc.CreateElement(m_rootElement);
+                this.m_xmlDoc.AppendChild(this.m_xmlDoc.CreateElement(m_rootElement));
                 this.m_xmlDoc.Save(this.m_configFileName);
             }
             catch (Exception ex)
