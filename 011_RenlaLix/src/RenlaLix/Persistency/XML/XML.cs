@@ -86,8 +86,8 @@ namespace RenlaLix.Persistency.XML
 				{
 					if(n.LocalName.Equals(element))
 					{
-						// InnerXml returns markup, so escaped characters come back still escaped.
-						retVal = n.InnerXml;
+						// InnerText returns the unescaped text of the element.
+						retVal = n.InnerText;
 					}
 				}
 			}
@@ -107,7 +107,7 @@ namespace RenlaLix.Persistency.XML
 				{
 					if(n.NodeType == XmlNodeType.Element && n.LocalName.Equals(name))
 					{
-						retVal = n.InnerXml;
+						retVal = n.InnerText;
 					}
 				}
 			}
@@ -158,15 +158,15 @@ namespace RenlaLix.Persistency.XML
 				{
 					if(n.NodeType == XmlNodeType.Element && n.LocalName.Equals(name))
 					{
-						// The value is parsed as XML markup, so a value containing < or & throws.
-						n.InnerXml = value;
+						// The value is stored as text, so markup characters are escaped.
+						n.InnerText = value;
 						isNeedAppending = true;
 					}
 				}
 				if(!isNeedAppending)
 				{
 					XmlElement xmlE1New = m_xmlDoc.CreateElement(name);
-					xmlE1New.InnerXml = value;
+					xmlE1New.InnerText = value;
 					xmlNode.InsertAfter(xmlE1New, xmlNode.LastChild);
 				}
 				m_xmlDoc.Save(m_configFileName);
@@ -218,15 +218,15 @@ namespace RenlaLix.Persistency.XML
 			try
 			{
 				XmlElement root = m_xmlDoc.DocumentElement; // the top element
-				XmlNode xmlN = m_xmlDoc.SelectSingleNode(m_rootElement); // the rootelement
+				XmlNode xmlN = root.SelectSingleNode(elementName); // the element under the root
 				if(xmlN == null)
 				{
-					// The element is created only when the root is missing, and the root's whole
-					// content is replaced with value.
+					// The element is created when it does not exist yet.
 					XmlElement xmlE1 = m_xmlDoc.CreateElement(elementName);
 					root.InsertAfter(xmlE1, root.LastChild);
+					xmlN = xmlE1;
 				}
-				xmlN.InnerXml = value;
+				xmlN.InnerText = value;
 				m_xmlDoc.Save(m_configFileName);
 			}
 			catch(Exception e)
@@ -246,9 +246,8 @@ namespace RenlaLix.Persistency.XML
 				// create a root element 
 				XmlDeclaration xmldecl = m_xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null);
 				m_xmlDoc.AppendChild(xmldecl);
-				// The created element is not appended, so the saved file holds only the
-				// declaration.
-				m_xmlDoc.CreateElement(m_rootElement);
+				// The root element is appended after the declaration.
+				m_xmlDoc.AppendChild(m_xmlDoc.CreateElement(m_rootElement));
 				m_xmlDoc.Save(m_configFileName);
 			}
 			catch(Exception e)
