@@ -250,6 +250,7 @@ namespace nBlue_Programmer
                     sr.Close();
 
                     crc = 0xFFFF;
+                    this.PageCount = 0;
 
                     // 0xFFFFFFFF means no targeted page has been seen yet, so the first targeted
                     // page found sets FirstPage.
@@ -318,6 +319,7 @@ namespace nBlue_Programmer
                 else
                 {
                     String FileLine = sr.ReadLine();
+                    sr.Close();
                     // A five-character first line "*MMCC" gives the module id (MM) and
                     // brxHexFileCount (CC) in hex. Otherwise the caller's module is used.
                     if (FileLine.Length == 5 && FileLine.StartsWith("*"))
