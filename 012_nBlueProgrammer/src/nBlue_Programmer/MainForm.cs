@@ -142,7 +142,7 @@ namespace nBlue_Programmer
                 case Module.D2: comboBoxModuleType.Text = "BR-LE4.0-D2"; break;
                 case Module.PAN1720: comboBoxModuleType.Text = "PAN1720"; break;
                 case Module.PAN1721: comboBoxModuleType.Text = "PAN1721"; break;
-                case Module.SS1BLE:  comboBoxModuleType.Text = "BR-SS-S2A"; break;
+                case Module.SS1BLE:  comboBoxModuleType.Text = "BR-SS-S2"; break;
                 default: comboBoxModuleType.Text = "BR-LE4.0-S2"; break;
             }
             if(Properties.Settings.Default.SerialTab == true)
@@ -1096,6 +1096,8 @@ namespace nBlue_Programmer
                             module = new MelmeZa.BLE.Module(serialPort.PortName, Handshake.RequestToSend);
                             if (module.FwMajorVersion < 3)
                             {
+                                module.Close();
+                                module = null;
                                 backgroundWorker.ReportProgress(0, status.UPDATER_FW);
                                 return;
                             }
@@ -2605,6 +2607,8 @@ namespace nBlue_Programmer
                     module = new MelmeZa.BLE.Module(comboBoxPortOTA.Text, Handshake.RequestToSend);
                     if (module.FwMajorVersion < 3)
                     {
+                        module.Close();
+                        module = null;
                         backgroundWorker.ReportProgress(0, status.UPDATER_FW);
                         return;
                     }
@@ -2668,15 +2672,15 @@ namespace nBlue_Programmer
                     }
                     else
                     {
-                        updateMessageBox.Invoke(Color.DodgerBlue, "Discovered " + comboBoxDevices.Items.Count + " Devices!");
                         buttonDiscover.Text = "Discover Devices";
                         flashUseLabel.Text = "Flash Status:";
                         progressBar1.Visible = false;
                         buttonBrowse.Enabled = true;
-                        buttonProgram.Enabled = true;
+                        comboBox_TextChanged(this, null);
                         comboBoxPort.Enabled = true;
                         comboBoxPortOTA.Enabled = true;
                         comboBoxPath.Enabled = true;
+                        updateMessageBox.Invoke(Color.DodgerBlue, "Discovered " + comboBoxDevices.Items.Count + " Devices!");
                     }
                     break;
                 case MelmeZa.BLE.State.Connected:
