@@ -88,7 +88,7 @@ namespace SDT270SerialCommunication.SDT270SerialCom
                 {
                     NrMin++;
                     tick = 0;
-                    TxMin = (TxMin + TxLastMin) / NrMin;
+                    TxMin = (TxMin * (NrMin - 1) + TxLastMin) / NrMin;
                     LbTxMinPackets.Text = (TxMin * 6).ToString();
                     TxLastMin = 0;
                 }
