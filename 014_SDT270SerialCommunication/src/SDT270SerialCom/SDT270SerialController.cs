@@ -450,6 +450,7 @@ namespace SDT270SerialCommunication.SDT270SerialCom
             catch (System.Exception ex)
             {
                 this.m_DelegateUpdateStatus("Exception: " + ex.Message);
+                m_serialAction.ClosePort();
                 m_DelegateThreadFinished("Failed.", (int)SDT270SerialController.ThreadResult.Exception);
             }
         }
@@ -1121,6 +1122,7 @@ namespace SDT270SerialCommunication.SDT270SerialCom
             catch (System.Exception ex)
             {
                 m_DelegateUpdateStatus("Exception: " + ex.Message);
+                m_serialAction.ClosePort();
                 m_DelegateThreadFinished("Failed.", (int)SDT270SerialController.ThreadResult.Exception);
             }
             finally
