@@ -182,13 +182,10 @@ namespace SDT270SerialCommunication.SDT270SerialCom
                                         receiveAll = false;
                                         break;
                                     }
-                                    else
-                                    {
-                                        if (tickCount * RXSLEEPTIME >= (command.p_MaxTimeReply - RXSLEEPTIME))
-                                        {
-                                            throw new Exception(String.Format("No correct reply ({0}) for command ({1}).", tmp, command.p_Command));
-                                        }
-                                    }
+                                }
+                                if (receiveAll && (tickCount * RXSLEEPTIME >= (command.p_MaxTimeReply - RXSLEEPTIME)))
+                                {
+                                    throw new Exception(String.Format("No correct reply ({0}) for command ({1}).", tmp, command.p_Command));
                                 }
                             }
 
@@ -223,8 +220,8 @@ namespace SDT270SerialCommunication.SDT270SerialCom
                     }
                     catch (Exception ex)
                     {
-                        // Port library errors always propagate, whatever p_loop says.
-                        if (ex.Source == "PortController.NET")
+                        // Port library errors and a user cancel always propagate, whatever p_loop says.
+                        if ((ex.Source == "PortController.NET") || ((p_EventStopThread != null) && p_EventStopThread.WaitOne(0, false)))
                         {
                             throw ex;
                         }
