@@ -125,7 +125,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
 		{
             // While the polling thread runs, it owns its own socket. This returns the cached value
             // instead of opening a second request connection.
-            if (p_ThreadState == ThreadState.Running)
+            if (m_SyncThread.IsAlive)
             {
                 rms = m_threadRMS;
             }
@@ -312,6 +312,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
                 {
                     // send rms read command
                     SendThreadRMSReadPacket(ref rms);
+                    m_threadRMS = rms;
 
                     // The status delegate is called on the polling thread. A handler that touches
                     // controls has to marshal to the UI thread itself.
@@ -757,6 +758,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
             // The same 1000 ms receive timeout applies here. A timed-out read ends the polling
             // loop through its catch block.
             thread_client.ReceiveTimeout = TIMEOUT;
+            byte[] threadData = new byte[data.Length];
 
             try
             {
@@ -767,7 +769,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
 
                 try
                 {
-                    returnlength = thread_client.Receive(data, SocketFlags.None);
+                    returnlength = thread_client.Receive(threadData, SocketFlags.None);
 
                 }
                 catch (SocketException e)
@@ -778,8 +780,8 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
                 }
 
                 // This thread-side read mirrors SendRMSReadPacket but uses thread_client, and it
-                // writes into the same data buffer as the request methods.
-                if (m_tm.HandleSensorACRMSReadReplyMessage(data, returnlength, ref rms) != 0)
+                // writes into its own buffer rather than the one used by the request methods.
+                if (m_tm.HandleSensorACRMSReadReplyMessage(threadData, returnlength, ref rms) != 0)
                 {
                     string mess = "No rms setup message acknownledge";
                     ReportProcessInfo(mess);
@@ -1153,8 +1155,13 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
             m_EventStopThread.Reset();
             m_EventThreadStopped.Reset();
 
-			// A Thread object can be started only once. A second call throws ThreadStateException,
-			// because the thread is created in the constructor and never recreated.
+			// A Thread object can be started only once, so a finished thread is replaced by a new
+			// one before starting.
+			if (m_SyncThread.ThreadState != ThreadState.Unstarted && !m_SyncThread.IsAlive)
+			{
+				m_SyncThread = new Thread(new ThreadStart(ThreadWork));
+				m_SyncThread.Name = "RMS Read Thread";
+			}
 			m_SyncThread.Start();
 		}
 
@@ -1192,8 +1199,8 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
 		{
 			get
 			{
-				// This reports the state of the single polling thread. RMSRead compares it with
-				// Running to pick the cached value.
+				// This reports the state of the single polling thread. RMSRead checks whether that
+				// thread is alive to pick the cached value.
 				return m_SyncThread.ThreadState;
 			}
 		}
