@@ -485,11 +485,13 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
 
                 if (ssh != null)
                 {
+                    ssh.Close();
                     ssh = null;
                 }
 
                 if (shell != null)
                 {
+                    shell.Close();
                     shell = null;
                 }
             }
