@@ -95,12 +95,11 @@ namespace CyriRia.SDT270SocketControl.SDT270UpdateCommunication
         {
             string msg = string.Empty;
             int code=0;
-            // The key upload uses a freshly built Transfer. From here on m_transfer refers to this
-            // new object, which has no queued jobs and none of the delegates or events assigned
-            // earlier.
-            m_transfer = new Transfer(m_RemoteIP, m_backupChannel);
+            // The key upload uses a freshly built Transfer of its own, so m_transfer keeps its
+            // queued jobs and the delegates and events assigned earlier.
+            Transfer keyTransfer = new Transfer(m_RemoteIP, m_backupChannel);
 
-            m_transfer.UploadKey(key, ref msg, ref code);
+            keyTransfer.UploadKey(key, ref msg, ref code);
 
             Log.Instance.LogMsg("Key upgrade reply: " + msg, Log.Level.Trivial);
             Log.Instance.LogMsg("Key upgrade code: " + code.ToString(), Log.Level.Trivial);
