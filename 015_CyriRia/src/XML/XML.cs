@@ -317,6 +317,7 @@ namespace CyriRia.XML
                 {
                     XmlNode newElem = m_xmlDoc.CreateElement(elementName);
                     xmlRoot.InsertAfter(newElem, xmlRoot.LastChild);
+                    xmlParent = newElem;
                 }
                 // Replaces all content of the root. The value is parsed as markup, so malformed
                 // XML throws.
@@ -339,7 +340,7 @@ namespace CyriRia.XML
         }
 
         /// <summary>
-        /// The base version writes only the declaration. Subclasses override this to build their
+        /// The base version writes the declaration and an empty root element. Subclasses override this to build their
         /// own root content.
         /// </summary>
         protected virtual void CreateNewXML()
@@ -349,7 +350,7 @@ namespace CyriRia.XML
             {
                 XmlDeclaration xmldecl = m_xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null);
                 m_xmlDoc.AppendChild(xmldecl);
-                m_xmlDoc.CreateElement(m_rootElement);
+                m_xmlDoc.AppendChild(m_xmlDoc.CreateElement(m_rootElement));
 
                 if (m_configFileName != null)
                 {
