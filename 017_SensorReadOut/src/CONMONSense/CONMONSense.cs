@@ -316,8 +316,8 @@ namespace SensorReadout.CONMONSense
 
 			try
 			{
-				String inputString = _serialPort.ReadExisting();
-				inputByte = Encoding.ASCII.GetBytes(inputString);
+				inputByte = new Byte[_serialPort.BytesToRead];
+				_serialPort.Read(inputByte, 0, inputByte.Length);
 			}
 			catch (Exception) { }
 
