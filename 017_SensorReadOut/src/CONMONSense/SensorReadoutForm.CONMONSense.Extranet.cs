@@ -145,9 +145,9 @@ namespace SensorReadout.CONMONSense
             }
             else
             {
-                // m_sensorInfo is dereferenced here, so reaching this branch with a null
-                // m_sensorInfo throws instead of logging.
-                Logger.TextBoxLogger.AppendText(richTextBoxLog, false, "Lookup CONMONSense info in Extranet is skipped. Sensor info with Serial ID : " + m_sensorInfo.p_PcbSerialId + ", Equipment No : " + m_sensorInfo.p_EquipmentNr.ToString(), Logger.TextBoxLogger.GetLogColor(GARRALIA.SharedClasses.Enums.LogLevel.ERROR));
+                // m_sensorInfo may be null here, in which case the serial id and equipment
+                // number are logged as empty.
+                Logger.TextBoxLogger.AppendText(richTextBoxLog, false, "Lookup CONMONSense info in Extranet is skipped. Sensor info with Serial ID : " + m_sensorInfo?.p_PcbSerialId + ", Equipment No : " + m_sensorInfo?.p_EquipmentNr.ToString(), Logger.TextBoxLogger.GetLogColor(GARRALIA.SharedClasses.Enums.LogLevel.ERROR));
             }
         }
 
