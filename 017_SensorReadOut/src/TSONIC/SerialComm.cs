@@ -59,6 +59,8 @@ namespace SensorReadOut.TSONIC
                 FUseProxy = true;
                 Thread.Sleep(500);
                 FSerialPort.Open();
+                FSerialPort.DataReceived -= Proxy;
+                FSerialPort.DataReceived += Proxy;
             }
             catch (System.UnauthorizedAccessException)
             {
