@@ -476,12 +476,20 @@ namespace SensorReadOut.TSONIC
                  .Where(x => x % 2 == 0)
                  .Select(x => Convert.ToByte(str_pcbid.Substring(x, 2), 16))
                  .ToArray();
-            // These reads use host byte order, while BuildSerialIds first reverses each group of
-            // four, so the same bytes give different PCBId values from the two methods.
-            PCBId1 = BitConverter.ToUInt32(PCBIdArray, 0);
-            PCBId2 = BitConverter.ToUInt32(PCBIdArray, 4);
-            PCBId3 = BitConverter.ToUInt32(PCBIdArray, 8);
-            PCBId4 = BitConverter.ToUInt32(PCBIdArray, 12);
+            // Each group of four is read most significant byte first, as in BuildSerialIds, so
+            // the same bytes give the same PCBId values from both methods.
+            var reversedPCBArray = (byte[])PCBIdArray.Clone();
+            if (BitConverter.IsLittleEndian)
+            {
+                Array.Reverse(reversedPCBArray, 0, 4);
+                Array.Reverse(reversedPCBArray, 4, 4);
+                Array.Reverse(reversedPCBArray, 8, 4);
+                Array.Reverse(reversedPCBArray, 12, 4);
+            }
+            PCBId1 = BitConverter.ToUInt32(reversedPCBArray, 0);
+            PCBId2 = BitConverter.ToUInt32(reversedPCBArray, 4);
+            PCBId3 = BitConverter.ToUInt32(reversedPCBArray, 8);
+            PCBId4 = BitConverter.ToUInt32(reversedPCBArray, 12);
         }
         /// <summary>
         /// Convert the PCB into four 32-bit serial number
