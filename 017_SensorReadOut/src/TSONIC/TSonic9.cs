@@ -375,7 +375,7 @@ namespace SensorReadOut.TSONIC
             dict.Add("EnableBuzzer", EnableBuzzer.ToString());
             dict.Add("Operator", Environment.MachineName + "\\" + Environment.UserName);
             // Dictionary insertion order sets the column order that FromCSV indexes by position.
-            return string.Join(";", dict.Select(x => x.Key).ToArray());
+            return string.Join(";", dict.Select(x => x.Value).ToArray());
         }
 
         public override bool SetVBoost(byte level)
