@@ -295,6 +295,10 @@ namespace SensorReadout
             else
             {
                 TextBoxLogger.AppendText(logTextBox, true, "Cannot access to T-Sonic1 Portcom, please make sure the device is powered on", TextBoxLogger.GetLogColor(LogLevel.WARNING));
+                m_TSonic1.ClosePort();
+                calibrationOnProgress = false;
+                EnableButtonsAndCursor(true);
+                SharedMethods.RemoveThread(testThread, ref listThreads);
             }
 		}
 
