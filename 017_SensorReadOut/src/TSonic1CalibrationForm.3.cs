@@ -13,6 +13,7 @@ using SharedFormsClasses.UpdateData;
 using SharedFormsClasses.WinUpdater;
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
@@ -308,10 +309,10 @@ namespace SensorReadout
                     }
                     else
                     {
-                        float.TryParse(this.LowValueBeforeTextBox.Text.Replace(',', '.'), out this.m_TSonic1.Level1Before);
-                        float.TryParse(this.LowValueAfterTextBox.Text.Replace(',', '.'), out this.m_TSonic1.Level1After);
-                        float.TryParse(this.HighValueBeforeTextBox.Text.Replace(',', '.'), out this.m_TSonic1.Level2Before);
-                        float.TryParse(this.HighValueAfterTextBox.Text.Replace(',', '.'), out this.m_TSonic1.Level2After);
+                        float.TryParse(this.LowValueBeforeTextBox.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out this.m_TSonic1.Level1Before);
+                        float.TryParse(this.LowValueAfterTextBox.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out this.m_TSonic1.Level1After);
+                        float.TryParse(this.HighValueBeforeTextBox.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out this.m_TSonic1.Level2Before);
+                        float.TryParse(this.HighValueAfterTextBox.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out this.m_TSonic1.Level2After);
                     }
                     // Convert.ToByte throws on empty text or values outside 0 to 255. The catch
                     // block logs this, and the method returns false.
