@@ -224,7 +224,6 @@ namespace SensorReadout
             ChangeStatusPictureBox(uncheckStatusImage, pbTopPanelTProbeStatus);
             ChangeStatusPictureBox(uncheckStatusImage, pbTopPanelGARRALIA270Status);
             ChangeStatusPictureBox(errorImage, imageGarralia270ConnectionPictureBox);
-            SetTabStatus();
             ResetTest();
             picBoxTSonicTest.SetVisibility(false);
             InitCalibrationTextValueTprobAndGARRALIA270();
@@ -239,6 +238,11 @@ namespace SensorReadout
             garralia270Status = false;
             tProbStatus = false;
             serverStatus = false;
+            garralia270IsRegistered = false;
+            garralia270IsCalibrated = false;
+            tProbeIsRegistered = false;
+            tProbeIsCalibrated = false;
+            SetTabStatus();
 
             ShowQCDeviceConnectedStatus();
             EnableCalibrationGUI(false);
@@ -646,8 +650,8 @@ namespace SensorReadout
         [System.Security.Permissions.PermissionSetAttribute(System.Security.Permissions.SecurityAction.LinkDemand, Name = "FullTrust")]
         protected override void WndProc(ref Message m)
         {
-            // While a port scan is running, onPortComConnect is true and messages are not
-            // processed here.
+            // While a port scan is running, onPortComConnect is true and device events are not
+            // acted on here.
             if (!onPortComConnect)
             {
                 int hex = m.WParam.ToInt32();
@@ -659,9 +663,9 @@ namespace SensorReadout
                 {
                     ScanPortCom(isArrived);
                 }
-
-                base.WndProc(ref m);
             }
+
+            base.WndProc(ref m);
         }
 
         /// <summary>
