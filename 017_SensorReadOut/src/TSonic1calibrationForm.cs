@@ -200,9 +200,10 @@ namespace SensorReadout
 
             if (SafeThread.GetText(txtCalibMonths) != null && SafeThread.GetText(txtCalibMonths) != String.Empty && SafeThread.GetText(txtCalibMonths) != String.Empty)
             {
-                // Convert.ToInt32 throws FormatException on non-numeric text, and in that case
-                // Save at the end is not reached; the numeric fields below use TryParse instead.
-                Properties.SensorReadOut.Default.Input_AdminCalibMonths = Convert.ToInt32(SafeThread.GetText(txtCalibMonths));
+                // Non-numeric text keeps the earlier value, so Save at the end is still reached.
+                int calibMonths;
+                if (int.TryParse(SafeThread.GetText(txtCalibMonths), out calibMonths))
+                    Properties.SensorReadOut.Default.Input_AdminCalibMonths = calibMonths;
             }
 
             if (SafeThread.GetText(txtPoNo) != null && SafeThread.GetText(txtPoNo) != String.Empty)
