@@ -104,6 +104,10 @@ namespace SensorReadout
                     {
                         msg = string.Empty;
                         TSonic9 old = m_TSonic9;
+                        var oldPcbNumber = m_TSonic9.PcbNumber;
+                        var oldBatchNr = m_TSonic9.BatchNr;
+                        var oldBatchMonth = m_TSonic9.BatchMonth;
+                        var oldBatchYear = m_TSonic9.BatchYear;
                         //write PCB info in device
                         m_TSonic9.PcbNumber = (uint)value;
                         m_TSonic9.BatchNr = batchNr;
@@ -115,6 +119,10 @@ namespace SensorReadout
                         {
                             msg = "Unable to write PCB information in the device!";
                             m_TSonic9 = old;
+                            m_TSonic9.PcbNumber = oldPcbNumber;
+                            m_TSonic9.BatchNr = oldBatchNr;
+                            m_TSonic9.BatchMonth = oldBatchMonth;
+                            m_TSonic9.BatchYear = oldBatchYear;
                             TextBoxLogger.AppendText(logTextBox, true, msg, TextBoxLogger.GetLogColor(LogLevel.Error), false, true);
                         }
                         else
