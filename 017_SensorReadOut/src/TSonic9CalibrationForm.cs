@@ -444,9 +444,9 @@ namespace SensorReadout
         [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.LinkDemand, Name = "FullTrust")]
         protected override void WndProc(ref Message m)
         {
-            // While onPortComConnect is set, messages are neither scanned nor passed to
-            // base.WndProc, so repeated device notifications during a connect attempt are
-            // swallowed.
+            // While onPortComConnect is set, messages are not scanned, so repeated device
+            // notifications during a connect attempt are ignored; all messages still reach
+            // base.WndProc.
             if (!onPortComConnect)
             {
                 // A WParam of 0x8000 is treated as device arrival; any other value is treated as
@@ -456,17 +456,17 @@ namespace SensorReadout
                 {
                     ScanPortCom(plugged);
                 }
-                base.WndProc(ref m);
             }
+            base.WndProc(ref m);
         }
 
         public void ScanPortCom(bool plugged)
         {
-            tsonicPlugged = !plugged;
-            // tsonicPlugged is set to the negation of plugged on the line above, so this
-            // comparison is always true and every device event starts a detect or removal thread.
+            // Work is done only on a change of state, so repeated device events with the same
+            // state do nothing.
             if (plugged != tsonicPlugged && plugged != tsonicPlugged)
             {
+                tsonicPlugged = plugged;
                 EnableButtonsAndCursor(false);
                 // Set before the worker thread starts so that WndProc ignores further device
                 // messages until the flag is cleared.
