@@ -84,7 +84,7 @@ namespace SensorReadout
             // One-shot timer that faults the task after FTimeout milliseconds. TrySetException
             // does nothing if the loop has already finished, but it does not stop the worker
             // thread.
-            new System.Threading.Timer(_ => tsc.TrySetException(new TimeoutException()), null, FTimeout, -1);
+            new System.Threading.Timer(s => ((TaskCompletionSource<bool>)s).TrySetException(new TimeoutException()), tsc, FTimeout, -1);
             await Task.WhenAny(tsc.Task);
 
             // Cancelled means the range limit was hit or the thread was aborted. Faulted means
