@@ -118,8 +118,11 @@ namespace SensorReadout
                     SocketType.Stream, ProtocolType.Tcp);
                     FSocketClient.ReceiveTimeout = 500;
                     FSocketClient.SendTimeout = 500;
-                    garralia270ConnectionThread = new Thread(new ThreadStart(Garralia270Connection));
-                    garralia270ConnectionThread.Start();
+                    if (garralia270ConnectionThread == null || !garralia270ConnectionThread.IsAlive)
+                    {
+                        garralia270ConnectionThread = new Thread(new ThreadStart(Garralia270Connection));
+                        garralia270ConnectionThread.Start();
+                    }
                     Thread.Sleep(500);
 
                     iep = new IPEndPoint(IPAddress.Parse(FHost), FPort);
@@ -338,6 +341,11 @@ namespace SensorReadout
                 }
             }
             catch (SocketException ex)
+            {
+                displayLog?.Invoke(false, ex.Message, LogLevel.Error);
+                System.Console.WriteLine(ex.Message);
+            }
+            catch (Exception ex)
             {
                 displayLog?.Invoke(false, ex.Message, LogLevel.Error);
                 System.Console.WriteLine(ex.Message);
@@ -586,10 +594,7 @@ namespace SensorReadout
                         }
                         string response = Encoding.Default.GetString(byteResponse.ToArray());
                         System.Console.WriteLine(response);
-                        if(response.Contains("1"))
-                        {
-                            connected = true;
-                        }
+                        connected = response.Contains("1");
                     }
                     serverConnection.Disconnect(true);
                 }
