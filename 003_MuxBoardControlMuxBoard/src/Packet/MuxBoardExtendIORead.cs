@@ -10,7 +10,7 @@ namespace MuxBoardControl.MuxBoard.Packet
     /// </summary>
     public class MuxBoardExtendIORead : BasePacket
     {
-        private const int MINSIZE = 10;
+        private const int MINSIZE = 5;
         private byte m_data_msb = 0xff;
         private byte m_data_lsb = 0xff;
 
@@ -42,7 +42,7 @@ namespace MuxBoardControl.MuxBoard.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[2];
-            p_crc = data[4];
+            p_crc = (ushort)((data[3] << 8) | data[4]);
         }
 
         /// <summary>
