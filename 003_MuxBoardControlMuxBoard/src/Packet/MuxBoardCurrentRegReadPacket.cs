@@ -9,7 +9,7 @@ namespace MuxBoardControl.MuxBoard.Packet
     /// </summary>
     public class MuxBoardCurrentRegReadPacket : BasePacket
     {
-        private const int MINSIZE = 10;
+        private const int MINSIZE = 7;
         /// <summary>
         /// A read sends 0xff, 0xff in the data field. The reply uses that same pair to signal
         /// failure.
@@ -46,7 +46,7 @@ namespace MuxBoardControl.MuxBoard.Packet
             p_length = data[2];
             m_data_msb = data[3];
             m_data_lsb = data[4];
-            p_crc = data[4];
+            p_crc = (ushort)((data[5] << 8) | data[6]);
         }
         
         /// <summary>
