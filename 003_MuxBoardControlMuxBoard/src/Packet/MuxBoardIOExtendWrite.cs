@@ -11,7 +11,7 @@ namespace MuxBoardControl.MuxBoard.Packet
     public class MuxBoardIOExtendWrite : BasePacket
     {
         private byte m_pin;
-        private const int MINSIZE = 6;
+        private const int MINSIZE = 7;
 
         private byte m_data1;
         private byte m_data2;
@@ -85,7 +85,9 @@ namespace MuxBoardControl.MuxBoard.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[2];
-            p_crc = data[5];
+            m_data2 = data[3];
+            m_data1 = data[4];
+            p_crc = (ushort)((data[5] << 8) | data[6]);
         }
 
         /// <summary>
