@@ -45,7 +45,7 @@ namespace MuxBoardControl.MuxBoard.Packet
             p_length = data[2];
             m_current_msb = data[3];
             m_current_lsb = data[4];
-            p_crc = data[5];
+            p_crc = (ushort)((data[5] << 8) | data[6]);
         }
 
         /// <summary>
