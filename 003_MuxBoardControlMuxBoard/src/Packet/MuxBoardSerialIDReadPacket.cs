@@ -35,7 +35,7 @@ namespace MuxBoardControl.MuxBoard.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[2];
-            p_crc = data[4];
+            p_crc = (ushort)((data[4] << 8) | data[5]);
         }
 
         /// <summary>
