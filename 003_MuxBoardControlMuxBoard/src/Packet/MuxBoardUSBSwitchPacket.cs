@@ -49,7 +49,7 @@ namespace MuxBoardControl.MuxBoard.Packet
             p_function = data[1];
             p_length = data[2];
             m_on = data[3];
-            p_crc = data[5];
+            p_crc = (ushort)((data[4] << 8) | data[5]);
         }
 
         /// <summary>
