@@ -102,6 +102,24 @@ namespace KeithleyControl.Tests
             Assert.False(new KeithleyReadCalibDateReply(Encoding.ASCII.GetBytes("2026,3,1")).p_ack);
             Assert.Throws<Exception>(() => new KeithleyVoltageAutoRangeReadReply(new byte[14]));
         }
+
+        [Fact]
+        public void LogWindowKeepsASteadyPerMinuteRate()
+        {
+            using (ComLogForm log = new ComLogForm())
+            {
+                object clock = typeof(ComLogForm).GetField("Clock", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(log);
+                Label perMinute = (Label)typeof(ComLogForm).GetField("LbTxMinPackets", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(log);
+                // Three packets a second over three ten-second windows: 180 a minute throughout.
+                for (int second = 0; second < 30; second++)
+                {
+                    for (int i = 0; i < 3; i++)
+                        log.TxPackets++;
+                    log.Timer_Tick(clock, EventArgs.Empty);
+                }
+                Assert.Equal("180", perMinute.Text);
+            }
+        }
     }
 
     internal static class StringCollectionExtensions
