@@ -69,7 +69,7 @@ namespace MuxBoardControl.MuxBoard.Entity
         /// </summary>
         public int p_device
         {
-            get { return (int)(m_device_lsbs); }
+            get { return m_device_lsbs; }
             set { m_device_lsbs = (byte)(value); }
         }
     }

@@ -188,7 +188,7 @@ using System.Windows.Forms;
         {
             ComboBoxItem item = (ComboBoxItem)combo_MuxSelection.Items[combo_MuxSelection.SelectedIndex];
             // The stored byte id is widened back to int, so it keeps the enum's numeric value.
-            m_muxBoard.SetupMux((int)item.m_id);
+            m_muxBoard.SetupMux(item.m_id);
         }
 
         private void btn_KeyboardCode_Click(object sender, EventArgs e)

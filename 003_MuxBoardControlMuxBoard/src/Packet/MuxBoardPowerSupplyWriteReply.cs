@@ -29,12 +29,12 @@ namespace MuxBoardControl.MuxBoard.Packet
                 p_ack = false;
             }
 
-            if (data[2] != (int) 1)
+            if (data[2] != 1)
             {
                 p_ack = false;
             }
 
-            if (data[3] != (int) 0x1)
+            if (data[3] != 0x1)
             {
                 p_ack = false;
             }

@@ -16,9 +16,9 @@ namespace MuxBoardControl.MuxBoard.Packet
         public MuxBoardSerialIDReadPacket(byte slaveId)
             : base(slaveId)
         {
-            p_function = (int) 0;
+            p_function = 0;
             p_slaveId = slaveId;
-            p_length = (int) 0x1;
+            p_length = 0x1;
         }
 
         /// <summary>

@@ -16,9 +16,9 @@ namespace MuxBoardControl.MuxBoard.Packet
         public MuxBoardStatusRead(byte slaveId)
             : base(slaveId)
         {
-            p_function = (int) 0x3;
+            p_function = 0x3;
             p_slaveId = slaveId;
-            p_length = (int) 0x0;
+            p_length = 0x0;
         }
 
         /// <summary>

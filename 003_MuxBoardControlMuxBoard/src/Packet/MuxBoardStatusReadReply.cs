@@ -28,7 +28,7 @@ namespace MuxBoardControl.MuxBoard.Packet
                 p_ack = false;
             }
 
-            if (data[2] != (int) 1)
+            if (data[2] != 1)
             {
                 p_ack = false;
             }

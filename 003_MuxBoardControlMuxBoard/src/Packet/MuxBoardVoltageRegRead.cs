@@ -19,9 +19,9 @@ namespace MuxBoardControl.MuxBoard.Packet
         public MuxBoardVoltageRegRead(byte slaveId)
             : base(slaveId)
         {
-            p_function = (int) 1;
+            p_function = 1;
             p_slaveId = slaveId;
-            p_length = (int) 0x1;
+            p_length = 0x1;
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace MuxBoardControl.MuxBoard.Packet
                 p_ack = false;
             }
 
-            if (data[2] != (int) 2)
+            if (data[2] != 2)
             {
                 p_ack = false;
             }

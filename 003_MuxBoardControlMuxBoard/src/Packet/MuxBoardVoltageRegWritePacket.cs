@@ -12,11 +12,11 @@ namespace MuxBoardControl.MuxBoard.Packet
         public MuxBoardVoltageRegWritePacket(byte slaveId, int voltage)
             : base(slaveId)
         {
-            p_function = (int) 1;
+            p_function = 1;
             p_slaveId = slaveId;
             // Only the low four bits are kept, so the range is 0 to 15 and 0x13 is sent as 3.
             m_voltage = (byte) (voltage & 0xf);
-            p_length = (int) 0x1;
+            p_length = 0x1;
         }
 
         /// <summary>
