@@ -69,7 +69,7 @@ namespace MuxBoardControl.MuxBoard
             }
 
             // Receive sized
-            byte[] rxPacket = new byte[7];
+            byte[] rxPacket = new byte[MuxBoardVoltageRegWriteReply.p_MINSIZE];
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a write reg ack
@@ -134,19 +134,19 @@ namespace MuxBoardControl.MuxBoard
             }
 
             // Receive sized
-            byte[] rxPacket = new byte[MuxBoardVoltageRegWriteReply.p_MINSIZE];
+            byte[] rxPacket = new byte[MuxBoardCurrentRegWritePacketReply.p_MINSIZE];
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a current reg ack
-            MuxBoardCurrentRegWritePacketReply setupVoltagePacket = new MuxBoardCurrentRegWritePacketReply(rxPacket);
-            if (setupVoltagePacket.p_ack)
+            MuxBoardCurrentRegWritePacketReply setupCurrentPacket = new MuxBoardCurrentRegWritePacketReply(rxPacket);
+            if (setupCurrentPacket.p_ack)
             {
                 Log.Instance.LogMsg(String.Format("Setup current: {0}", current), Log.Level.INFO);
             }
             else
             {
                 throw new Exception(String.Format("Error: mode error, trying to set voltage on device {0} but returned {1}.",
-                    m_slaveId, setupVoltagePacket.p_ack.ToString()));
+                    m_slaveId, setupCurrentPacket.p_ack.ToString()));
             }
             #endregion
         }
@@ -155,8 +155,8 @@ namespace MuxBoardControl.MuxBoard
         {
             #region Create current reg read packet
 
-            MuxBoardCurrentRegReadPacket voltageRegReadPacket = new MuxBoardCurrentRegReadPacket((byte)m_slaveId);
-            int rc = m_rs485.TransmitPacket(voltageRegReadPacket.ToByte());
+            MuxBoardCurrentRegReadPacket currentRegReadPacket = new MuxBoardCurrentRegReadPacket((byte)m_slaveId);
+            int rc = m_rs485.TransmitPacket(currentRegReadPacket.ToByte());
             if (rc != 0)
             {
                 throw new Exception(String.Format("Transmit read voltage packet did not succeed (rc = {0})", rc));
@@ -167,16 +167,16 @@ namespace MuxBoardControl.MuxBoard
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a read reg ack and return with value
-            MuxBoardCurrentRegReadPacketReply voltageRegReadReplyPacket = new MuxBoardCurrentRegReadPacketReply(rxPacket);
-            if (voltageRegReadReplyPacket.p_ack)
+            MuxBoardCurrentRegReadPacketReply currentRegReadReplyPacket = new MuxBoardCurrentRegReadPacketReply(rxPacket);
+            if (currentRegReadReplyPacket.p_ack)
             {
-                Log.Instance.LogMsg(String.Format("Read current: {0}", voltageRegReadReplyPacket.p_value), Log.Level.INFO);
-                current = voltageRegReadReplyPacket.p_value;
+                Log.Instance.LogMsg(String.Format("Read current: {0}", currentRegReadReplyPacket.p_value), Log.Level.INFO);
+                current = currentRegReadReplyPacket.p_value;
             }
             else
             {
                 throw new Exception(String.Format("Error: mode error, trying to read voltage on device {0} but returned {1}.",
-                    m_slaveId, voltageRegReadReplyPacket.p_ack.ToString()));
+                    m_slaveId, currentRegReadReplyPacket.p_ack.ToString()));
             }
 
             #endregion
@@ -532,7 +532,7 @@ namespace MuxBoardControl.MuxBoard
             }
 
             // Receive sized (id is size of long)
-            byte[] rxPacket = new byte[11];
+            byte[] rxPacket = new byte[MuxBoardSerialIDReadReply.p_MINSIZE];
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a read serial id ack
