@@ -202,16 +202,16 @@ namespace MuxBoardControl.MuxBoard
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a read status ack and return with value
-            MuxBoardStatusReadReply packet2 = new MuxBoardStatusReadReply(rxPacket);
-            if (packet2.p_ack)
+            MuxBoardStatusReadReply replyPacket = new MuxBoardStatusReadReply(rxPacket);
+            if (replyPacket.p_ack)
             {
-                status = new MuxBoardStatusInfo((byte)packet2.p_value);
+                status = new MuxBoardStatusInfo((byte)replyPacket.p_value);
                 Log.Instance.LogMsg(String.Format("Status: {0}", status.ToString()), Log.Level.INFO);
             }
             else
             {
                 throw new Exception(String.Format("Error: mode error, trying to read status on device {0} but returned {1}.",
-                    m_slaveId, packet2.p_ack.ToString()));
+                    m_slaveId, replyPacket.p_ack.ToString()));
             }
             #endregion
         }
@@ -236,16 +236,16 @@ namespace MuxBoardControl.MuxBoard
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a read status ack and return with value
-            MuxBoardPowerSupplyADCReadReply packet2 = new MuxBoardPowerSupplyADCReadReply(rxPacket, deviceNo);
-            if (packet2.p_ack)
+            MuxBoardPowerSupplyADCReadReply replyPacket = new MuxBoardPowerSupplyADCReadReply(rxPacket, deviceNo);
+            if (replyPacket.p_ack)
             {
-                powerSupply = packet2.p_powerSupply;
+                powerSupply = replyPacket.p_powerSupply;
                 Log.Instance.LogMsg(String.Format("Power supply for device {0} retrieved.", deviceNo), Log.Level.INFO);
             }
             else
             {
                 throw new Exception(String.Format("Error: mode error, trying to read power supply on device {0} but returned {1}.",
-                    deviceNo, packet2.p_ack.ToString()));
+                    deviceNo, replyPacket.p_ack.ToString()));
             }
             #endregion
 
@@ -284,15 +284,15 @@ namespace MuxBoardControl.MuxBoard
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a write reg ack
-            MuxBoardPowerSupplyWriteReply packet2 = new MuxBoardPowerSupplyWriteReply(rxPacket);
-            if (packet2.p_ack)
+            MuxBoardPowerSupplyWriteReply replyPacket = new MuxBoardPowerSupplyWriteReply(rxPacket);
+            if (replyPacket.p_ack)
             {
                 Log.Instance.LogMsg(String.Format("Power supply: powerOn {0}, connected to device {1}", powerOn, powerConnected), Log.Level.INFO);
             }
             else
             {
                 throw new Exception(String.Format("Error: mode error, trying to read status on device {0} but returned {1}.",
-                    m_slaveId, packet2.p_ack.ToString()));
+                    m_slaveId, replyPacket.p_ack.ToString()));
             }
             #endregion
         }
@@ -404,15 +404,15 @@ namespace MuxBoardControl.MuxBoard
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a write reg ack
-            MuxBoardAnalogSwitchWritePacketReply packet2 = new MuxBoardAnalogSwitchWritePacketReply(rxPacket);
-            if (packet2.p_ack)
+            MuxBoardAnalogSwitchWritePacketReply replyPacket = new MuxBoardAnalogSwitchWritePacketReply(rxPacket);
+            if (replyPacket.p_ack)
             {
                 Log.Instance.LogMsg(String.Format("Setup mux: pin {0}", pin), Log.Level.INFO);
             }
             else
             {
                 throw new Exception(String.Format("Error: mode error, trying to set voltage on device {0} but returned {1}.",
-                    m_slaveId, packet2.p_ack.ToString()));
+                    m_slaveId, replyPacket.p_ack.ToString()));
             }
             #endregion
         }
@@ -432,15 +432,15 @@ namespace MuxBoardControl.MuxBoard
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a write reg ack
-            MuxBoardAnalogSwitchWritePacketReply packet2 = new MuxBoardAnalogSwitchWritePacketReply(rxPacket);
-            if (packet2.p_ack)
+            MuxBoardAnalogSwitchWritePacketReply replyPacket = new MuxBoardAnalogSwitchWritePacketReply(rxPacket);
+            if (replyPacket.p_ack)
             {
                 Log.Instance.LogMsg(String.Format("Setup mux: pin {0}", pin), Log.Level.INFO);
             }
             else
             {
                 throw new Exception(String.Format("Error: mode error, trying to set voltage on device {0} but returned {1}.",
-                    m_slaveId, packet2.p_ack.ToString()));
+                    m_slaveId, replyPacket.p_ack.ToString()));
             }
             #endregion
         }
@@ -480,15 +480,15 @@ namespace MuxBoardControl.MuxBoard
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a write reg ack
-            MuxBoardKeyboardWritePacketReply packet2 = new MuxBoardKeyboardWritePacketReply(rxPacket);
-            if (packet2.p_ack)
+            MuxBoardKeyboardWritePacketReply replyPacket = new MuxBoardKeyboardWritePacketReply(rxPacket);
+            if (replyPacket.p_ack)
             {
                 Log.Instance.LogMsg(String.Format("Wrote keyboard code: {0}", code), Log.Level.INFO);
             }
             else
             {
                 throw new Exception(String.Format("Error: mode error, trying to set voltage on device {0} but returned {1}.",
-                    m_slaveId, packet2.p_ack.ToString()));
+                    m_slaveId, replyPacket.p_ack.ToString()));
             }
             #endregion
         }
@@ -508,15 +508,15 @@ namespace MuxBoardControl.MuxBoard
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a write reg ack
-            MuxBoardBuzzerWritePacketReply packet2 = new MuxBoardBuzzerWritePacketReply(rxPacket);
-            if (packet2.p_ack)
+            MuxBoardBuzzerWritePacketReply replyPacket = new MuxBoardBuzzerWritePacketReply(rxPacket);
+            if (replyPacket.p_ack)
             {
                 Log.Instance.LogMsg(String.Format("Setup buzzer: {0}", on), Log.Level.INFO);
             }
             else
             {
                 throw new Exception(String.Format("Error: mode error, trying to set buzzer on device {0} but returned {1}.",
-                    m_slaveId, packet2.p_ack.ToString()));
+                    m_slaveId, replyPacket.p_ack.ToString()));
             }
             #endregion
         }
@@ -536,18 +536,18 @@ namespace MuxBoardControl.MuxBoard
             m_rs485.ReceivePacket(ref rxPacket);
 
             // Must be a read serial id ack
-            MuxBoardSerialIDReadReply packet2 = new MuxBoardSerialIDReadReply(rxPacket);
-            if (packet2.p_ack)
+            MuxBoardSerialIDReadReply replyPacket = new MuxBoardSerialIDReadReply(rxPacket);
+            if (replyPacket.p_ack)
             {
                 // info is replaced only on an ack. On failure the method throws and the caller's
                 // object is left unchanged.
                 info = new MuxBoardDeviceInfo();
-                info.p_id = packet2.p_id;
+                info.p_id = replyPacket.p_id;
             }
             else
             {
                 throw new Exception(String.Format("Error: mode error, trying to read serial id on device {0} but returned {1}.",
-                    m_slaveId, packet2.p_ack.ToString()));
+                    m_slaveId, replyPacket.p_ack.ToString()));
             }
 
             #endregion
@@ -571,11 +571,11 @@ namespace MuxBoardControl.MuxBoard
             byte[] rxPacket = new byte[MuxBoardIOExtendWriteReply.p_MINSIZE];
             m_rs485.ReceivePacket(ref rxPacket);
 
-            MuxBoardIOExtendWriteReply packet2 = new MuxBoardIOExtendWriteReply(rxPacket);
-            if (!packet2.p_ack)
+            MuxBoardIOExtendWriteReply replyPacket = new MuxBoardIOExtendWriteReply(rxPacket);
+            if (!replyPacket.p_ack)
             {
                 throw new Exception(String.Format("Error: mode error, trying extended IO packet on device {0} but returned {1}.",
-                    m_slaveId, packet2.p_ack.ToString()));
+                    m_slaveId, replyPacket.p_ack.ToString()));
             }
 
             #endregion
@@ -598,11 +598,11 @@ namespace MuxBoardControl.MuxBoard
 
             // The reply fills io through ref even when it has no ack, before the check that
             // throws.
-            MuxBoardExtendIOReadReply packet2 = new MuxBoardExtendIOReadReply(rxPacket, ref io);
-            if (!packet2.p_ack)
+            MuxBoardExtendIOReadReply replyPacket = new MuxBoardExtendIOReadReply(rxPacket, ref io);
+            if (!replyPacket.p_ack)
             {
                 throw new Exception(String.Format("Error: mode error, trying extended IO packet on device {0} but returned {1}.",
-                    m_slaveId, packet2.p_ack.ToString()));
+                    m_slaveId, replyPacket.p_ack.ToString()));
             }
 
             #endregion
@@ -626,11 +626,11 @@ namespace MuxBoardControl.MuxBoard
             byte[] rxPacket = new byte[MuxBoardUSBSwitchWriteReply.p_MINSIZE];
             m_rs485.ReceivePacket(ref rxPacket);
 
-            MuxBoardUSBSwitchWriteReply packet2 = new MuxBoardUSBSwitchWriteReply(rxPacket);
-            if (!packet2.p_ack)
+            MuxBoardUSBSwitchWriteReply replyPacket = new MuxBoardUSBSwitchWriteReply(rxPacket);
+            if (!replyPacket.p_ack)
             {
                 throw new Exception(String.Format("Error: mode error, trying USB switch packet on device {0} but returned {1}.",
-                    m_slaveId, packet2.p_ack.ToString()));
+                    m_slaveId, replyPacket.p_ack.ToString()));
             }
 
             #endregion
