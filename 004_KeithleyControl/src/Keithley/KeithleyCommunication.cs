@@ -203,7 +203,7 @@ namespace KeithleyControl.Keithley
             }
         }
 
-        public void ReadValue( ref float dc)
+        public void ReadValue( ref float value)
         {
             KeithleyReadValuePacket pkt = new KeithleyReadValuePacket();
             int rc = this.m_rs485.TransmitPacket(pkt.ToByte());
@@ -235,7 +235,7 @@ namespace KeithleyControl.Keithley
 
             if (reply.p_ack == true)
             {
-                dc = reply.p_value;
+                value = reply.p_value;
                 return;
             }
             else
@@ -244,7 +244,7 @@ namespace KeithleyControl.Keithley
             }
         }
 
-        public void ReadACVoltageAutoRange(ref float dc)
+        public void ReadACVoltageAutoRange(ref float ac)
         {
             KeithleyVoltageAutoRangeReadPacket pkt = new KeithleyVoltageAutoRangeReadPacket(VoltageType.AC);
             int rc = this.m_rs485.TransmitPacket(pkt.ToByte());
@@ -275,7 +275,7 @@ namespace KeithleyControl.Keithley
 
             if (reply.p_ack == true)
             {
-                  dc = reply.p_value;
+                  ac = reply.p_value;
                   return;
             }
             else
