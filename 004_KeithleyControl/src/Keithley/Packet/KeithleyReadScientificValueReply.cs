@@ -28,7 +28,7 @@ namespace KeithleyControl.Keithley.Packet
 			provider.NumberGroupSeparator = ".";
 
             // Throws FormatException on non-numeric text, including any units suffix.
-            m_value =  (float) Single.Parse(sResponse, provider);
+            m_value =  Single.Parse(sResponse, provider);
             p_ack = true;
 
         }
