@@ -44,8 +44,7 @@ using System.Windows.Forms;
             // FindString matches the first item whose text starts with "COM20" and returns -1 when
             // none does. At -1 the box starts with no selection, and Open then throws when it
             // indexes Items[-1]; the handler catches that and shows the message.
-            int foundIndex = this.combo_SerialPorts.FindString("COM20");
-            this.combo_SerialPorts.SelectedIndex = foundIndex;
+            this.combo_SerialPorts.SelectedIndex = this.combo_SerialPorts.FindString("COM20");
 
             // The buttons start as closed, and only a successful Open or a Close switches them.
             this.btn_Open.Enabled = true;
