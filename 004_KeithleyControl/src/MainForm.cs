@@ -22,8 +22,7 @@ namespace KeithleyControl
 
             // FindString returns -1 when no item starts with "COM2". Setting SelectedIndex to -1
             // leaves the combo box with no selection, and Open then reports the missing port.
-            int fi = combo_SerialPorts.FindString("COM2");
-            combo_SerialPorts.SelectedIndex = fi;
+            combo_SerialPorts.SelectedIndex = combo_SerialPorts.FindString("COM2");
             // The action buttons stay disabled until a port is opened, because every action talks
             // to the instrument.
             btn_Open.Enabled = true;
