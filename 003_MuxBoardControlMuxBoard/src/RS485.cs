@@ -137,10 +137,10 @@ namespace MuxBoardControl.MuxBoard
         /// Waits up to AnswerDelay for as many bytes as the buffer holds. Returns -2 on timeout and
         /// leaves the buffer unchanged. Otherwise the buffer is replaced by the bytes read.
         /// </summary>
-        public int ReceivePacket(ref byte[] txpacket)
+        public int ReceivePacket(ref byte[] rxBuffer)
         {
             int rxbytes, i;
-            int length = txpacket.GetLength(0);
+            int length = rxBuffer.GetLength(0);
             byte[] rxpacket = new byte[length]; //Compare recieved packet
             ExpectRx = 1;
             rxpacket = pC.ReadBinary(length, AnswerDelay, out rxbytes);
@@ -160,25 +160,25 @@ namespace MuxBoardControl.MuxBoard
             for (i = 0; i < length; i++)
             {
                 ExpectRx = 0;
-                if (txpacket[i] != rxpacket[i])
+                if (rxBuffer[i] != rxpacket[i])
                 {
-                    txpacket = rxpacket;
+                    rxBuffer = rxpacket;
                 }
             }
             // Short pause before the next command goes out on the shared line.
             System.Threading.Thread.Sleep(10);
             ExpectRx = 0;
-            txpacket = rxpacket;
+            rxBuffer = rxpacket;
             return 0;
         }
 
         /// <summary>
         /// Reads whatever is waiting, with no length. Returns -2 when nothing is returned.
         /// </summary>
-        public int ReceiveUnsizedPacket(ref byte[] txpacket)
+        public int ReceiveUnsizedPacket(ref byte[] rxBuffer)
         {
             int i;
-            byte[] rxpacket = new byte[txpacket.GetLength(0)]; //Compare recieved packet
+            byte[] rxpacket = new byte[rxBuffer.GetLength(0)]; //Compare recieved packet
             ExpectRx = 1;
             DateTime now1 = DateTime.Now;
             rxpacket = pC.ReadBinary();
@@ -198,7 +198,7 @@ namespace MuxBoardControl.MuxBoard
             
             System.Threading.Thread.Sleep(10);
             ExpectRx = 0;
-            txpacket = rxpacket;
+            rxBuffer = rxpacket;
             return 0;
         }
 
