@@ -147,15 +147,15 @@ namespace KeithleyControl.Keithley
 		/// <summary>
 		/// Packet reception function.
 		/// </summary>
-		/// <param name="txpacket">Packet to receive.</param>
+		/// <param name="rxBuffer">Packet to receive.</param>
 		/// <returns>Return -2 on timeout else 0.</returns>
-		public int ReceivePacket(ref byte[] txpacket)
+		public int ReceivePacket(ref byte[] rxBuffer)
 		{
 			// The length of the passed array sets how many bytes to wait for; its contents are
 			// compared against the reply.
 			int RxLen = 0; 
 			int Count;
-			int TxLen = txpacket.GetLength(0);
+			int TxLen = rxBuffer.GetLength(0);
 			byte[] RxPacket = new byte[TxLen];
 			ExpectRx=1;
 
@@ -177,27 +177,27 @@ namespace KeithleyControl.Keithley
 			for(Count=0; Count<TxLen; Count++)
 			{
 				ExpectRx=0;
-				if(txpacket[Count]!=RxPacket[Count])
+				if(rxBuffer[Count]!=RxPacket[Count])
 				{
-					txpacket = RxPacket;
+					rxBuffer = RxPacket;
 				}
 			}
 			Thread.Sleep(10);
 			ExpectRx=0;
 			// On success the caller's array is always replaced by the received bytes, whatever the
 			// comparison found.
-			txpacket = RxPacket;
+			rxBuffer = RxPacket;
 			return 0;
 		}
 		/// <summary>
 		/// Packet reception function of unknown length.
 		/// </summary>
-		/// <param name="txpacket">Packet to receive.</param>
+		/// <param name="rxBuffer">Packet to receive.</param>
 		/// <returns>Return -2 if nothing was read else 0.</returns>
-		public int ReceiveUnsizedPacket(ref byte[] txpacket)
+		public int ReceiveUnsizedPacket(ref byte[] rxBuffer)
 		{
 			int Count;
-			byte[] RxPacket = new byte[txpacket.GetLength(0)];
+			byte[] RxPacket = new byte[rxBuffer.GetLength(0)];
 			ExpectRx=1;
 
 			//Waiting/Reception
@@ -221,7 +221,7 @@ namespace KeithleyControl.Keithley
 
 			Thread.Sleep(10);
 			ExpectRx=0;
-			txpacket = RxPacket;
+			rxBuffer = RxPacket;
 			return 0;
 		}
 
