@@ -92,6 +92,19 @@ namespace MisaRel.Tests
         }
 
         [Fact]
+        public void InitSave_KeyTheExtranetRefuses_FailsTheInit()
+        {
+            using (ObmeRexForm form = new ObmeRexForm(Extranet()))
+            {
+                BindingFlags nf = BindingFlags.Instance | BindingFlags.NonPublic;
+                typeof(ObmeRexForm).GetField("m_sdt270devInfo", nf).SetValue(form, new SDT.SharedClasses.SDTDeviceInfo());
+                // a device the Extranet does not know gets no key: the init stops there
+                Assert.Throws<TargetInvocationException>(() => typeof(ObmeRexForm).GetMethod("GetAndStoreNewKey", nf).Invoke(form, new object[] { 270765439L, 271012 }));
+                Assert.Contains("Unrestricted key was not generated (error=", Field<RichTextBox>(form, "txtLogBox").Text);
+            }
+        }
+
+        [Fact]
         public void PcbNumberPrefix_SelectsThePcbTypeTheSaveNeeds()
         {
             using (ObmeRexForm form = new ObmeRexForm(Extranet()))
@@ -130,6 +143,21 @@ namespace MisaRel.Tests
                 Assert.Throws<Exception>(() => device.ReadGARRALIA270Resistor(4, false, ref red));
             }
             finally { m_device.CableFile = null; File.Delete(cable); }
+        }
+
+        [Fact]
+        public void CableCheck_DeviceThatDoesNotAnswer_IsNotTakenAsConnected()
+        {
+            SinuTestStandIn.SinuTestBoard board = new SinuTestStandIn.SinuTestBoard();
+            using (SinuTestStandIn.SerialKit kit = new SinuTestStandIn.SerialKit(64))
+            using (new SinuTestStandIn.SinuTestServer(kit.DevicePort, board).Start())
+            {
+                // the SinuTest answers, the device (no stand-in on this address) does not
+                DeviceHelper device = new DeviceHelper(kit.ProgramPort, "127.0.6.9");
+                Assert.True(device.OpenSinuTestConnection(false));
+                Assert.Throws<Exception>(() => device.CheckIfSinuTestConnected(2, false));
+                device.CloseSinuTestConnection();
+            }
         }
 
         /// <summary>Clicks a button of the form and waits for the thread it starts, answering its message boxes Yes.</summary>

@@ -110,6 +110,20 @@ namespace MisaRel.Tests
         }
 
         [Fact]
+        public void Update_Failed_LeavesTheButtonsEnabled()
+        {
+            PublishPackage(BenchFixture.IP + ":2122", 831);
+            using (ObmeRexForm form = Connected())
+            {
+                ((SDT.SharedClasses.SDTDeviceInfo)Get(form, "m_sdt270devInfo")).p_FirmwareVersionNo = 270;
+                ((AdvancedActionForm)Get(form, "advActForm")).chkBoxStepsDynamicUpdate.Checked = true;
+                Assert.Throws<TargetInvocationException>(() => typeof(ObmeRexForm).GetMethod("StartDynamicUpdate", ANY).Invoke(form, new object[] { false, true }));
+                // the form is no longer busy: the next action can be started
+                Assert.True(((Control)Get(form, "btnDisconnect")).Enabled);
+            }
+        }
+
+        [Fact]
         public void Usb_OffAndOnRunDevconOnTheDevicesAdapter()
         {
             string log = Path.GetTempFileName();
