@@ -50,17 +50,17 @@ namespace MisaRel.Forms
 				ClearLog();
 				// Both values stay at -1 and 0 unless VerifyInputSaveDevice fills them in through
 				// ref.
-				int orderNoSDT = -1;
-				int assignedCompanyID = 0;
+				int assignedCompanyID = -1;
+				int orderNoSDT = 0;
 				// User settings are saved before validation, so they persist even when the input
 				// is rejected.
 				SaveUserSettings();
-				if (VerifyInputSaveDevice(ref orderNoSDT, ref assignedCompanyID))
+				if (VerifyInputSaveDevice(ref assignedCompanyID, ref orderNoSDT))
 				{
 					SingletonLogger.Logger.TextBoxLogger.AppendText(txtLogBox, "Init started", SingletonLogger.Logger.TextBoxLogger.GetLogColor(SDT.SharedClasses.Enums.LogLevel.Good), false, true);
 					// The portal registration comes first. If it throws, no keys are created and
 					// the "Init completed" line is never logged.
-					SaveDeviceOnExtranet(NewEquipmentNo, m_sdt270devInfo.p_PcbSerialId, orderNoSDT, assignedCompanyID, SharedFormsClasses.Controls.SafeThread.GetText(tbPOno).Trim());
+					SaveDeviceOnExtranet(NewEquipmentNo, m_sdt270devInfo.p_PcbSerialId, assignedCompanyID, orderNoSDT, SharedFormsClasses.Controls.SafeThread.GetText(tbPOno).Trim());
 					// This re-applies the input field styling from the registration flags that
 					// LookupDeviceInfo refreshed inside SaveDeviceOnExtranet.
 					IsNewDevice();
