@@ -36,7 +36,7 @@ namespace AldeRen.Packet
             p_function = data[1];
             p_length = data[0x2];
             p_data = (data[3] << 8) | data[4];
-            p_crc = data[5];
+            p_crc = (ushort)((data[5] << 8) | data[6]);
         }
 
         #endregion
