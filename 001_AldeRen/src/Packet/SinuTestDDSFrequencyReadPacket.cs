@@ -24,7 +24,7 @@ namespace AldeRen.Packet
 			p_slaveId = data[0];
 			p_function = data[1];
 			p_length = data[2];
-			p_crc = data[4];
+			p_crc = (ushort)((data[3] << 8) | data[4]);
 		}
 		public override string ToString()
 		{
