@@ -32,7 +32,7 @@ namespace AldeRen.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[0x2];            
-            p_crc = data[4];
+            p_crc = (ushort)((data[3] << 8) | data[4]);
         }
 
         #endregion
