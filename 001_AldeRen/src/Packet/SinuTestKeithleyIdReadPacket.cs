@@ -6,7 +6,7 @@ namespace AldeRen.Packet
 {
     public class SinuTestKeithleyIdReadPacket : BasePacket
     {              
-        const int MINSIZE = 4;
+        const int MINSIZE = 5;
 
         #region Constructor
         /// <summary>
@@ -30,7 +30,7 @@ namespace AldeRen.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[0x2];            
-            p_crc = data[4];
+            p_crc = (ushort)((data[3] << 8) | data[4]);
         }
 
         #endregion
