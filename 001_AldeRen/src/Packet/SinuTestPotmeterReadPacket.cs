@@ -26,7 +26,7 @@ namespace AldeRen.Packet
 			p_function = data[1];
 			p_length = data[2];
 			p_potmeter = data[3];
-			p_crc = data[4];
+			p_crc = (ushort)((data[4] << 8) | data[5]);
 		}
 		public override string ToString()
 		{
