@@ -36,7 +36,7 @@ namespace AldeRen.Packet
 				m_store = true;
 			else
 				m_store = false;
-			p_crc = data[6];
+			p_crc = (ushort)((data[6] << 8) | data[7]);
 		}
 		public override string ToString()
 		{
@@ -90,6 +90,6 @@ namespace AldeRen.Packet
 		byte m_potmeter;
 		byte m_data_msb;
 		bool m_store;
-		const int MINSIZE = 7;
+		const int MINSIZE = 8;
 	}
 }
