@@ -42,7 +42,7 @@ namespace AldeRen.Packet
 			p_function = data[1];
 			p_length = data[2];
 			p_data = data[3];
-			p_crc = data[4];
+			p_crc = (ushort)((data[4] << 8) | data[5]);
 		}
 		public override string ToString()
 		{
@@ -72,6 +72,6 @@ namespace AldeRen.Packet
 			get { return m_data; }
 			set { m_data = value; }
 		}
-		const int MINSIZE = 5;
+		const int MINSIZE = 6;
 	}
 }
