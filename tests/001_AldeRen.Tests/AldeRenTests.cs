@@ -237,11 +237,48 @@ namespace AldeRen.Tests
                 int id = 0;
                 Exception ex = Assert.Throws<Exception>(() => keithley.ReadId(ref id));
                 Assert.Equal("Error reading Keithley ID", ex.Message);
+                // the failed read leaves the readings coming
+                bool delivered = false;
+                keithley.ReadCompleted += (sender, e) => delivered = true;
+                keithley.ReadValue();
+                Assert.True(WaitFor(() => delivered, 5000));
             }
             finally
             {
                 keithley.Disconnect();
             }
+        }
+
+        [Fact]
+        public void CalibrationPanel_AsksForTheKeithleyPortBeforeReadingIds()
+        {
+            CalibrationControl panel = new CalibrationControl(f.SinuTest);
+            Click(panel, "btnReadIDs");
+            Assert.Equal("Select the Keithley port first", Find<ListBox>(panel, "LogBox").Items[0].ToString());
+            Assert.Equal(-1, Find<ComboBox>(panel, "cmbKeithley").SelectedIndex);
+        }
+
+        [Fact]
+        public void CalibrationPanel_VerificationWithoutTheSdt270OnlySaysSo()
+        {
+            CalibrationControl panel = new CalibrationControl(f.SinuTest);
+            Click(panel, "btnVerify");
+            Assert.Equal("SDT270 not used, verification not available", Find<ListBox>(panel, "LogBox").Items[0].ToString());
+            Assert.Equal("-", Find<Label>(panel, "lbl0dB").Text);
+        }
+
+        [Fact]
+        public void StressPanel_CalibrationDoesNotStartWhileTheStressLoopRuns()
+        {
+            StressTestControl panel = new StressTestControl(f.SinuTest);
+            ListBox log = Find<ListBox>(panel, "listBox_Log");
+            Click(panel, "btn_Start");
+            Assert.True(WaitFor(() => log.Items.Count >= 2, 10000));
+            Click(panel, "btn_StartCalibration");
+            Assert.True(WaitFor(() => log.Items.Count >= 8, 10000));
+            Click(panel, "btn_Stop");
+
+            Assert.DoesNotContain(log.Items.Cast<object>(), o => o.ToString().StartsWith("Device info"));
         }
 
         [Fact]
