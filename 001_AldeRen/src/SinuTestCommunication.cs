@@ -148,7 +148,7 @@ namespace AldeRen
 
 				// Reply buffers are sized per command. Attenuation, processing, switch and write
 				// replies are 6 bytes, and the read replies are 7, 9 or 11 bytes as below.
-				byte[] packetReply = new byte[6];
+				byte[] packetReply = new byte[SinuTestAttentuationReply.p_MINSIZE];
 
 				m_rs485.ReceivePacket(ref packetReply);
 
@@ -164,7 +164,7 @@ namespace AldeRen
 				if (rc != 0)
 					throw new Exception(String.Format("Transmit set processing info packet did not succeed (rc = {0})", rc)); 
 
-				packetReply = new byte[6];
+				packetReply = new byte[SinuTestProcessingReply.p_MINSIZE];
 
 				m_rs485.ReceivePacket(ref packetReply);
 
@@ -180,7 +180,7 @@ namespace AldeRen
 				if (rc != 0)
 					throw new Exception(String.Format("Transmit set switch info packet did not succeed (rc = {0})", rc)); 
 
-				packetReply = new byte[6];
+				packetReply = new byte[SinuTestSwitchReply.p_MINSIZE];
 
 				m_rs485.ReceivePacket(ref packetReply);
 
@@ -213,7 +213,7 @@ namespace AldeRen
 				if (rc != 0)
 					throw new Exception(String.Format("Transmit set attenuation packet did not succeed (rc = {0})", rc)); 
 
-				byte[] packetReply = new byte[6];
+				byte[] packetReply = new byte[SinuTestDDSFrequencyWriteReply.p_MINSIZE];
 
 				m_rs485.ReceivePacket(ref packetReply);
 
@@ -263,7 +263,7 @@ namespace AldeRen
 			if (rc != 0)
 				throw new Exception(String.Format("Transmit set potmeter {0} packet did not succeed (rc = {1})", potnr, rc)); 
 
-			byte[] packetReply = new byte[6];
+			byte[] packetReply = new byte[SinuTestPotmeterWriteReply.p_MINSIZE];
 
 			m_rs485.ReceivePacket(ref packetReply);
 
@@ -283,7 +283,7 @@ namespace AldeRen
 			if (rc != 0)
 				throw new Exception(String.Format("Transmit read potmeter packet did not succeed (rc = {0})", rc)); 
 
-			byte[] packetReply = new byte[7];
+			byte[] packetReply = new byte[SinuTestPotmeterReadReply.p_MINSIZE];
 
 			m_rs485.ReceivePacket(ref packetReply);
 
@@ -305,7 +305,7 @@ namespace AldeRen
 			if (rc != 0)
 				throw new Exception(String.Format("Transmit read serial ID packet did not succeed (rc = {0})", rc)); 
 
-			byte[] packetReply = new byte[11];
+			byte[] packetReply = new byte[SinuTestSerialIDReadReply.p_MINSIZE];
 
 			m_rs485.ReceivePacket(ref packetReply);
 
@@ -508,7 +508,7 @@ namespace AldeRen
 			if (rc != 0)
 				throw new Exception(String.Format("Transmit set processing info packet did not succeed (rc = {0})", rc)); 
 
-			byte[] packetReply = new byte[6];
+			byte[] packetReply = new byte[SinuTestProcessingReply.p_MINSIZE];
 
 			m_rs485.ReceivePacket(ref packetReply);
 
@@ -562,7 +562,7 @@ namespace AldeRen
 			if (rc != 0)
 				throw new Exception(String.Format("Transmit set processing info packet did not succeed (rc = {0})", rc)); 
 
-			byte[] packetReply = new byte[6];
+			byte[] packetReply = new byte[SinuTestProcessingReply.p_MINSIZE];
 
 			m_rs485.ReceivePacket(ref packetReply);
 
@@ -624,7 +624,7 @@ namespace AldeRen
             if (rc != 0)
                 throw new Exception(String.Format("Transmit read keitley id packet did not succeed (rc = {0})", rc));
 
-            byte[] packetReply = new byte[9];
+            byte[] packetReply = new byte[SinuTestKeithleyIdReadReply.p_MINSIZE];
 
             m_rs485.ReceivePacket(ref packetReply);
 
