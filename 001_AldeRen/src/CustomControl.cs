@@ -419,19 +419,19 @@ namespace AldeRen
                 if (btn_DCLemo2A.Checked)
                 {
                     // The cast truncates the decimal to whole millivolts. The limit is 0 to 5000.
-                    m_sinutest.UpdateDCOutSignal((float)(int)numeric_Vout.Value, SinuTestCommunication.DCOutChannel.Lemo2A);
+                    m_sinutest.UpdateDCOutSignal((int)numeric_Vout.Value, SinuTestCommunication.DCOutChannel.Lemo2A);
                 }
                 else if (btn_DCLemo2B.Checked)
                 {
-                    m_sinutest.UpdateDCOutSignal((float)(int)numeric_Vout.Value, SinuTestCommunication.DCOutChannel.Lemo2B);
+                    m_sinutest.UpdateDCOutSignal((int)numeric_Vout.Value, SinuTestCommunication.DCOutChannel.Lemo2B);
                 }
                 else if (btn_DCLemo3A.Checked)
                 {
-                    m_sinutest.UpdateDCOutSignal((float)(int)numeric_Vout.Value, SinuTestCommunication.DCOutChannel.Lemo3A);
+                    m_sinutest.UpdateDCOutSignal((int)numeric_Vout.Value, SinuTestCommunication.DCOutChannel.Lemo3A);
                 }
                 else if (btn_DCLemo3B.Checked)
                 {
-                    m_sinutest.UpdateDCOutSignal((float)(int)numeric_Vout.Value, SinuTestCommunication.DCOutChannel.Lemo3B);
+                    m_sinutest.UpdateDCOutSignal((int)numeric_Vout.Value, SinuTestCommunication.DCOutChannel.Lemo3B);
                 }
             }
             catch (Exception ex)
