@@ -444,10 +444,10 @@ namespace AldeRen
         {
             try
             {
-                bool status1 = false;
-                bool status2 = false;
-                m_sinutest.ReadSensorPowerSupply(ref status1, ref status2);
-                MessageBox.Show(String.Format("+5V power status Lemo2 {0}, Lemo3 {1}", status1, status2));
+                bool lemo2Power = false;
+                bool lemo3Power = false;
+                m_sinutest.ReadSensorPowerSupply(ref lemo2Power, ref lemo3Power);
+                MessageBox.Show(String.Format("+5V power status Lemo2 {0}, Lemo3 {1}", lemo2Power, lemo3Power));
             }
             catch (Exception ex)
             {
