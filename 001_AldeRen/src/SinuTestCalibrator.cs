@@ -276,8 +276,7 @@ namespace AldeRen
 			switch (_calibrationRange.Mode)
 			{
 				case CalibrationRange.CalibrationMode.Tune:
-					string strTune = string.Format("Pot{0}: {1}  -  Keithley:{2} V ", TunePot, _calibrationRange.Check, value);
-					SendMessage(this, new SendMessageEventArgs() { Message = strTune });
+					SendMessage(this, new SendMessageEventArgs() { Message = string.Format("Pot{0}: {1}  -  Keithley:{2} V ", TunePot, _calibrationRange.Check, value) });
 					break;
 
 				case CalibrationRange.CalibrationMode.FineTune:
