@@ -181,7 +181,7 @@ namespace AldeRen
             // Text that does not parse keeps the previous frequency and sends nothing.
             if (!int.TryParse(txtCustomFrequency.Text, out freq))
                 return;
-            m_freq = freq; ;
+            m_freq = freq;
             UpdateState();
         }
 

@@ -142,7 +142,7 @@ namespace AldeRen.Packet
 		{
 			// Each half setter keeps the other byte of the CRC and replaces only its own.
 			set { m_crc = (ushort)((m_crc & 0xff)); m_crc = (ushort)(m_crc | (value << 8)); }
-			get { return (byte)(m_crc >> 8); ; }
+			get { return (byte)(m_crc >> 8); }
 		}
 		public byte p_crc_low
 		{
