@@ -157,6 +157,12 @@ namespace MuxBoardControl.MuxBoard
                 logForm.LogText("0x" + rxpacket[i].ToString("x") + " ");
             }
             logForm.LogText("\r\n");
+            if (rxbytes < length)
+            {
+                logForm.LogError("Timeout, incomplete answer (" + rxbytes.ToString() + " of " + length.ToString() + " bytes)\r\n");
+                ExpectRx = 0;
+                return -2;
+            }
             for (i = 0; i < length; i++)
             {
                 ExpectRx = 0;
