@@ -173,6 +173,12 @@ namespace KeithleyControl.Keithley
 				logForm.LogText("0x"+RxPacket[Count].ToString("x")+" ");
 			}
 			logForm.LogText("\r\n");
+			if(RxLen < TxLen)
+			{
+				logForm.LogError("Timeout, incomplete answer (" + RxLen.ToString() + " of " + TxLen.ToString() + " bytes)\r\n");
+				ExpectRx=0;
+				return -2;
+			}
 						
 			for(Count=0; Count<TxLen; Count++)
 			{
