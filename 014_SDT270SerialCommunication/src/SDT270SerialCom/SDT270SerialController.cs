@@ -483,6 +483,7 @@ namespace SDT270SerialCommunication.SDT270SerialCom
             catch (System.Exception ex)
             {
                 this.m_DelegateUpdateStatus("Exception: " + ex.Message);
+                m_serialAction.ClosePort();
                 m_DelegateUpdateStatus( "(Check the ethernet connection!): " );
 
                 m_DelegateThreadFinished("Failed.", (int)SDT270SerialController.ThreadResult.Exception);
@@ -516,6 +517,7 @@ namespace SDT270SerialCommunication.SDT270SerialCom
             catch (System.Exception ex)
             {
                 this.m_DelegateUpdateStatus("Exception: " + ex.Message);
+                m_serialAction.ClosePort();
                 this.m_DelegateUpdateStatus( "(is the firmware already flashed?)" );
             }
         }
@@ -544,6 +546,7 @@ namespace SDT270SerialCommunication.SDT270SerialCom
             catch (System.Exception ex)
             {
                 this.m_DelegateUpdateStatus("Exception: " + ex.Message);
+                m_serialAction.ClosePort();
                 m_DelegateUpdateStatus("(is the firmware already flashed?)");
 
                 m_DelegateThreadFinished("Failed.", (int)SDT270SerialController.ThreadResult.Exception);
