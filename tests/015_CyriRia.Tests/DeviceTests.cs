@@ -103,6 +103,28 @@ namespace CyriRia.Tests
         }
 
         [Fact]
+        public void MeasurementThread_RestartsAfterStop_RmsReadGivesPolledValue()
+        {
+            GARRALIA270Communication comm = SetUp(1, 20);
+            comm.PotmeterSetup(0, m_device.BalancedPot2);
+            AutoResetEvent got = new AutoResetEvent(false);
+            comm.p_DelegateMeasurementUpdateStatus += o => got.Set();
+            comm.StartMeasurementThread();
+            Assert.True(got.WaitOne(5000));
+            comm.StopMeasurementThread();
+            // Start again, as the form's Start button after Stop.
+            comm.StartMeasurementThread();
+            try
+            {
+                Assert.True(got.WaitOne(5000));
+                float rms = 0;
+                comm.RMSRead(20, ref rms);
+                Assert.Equal(60f, rms, 2);
+            }
+            finally { comm.StopMeasurementThread(); }
+        }
+
+        [Fact]
         public void GainChange_ResendsSetupWithNewGain()
         {
             GARRALIA270Communication comm = SetUp(1, 0);
