@@ -13,7 +13,7 @@ using Xunit;
 namespace SDT270SerialCommunication.Tests
 {
     /// <summary>
-    /// The controller's jobs as Form1 starts them, each on its own serial kit port (/dev/ttyUSB141..149)
+    /// The controller's jobs as Form1 starts them, each on its own serial kit port (/dev/ttyUSB140..150)
     /// with the console stand-in at the other end.
     /// </summary>
     public class JobTests
@@ -158,6 +158,21 @@ namespace SDT270SerialCommunication.Tests
         }
 
         [Fact]
+        public void StopThread_EndsTheHaltBootupAsFailed()
+        {
+            using (Bench bench = new Bench(140))
+            {
+                bench.Controller.HaltMonitorOnDevice(bench.Port);
+                bench.WaitFor(() => bench.Has("No correct reply"), 5);   // nothing answers while the device is off
+                bench.Controller.StopThread();
+                bench.WaitFinished(20, (int)SDT270SerialController.ThreadResult.Exception);
+                Assert.Equal("Failed.", bench.FinishedMsg);
+                Assert.True(bench.Has("Exception: User cancelled."));
+                Assert.False(bench.Has("Monitor halt done"));
+            }
+        }
+
+        [Fact]
         public void FollowDeviceStartupThread_WaitsForTheLinuxLogin()
         {
             using (Bench bench = new Bench(144))
@@ -252,6 +267,26 @@ namespace SDT270SerialCommunication.Tests
                 action.ClosePort();
                 Assert.StartsWith("Bad reply", ex.Message);
                 Assert.Contains("Unknown command 'bogus'", ex.Message);
+            }
+        }
+
+        [Fact]
+        public void Run_TakesALaterAcceptedReplyOnTheLastTick()
+        {
+            using (Bench bench = new Bench(150))
+            {
+                bench.Device.PowerCycle();
+                SerialAction action = new SerialAction(bench.Port);
+                action.p_DelegateUpdateStatus = msg => { };
+                Assert.Equal(0, action.OpenPort(bench.Port));
+                action.AddCommand(new SerialCommand(" \n", "sdt270 u-boot>", "error", 100, 10000));
+                // the prompt answers at once; with the long char gap the reply is checked on the last tick
+                SerialCommand command = new SerialCommand(" \n", "Bytes transferred", "error", 5000, 2000);
+                command.AddReplyString("sdt270 u-boot>");
+                action.AddCommand(command);
+                try { action.Run(); }
+                finally { action.ClosePort(); }
+                Assert.True(command.p_Ack);
             }
         }
     }
