@@ -187,6 +187,29 @@ namespace RenlaLix.Tests
         }
     
         [Fact]
+        public void OpenSinuTestConnection_AmplifierCalibrationSetsTheGeneratorThroughIt()
+        {
+            Calibration c = new Calibration(h.Kit.ProgramPort, "192.168.200.1", new GARRALIADeviceInfo { p_PcbId = 0 });
+            c.p_ExtranetUsername = "operator";
+            c.p_ExtranetPassword = "operator123";
+            c.p_AppName = "ObmeRex";
+            c.m_sensor3active = false;
+            c.OpenSinuTestConnection(false);
+            try
+            {
+                c.SetupSinuTestConnection();
+                c.SetupGARRALIA270Connection();
+                h.SinuTest.Board.TuningWord = 0;
+                // Stopped after its first stage.
+                c.p_EventStopThread.Set();
+                Exception e = Assert.Throws<Exception>(() => c.StartAmplifierCalibrationNoThread());
+                Assert.Equal("User request to cancel amplifier calibration.", e.Message);
+                Assert.Equal(39600, h.SinuTest.Board.FrequencyHz, 0);
+            }
+            finally { c.CloseDevices(); }
+        }
+
+        [Fact]
         public void FirmwareApplication_StoppedAndStartedOverSsh()
         {
             Calibration c = new Calibration(h.Kit.ProgramPort, null, new GARRALIADeviceInfo { p_PcbId = 1 });
