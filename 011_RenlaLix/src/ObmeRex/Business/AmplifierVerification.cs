@@ -224,16 +224,16 @@ namespace ObmeRex.Business
                 // stage 1 gives 0 or 30, stage 2 gives 0 to 30, stage 3 gives the rest. Example:
                 // 70 dB = stage1 30 + stage2 30 + stage3 10, so output70dB = rms[7] + those three
                 // values + mixer.
-                m_AmpVeriData_Standard_Band_Channel2.m_output0dB = (float)(rms[0] + compInfo.p_stage1Ch2Amp0dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel2.m_output10dB = (float)(rms[1] + compInfo.p_stage1Ch2Amp0dB + compInfo.p_stage2Amp10dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel2.m_output20dB = (float)(rms[2] + compInfo.p_stage1Ch2Amp0dB + compInfo.p_stage2Amp20dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel2.m_output30dB = (float)(rms[3] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel2.m_output40dB = (float)(rms[4] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp10dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel2.m_output50dB = (float)(rms[5] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp20dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel2.m_output60dB = (float)(rms[6] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel2.m_output70dB = (float)(rms[7] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp10dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel2.m_output80dB = (float)(rms[8] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp20dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel2.m_output90dB = (float)(rms[9] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp30dB + mixerCalibration);
+                m_AmpVeriData_Standard_Band_Channel2.m_output0dB = rms[0] + compInfo.p_stage1Ch2Amp0dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel2.m_output10dB = rms[1] + compInfo.p_stage1Ch2Amp0dB + compInfo.p_stage2Amp10dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel2.m_output20dB = rms[2] + compInfo.p_stage1Ch2Amp0dB + compInfo.p_stage2Amp20dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel2.m_output30dB = rms[3] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel2.m_output40dB = rms[4] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp10dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel2.m_output50dB = rms[5] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp20dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel2.m_output60dB = rms[6] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel2.m_output70dB = rms[7] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp10dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel2.m_output80dB = rms[8] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp20dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel2.m_output90dB = rms[9] + compInfo.p_stage1Ch2Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp30dB + mixerCalibration;
 
                 // A reading of negative infinity, as from the log of a zero level, is clamped to
                 // -30 so the record holds a finite value.
@@ -262,16 +262,16 @@ namespace ObmeRex.Business
                 m_AmpVeriData_Standard_Band_Channel3.m_inputFreqDown = upperFrequency + 1200;
                 m_AmpVeriData_Standard_Band_Channel3.m_inputFreqTop = upperFrequency + 1200;
                 m_AmpVeriData_Standard_Band_Channel3.m_inputLevel = inputLevel;
-                m_AmpVeriData_Standard_Band_Channel3.m_output0dB = (float)(rms[0] + compInfo.p_stage1Ch3Amp0dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel3.m_output10dB = (float)(rms[1] + compInfo.p_stage1Ch3Amp0dB + compInfo.p_stage2Amp10dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel3.m_output20dB = (float)(rms[2] + compInfo.p_stage1Ch3Amp0dB + compInfo.p_stage2Amp20dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel3.m_output30dB = (float)(rms[3] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel3.m_output40dB = (float)(rms[4] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp10dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel3.m_output50dB = (float)(rms[5] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp20dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel3.m_output60dB = (float)(rms[6] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp0dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel3.m_output70dB = (float)(rms[7] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp10dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel3.m_output80dB = (float)(rms[8] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp20dB + mixerCalibration);
-                m_AmpVeriData_Standard_Band_Channel3.m_output90dB = (float)(rms[9] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp30dB + mixerCalibration);
+                m_AmpVeriData_Standard_Band_Channel3.m_output0dB = rms[0] + compInfo.p_stage1Ch3Amp0dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel3.m_output10dB = rms[1] + compInfo.p_stage1Ch3Amp0dB + compInfo.p_stage2Amp10dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel3.m_output20dB = rms[2] + compInfo.p_stage1Ch3Amp0dB + compInfo.p_stage2Amp20dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel3.m_output30dB = rms[3] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp0dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel3.m_output40dB = rms[4] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp10dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel3.m_output50dB = rms[5] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp20dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel3.m_output60dB = rms[6] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp0dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel3.m_output70dB = rms[7] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp10dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel3.m_output80dB = rms[8] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp20dB + mixerCalibration;
+                m_AmpVeriData_Standard_Band_Channel3.m_output90dB = rms[9] + compInfo.p_stage1Ch3Amp30dB + compInfo.p_stage2Amp30dB + compInfo.p_stage3Amp30dB + mixerCalibration;
 
                 if (float.IsNegativeInfinity(m_AmpVeriData_Standard_Band_Channel3.m_output0dB)) { m_AmpVeriData_Standard_Band_Channel3.m_output0dB = -30; }
                 if (float.IsNegativeInfinity(m_AmpVeriData_Standard_Band_Channel3.m_output10dB)) { m_AmpVeriData_Standard_Band_Channel3.m_output10dB = -30; }
