@@ -210,8 +210,6 @@ namespace ObmeRex.Business
             {
                 float[] rms = null;
                 DynamicAmplificationTest(2, upperFrequency, internalSDT270.Filter.Standard, inputLevel, ref rms);
-                // currentData is created but never filled or stored.
-                AmplifierVerificationData currentData = new AmplifierVerificationData();
                 m_AmpVeriData_Standard_Band_Channel2.m_inputChannel = 2;
                 m_AmpVeriData_Standard_Band_Channel2.m_timestamp = DateTime.Now;
                 m_AmpVeriData_Standard_Band_Channel2.m_temperature = 23.1f;
