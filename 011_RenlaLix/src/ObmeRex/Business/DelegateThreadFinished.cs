@@ -353,7 +353,7 @@ namespace ObmeRex.Business
             int indexMin = 0;
             int fromIndex = 0;
             int toIndex = 0;
-            float minFilleretCos;
+            float minRms;
 
 
             int searchedIndex = 0;
@@ -486,16 +486,16 @@ namespace ObmeRex.Business
                 m_DelegateUpdateStatus(vgStatus);
             }
 
-            minFilleretCos = 1000;
+            minRms = 1000;
             searchedIndex = 0;
             internalSearchedIndex = rangeBottom;
             // Walks the same steps as the sweep, so the minimum is taken only over the stepped
             // readings. The rangeTop reading serves only as a neighbour bound.
             for (; internalSearchedIndex < rangeTop; internalSearchedIndex += range_step)
             {
-                if (minFilleretCos > searchResultArray[searchedIndex, 1])
+                if (minRms > searchResultArray[searchedIndex, 1])
                 {
-                    minFilleretCos = searchResultArray[searchedIndex, 1];
+                    minRms = searchResultArray[searchedIndex, 1];
                     searchResultArrayPosition = searchedIndex;
                     indexMin = searchResultArrayPosition;
                 }
