@@ -51,7 +51,7 @@ namespace Persistency.DAL.MySQL
                         vs.p_batchMonth = (int)dataReader["batchMonth"];
                         vs.p_batchYear = (int)dataReader["batchYear"];
                         vs.p_uptime = (int)dataReader["uptime"];
-                        vs.p_nrNeasurements = (int)dataReader["nrMeasurements"];
+                        vs.p_nrMeasurements = (int)dataReader["nrMeasurements"];
                         vs.p_temperature = (float)dataReader["temperature"];
                         vs.p_statusId = (int)dataReader["statusId"];
                         vs.p_bootup = (int)dataReader["bootup"];
@@ -111,7 +111,7 @@ namespace Persistency.DAL.MySQL
             try
             {
                 query = string.Format(" insert into {0} (equipmentNr, pcbNr, pcbId, statusId, temperature, batchNr, batchMonth, batchYear, uptime, nrMeasurements, bootup, datetime, lastCalibration, nextCalibration, active, sinutestId, operatorId) ", m_tableName);
-                query += string.Format(" values ({0},{1},{2},{3},{4},{5},{6},{7},{8},{9}", vs.p_equipmentNr, vs.p_pcbNr, vs.p_pcbId, vs.p_statusId, vs.p_temperature, vs.p_batchNr, vs.p_batchMonth, vs.p_batchYear, vs.p_uptime, vs.p_nrNeasurements);
+                query += string.Format(" values ({0},{1},{2},{3},{4},{5},{6},{7},{8},{9}", vs.p_equipmentNr, vs.p_pcbNr, vs.p_pcbId, vs.p_statusId, vs.p_temperature, vs.p_batchNr, vs.p_batchMonth, vs.p_batchYear, vs.p_uptime, vs.p_nrMeasurements);
                 query += string.Format(",{0},'{1}','{2}','{3}',{4},{5},{6});", vs.p_bootup, vs.p_timestamp.ToString("yyyy-MM-dd HH:mm:ss"), vs.p_lastCalibration.ToString("yyyy-MM-dd HH:mm:ss"), vs.p_nextCalibration.ToString("yyyy-MM-dd HH:mm:ss"), vs.p_active, vs.p_sinutestId, vs.p_operatorId);
 
                 ExecuteNonQuery(query);
@@ -196,7 +196,7 @@ namespace Persistency.DAL.MySQL
                         cs.p_batchMonth = (int)dataReader["batchMonth"];
                         cs.p_batchYear = (int)dataReader["batchYear"];
                         cs.p_uptime = (int)dataReader["uptime"];
-                        cs.p_nrNeasurements = (int)dataReader["nrMeasurements"];
+                        cs.p_nrMeasurements = (int)dataReader["nrMeasurements"];
                         cs.p_temperature = (float)dataReader["temperature"];
                         cs.p_statusId = (int)dataReader["statusId"];
                         cs.p_bootup = (int)dataReader["bootup"];

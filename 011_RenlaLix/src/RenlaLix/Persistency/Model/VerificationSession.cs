@@ -32,7 +32,7 @@ namespace RenlaLix.Persistency.Model
 	
 		private int m_sinutestId;
 	
-		private int m_nrNeasurements;
+		private int m_nrMeasurements;
 	
 		private int m_bootup;
 
@@ -83,7 +83,7 @@ namespace RenlaLix.Persistency.Model
         
         public int p_uptime { get { return m_uptime; } set { this.m_uptime = value; } }
     
-        public int p_nrNeasurements { get { return m_nrNeasurements; } set { this.m_nrNeasurements = value; } }
+        public int p_nrMeasurements { get { return m_nrMeasurements; } set { this.m_nrMeasurements = value; } }
     
         public int p_bootup { get { return m_bootup; } set { this.m_bootup = value; } }
     
