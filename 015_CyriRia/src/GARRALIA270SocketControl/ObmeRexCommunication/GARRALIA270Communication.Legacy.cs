@@ -37,7 +37,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
         /// </summary>
         public bool StopGARRALIA270app() {
             string ip_addr = this.m_ipAddr;
-            int cleanKillroof = 2;
+            int maxTries = 2;
             int tryCounter = 0;
             FSM.DotNetSSH.SshExec ssh_exec = null;
 
@@ -56,7 +56,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
                 // both rounds fail it reads 3.
                 tryCounter = 1;
                 //the main stop loop
-                for( ; tryCounter <= cleanKillroof; tryCounter++ ) {
+                for( ; tryCounter <= maxTries; tryCounter++ ) {
 
                     //check if the process is running
                     command = error = "";
