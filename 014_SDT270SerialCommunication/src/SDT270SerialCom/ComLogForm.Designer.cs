@@ -61,7 +61,7 @@ namespace SDT270SerialCommunication.SDT270SerialCom
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(84, 13);
             this.label1.TabIndex = 2;
-            this.label1.Text = "Tx Packets Min:";
+            this.label1.Text = "Tx Packets Sec:";
             // 
             // label2
             // 
@@ -70,7 +70,7 @@ namespace SDT270SerialCommunication.SDT270SerialCom
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(86, 13);
             this.label2.TabIndex = 4;
-            this.label2.Text = "Tx Packets Sec:";
+            this.label2.Text = "Tx Packets Min:";
             // 
             // LbTxMinPackets
             // 
