@@ -43,7 +43,7 @@ namespace SinuTestCommunication.Packet
             p_function = data[1];
             p_length = data[2];
             p_data = (data[3] << 8) | data[4];
-            p_crc = data[5];
+            p_crc = (ushort)((data[5] << 8) | data[6]);
         }
 
         public override string ToString()
