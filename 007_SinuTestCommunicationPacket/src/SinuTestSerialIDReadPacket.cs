@@ -39,7 +39,7 @@ namespace SinuTestCommunication.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[2];
-            p_crc = (ushort)data[4];
+            p_crc = (ushort)((data[3] << 8) | data[4]);
         }
 
         public override string ToString()
