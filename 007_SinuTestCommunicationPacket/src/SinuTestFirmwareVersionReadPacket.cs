@@ -9,9 +9,9 @@ namespace SinuTestCommunication.Packet
     //*************************************   
     public class SinuTestFirmwareVersionReadPacket : BasePacket
     {
-        //Fixed part of packet is 4 bytes long. 
+        //Fixed part of packet is 5 bytes long. 
         //Message contains slaveId, function, length, crc
-        private const int MINSIZE = 4;
+        private const int MINSIZE = 5;
 
         //SinuTestFirmwareVersionReadPacket extends BasePacket
         //BasePacket members to be set by SinuTestFirmwareVersionReadPacket:  
@@ -40,7 +40,7 @@ namespace SinuTestCommunication.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[2];
-            p_crc = (ushort)data[4];
+            p_crc = (ushort)((data[3] << 8) | data[4]);
         }
 
         public override string ToString()
