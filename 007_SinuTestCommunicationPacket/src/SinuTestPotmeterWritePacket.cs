@@ -9,7 +9,7 @@ namespace SinuTestCommunication.Packet
     //**************************************   
     public class SinuTestPotmeterWritePacket : BasePacket
     {
-        //Fixed part of packet is 7 bytes long.
+        //Fixed part of packet is 8 bytes long.
         //Message contains  slaveId, function, length, 
         //DATA[2], STORE[4]:POTMETERNUMBER[4], CRC, CRC
         private byte m_potmeter;
@@ -17,7 +17,7 @@ namespace SinuTestCommunication.Packet
         private byte m_data_lsb;
         private bool m_store;
 
-        private const int MINSIZE = 7;
+        private const int MINSIZE = 8;
 
         //SinuTestPotmeterWritePacket extends BasePacket
         //BasePacket members to be set by SinuTestPotmeterWritePacket:  
@@ -59,7 +59,7 @@ namespace SinuTestCommunication.Packet
             {
                 m_store = false;
             }
-            p_crc = (ushort)data[6];
+            p_crc = (ushort)((data[6] << 8) | data[7]);
         }
 
         public override string ToString()
