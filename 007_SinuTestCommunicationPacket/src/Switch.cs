@@ -10,7 +10,7 @@ namespace SinuTestCommunication.Packet
     public class SinuTestSwitchPacket : BasePacket
     {
         private byte m_data;
-        private const int MINSIZE = 5;
+        private const int MINSIZE = 6;
         public SinuTestSwitchPacket(byte slaveId, SinuTestSwitchInfo info) : base (slaveId)
         {
 
@@ -32,15 +32,15 @@ namespace SinuTestCommunication.Packet
 
         public SinuTestSwitchPacket(byte[] data)
         {
-            // Needs slave id, function, length, data and at least one CRC byte; bytes past index 4
-            // are ignored.
+            // Needs slave id, function, length, data and the two CRC bytes; bytes past index 5 are
+            // ignored.
             if (data.Length < MINSIZE)
                 throw new Exception(String.Format("Data length {0} too small to be a packet.", data.Length));
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[2];
             p_data = data[3];
-            p_crc = data[4];
+            p_crc = (ushort)((data[4] << 8) | data[5]);
         }
 
         public override string ToString()
