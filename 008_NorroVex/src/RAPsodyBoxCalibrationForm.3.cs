@@ -138,10 +138,15 @@ namespace NorroVex
 
 				string val = numericUpDown1.ActiveControl.Text;
 				if (val.Contains(",")) {
-					decimal newvalue = Convert.ToDecimal(val.Replace(",", "."), new CultureInfo("en-US"));
-					numericUpDown1.Value = newvalue;
-					if (val.Replace(",", ".") != numericUpDown1.Value.ToString().Replace(",", ".")) {
+					try {
+						decimal newvalue = Convert.ToDecimal(val.Replace(",", "."), new CultureInfo("en-US"));
 						numericUpDown1.Value = newvalue;
+						if (val.Replace(",", ".") != numericUpDown1.Value.ToString().Replace(",", ".")) {
+							numericUpDown1.Value = newvalue;
+						}
+					} catch (FormatException) {
+					} catch (OverflowException) {
+					} catch (ArgumentOutOfRangeException) {
 					}
 				}
 			}
