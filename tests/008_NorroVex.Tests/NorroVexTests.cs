@@ -274,6 +274,21 @@ namespace NorroVex.Tests
         }
 
         [Fact]
+        public void DeviceWithCompanyIdZeroIsNotRegistered()
+        {
+            Connect();
+            Type("tbEQ", "430004321"); Type("tbAssignedCompanyID", "0");
+            using (CancellationTokenSource stop = new CancellationTokenSource())
+            {
+                AnswerMessageBoxes(stop.Token);
+                Call("SaveDeviceOnExtranet");
+                stop.Cancel();
+            }
+            Assert.Contains("company ID", Log);
+            Assert.True(m_extranet.LookupDevice(430004321L, string.Empty).status != ExtranetResponse.Status.OK);
+        }
+
+        [Fact]
         public void NoBoxAtTheAddressLeavesTheFormDisconnected()
         {
             SDT270Updater.RAPSODY.SDTRapsodyCommunicationSSH.p_Port = Box.PORT + 1;
