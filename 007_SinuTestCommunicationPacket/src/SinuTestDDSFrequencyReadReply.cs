@@ -60,10 +60,10 @@ namespace SinuTestCommunication.Packet
 
             // Assembles the tuning word high byte first; a top byte of 0x80 or more makes the int
             // negative.
-            m_value = (byte)data[3];
-            m_value = (m_value << 8) | (byte)data[4]; ;
-            m_value = (m_value << 8) | (byte)data[5]; ;
-            m_value = (m_value << 8) | (byte)data[6]; ;
+            m_value = data[3];
+            m_value = (m_value << 8) | data[4];
+            m_value = (m_value << 8) | data[5];
+            m_value = (m_value << 8) | data[6];
             
                 }
 

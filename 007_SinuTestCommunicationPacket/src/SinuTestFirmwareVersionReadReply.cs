@@ -57,8 +57,8 @@ namespace SinuTestCommunication.Packet
                 p_ack = false;
             }
             // Example: bytes 0x01 and 0x02 give a version of 0x0102, which is 258.
-            m_id = (byte)data[3];
-            m_id = (m_id << 8) | (byte)data[4]; 
+            m_id = data[3];
+            m_id = (m_id << 8) | data[4]; 
 		}
 
 

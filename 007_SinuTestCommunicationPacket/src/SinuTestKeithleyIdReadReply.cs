@@ -58,10 +58,10 @@ namespace SinuTestCommunication.Packet
 
             // The value is held in a long, so all four bytes stay non-negative; example: bytes FF
             // 00 00 01 give 4278190081.
-            m_id = (byte)data[3];
-            m_id = (m_id << 8) | (byte)data[4]; ;
-            m_id = (m_id << 8) | (byte)data[5]; ;
-            m_id = (m_id << 8) | (byte)data[6]; ;
+            m_id = data[3];
+            m_id = (m_id << 8) | data[4];
+            m_id = (m_id << 8) | data[5];
+            m_id = (m_id << 8) | data[6];
             
 		}
 

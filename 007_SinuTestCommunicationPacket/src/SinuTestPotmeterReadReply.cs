@@ -59,7 +59,7 @@ namespace SinuTestCommunication.Packet
 
             // Example: bytes 0x03 and 0xE8 give 1000.
             m_value = data[3];
-            m_value = (m_value << 8) | data[4]; ;
+            m_value = (m_value << 8) | data[4];
 		}
 
 

@@ -58,12 +58,12 @@ namespace SinuTestCommunication.Packet
             }
 
             // A long holds all 48 bits without overflow; example: 00 00 00 00 01 00 gives 256.
-            m_id = (byte)data[3];
-            m_id = (m_id << 8) | (byte)data[4];
-            m_id = (m_id << 8) | (byte)data[5];
-            m_id = (m_id << 8) | (byte)data[6];
-            m_id = (m_id << 8) | (byte)data[7];
-            m_id = (m_id << 8) | (byte)data[8];
+            m_id = data[3];
+            m_id = (m_id << 8) | data[4];
+            m_id = (m_id << 8) | data[5];
+            m_id = (m_id << 8) | data[6];
+            m_id = (m_id << 8) | data[7];
+            m_id = (m_id << 8) | data[8];
 
         }
 
