@@ -510,6 +510,10 @@ namespace SensorReadout
                         errorMessageShowed = string.Empty;
 						//Backup of the device to prevent loss of data
 						TSonic1 tsonic = m_TSonic1;
+                        var oldPcbNumber = m_TSonic1.PcbNumber;
+                        var oldBatchNr = m_TSonic1.BatchNr;
+                        var oldBatchMonth = m_TSonic1.BatchMonth;
+                        var oldBatchYear = m_TSonic1.BatchYear;
                         m_TSonic1.PcbNumber = (uint)pcb;
                         m_TSonic1.BatchNr = bat;
                         m_TSonic1.BatchMonth = month;
@@ -531,6 +535,10 @@ namespace SensorReadout
 							//In case of writing error restore the device
 							//restore using backup
 							m_TSonic1 = tsonic;
+							m_TSonic1.PcbNumber = oldPcbNumber;
+							m_TSonic1.BatchNr = oldBatchNr;
+							m_TSonic1.BatchMonth = oldBatchMonth;
+							m_TSonic1.BatchYear = oldBatchYear;
 						}
                     }
                     else
@@ -589,6 +597,7 @@ namespace SensorReadout
 					if (correctEntries)
 					{
 						TSonic1 tsonic = m_TSonic1;
+						var oldEquipmentNumber = m_TSonic1.EquipmentNumber;
 
 						m_TSonic1.EquipmentNumber = (uint)eq;
 						if (m_TSonic1.UpdateExtranetInfo())
@@ -604,6 +613,7 @@ namespace SensorReadout
 						{
 							//restore using backup
 							m_TSonic1 = tsonic;
+							m_TSonic1.EquipmentNumber = oldEquipmentNumber;
                             // The display handler is attached only when none is set, so repeated
                             // failures do not add it twice.
                             if (m_TSonic1.delegateDisplayMessageInForm == null)
