@@ -668,6 +668,7 @@ namespace SensorReadout
                     else
                     {
                         var previousTsonic = m_TSonic9;
+                        var previousEquipmentNumber = m_TSonic9.EquipmentNumber;
 
                         m_TSonic9.EquipmentNumber = Convert.ToUInt32(no);
 
@@ -676,6 +677,7 @@ namespace SensorReadout
                         if (m_TSonic9.UpdateExtranetInfo() == false)
                         {
                             m_TSonic9 = previousTsonic;
+                            m_TSonic9.EquipmentNumber = previousEquipmentNumber;
 
                             if (m_TSonic9.delegateDisplayMessageInForm == null)
                             {
