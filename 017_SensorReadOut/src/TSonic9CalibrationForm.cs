@@ -525,6 +525,7 @@ namespace SensorReadout
             serverStatus = false;
             garralia270Status = false;
             garralia270StatusTemp = false;
+            SetTabStatus();
             // The RMS control is removed so that a later connection does not show stale readings.
             rmsControl.RemoveFrom(RMSGb);
             ShowTestDevicePicture(false);
