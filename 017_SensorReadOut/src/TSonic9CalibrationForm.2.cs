@@ -160,6 +160,7 @@ namespace SensorReadout
             {
                 DisconnectDevice(DeviceFamilyType.GARRALIA270);
             }
+            onPortComConnect = false;
             EnableButtonsAndCursor(true);
         }
 
