@@ -526,6 +526,67 @@ namespace SensorReadout.Tests
             }
         }
 
+        /// <summary>
+        /// The QC unit's network link goes down (the tab's network callback) after T-Sonic1 and the
+        /// unit were connected: the calibration tab is hidden again.
+        /// </summary>
+        [Fact]
+        public void T1QCUnitUnplugged_HidesTheCalibrationTab()
+        {
+            string reports = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "017-t1-reports-" + Guid.NewGuid().ToString("N"))).FullName;
+            using (OpenTab<TSonic1CalibrationForm> tab = new OpenTab<TSonic1CalibrationForm>(270000017, "/dev/ttyUSB172", Detected1(), 223000019, 301000018, reports, extranet => new TSonic1CalibrationForm(extranet)))
+            {
+                tab.Connect();
+                Infragistics.Win.UltraWinTabControl.UltraTab calibration = Get<Infragistics.Win.UltraWinTabControl.UltraTabPageControl>(tab.Form, "ultraTabPageCalibration").Tab;
+                Assert.True(calibration.Visible);
+                Call(tab.Form, "GARRALIA270Disconnected");
+                Assert.False(calibration.Visible);
+            }
+        }
+
+        /// <summary>The same for T-Sonic9 and its QC200.</summary>
+        [Fact]
+        public void T9QCUnitUnplugged_HidesTheCalibrationTab()
+        {
+            string reports = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "017-t9-reports-" + Guid.NewGuid().ToString("N"))).FullName;
+            f.Settings["Host"] = "127.0.17.3";
+            try
+            {
+                using (QCUnit qc200 = new QCUnit("127.0.17.3", 200000017, 400000017))
+                using (OpenTab<TSonic9CalibrationForm> tab = new OpenTab<TSonic9CalibrationForm>(200000017, "/dev/ttyUSB173", Detected9(), 223000020, 309000018, reports, extranet => new TSonic9CalibrationForm(extranet)))
+                {
+                    qc200.Heard.Add(f.Device9);
+                    tab.Connect();
+                    Infragistics.Win.UltraWinTabControl.UltraTab calibration = Get<Infragistics.Win.UltraWinTabControl.UltraTabPageControl>(tab.Form, "ultraTabPageCalibration").Tab;
+                    Assert.True(calibration.Visible);
+                    Call(tab.Form, "GARRALIA270Disconnected");
+                    Assert.False(calibration.Visible);
+                }
+            }
+            finally { f.Settings["Host"] = TSonicFixture.HOST; }
+        }
+
+        /// <summary>
+        /// The LED test is started while T-Sonic1's port cannot be opened (the transmitter was
+        /// unplugged): the test is refused and the tab is usable again, not left calibrating.
+        /// </summary>
+        [Fact]
+        public void T1LedTestWithoutTheTransmitter_LeavesTheTabUsable()
+        {
+            string reports = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "017-t1-reports-" + Guid.NewGuid().ToString("N"))).FullName;
+            using (OpenTab<TSonic1CalibrationForm> tab = new OpenTab<TSonic1CalibrationForm>(270000017, "/dev/ttyUSB172", Detected1(), 223000021, 301000019, reports, extranet => new TSonic1CalibrationForm(extranet)))
+            {
+                tab.Connect();
+                TSonic1CalibrationForm form = tab.Form;
+                Get<TSonic1>(form, "m_TSonic1").PortNameChange("/dev/ttyUSB179");
+                tab.Click("TestLedBtn_Click");
+                Get<Thread>(form, "testThread").Join();
+                Assert.Contains("Cannot access to T-Sonic1 Portcom", (string)form.Invoke(new Func<string>(() => Get<RichTextBox>(form, "logTextBox").Text)));
+                Assert.False(form.CalibrationOnProgress);
+                Assert.True((bool)form.Invoke(new Func<bool>(() => Get<Button>(form, "connectBtn").Enabled)));
+            }
+        }
+
         [Fact]
         public void NoPort_NothingDetected()
         {
