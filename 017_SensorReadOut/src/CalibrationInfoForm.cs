@@ -4,7 +4,7 @@ namespace SensorReadout
 {
     /// <summary>
     /// Calibration information window. Only named by a using static line in
-    /// TSonic1CalibrationForm.5.cs; no member of it is used.
+    /// TSonic1CalibrationForm.EventHandlers.cs; no member of it is used.
     /// </summary>
     public class CalibrationInfoForm : Form
     {
