@@ -7,7 +7,6 @@ using System.Threading;
 using FSM.DotNetSSH.jsch;
 using FSM.DotNetSSH.java.util;
 using SensorReadout.Properties;
-using batSpace = SensorReadout;
 using System.Net;
 using GARRALIA.SharedClasses.Enums;
 using System.Collections.Generic;
@@ -29,8 +28,8 @@ namespace SensorReadout
         {
             try
             {
-                FHost = batSpace.Properties.SensorReadOut.Default.Host;
-                FPort = batSpace.Properties.SensorReadOut.Default.garralia270appPort;
+                FHost = Properties.SensorReadOut.Default.Host;
+                FPort = Properties.SensorReadOut.Default.garralia270appPort;
 
                 FSocketClient = new Socket(AddressFamily.InterNetwork,
                     SocketType.Stream, ProtocolType.Tcp);
@@ -112,8 +111,8 @@ namespace SensorReadout
                         FSocketClient.Close();
                     }
 
-                    FHost = batSpace.Properties.SensorReadOut.Default.Host;
-                    FPort = batSpace.Properties.SensorReadOut.Default.garralia270appPort;
+                    FHost = Properties.SensorReadOut.Default.Host;
+                    FPort = Properties.SensorReadOut.Default.garralia270appPort;
                     FSocketClient = new Socket(AddressFamily.InterNetwork,
                     SocketType.Stream, ProtocolType.Tcp);
                     FSocketClient.ReceiveTimeout = 500;
