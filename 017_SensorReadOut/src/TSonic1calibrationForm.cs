@@ -198,7 +198,7 @@ namespace SensorReadout
             if (SafeThread.GetText(txtReportDir) != null && SafeThread.GetText(txtReportDir) != String.Empty)
                 Properties.SensorReadOut.Default.TSONIC1_Input_ReportPath = SafeThread.GetText(txtReportDir);
 
-            if (SafeThread.GetText(txtCalibMonths) != null && SafeThread.GetText(txtCalibMonths) != String.Empty && SafeThread.GetText(txtCalibMonths) != String.Empty)
+            if (SafeThread.GetText(txtCalibMonths) != null && SafeThread.GetText(txtCalibMonths) != String.Empty)
             {
                 // Non-numeric text keeps the earlier value, so Save at the end is still reached.
                 int calibMonths;

@@ -117,10 +117,9 @@ namespace SensorReadout
 
             if (txtCalibMonths.GetText() != null && !txtCalibMonths.GetText().Equals(string.Empty))
             {
-                // The parse result is checked, but the value is converted again from the text;
-                // non-numeric input falls back to 12 months.
+                // Non-numeric input falls back to 12 months.
                 if (int.TryParse(txtCalibMonths.GetText(), out int parsedCalibMonths))
-                    Settings.Default.Input_AdminCalibMonths = Convert.ToInt32(txtCalibMonths.GetText());
+                    Settings.Default.Input_AdminCalibMonths = parsedCalibMonths;
                 else
                     Settings.Default.Input_AdminCalibMonths = 12;
             }
@@ -464,7 +463,7 @@ namespace SensorReadout
         {
             // Work is done only on a change of state, so repeated device events with the same
             // state do nothing.
-            if (plugged != tsonicPlugged && plugged != tsonicPlugged)
+            if (plugged != tsonicPlugged)
             {
                 tsonicPlugged = plugged;
                 EnableButtonsAndCursor(false);
