@@ -68,7 +68,7 @@ namespace MimeLia
                 i--;
                 if (i == 0)
                 {
-                    tscTimer?.SetResult(true);
+                    tscTimer?.TrySetResult(true);
                     Console.WriteLine("WaitTimeout: break on tscTimer task "+i);
                     return;
                 }
