@@ -180,6 +180,25 @@ namespace SonaVuManagement.Tests
         }
 
         [Fact]
+        public void CalibrationKey_RefusedByTheExtranet_MakesNoSession()
+        {
+            Open();
+            Connect();
+            Save();   // key 1 for today
+
+            // The Extranet no longer knows the device by its equipment number: it refuses the key.
+            XDocument data = XDocument.Load(m_dataFile);
+            data.Root.Element("devices").Elements().Single().SetAttributeValue("equipment_no", "2021150099");
+            data.Save(m_dataFile);
+            Set("m_calibDateToSave", DateTime.Today.AddDays(3));
+            Assert.False((bool)Call("CreateCalibrationKey"));
+
+            Assert.Contains("Calibration key was not generated", Log);
+            Assert.Single(Data("calibrations").Elements());
+            Assert.Single(Data("documents").Elements());
+        }
+
+        [Fact]
         public void Links_AndViewReport_OpenTheirTargets()
         {
             string record = XdgOpen.Tests.OpenerRecord.Start();
