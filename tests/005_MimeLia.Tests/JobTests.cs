@@ -1,12 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using MimeLia.Helpers;
 using MimeLia.Services;
 using SDT.SharedClasses.Enums;
 using SDT270Updater.SDTDevice;
 using SDT280Server;
+using SinuTestCommunication;
 using Xunit;
 
 namespace MimeLia.Tests
@@ -135,6 +137,19 @@ namespace MimeLia.Tests
             Assert.Single(Directory.GetFiles(reports, "*.docx"));
             Assert.NotEmpty(Data("documents").Elements());
             Assert.NotEmpty(Data("keys").Elements());
+        }
+
+        [Fact]
+        public void Calibration_StopsWhenTheSinuTestIsDisconnected()
+        {
+            MimeLiaForm form = m_bench.Connected();
+            CalibrationHelper sweep = new CalibrationHelper(Bench.Get<SinuTestCommunicationClass>(form, "m_sinutest"));
+            sweep.calibrationStep = CalibrationStepMode.CalibrationMode;
+            Task run = Task.Run(() => sweep.CheckThread(SinuTestCommunicationClass.Channel.US));
+            // the Disconnect button: the SinuTest's port closes and the sweep is told to stop
+            Bench.Get<SinuTestCommunicationClass>(form, "m_sinutest").ClosePort();
+            sweep.StopAction = true;
+            Assert.True(run.Wait(TimeSpan.FromSeconds(20)));
         }
 
         [Fact]
