@@ -5,7 +5,7 @@ namespace SharedFormsClasses.Controls
 {
     /// <summary>
     /// The thread-safe helpers of SafeThread in the extension form the forms call them with
-    /// (form.ShowModalMessageBox(...); control.InvokeMethod(...) is in ControlExtensions.017.cs). Kept apart
+    /// (form.ShowModalMessageBox(...); control.InvokeMethod(...) is in ControlExtensions.MessageBoxAndInvoke.cs). Kept apart
     /// from SafeThread, whose static forms take the same parameters.
     /// </summary>
     public static partial class ControlExtensions
