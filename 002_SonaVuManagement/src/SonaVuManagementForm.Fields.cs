@@ -1,7 +1,7 @@
 namespace SonaVuManagement
 {
     /// <summary>
-    /// The controls InitializeComponent (SonaVuManagementForm.3.cs) creates.
+    /// The controls InitializeComponent (SonaVuManagementForm.Designer.cs) creates.
     /// </summary>
     public partial class SonaVuManagementForm
     {
