@@ -507,6 +507,6 @@ namespace VigilantManagement
 
 namespace VigilantManagement.Classes.Devices
 {
-    // Named by a using line of VigilantManagementForm.2.cs; nothing of it is used.
+    // Named by a using line of VigilantManagementForm.Handlers.cs; nothing of it is used.
     internal static class NamespaceMarker { }
 }
