@@ -744,26 +744,26 @@ namespace SonaVuManagement
                 /**
                  * Finalize
                  */
-                string temp = _startDate.ToString("yy");
+                string yearText = _startDate.ToString("yy");
                 // The two-digit year, month and day strings are only parsed to confirm they are
                 // numeric; the parsed values are not used, and only a failed day parse stops the
                 // date update.
-                string temp2 = _startDate.ToString("MM");
-                string temp3 = _startDate.ToString("dd");
+                string monthText = _startDate.ToString("MM");
+                string dayText = _startDate.ToString("dd");
                 int year, month, day;
                 string parseMessages = string.Empty;
-                if (!Int32.TryParse(temp, out year))
+                if (!Int32.TryParse(yearText, out year))
                 {
-                    parseMessages += "Int32.TryParse could not parse " + temp + " to an int.\n";
+                    parseMessages += "Int32.TryParse could not parse " + yearText + " to an int.\n";
                 }
-                if (!Int32.TryParse(temp2, out month))
+                if (!Int32.TryParse(monthText, out month))
                 {
-                    parseMessages += "Int32.TryParse could not parse " + temp2 + " to an int.\n";
+                    parseMessages += "Int32.TryParse could not parse " + monthText + " to an int.\n";
                 }
-                bool dayParsed = Int32.TryParse(temp3, out day);
+                bool dayParsed = Int32.TryParse(dayText, out day);
                 if (!dayParsed)
                 {
-                    parseMessages += "Int32.TryParse could not parse " + temp3 + " to an int.\n";
+                    parseMessages += "Int32.TryParse could not parse " + dayText + " to an int.\n";
                 }
                 // A failed year or month parse alone does not throw; its message is kept only if
                 // the day parse also fails.
