@@ -297,7 +297,7 @@ namespace MimeLia
                 if (bInputOk)
                 {
                     // write information into the device
-                    SDT340DeviceInfo temp = m_deviceInfo;
+                    SDT340DeviceInfo previousDeviceInfo = m_deviceInfo;
                     m_deviceInfo.p_BatchNr = bachNr;
                     m_deviceInfo.p_BatchMonth = month;
                     m_deviceInfo.p_BatchYear = year;
@@ -315,7 +315,7 @@ namespace MimeLia
                         SafeThread.ShowModalMessageBox(this, "An error has occured while writing PCB info on the device", "Write PCB in device", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         TextBoxLogger.AppendText(logTextBox, true, "An error has occured while writing PCB info on the device", TextBoxLogger.GetLogColor(LogLevel.Error));
                         //get device info to revert in solution the information write in device
-                        m_deviceInfo = temp;
+                        m_deviceInfo = previousDeviceInfo;
                     }
                 }
                 else
@@ -359,7 +359,7 @@ namespace MimeLia
                 {
                     SetSDT340DeviceMode(false);
 
-                    SDT340DeviceInfo temp = m_deviceInfo;
+                    SDT340DeviceInfo previousDeviceInfo = m_deviceInfo;
                     m_deviceInfo.p_EquipmentNr = (long)eqNr;
 
                     if (m_SDT340Comm != null && m_SDT340Comm.UpdateExtranetInfo(m_deviceInfo))
@@ -374,7 +374,7 @@ namespace MimeLia
                     {
                         SafeThread.ShowModalMessageBox(this, "An error has occured while writing equipment number in the device", "Writing device", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         //reset to the default value
-                        m_deviceInfo = temp;
+                        m_deviceInfo = previousDeviceInfo;
                     }
                 }
             }
