@@ -167,7 +167,7 @@ namespace SonaVuManagement
             try
             {
                 // Connection
-                string SONAVU_BASE_ADDRESS = HTTP_PROTOCOL + ipAddress;
+                string sonaVuBaseAddress = HTTP_PROTOCOL + ipAddress;
                 
                 using (HttpClient client = new HttpClient())
                 {
@@ -175,9 +175,9 @@ namespace SonaVuManagement
                     client.Timeout = TimeSpan.FromSeconds(30);
                     
                     // Connection to the SonaVu API
-                    client.BaseAddress = new Uri(SONAVU_BASE_ADDRESS);
+                    client.BaseAddress = new Uri(sonaVuBaseAddress);
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                    string urlApi = SONAVU_BASE_ADDRESS + ":8008" + "/caminfo";
+                    string urlApi = sonaVuBaseAddress + ":" + HTTP_PORT + URL_SYSTEM_INFO;
 
                     using (HttpResponseMessage responseApi = await client.GetAsync(urlApi))
                     {
@@ -250,8 +250,8 @@ namespace SonaVuManagement
                     throw new Exception("Invalid calibration report file name: " + pdfFileName);
                 }
                 
-                string URL_CALIB = "http://" + Properties.SonaVuManagement.Default.SonaVu_CalibrationServer + "/pub/Products/SonaVu/SonaVu/Calibration/";
-                string urlPDF = URL_CALIB + pdfFileName;
+                string calibrationUrl = HTTP_PROTOCOL + Properties.SonaVuManagement.Default.SonaVu_CalibrationServer + "/pub/Products/SonaVu/SonaVu/Calibration/";
+                string urlPDF = calibrationUrl + pdfFileName;
                 using (HttpClient client = new HttpClient())
                 {
                     // Define the connection timeout
