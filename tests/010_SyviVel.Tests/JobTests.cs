@@ -89,6 +89,20 @@ namespace SyviVel.Tests
         }
 
         [Fact]
+        public void ACertificateOfFebruary29IsDueOnFebruary28OfTheNextYear()
+        {
+            using (Bench b = new Bench(certificates: false))
+            {
+                File.WriteAllText(Path.Combine(b.Ftp.Root, "QualityCalibrationCertificate", "23A000123", "Certificate_23A000123_240229.pdf"), "%PDF-1.4 leap day");
+                b.Open();
+                b.Connect();
+                b.Save();
+                Assert.Contains("last_calibration=\"2024-02-29T00:00:00\"", b.Data);
+                Assert.Contains("next_calibration=\"2025-02-28T00:00:00\"", b.Data);
+            }
+        }
+
+        [Fact]
         public void LookupOfARegisteredDeviceAsksForTheFirmwareUpdate()
         {
             using (Bench b = new Bench())
