@@ -483,20 +483,20 @@ namespace SyviVel
                 // An empty equipment number is saved as "0".
                 Default.Input_EqNo = "0";
             }
-            if (tbAssignedCompanyID.Text != string.Empty)
+            if (tbAssignedCompanyID.Text != string.Empty && Int16.TryParse(tbAssignedCompanyID.Text, out short companyId))
             {
-                // Convert.ToInt16 throws for text that is not numeric or lies outside
-                // -32768..32767.
-                Default.Input_AssignedCompanyID = System.Convert.ToInt16(tbAssignedCompanyID.Text);
+                // Text that is not numeric or lies outside -32768..32767 is saved as an empty
+                // field is.
+                Default.Input_AssignedCompanyID = companyId;
             }
             else
             {
                 // An empty company id is saved as 1.
                 Default.Input_AssignedCompanyID = 1;
             }
-            if (tbSDTOrderNo.Text != string.Empty)
+            if (tbSDTOrderNo.Text != string.Empty && Int32.TryParse(tbSDTOrderNo.Text, out int orderNo))
             {
-                Default.Input_SDTOrderNo = System.Convert.ToInt32(tbSDTOrderNo.Text);
+                Default.Input_SDTOrderNo = orderNo;
             }
             else
             {
