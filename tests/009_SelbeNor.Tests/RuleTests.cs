@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
 using GARRALIA.SharedClasses;
@@ -69,6 +70,25 @@ namespace SelbeNor.Tests
                 Assert.Equal("15", months.Text);
                 months.Text = "abc";
                 Assert.Equal("12", months.Text);
+            }
+        }
+
+        [Fact]
+        public void A_gap_in_a_number_box_still_saves_the_settings()
+        {
+            using (CheckerCalibrationForm form = m_bench.OpenForm())
+            {
+                string dir = Path.Combine(Path.GetTempPath(), "reports009-" + Guid.NewGuid().ToString("N"));
+                Bench.Get<TextBox>(form, "txtReportDir").Text = dir;
+                Bench.Get<MaskedTextBox>(form, "tbAssignedCompanyID").Text = "1 2";
+                Bench.Get<MaskedTextBox>(form, "tbEQ").Text = "54 000123";
+
+                Bench.Call(form, "SaveUserSettings");
+
+                ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(CheckerCalibrationForm).Assembly
+                    .GetType("SelbeNor.Properties.SelbeNor").GetProperty("Default").GetValue(null);
+                settings.Reload();
+                Assert.Equal(dir, settings["Input_ReportPath"]);
             }
         }
 
