@@ -1,6 +1,8 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Enums;
@@ -89,6 +91,34 @@ namespace SelbeNor.Tests
                     .GetType("SelbeNor.Properties.SelbeNor").GetProperty("Default").GetValue(null);
                 settings.Reload();
                 Assert.Equal(dir, settings["Input_ReportPath"]);
+            }
+        }
+
+        [Fact]
+        public void Writing_the_pcb_with_no_pcb_number_writes_nothing_into_the_checker()
+        {
+            using (CheckerCalibrationForm form = m_bench.OpenForm())
+            {
+                Bench.Call(form, "Scan");
+                int pcbNr = m_bench.Checker.PcbNr;
+                Bench.Get<MaskedTextBox>(form, "tbPCBNo").Text = string.Empty;
+
+                bool done = false;
+                Thread closer = new Thread(() =>
+                {
+                    // answers the message box the write shows
+                    while (!Volatile.Read(ref done))
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is CheckerCalibrationForm)).ToList())
+                            try { f.BeginInvoke(new Action(f.Close)); } catch (Exception) { }
+                        Thread.Sleep(200);
+                    }
+                });
+                closer.Start();
+                try { Bench.Call(form, "ForceWritePcb"); }
+                finally { Volatile.Write(ref done, true); closer.Join(); }
+
+                Assert.Equal(pcbNr, m_bench.Checker.PcbNr);
             }
         }
 
