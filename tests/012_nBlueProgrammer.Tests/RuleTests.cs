@@ -87,5 +87,26 @@ namespace nBlue_Programmer.Tests
             });
             Assert.Equal("File corrupted!  CRC error detected.", b.Await(mark));
         }
+
+        [Fact]
+        public void Discover_AfterAMissingFile_LeavesTheProgramButtonOff()
+        {
+            string missing = Path.Combine(Path.GetTempPath(), "nblue012_missing.hex");
+            File.Delete(missing);
+            int mark = b.Statuses.Count;
+            b.Ui(() =>
+            {
+                b.Field<TabControl>("tabControl1").SelectedTab = Tab("otaPage");
+                b.Field<ComboBox>("comboBoxPort").Text = Bench.UartPort;
+                b.Field<ComboBox>("comboBoxPortOTA").Text = Bench.OtaPort;
+                b.Field<ComboBox>("comboBoxPath").Text = missing;
+                b.Field<Button>("buttonDiscover").PerformClick();
+            });
+            string s = b.Await(mark, st => st.Value.EndsWith("Devices!"));
+            bool enabled = b.Ui(() => b.Field<Button>("buttonProgram").Enabled);
+            b.Ui(() => b.Field<ComboBox>("comboBoxPath").Text = ""); // the next test picks its own file
+            Assert.EndsWith("Devices!", s);
+            Assert.False(enabled);
+        }
     }
 }
