@@ -132,7 +132,7 @@ namespace SyviVel
         private System.Windows.Forms.Label labelDeviceConnectedStatus;
         private System.Windows.Forms.PictureBox pbDeviceConnectedStatus;
 
-        // The GARRALIA-named code (SyviVelForm.2.cs) calls the order number boxes by their newer
+        // The GARRALIA-named code (SyviVelForm.Extranet.cs) calls the order number boxes by their newer
         // names; the designer keeps the SDT names.
         private System.Windows.Forms.MaskedTextBox tbGARRALIAOrderNo { get { return tbSDTOrderNo; } }
         private System.Windows.Forms.TextBox tbExtranetGARRALIAOrderNo { get { return tbExtranetSDTOrderNo; } }
