@@ -65,8 +65,8 @@ namespace SyviVel
 
                 // Initialize variables to keep track of the earliest and latest dates
                 DateTime earliestDate = DateTime.MaxValue;
-                DateTime oldestDate = DateTime.MinValue;
-                string strOldestDate = string.Empty;
+                DateTime latestDate = DateTime.MinValue;
+                string strLatestDate = string.Empty;
                 bool containsReports = false;
 
                 // Loop through each file name in the directory
@@ -92,25 +92,25 @@ namespace SyviVel
                         {
                             earliestDate = numericDate;
                         }
-                        // oldestDate holds the greatest date seen so far. It starts at
+                        // latestDate holds the greatest date seen so far. It starts at
                         // DateTime.MinValue, so the first parsed file always replaces it, and the
                         // newest certificate is the one downloaded.
-                        if (numericDate > oldestDate)
+                        if (numericDate > latestDate)
                         {
-                            oldestDate = numericDate;
+                            latestDate = numericDate;
                         }
-                        strOldestDate = oldestDate.ToString("yy-MM-dd");
+                        strLatestDate = latestDate.ToString("yy-MM-dd");
                         // This is the date CreateCalibration later compares with the extranet
                         // calibration date.
-                        m_thirdPartyDeviceInfo.p_CalibratedOn = oldestDate;
+                        m_thirdPartyDeviceInfo.p_CalibratedOn = latestDate;
                     }
                 }
 
                 if (containsReports)
                 {
                     // Construct the file name with the latest date and download the report
-                    string earliestReportFileName = "Certificate_" + equipmentNumber + "_" + strOldestDate.Replace("-", "") + ".pdf";
-                    FtpWebRequest downloadRequest = (FtpWebRequest)WebRequest.Create(new Uri(reportDirectory + earliestReportFileName));
+                    string latestReportFileName = "Certificate_" + equipmentNumber + "_" + strLatestDate.Replace("-", "") + ".pdf";
+                    FtpWebRequest downloadRequest = (FtpWebRequest)WebRequest.Create(new Uri(reportDirectory + latestReportFileName));
                     downloadRequest.Credentials = new NetworkCredential(username, password);
                     downloadRequest.Method = WebRequestMethods.Ftp.DownloadFile;
                     // Binary mode keeps the PDF bytes unchanged during transfer.
@@ -118,7 +118,7 @@ namespace SyviVel
                     FtpWebResponse responseDownload = (FtpWebResponse)downloadRequest.GetResponse();
                     Stream ftpStreamDownload = responseDownload.GetResponseStream();
 
-                    m_calibReportPath = Path.Combine(m_midatroReportFolder, earliestReportFileName);
+                    m_calibReportPath = Path.Combine(m_midatroReportFolder, latestReportFileName);
                     using (FileStream writer = new FileStream(m_calibReportPath, FileMode.OpenOrCreate))
                     {
                         await ftpStreamDownload.CopyToAsync(writer);
