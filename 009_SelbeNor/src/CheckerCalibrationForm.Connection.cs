@@ -168,7 +168,7 @@ namespace SelbeNor
             m_tmpInputDeviceComment = SelbeNor.Properties.SelbeNor.Default.Input_DeviceComment;
             m_tmpInputPOno = SelbeNor.Properties.SelbeNor.Default.Input_POno;
             m_tmpInputGARRALIAOrderNo = SelbeNor.Properties.SelbeNor.Default.Input_GARRALIAOrderNo;
-            m_tmpInputAssignCompanyId = Convert.ToInt32(SelbeNor.Properties.SelbeNor.Default.Input_AssignedCompanyID);
+            m_tmpInputAssignCompanyId = SelbeNor.Properties.SelbeNor.Default.Input_AssignedCompanyID;
             m_tmpInputBatchNo = SelbeNor.Properties.SelbeNor.Default.Input_PcbBatchNo;
             m_tmpInputBatchYear = SelbeNor.Properties.SelbeNor.Default.Input_PcbBatchYear;
             m_tmpInputBatchMonth = SelbeNor.Properties.SelbeNor.Default.Input_PcbBatchMonth;
@@ -273,7 +273,7 @@ namespace SelbeNor
             // instead of throwing.
             if (SharedFormsClasses.Controls.SafeThread.GetText(tbBatchNo) != string.Empty && Int32.TryParse(SharedFormsClasses.Controls.SafeThread.GetText(tbBatchNo), out int parseBatchNo))
             {
-                SelbeNor.Properties.SelbeNor.Default.Input_PcbBatchNo = Convert.ToInt32(SharedFormsClasses.Controls.SafeThread.GetText(tbBatchNo));
+                SelbeNor.Properties.SelbeNor.Default.Input_PcbBatchNo = parseBatchNo;
             }
             else
             {
@@ -297,7 +297,7 @@ namespace SelbeNor
             }
             if (SharedFormsClasses.Controls.SafeThread.GetText(tbPCBNo) != string.Empty && Int32.TryParse(SharedFormsClasses.Controls.SafeThread.GetText(tbPCBNo), out int parsePcbNo))
             {
-                SelbeNor.Properties.SelbeNor.Default.Input_PcbNo = Convert.ToInt32(SharedFormsClasses.Controls.SafeThread.GetText(tbPCBNo));
+                SelbeNor.Properties.SelbeNor.Default.Input_PcbNo = parsePcbNo;
             }
             else
             {
