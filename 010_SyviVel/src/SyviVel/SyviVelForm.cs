@@ -464,7 +464,7 @@ namespace SyviVel
         private void LoadUserSettings()
         {
             m_tmpInputEqNo = Default.Input_EqNo;
-            m_tmpInputAssignCompanyId = System.Convert.ToInt32(Default.Input_AssignedCompanyID);
+            m_tmpInputAssignCompanyId = Default.Input_AssignedCompanyID;
             m_tmpInputPOno = Default.Input_PONo;
             m_tmpInputSDTOrderNo = Default.Input_SDTOrderNo;
             m_tmpCbDemo = Default.CheckBox_Demo;
