@@ -68,9 +68,9 @@ namespace nBlue_Programmer
                 {
                     // Sorts by the number the name ends in ("COM2", "/dev/ttyUSB2"). That puts COM2
                     // before COM10, where a string sort would not.
-                    int commandAsInt32A = PortNumber(strA);
-                    int commandAsInt32B = PortNumber(strB);
-                    return commandAsInt32A.CompareTo(commandAsInt32B);
+                    int portNumberA = PortNumber(strA);
+                    int portNumberB = PortNumber(strB);
+                    return portNumberA.CompareTo(portNumberB);
                 });
                 //Add Ports To Serial ComboBox
                 foreach (string port in ports)
@@ -2009,9 +2009,9 @@ namespace nBlue_Programmer
                     Array.Sort(ports, (string strA, string strB) =>
                     {
                         // Same numeric order as in Form1_Load.
-                        int commandAsInt32A = PortNumber(strA);
-                        int commandAsInt32B = PortNumber(strB);
-                        return commandAsInt32A.CompareTo(commandAsInt32B);
+                        int portNumberA = PortNumber(strA);
+                        int portNumberB = PortNumber(strB);
+                        return portNumberA.CompareTo(portNumberB);
                     });
 
                     //New port added
