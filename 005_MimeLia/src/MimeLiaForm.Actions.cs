@@ -435,7 +435,7 @@ namespace MimeLia
                     }
                 }
 
-                if (SafeThread.GetText(tbAssignedCompany) == string.Empty && intExtranetAssignedCompanyId <= 0)
+                if (SafeThread.GetText(tbAssignedCompany) == string.Empty || intExtranetAssignedCompanyId <= 0)
                 {
                     strError += "Company ID  " + newLine;
                     bInputOk = false;
