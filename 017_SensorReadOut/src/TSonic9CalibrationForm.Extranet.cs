@@ -216,9 +216,9 @@ namespace SensorReadout
                             validDevice = false;
                         }
                     }
-                    // This is flagged only when the box is empty and the parsed id is not
+                    // This is flagged when the box is empty or the parsed id is not
                     // positive.
-                    if (SafeThread.GetText(txtAssignedCompanyID) == string.Empty && assignedCompanyId <= 0)
+                    if (SafeThread.GetText(txtAssignedCompanyID) == string.Empty || assignedCompanyId <= 0)
                     {
                         msg += @"Company ID  " + newLine;
                         validDevice = false;
