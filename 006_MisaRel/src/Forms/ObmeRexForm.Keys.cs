@@ -395,9 +395,8 @@ namespace MisaRel.Forms
 					verifiedOk = false;
 				}
 			}
-			// The company ID is rejected only when the field is empty. Non-numeric text in a
-			// non-empty field gives 0 but still passes this check.
-			if(tbAssignedCompanyID.Text == string.Empty && assignedCompanyID <= 0)
+			// The company ID is rejected when the field is empty or does not parse above zero.
+			if(tbAssignedCompanyID.Text == string.Empty || assignedCompanyID <= 0)
 			{
 				errorMsg += "Company ID  " + enter;
 				tbAssignedCompanyID.SetFocus();
