@@ -181,7 +181,7 @@ namespace NorroVex
 
 namespace NorroVex.Helpers
 {
-    // Named by a using line of RapsodyBoxCalibrationForm.2.cs; the program's helpers take nothing
+    // Named by a using line of RapsodyBoxCalibrationForm.Connection.cs; the program's helpers take nothing
     // from it.
     internal static class NamespaceMarker { }
 }
