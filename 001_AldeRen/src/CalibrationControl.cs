@@ -125,11 +125,8 @@ namespace AldeRen
 
         private void btnCalibrate100_Click(object sender, EventArgs e)
         {
-            if (cmbKeithley.SelectedIndex == -1)
-            {
-                UpdateStatus("Select the Keithley port first");
+            if (!KeithleyPortPicked())
                 return;
-            }
             // Clearing bCalibrate70 keeps the Calibrated handler from going on to the 70 dBµV
             // pass.
             bCalibrate70 = false;
@@ -151,11 +148,8 @@ namespace AldeRen
 
         private void btnCalibrate70_Click(object sender, EventArgs e)
         {
-            if (cmbKeithley.SelectedIndex == -1)
-            {
-                UpdateStatus("Select the Keithley port first");
+            if (!KeithleyPortPicked())
                 return;
-            }
             bCalibrate70 = true;
             // Clearing bCalibrate100 keeps the Calibrated handler from going back to the 100 dBµV
             // pass.
@@ -179,11 +173,8 @@ namespace AldeRen
 
         private void btnCalibrate_Click(object sender, EventArgs e)
         {
-            if (cmbKeithley.SelectedIndex == -1)
-            {
-                UpdateStatus("Select the Keithley port first");
+            if (!KeithleyPortPicked())
                 return;
-            }
             UpdateStatus(string.Format("Keitley Id:{0}", Calibrator.KeitleyId));
             lblKeithleyId.Text = Calibrator.KeitleyId.ToString();
             bCalibrate70 = true;
@@ -411,13 +402,21 @@ namespace AldeRen
             ReadPotValues();
         }
 
+        /// <summary>
+        /// Asks for the Keithley port and returns false while none is picked.
+        /// </summary>
+        private bool KeithleyPortPicked()
+        {
+            if (cmbKeithley.SelectedIndex != -1)
+                return true;
+            UpdateStatus("Select the Keithley port first");
+            return false;
+        }
+
         private void btnReadIDs_Click(object sender, EventArgs e)
         {
-            if (cmbKeithley.SelectedIndex == -1)
-            {
-                UpdateStatus("Select the Keithley port first");
+            if (!KeithleyPortPicked())
                 return;
-            }
             lblKeithleyId.Text = Calibrator.KeitleyId.ToString();
             UpdateStatus(string.Format("Keitley ID:{0}", Calibrator.KeitleyId));
 
