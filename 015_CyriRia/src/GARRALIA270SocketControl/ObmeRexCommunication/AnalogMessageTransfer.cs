@@ -12,6 +12,7 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
 	{
 		private Socket client,thread_client;
 		byte[] data = new byte[1024];
+		byte[] threadData = new byte[1024];  // receive buffer of the rms polling thread
         private string m_ipAddress = "192.168.200.1";
 		private const int m_REMOTEPORT = 3492;
 		private const int TIMEOUT = 1000;
@@ -758,7 +759,6 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
             // The same 1000 ms receive timeout applies here. A timed-out read ends the polling
             // loop through its catch block.
             thread_client.ReceiveTimeout = TIMEOUT;
-            byte[] threadData = new byte[data.Length];
 
             try
             {
