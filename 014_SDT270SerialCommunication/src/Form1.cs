@@ -189,7 +189,14 @@ namespace SDT270SerialCommunication
         private void btn_IPChange_Click(object sender, EventArgs e)
         {
             // The port comes from the selected entry, and the new address is fixed here.
-            sdt270com.SetupIPAddressDevice((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex], "192.168.3.150");
+            try
+            {
+                sdt270com.SetupIPAddressDevice((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex], "192.168.3.150");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
 
         }
     }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Sdt270Console;
 using SDT270SerialCommunication.SDT270SerialCom;
 using SDT270SerialCommunication.SDT270SerialCom.Model;
@@ -220,6 +221,28 @@ namespace SDT270SerialCommunication.Tests
                 Assert.True(bench.Has("No correct reply"));
                 Assert.True(bench.Has("(Check the ethernet connection!)"));
                 Assert.Equal(Sdt270Device.DeviceState.Shell, bench.Device.State);
+            }
+        }
+
+        [Fact]
+        public void IPChange_WithoutAPortShowsTheErrorWithoutEndingTheProgram()
+        {
+            using (Form1 form = new Form1())
+            {
+                ((ComboBox)typeof(Form1).GetField("combo_SerialPorts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SelectedIndex = -1;
+                bool shown = false;
+                Thread answer = new Thread(() =>
+                {
+                    while (!shown)
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                            if (f.GetType().Name.Contains("MessageBox")) try { shown = true; f.BeginInvoke(new MethodInvoker(f.Close)); } catch (Exception) { }
+                        Thread.Sleep(200);
+                    }
+                }) { IsBackground = true };
+                answer.Start();
+                typeof(Form1).GetMethod("btn_IPChange_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.True(shown);
             }
         }
 
