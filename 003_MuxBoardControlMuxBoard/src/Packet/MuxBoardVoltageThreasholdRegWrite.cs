@@ -59,7 +59,12 @@ namespace MuxBoardControl.MuxBoard.Packet
             p_slaveId = data[0];
             p_function = data[1];
             p_length = data[2];
-            p_crc = data[5];
+            m_store = data[3];
+            m_under = new MuxBoardControl.MuxBoard.Entity.MuxBoardVoltageThreshold { m_input1_lsbs = data[4], m_input2_lsbs = data[5],
+                m_input3_lsbs = data[6], m_input4_lsbs = data[7], m_input5_lsbs = data[8], m_input6_lsbs = data[9] };
+            m_over = new MuxBoardControl.MuxBoard.Entity.MuxBoardVoltageThreshold { m_input1_lsbs = data[10], m_input2_lsbs = data[11],
+                m_input3_lsbs = data[12], m_input4_lsbs = data[13], m_input5_lsbs = data[14], m_input6_lsbs = data[15] };
+            p_crc = (ushort)((data[16] << 8) | data[17]);
         }
 
         /// <summary>
