@@ -327,9 +327,10 @@ namespace MimeLia
             catch (NullReferenceException)
             {
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                TextBoxLogger.AppendText(logTextBox, true, ex.Message, TextBoxLogger.GetLogColor(LogLevel.Error));
+                SafeThread.ShowModalMessageBox(this, ex.Message, "Write PCB in device", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -381,9 +382,10 @@ namespace MimeLia
             catch (NullReferenceException)
             {
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                TextBoxLogger.AppendText(logTextBox, true, ex.Message, TextBoxLogger.GetLogColor(LogLevel.Error));
+                SafeThread.ShowModalMessageBox(this, ex.Message, "Writing device", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -481,9 +483,10 @@ namespace MimeLia
             catch (NullReferenceException)
             {
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                TextBoxLogger.AppendText(logTextBox, true, ex.Message, TextBoxLogger.GetLogColor(LogLevel.Error));
+                SafeThread.ShowModalMessageBox(this, ex.Message, "Saving Device", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -569,9 +572,10 @@ namespace MimeLia
             catch (NullReferenceException)
             {
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                TextBoxLogger.AppendText(logTextBox, true, ex.Message, TextBoxLogger.GetLogColor(LogLevel.Error));
+                SafeThread.ShowModalMessageBox(this, ex.Message, "Saving PCB", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

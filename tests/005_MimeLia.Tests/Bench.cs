@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using SDT340StandIn;
 using SinuTestStandIn;
 using WebserviceInterface;
@@ -58,6 +61,37 @@ namespace MimeLia.Tests
             Call(form, "ConnectSinuTest");
             Call(form, "Connect340");
             return form;
+        }
+
+        /// <summary>Runs a job with the Extranet out of reach (its data file a folder); the captions of the message boxes the job showed, each answered.</summary>
+        public List<string> WithExtranetDown(Action job)
+        {
+            List<string> captions = new List<string>();
+            string down = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "extranet-005-down-" + Guid.NewGuid().ToString("N"))).FullName;
+            Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", down);
+            bool done = false;
+            Thread answer = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                {
+                    foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name.Contains("MessageBox") && f.IsHandleCreated).ToList())
+                    {
+                        lock (captions) captions.Add(f.Text);
+                        try { f.BeginInvoke(new Action(f.Close)); } catch (Exception) { }
+                    }
+                    Thread.Sleep(200);
+                }
+            });
+            answer.Start();
+            try { job(); }
+            finally
+            {
+                Volatile.Write(ref done, true);
+                answer.Join();
+                Environment.SetEnvironmentVariable("EXTRANET_DATA_FILE", DataFile);
+                Directory.Delete(down);
+            }
+            return captions;
         }
 
         public static ExtranetUtils Extranet(MimeLiaForm form) { return Get<ExtranetUtils>(form, "FExtranet"); }

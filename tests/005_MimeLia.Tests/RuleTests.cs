@@ -88,6 +88,27 @@ namespace MimeLia.Tests
             }
         }
 
+        [Fact]
+        public void RegisterPcb_TheExtranetOutOfReachIsReported()
+        {
+            MimeLiaForm form = m_bench.Connected();
+            Bench.SetText(form, "tbBatchNo", "4");
+            Bench.SetText(form, "tbBatchMonth", "10");
+            Bench.SetText(form, "tbBatchYear", "26");
+            Assert.Contains("Saving PCB", m_bench.WithExtranetDown(() => Bench.Call(form, "SavePcbOnExtranetThread")));
+            Assert.DoesNotContain("Please enter", Bench.Get<System.Windows.Forms.RichTextBox>(form, "logTextBox").Text);
+        }
+
+        [Fact]
+        public void RegisterDevice_TheExtranetOutOfReachIsReported()
+        {
+            MimeLiaForm form = m_bench.Connected();
+            Bench.SetText(form, "tbEqNo", "342600004");
+            Bench.SetText(form, "tbAssignedCompany", "000001");
+            Assert.Contains("Saving Device", m_bench.WithExtranetDown(() => Bench.Call(form, "SaveDeviceOnExtranetThread")));
+            Assert.DoesNotContain("Please enter", Bench.Get<System.Windows.Forms.RichTextBox>(form, "logTextBox").Text);
+        }
+
         [Theory]
         [InlineData("", true)]
         [InlineData("000123", true)]
