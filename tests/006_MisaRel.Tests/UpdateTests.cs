@@ -124,6 +124,30 @@ namespace MisaRel.Tests
         }
 
         [Fact]
+        public void Reboot_DeviceAnswersPingButRefusesTheConnection_RetriesEveryFewSeconds()
+        {
+            using (ObmeRexForm form = Connected())
+            {
+                DeviceHelper device = (DeviceHelper)Get(form, "m_sdt270_calib");
+                // the device answers a ping but its application does not take connections yet
+                device.m_GARRALIA270ipaddr = "127.0.6.250";
+                Thread follow = new Thread(() => typeof(ObmeRexForm).GetMethod("FollowReboot", ANY).Invoke(form, new object[] { false }));
+                follow.Start();
+                RichTextBox log = (RichTextBox)Get(form, "txtLogBox");
+                Func<int> failedTries = () => { string text = log.Text; int at = text.IndexOf("Please wait..."); return at < 0 ? 0 : text.Substring(at).Count(c => c == '-'); };
+                for (int i = 0; i < 200 && failedTries() == 0; i++)
+                    Thread.Sleep(100);
+                Thread.Sleep(2000);
+                int tries = failedTries();
+                device.m_GARRALIA270ipaddr = BenchFixture.IP;
+                Assert.True(follow.Join(15000));
+                device.SetupAnalogMode(false);
+                Assert.Contains(" OK", log.Text);
+                Assert.InRange(tries, 1, 2);
+            }
+        }
+
+        [Fact]
         public void Usb_OffAndOnRunDevconOnTheDevicesAdapter()
         {
             string log = Path.GetTempFileName();

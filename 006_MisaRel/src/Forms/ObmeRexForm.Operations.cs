@@ -399,7 +399,7 @@ namespace MisaRel.Forms
             int counter = 1;
             // This loop has no retry limit: it only ends once the device answers a ping and, for a
             // non-manual update, reconnects and enters analog mode. Any exception logs "-" and
-            // retries straight away without sleeping.
+            // retries after the same 3 s pause as a failed ping.
             while (true)
             {
                 SafeThread.InvokeMethod(this.txtLogBox, this.Update);
@@ -459,6 +459,7 @@ namespace MisaRel.Forms
                 catch (Exception)
                 {
                     this.LogAppend("-", LogLevel.INFO);
+                    Thread.Sleep(3000);
                 }
             }
 
