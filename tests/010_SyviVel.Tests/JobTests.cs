@@ -248,5 +248,39 @@ namespace SyviVel.Tests
             Assert.Equal("sys#1", second.RequestMethod);
             lock (device.Received) Assert.Contains(device.Received, l => l.StartsWith("sys#1 uname -a "));
         }
+
+        [Fact]
+        public void AnAnswerCutInsideItsStartMarkerIsStillRead()
+        {
+            // A device whose answer to "sys uname -a" reaches the client in two reads, cut inside
+            // the first packet's start marker.
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Parse(Bench.Ip), 0);
+            listener.Start();
+            Thread device = new Thread(() =>
+            {
+                using (System.Net.Sockets.TcpClient client = listener.AcceptTcpClient())
+                {
+                    System.Net.Sockets.NetworkStream stream = client.GetStream();
+                    StreamReader reader = new StreamReader(stream);
+                    Action<string> write = text => { byte[] b = System.Text.Encoding.UTF8.GetBytes(text); stream.Write(b, 0, b.Length); stream.Flush(); };
+                    write(Bench.Device.Answer(reader.ReadLine()));
+                    string answer = Bench.Device.Answer(reader.ReadLine());
+                    write(answer.Substring(0, 10));
+                    Thread.Sleep(300);
+                    write(answer.Substring(10));
+                    reader.ReadLine();
+                }
+            }) { IsBackground = true };
+            device.Start();
+            MidaTro.CRYShellClient shell = new MidaTro.CRYShellClient { IPAddress = Bench.Ip, Port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port };
+            ManualResetEvent greeted = new ManualResetEvent(false);
+            shell.Connected += (s, e) => greeted.Set();
+            shell.Connect().Wait();
+            Assert.True(greeted.WaitOne(5000));
+            string output = shell.SendLineSync("sys uname -a").Result;
+            shell.Close();
+            listener.Stop();
+            Assert.StartsWith("Linux midatro-23a000123 ", output);
+        }
     }
 }

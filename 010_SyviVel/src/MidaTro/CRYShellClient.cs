@@ -880,8 +880,12 @@ namespace MidaTro
                                     }
                                     else
                                     {
-                                        string outside_text = TextBuilder.ToString();
-                                        TextBuilder.Clear();
+                                        // A tail that may begin a start marker cut by the read
+                                        // stays for the next chunk.
+                                        int keep = Math.Min(TextBuilder.Length, "CRY_SHELL_PACKET_START".Length - 1);
+                                        while (keep > 0 && !"CRY_SHELL_PACKET_START".StartsWith(TextBuilder.ToString(TextBuilder.Length - keep, keep), StringComparison.Ordinal)) keep--;
+                                        string outside_text = TextBuilder.ToString(0, TextBuilder.Length - keep);
+                                        TextBuilder.Remove(0, outside_text.Length);
                                         this.ExternReceived?.Invoke(this, new ReceiveEventArgs() { ReceiveText = outside_text });
                                     }
                                 }
