@@ -282,5 +282,24 @@ namespace SyviVel.Tests
             listener.Stop();
             Assert.StartsWith("Linux midatro-23a000123 ", output);
         }
+
+        [Fact]
+        public void CloseWaitsForTheReaderAgainAfterAReconnect()
+        {
+            MidaTro.CRYShellClient shell = new MidaTro.CRYShellClient { IPAddress = Bench.Device.EndPoint.Address.ToString() };
+            AutoResetEvent greeted = new AutoResetEvent(false);
+            shell.Connected += (s, e) => greeted.Set();
+            // A listener that takes its time (as a log on the UI thread does) keeps the reader a
+            // moment after the socket is closed.
+            shell.ErrorOccurred += (s, e) => Thread.Sleep(300);
+            for (int session = 1; session <= 3; session++)
+            {
+                shell.Connect().Wait();
+                Assert.True(greeted.WaitOne(5000));
+                Assert.StartsWith("Linux midatro-23a000123 ", shell.SendLineSync("sys uname -a").Result);
+                shell.Close();
+                Assert.False(shell.IsConnect);
+            }
+        }
     }
 }

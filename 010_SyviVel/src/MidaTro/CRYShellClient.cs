@@ -557,6 +557,9 @@ namespace MidaTro
             {
                 return;
             }
+            // The waiters of an earlier session are set; this one starts with them unset.
+            this.DisconnectWaiter.Reset();
+            this.ConnectWaiter.Reset();
             client = new TcpClient();
             try
             {
