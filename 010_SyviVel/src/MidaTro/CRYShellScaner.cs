@@ -52,21 +52,22 @@ namespace MidaTro
                     }
                     else
                     {
-                        using (Ping ping = new Ping())
+                        Ping ping = new Ping();
+                        // In fast mode the loop does not wait for replies. Results arrive later
+                        // through Ping_PingCompleted, which disposes the ping.
+                        if (FastMode)
                         {
-                            // In fast mode the loop does not wait for replies. Results arrive
-                            // later through Ping_PingCompleted.
-                            if (FastMode)
-                            {
-                                ping.PingCompleted += Ping_PingCompleted;
-                                ping.SendAsync(ip, 500, new byte[0]);
-                            }
-                            else
+                            ping.PingCompleted += Ping_PingCompleted;
+                            ping.SendAsync(ip, 500, new byte[0]);
+                        }
+                        else
+                        {
+                            using (ping)
                             {
                                 ProcessRelay(ping.Send(ip, 500, new byte[0]));
                             }
-                            Thread.Yield();
                         }
+                        Thread.Yield();
                     }
                 }
             }
@@ -88,6 +89,7 @@ namespace MidaTro
 
         private void Ping_PingCompleted(object sender, PingCompletedEventArgs e)
         {
+            ((Ping)sender).Dispose();
             ProcessRelay(e.Reply);
         }
 
