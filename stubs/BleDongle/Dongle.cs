@@ -1,8 +1,9 @@
 // Stand-in for the BLE updater dongle of 012_nBlueProgrammer (a BLE serial module in command mode on
 // the OTA port) together with the remote BLE modules it reaches over the air: the '\r'-ended AT
 // dialogue with OK/ERR replies and its events (DONE, DISCOVERY, CONNECT, DISCONNECT, PAIRED,
-// PAIR_FAIL, PK_REQ, BRSP), discovery, the BRSP link with remote command mode, and the firmware
-// update mode (17-byte header, 256-byte blocks acked with '*', CRC-16 check on "1"). Each remote
+// PAIR_FAIL, PK_REQ, BRSP), discovery, the BRSP link with data mode (a connection asked in BRSP
+// mode 1: what is sent goes to the remote until "+++" or ATMRC) and remote command mode, and the
+// firmware update mode (17-byte header, 256-byte blocks acked with '*', CRC-16 check on "1"). Each remote
 // keeps its flash, BRSP parameters and bond, so what was written can be read back.
 using System;
 using System.Collections.Generic;
@@ -55,7 +56,7 @@ namespace BleDongle
         private volatile bool discovering, connecting, connected;
         private RemoteDevice link, pending;
         private bool paired, authPairCfg;
-        private bool remoteMode;
+        private bool remoteMode, dataMode;
         private int discoveryRun;
 
         /// <summary>
@@ -148,6 +149,12 @@ namespace BleDongle
             string[] a = l.Split(',');
             string cmd = a[0];
             Note("> " + l);
+            // In data mode what is sent goes to the remote as data; only the escapes are the module's.
+            if (dataMode && connected && cmd != "+++" && cmd != "ATMRC")
+            {
+                Note("data to " + link.Addr + ": " + l);
+                return;
+            }
             // In remote command mode the commands go over the air to the remote module.
             if (remoteMode && connected && cmd != "+++")
             {
@@ -175,14 +182,19 @@ namespace BleDongle
                     if (connecting) { connecting = false; pending = null; Line("DONE,0,2"); }
                     break;
                 case "ATDILE": Line("OK"); Discover(); break;
-                case "ATDMLE": Connect(a.Length > 1 ? a[1] : ""); break;
+                case "ATDMLE": Connect(a.Length > 1 ? a[1] : "", a.Length > 2 && a[2] == "1"); break;
                 case "ATDH":
                     Line("OK");
                     if (connected) Later(50, () => Drop("disconnected by host"));
                     break;
                 case "ATMFU": ModeRequest(BrspState.FirmwareUpdateMode); break;
                 case "ATMRC": ModeRequest(BrspState.RemoteCommandMode); break;
-                case "+++": Line("OK"); remoteMode = false; break;
+                case "+++":
+                    // Leaving data mode, the module's output starts with a carriage return.
+                    if (dataMode) { dataMode = false; Line("\r\nOK"); }
+                    else Line("OK");
+                    remoteMode = false;
+                    break;
                 case "ATPLE":
                     if (!connected) { Line("ERR"); break; }
                     Line("OK");
@@ -236,7 +248,7 @@ namespace BleDongle
             }) { IsBackground = true }.Start();
         }
 
-        void Connect(string addr)
+        void Connect(string addr, bool data)
         {
             RemoteDevice r = Remote(addr);
             Line("OK");
@@ -251,8 +263,10 @@ namespace BleDongle
                 connected = true;
                 paired = r.Bonded;
                 remoteMode = false;
-                Note("connected to " + r.Addr);
+                dataMode = data;
+                Note("connected to " + r.Addr + (data ? " in data mode" : ""));
                 Line("CONNECT,0,0," + (int)(r.Bonded ? PairState.Authenticated : PairState.None) + "," + r.Addr);
+                if (data) Line("BRSP,0," + (int)BrspState.DataMode);
             });
         }
 
@@ -260,7 +274,7 @@ namespace BleDongle
         {
             if (!connected) return;
             connected = false;
-            remoteMode = false;
+            remoteMode = dataMode = false;
             Note(why + ": " + link.Addr);
             Line("DISCONNECT,0,0");
         }
@@ -281,7 +295,7 @@ namespace BleDongle
             Note("mode request " + wanted + " -> " + answer);
             Thread.Sleep(20);
             Line("BRSP,0," + (int)answer);
-            if (answer == BrspState.RemoteCommandMode) remoteMode = true;
+            if (answer == BrspState.RemoteCommandMode) { remoteMode = true; dataMode = false; }
             if (answer == BrspState.FirmwareUpdateMode) FirmwareUpdate();
         }
 

@@ -1,5 +1,8 @@
+extern alias dongle;
+using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,6 +16,43 @@ namespace nBlue_Programmer.Tests
         public RuleTests(Bench bench) { b = bench; }
 
         TabPage Tab(string name) { return b.Field<TabPage>(name); }
+
+        /// <summary>
+        /// The updater module on a port of its own, linked to SensorB001 in data mode: its reader
+        /// thread waits while the caller owns the port.
+        /// </summary>
+        void DataModeLink(Action<MelmeZa.BLE.Module> body)
+        {
+            int pid = b.VPort(125);
+            var d = new dongle::BleDongle.Dongle();
+            MelmeZa.BLE.Module m = null;
+            try
+            {
+                d.Start("/tmp/vport125");
+                m = new MelmeZa.BLE.Module("/dev/ttyUSB125");
+                Assert.True(m.MasterConnect("ECFE7E00B001", MelmeZa.BLE.BrspMode.DataMode));
+                for (int i = 0; i < 300 && m.BrspState != MelmeZa.BLE.BrspState.DataMode; i++) Thread.Sleep(10);
+                Assert.Equal(MelmeZa.BLE.BrspState.DataMode, m.BrspState);
+                Thread.Sleep(100);
+                body(m);
+            }
+            finally
+            {
+                if (m != null) m.Close();
+                d.Stop();
+                b.Kill(pid);
+            }
+        }
+
+        [Fact]
+        public void DataMode_EnterCommandMode_TakesTheReplyAndCommandsWorkAgain()
+        {
+            DataModeLink(m =>
+            {
+                Assert.True(m.EnterCommandMode());
+                Assert.True(m.SendCommand("ATSN?"));
+            });
+        }
 
         [Fact]
         public void Ota_AddressNotTwelveHexDigits_IsRefused()

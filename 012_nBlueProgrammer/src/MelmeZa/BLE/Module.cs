@@ -1430,12 +1430,12 @@ namespace MelmeZa.BLE
             {
                 return true;
             }
-            // BrspState is switched to command mode before sending, so that the reader thread
-            // keeps reading once autoEvent releases it.
+            // BrspState is switched to command mode and autoEvent releases the reader thread
+            // before sending, so that the reader thread reads the reply.
             this.BrspState = BrspState.CommandMode;
+            this.autoEvent.Set();
             if (SendCommand("+++"))
             {
-                this.autoEvent.Set();
                 return true;
             }
             return false;
