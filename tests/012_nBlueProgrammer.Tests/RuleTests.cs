@@ -55,6 +55,19 @@ namespace nBlue_Programmer.Tests
         }
 
         [Fact]
+        public void DataMode_EnterRemoteCommandMode_ReachesTheRemotesSettings()
+        {
+            DataModeLink(m =>
+            {
+                Assert.True(m.EnterRemoteCommandMode());
+                for (int i = 0; i < 300 && m.BrspState == MelmeZa.BLE.BrspState.None; i++) Thread.Sleep(10);
+                Assert.Equal(MelmeZa.BLE.BrspState.RemoteCommandMode, m.BrspState);
+                Assert.True(m.GetBrspParameters(out uint enable, out uint features, out uint security));
+                Assert.Equal(7u, features);
+            });
+        }
+
+        [Fact]
         public void Ota_AddressNotTwelveHexDigits_IsRefused()
         {
             Assert.Equal("Invalid Target Device Address!", b.Await(b.Click(Tab("otaPage"), Bench.OtaPort, b.Hex, "ECFE7E00B0ZZ")));

@@ -1473,12 +1473,12 @@ namespace MelmeZa.BLE
             {
                 return true;
             }
-            // The reader thread is released after OK, and state stays None until a BRSP event
-            // reports the answer.
+            // The reader thread is released before sending, so that it reads the OK, and state
+            // stays None until a BRSP event reports the answer.
             this.BrspState = BrspState.None;
+            this.autoEvent.Set();
             if (this.SendCommand("ATMRC"))
             {
-                this.autoEvent.Set();
                 return true;
             }
             return false;
