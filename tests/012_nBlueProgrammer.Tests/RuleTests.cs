@@ -67,6 +67,20 @@ namespace nBlue_Programmer.Tests
             });
         }
 
+        /// <summary>The caller sends the escape itself and reads the module's reply in data mode.</summary>
+        [Fact]
+        public void DataMode_ReadOfTheEscapeReply_GivesCommandsBackTheirReplies()
+        {
+            DataModeLink(m =>
+            {
+                m.SendString("+++\r");
+                Thread.Sleep(200);
+                m.Read(new byte[16], 0, 16);
+                Assert.Equal(MelmeZa.BLE.BrspState.CommandMode, m.BrspState);
+                Assert.True(m.SendCommand("ATSN?"));
+            });
+        }
+
         [Fact]
         public void Ota_AddressNotTwelveHexDigits_IsRefused()
         {

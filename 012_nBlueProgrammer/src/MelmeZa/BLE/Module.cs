@@ -425,7 +425,8 @@ namespace MelmeZa.BLE
                 // In data mode and firmware update mode the caller owns the port through Read,
                 // ReadChar and ReadData, so this thread stops reading and blocks on autoEvent.
                 // ChangeState (on disconnect), EnterCommandMode, EnterRemoteCommandMode,
-                // FinalizeFirmwareUpdate and a failed ReadChar set the event to release it.
+                // FinalizeFirmwareUpdate, a failed ReadChar and a Read that sees a carriage
+                // return set the event to release it.
                 if ((this.BrspState != BrspState.DataMode) && (BrspState != BrspState.FirmwareUpdateMode))
                 {
                     cmdEventData = "";
@@ -1607,10 +1608,11 @@ namespace MelmeZa.BLE
                 Array.Copy(buf, 0, buffer, offset, totalBytes);
             }
             // A carriage return as the first byte is taken as leaving data mode. BrspState
-            // changes, but autoEvent is not set here.
+            // changes and autoEvent wakes the reader thread.
             if (buf[0] == 13)
             {
                 this.BrspState = BrspState.CommandMode;
+                this.autoEvent.Set();
             }
             return totalBytes;
         }
