@@ -746,6 +746,8 @@ namespace SeltaLix
                             this.logTextBox.AppendText("Start " + this.selectedSensor.p_Name + " sensor measurement.", Logger.TextBoxLogger.GetLogColor(LogLevel.DEBUG));
                             this.StartSensorMeasurement();
                         }
+                        else
+                            throw new Exception("The board did not take the " + this.selectedSensor.p_Name + " sensor type.");
                     }
                     else
                     {

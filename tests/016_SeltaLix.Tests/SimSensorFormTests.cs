@@ -219,6 +219,41 @@ namespace SeltaLix.Tests
         }
 
         [Fact]
+        public void ASensorTypeTheBoardRefusesLeavesStartClickable()
+        {
+            // The local table of the program's version, its first sensor (ParaDish2) on channel 3,
+            // which the board does not take.
+            if (Directory.Exists(SeltaLixFolder))
+                Directory.Delete(SeltaLixFolder, true);
+            Directory.CreateDirectory(SeltaLixFolder);
+            string local = SeltaLixFolder + "sensorConfig.xlsx";
+            File.WriteAllBytes(local, (byte[])Resource("sensorConfig"));
+            using (ZipArchive package = ZipFile.Open(local, ZipArchiveMode.Update))
+            {
+                string sheet;
+                using (StreamReader r = new StreamReader(package.GetEntry("xl/worksheets/sheet1.xml").Open()))
+                    sheet = r.ReadToEnd();
+                package.GetEntry("xl/worksheets/sheet1.xml").Delete();
+                using (StreamWriter w = new StreamWriter(package.CreateEntry("xl/worksheets/sheet1.xml").Open()))
+                    w.Write(sheet.Replace("<c r=\"F2\"><v>1</v></c>", "<c r=\"F2\"><v>3</v></c>"));
+            }
+
+            using (Bench bench = new Bench(161, keepSensorTable: true))
+            {
+                bench.Connect();
+                bench.Click("btnStartEmulation_Click");
+
+                Assert.True(bench.Until(() => Application.OpenForms.Count > 1), bench.Text("logTextBox"));
+                Form message = Application.OpenForms[Application.OpenForms.Count - 1];
+                Assert.Equal("Start sensor emulation", message.Text);
+                message.BeginInvoke(new MethodInvoker(message.Close));
+                Assert.True(bench.Until(() => bench.Get<Control>("btnStartEmulation").Enabled), bench.Text("btnStartEmulation") + " greyed");
+                Assert.Equal("Start", bench.Text("btnStartEmulation"));
+                Assert.True(bench.Get<Control>("cbSensorType").Enabled);
+            }
+        }
+
+        [Fact]
         public void SignalChangesWhileRunningAreSentToTheBoard()
         {
             using (Bench bench = new Bench(165))
