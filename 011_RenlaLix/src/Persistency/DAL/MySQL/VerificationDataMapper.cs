@@ -150,8 +150,8 @@ namespace Persistency.DAL.MySQL
                 query += string.Format("vgnd_0dB FLOAT, ");
                 query += string.Format("mixer FLOAT, ");
 
-                query += string.Format("active INTEGER; ");
-                query += string.Format("datetime TIMESTAMP; ");
+                query += string.Format("active INTEGER, ");
+                query += string.Format("datetime TIMESTAMP);");
 
                 ExecuteNonQuery(query);
             }
