@@ -1151,7 +1151,10 @@ namespace CyriRia.GARRALIA270SocketControl.ObmeRexCommunication
 		public void StartThread()
 		{
             // Both events are manual-reset, so they must be cleared before each run. Otherwise a
-            // stop signal from an earlier run would end the loop at once.
+            // stop signal from an earlier run would end the loop at once. StopThread returns on the
+            // stopped event, when the thread may still be finishing: it is waited for first.
+            if (m_EventThreadStopped.WaitOne(0))
+                m_SyncThread.Join();
             m_EventStopThread.Reset();
             m_EventThreadStopped.Reset();
 
