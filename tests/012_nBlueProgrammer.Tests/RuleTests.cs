@@ -81,6 +81,34 @@ namespace nBlue_Programmer.Tests
             });
         }
 
+        /// <summary>
+        /// A remote named with a hyphen: the hyphen splits its scan response into an AD element
+        /// too short to parse. The reader thread drops that line and reads on.
+        /// </summary>
+        [Fact]
+        public void Discovery_ShortAdElement_LaterEventsAndRepliesStillArrive()
+        {
+            int pid = b.VPort(125);
+            var d = new dongle::BleDongle.Dongle();
+            d.Remotes[0].Name = "Sensor-B";
+            MelmeZa.BLE.Module m = null;
+            try
+            {
+                d.Start("/tmp/vport125");
+                m = new MelmeZa.BLE.Module("/dev/ttyUSB125");
+                Assert.True(m.DiscoverDevices());
+                for (int i = 0; i < 600 && m.Discovering; i++) Thread.Sleep(10);
+                Assert.False(m.Discovering);
+                Assert.True(m.SendCommand("ATSN?"));
+            }
+            finally
+            {
+                if (m != null) m.Close();
+                d.Stop();
+                b.Kill(pid);
+            }
+        }
+
         [Fact]
         public void Ota_AddressNotTwelveHexDigits_IsRefused()
         {

@@ -496,220 +496,231 @@ namespace MelmeZa.BLE
                         }
                     }
 
-                    switch (cmdEvent)
+                    try
                     {
-                        case "DONE":
-                            // DONE's second field is the module's mode code. Adding 1 maps it onto
-                            // State, so the State enum order must stay one ahead of the module's
-                            // codes. For example, "DONE,x,1" clears State value 2.
-                            this.ChangeState((State) (Convert.ToInt16(cmdEventDataSplit[1]) + 1), false);
-                            break;
+                        switch (cmdEvent)
+                        {
+                            case "DONE":
+                                // DONE's second field is the module's mode code. Adding 1 maps it onto
+                                // State, so the State enum order must stay one ahead of the module's
+                                // codes. For example, "DONE,x,1" clears State value 2.
+                                this.ChangeState((State) (Convert.ToInt16(cmdEventDataSplit[1]) + 1), false);
+                                break;
 
-                        case "CONNECT":
-                            // Connected is set before Advertising and Connecting are cleared, and
-                            // each change raises its own StateChanged event. Handlers can
-                            // therefore briefly see Connected together with Advertising or
-                            // Connecting.
-                            this.PairState = (PairState)Convert.ToInt16(cmdEventDataSplit[2]);
-                            this.RemoteAddr = cmdEventDataSplit[3];
-                            this.ChangeState(State.Connected, true);
-                            if (this.Advertising)
-                            {
-                                this.ChangeState(State.Advertising, false);
-                            }
-                            if (this.Connecting)
-                            {
-                                this.ChangeState(State.Connecting, false);
-                            }
-                            break;
+                            case "CONNECT":
+                                // Connected is set before Advertising and Connecting are cleared, and
+                                // each change raises its own StateChanged event. Handlers can
+                                // therefore briefly see Connected together with Advertising or
+                                // Connecting.
+                                this.PairState = (PairState)Convert.ToInt16(cmdEventDataSplit[2]);
+                                this.RemoteAddr = cmdEventDataSplit[3];
+                                this.ChangeState(State.Connected, true);
+                                if (this.Advertising)
+                                {
+                                    this.ChangeState(State.Advertising, false);
+                                }
+                                if (this.Connecting)
+                                {
+                                    this.ChangeState(State.Connecting, false);
+                                }
+                                break;
 
-                        case "DISCONNECT":
-                            this.RemoteAddr = "000000000000";
-                            this.ChangeState(State.Connected, false);
-                            break;
+                            case "DISCONNECT":
+                                this.RemoteAddr = "000000000000";
+                                this.ChangeState(State.Connected, false);
+                                break;
 
-                        case "DISCOVERY":
-                            // Field layout: [0] advertising packet type, [1] address, [2] address
-                            // type, [3] RSSI, [5] the AD structures separated by '-'. The '-'
-                            // separators exist only because the constructor enables hyphens
-                            // through SetDiscoveryFormating.
-                            BleAdType dataFormat = (BleAdType) Convert.ToInt16(cmdEventDataSplit[0]);
-                            if (dataFormat != BleAdType.ScanResponse)
-                            {
-                                DiscoveredDevice device = new DiscoveredDevice();
-                                if ((dataFormat == BleAdType.ConnectableIndirect) || (dataFormat == BleAdType.ConnectableDirect))
+                            case "DISCOVERY":
+                                // Field layout: [0] advertising packet type, [1] address, [2] address
+                                // type, [3] RSSI, [5] the AD structures separated by '-'. The '-'
+                                // separators exist only because the constructor enables hyphens
+                                // through SetDiscoveryFormating.
+                                BleAdType dataFormat = (BleAdType) Convert.ToInt16(cmdEventDataSplit[0]);
+                                if (dataFormat != BleAdType.ScanResponse)
                                 {
-                                    device.Connectable = true;
-                                }
-                                else
-                                {
-                                    device.Connectable = false;
-                                }
-                                if ((dataFormat == BleAdType.ConnectableIndirect) || (dataFormat == BleAdType.UnconnectableScannable))
-                                {
-                                    device.Scannable = true;
-                                }
-                                else
-                                {
-                                    device.Scannable = false;
-                                }
-                                device.Addr = cmdEventDataSplit[1];
-                                device.AddrType = (BleAddrType) Convert.ToInt16(cmdEventDataSplit[2]);
-                                device.Rssi = Convert.ToInt16(cmdEventDataSplit[3]);
-                                string[] adData = cmdEventDataSplit[5].Split('-');
-                                device.AdData = new AdDataStruct[adData.Length];
-                                for (int i = 0; i < adData.Length; i++)
-                                {
-                                    // In each AD element the first two hex characters are skipped,
-                                    // the next two give the AD type, and the rest is the payload.
-                                    // For example, "05AB0102" gives Type 0xAB and DataString
-                                    // "0102". Each element must be at least 4 characters long.
-                                    SoapHexBinary hexAdType = SoapHexBinary.Parse(adData[i].Substring(2, 2));
-                                    device.AdData[i].Type = (BleAdDataType)hexAdType.Value[0];
-                                    device.AdData[i].DataString = adData[i].Substring(4, (adData[i].Length - 4));
-                                    // Name entries keep only the raw DataString and leave Data
-                                    // unset. Every other type is hex-decoded into Data, so its
-                                    // payload must be valid hex.
-                                    if ((device.AdData[i].Type == BleAdDataType.NameShort) || (device.AdData[i].Type == BleAdDataType.NameComplete))
+                                    DiscoveredDevice device = new DiscoveredDevice();
+                                    if ((dataFormat == BleAdType.ConnectableIndirect) || (dataFormat == BleAdType.ConnectableDirect))
                                     {
-                                        device.Name = device.AdData[i].DataString;
+                                        device.Connectable = true;
                                     }
                                     else
                                     {
-                                        // Only this exact 128-bit UUID string, in uppercase, marks
-                                        // the device as supporting BRSP.
-                                        if ((device.AdData[i].Type == BleAdDataType.ServiceUuids128Complete) && (device.AdData[i].DataString == "796022A0BEAFC0BDDE487962F1842BDA"))
-                                        {
-                                            device.BrspSupported = true;
-                                        }
-                                        hexAdType = SoapHexBinary.Parse(device.AdData[i].DataString);
-                                        device.AdData[i].Data = hexAdType.Value;
+                                        device.Connectable = false;
                                     }
-                                }
-                                this.DiscoveredDevices.Add(device);
-
-                                // For a scannable device, the event is held back until its scan
-                                // response is merged below. That way subscribers get a single
-                                // event that already carries ScanData.
-                                if (!device.Scannable)
-                                    this.OnDiscoveredDevice(new DiscoveryEventArgs(device));
-                            }
-                            else
-                            {
-                                // A scan response is matched to the first stored device with the
-                                // same address. If no advertisement for that address was seen
-                                // since the last DiscoverDevices, the response is dropped.
-                                for (int i = 0; i < this.DiscoveredDevices.Count; i++)
-                                {
-                                    if (cmdEventDataSplit[1] == this.DiscoveredDevices[i].Addr)
+                                    if ((dataFormat == BleAdType.ConnectableIndirect) || (dataFormat == BleAdType.UnconnectableScannable))
                                     {
-                                        DiscoveredDevice device = this.DiscoveredDevices[i];
-                                        string[] adData = cmdEventDataSplit[5].Split('-');
-                                        device.ScanData = new AdDataStruct[adData.Length];
-                                        for (int ii = 0; ii < adData.Length; ii++)
+                                        device.Scannable = true;
+                                    }
+                                    else
+                                    {
+                                        device.Scannable = false;
+                                    }
+                                    device.Addr = cmdEventDataSplit[1];
+                                    device.AddrType = (BleAddrType) Convert.ToInt16(cmdEventDataSplit[2]);
+                                    device.Rssi = Convert.ToInt16(cmdEventDataSplit[3]);
+                                    string[] adData = cmdEventDataSplit[5].Split('-');
+                                    device.AdData = new AdDataStruct[adData.Length];
+                                    for (int i = 0; i < adData.Length; i++)
+                                    {
+                                        // In each AD element the first two hex characters are skipped,
+                                        // the next two give the AD type, and the rest is the payload.
+                                        // For example, "05AB0102" gives Type 0xAB and DataString
+                                        // "0102". Each element must be at least 4 characters long.
+                                        SoapHexBinary hexAdType = SoapHexBinary.Parse(adData[i].Substring(2, 2));
+                                        device.AdData[i].Type = (BleAdDataType)hexAdType.Value[0];
+                                        device.AdData[i].DataString = adData[i].Substring(4, (adData[i].Length - 4));
+                                        // Name entries keep only the raw DataString and leave Data
+                                        // unset. Every other type is hex-decoded into Data, so its
+                                        // payload must be valid hex.
+                                        if ((device.AdData[i].Type == BleAdDataType.NameShort) || (device.AdData[i].Type == BleAdDataType.NameComplete))
                                         {
-                                            SoapHexBinary hexAdType = SoapHexBinary.Parse(adData[ii].Substring(2, 2));
-                                            device.ScanData[ii].Type = (BleAdDataType)hexAdType.Value[0];
-                                            device.ScanData[ii].DataString = adData[ii].Substring(4, (adData[ii].Length - 4));
-                                            if ((device.ScanData[ii].Type == BleAdDataType.NameShort) || (device.ScanData[ii].Type == BleAdDataType.NameComplete))
-                                            {
-                                                device.Name = device.ScanData[ii].DataString;
-                                            }
-                                            else
-                                            {
-                                                hexAdType = SoapHexBinary.Parse(device.ScanData[ii].DataString);
-                                                device.ScanData[ii].Data = hexAdType.Value;
-                                            }
+                                            device.Name = device.AdData[i].DataString;
                                         }
-                                        // The device is written back at the same index, so list
-                                        // order and positions stay as they were.
-                                        this.DiscoveredDevices.RemoveAt(i);
-                                        this.DiscoveredDevices.Insert(i, device);
+                                        else
+                                        {
+                                            // Only this exact 128-bit UUID string, in uppercase, marks
+                                            // the device as supporting BRSP.
+                                            if ((device.AdData[i].Type == BleAdDataType.ServiceUuids128Complete) && (device.AdData[i].DataString == "796022A0BEAFC0BDDE487962F1842BDA"))
+                                            {
+                                                device.BrspSupported = true;
+                                            }
+                                            hexAdType = SoapHexBinary.Parse(device.AdData[i].DataString);
+                                            device.AdData[i].Data = hexAdType.Value;
+                                        }
+                                    }
+                                    this.DiscoveredDevices.Add(device);
+
+                                    // For a scannable device, the event is held back until its scan
+                                    // response is merged below. That way subscribers get a single
+                                    // event that already carries ScanData.
+                                    if (!device.Scannable)
                                         this.OnDiscoveredDevice(new DiscoveryEventArgs(device));
-                                        break;
+                                }
+                                else
+                                {
+                                    // A scan response is matched to the first stored device with the
+                                    // same address. If no advertisement for that address was seen
+                                    // since the last DiscoverDevices, the response is dropped.
+                                    for (int i = 0; i < this.DiscoveredDevices.Count; i++)
+                                    {
+                                        if (cmdEventDataSplit[1] == this.DiscoveredDevices[i].Addr)
+                                        {
+                                            DiscoveredDevice device = this.DiscoveredDevices[i];
+                                            string[] adData = cmdEventDataSplit[5].Split('-');
+                                            device.ScanData = new AdDataStruct[adData.Length];
+                                            for (int ii = 0; ii < adData.Length; ii++)
+                                            {
+                                                SoapHexBinary hexAdType = SoapHexBinary.Parse(adData[ii].Substring(2, 2));
+                                                device.ScanData[ii].Type = (BleAdDataType)hexAdType.Value[0];
+                                                device.ScanData[ii].DataString = adData[ii].Substring(4, (adData[ii].Length - 4));
+                                                if ((device.ScanData[ii].Type == BleAdDataType.NameShort) || (device.ScanData[ii].Type == BleAdDataType.NameComplete))
+                                                {
+                                                    device.Name = device.ScanData[ii].DataString;
+                                                }
+                                                else
+                                                {
+                                                    hexAdType = SoapHexBinary.Parse(device.ScanData[ii].DataString);
+                                                    device.ScanData[ii].Data = hexAdType.Value;
+                                                }
+                                            }
+                                            // The device is written back at the same index, so list
+                                            // order and positions stay as they were.
+                                            this.DiscoveredDevices.RemoveAt(i);
+                                            this.DiscoveredDevices.Insert(i, device);
+                                            this.OnDiscoveredDevice(new DiscoveryEventArgs(device));
+                                            break;
+                                        }
                                     }
                                 }
-                            }
-                            break;
+                                break;
 
-                        case "PAIRED":
-                            this.PairState = (PairState)Convert.ToInt16(cmdEventDataSplit[1]);
-                            break;
+                            case "PAIRED":
+                                this.PairState = (PairState)Convert.ToInt16(cmdEventDataSplit[1]);
+                                break;
 
-                        case "PAIR_FAIL":
-                            this.PairState = PairState.Failed;
-                            break;
+                            case "PAIR_FAIL":
+                                this.PairState = PairState.Failed;
+                                break;
 
-                        case "FACTORY_RESET":
-                            break;
+                            case "FACTORY_RESET":
+                                break;
 
-                        case "PAIR_REQ":
-                            break;
+                            case "PAIR_REQ":
+                                break;
 
-                        case "PK_REQ":
-                            ModuleDebug("this.PairState = ModulePairState.PairingPKReq");
-                            this.PairState = PairState.PairingPKReq;
-                            break;
+                            case "PK_REQ":
+                                ModuleDebug("this.PairState = ModulePairState.PairingPKReq");
+                                this.PairState = PairState.PairingPKReq;
+                                break;
 
-                        case "PK_DIS":
-                            this.Passkey = cmdEventDataSplit[1];
-                            this.PairState = PairState.PairingPKDis;
-                            break;
+                            case "PK_DIS":
+                                this.Passkey = cmdEventDataSplit[1];
+                                this.PairState = PairState.PairingPKDis;
+                                break;
 
-                        case "BRSP":
-                            // The module reports the new BRSP mode as a number cast straight to
-                            // BrspState, so the enum values must match the module's codes.
-                            // Entering DataMode or FirmwareUpdateMode here makes the loop pause on
-                            // its next pass.
-                            this.BrspState = (BrspState)Convert.ToInt16(cmdEventDataSplit[1]);
-                            if (BrspState == BrspState.FirmwareUpdateMode)
-                            {
-                                // Firmware update mode gets a longer read timeout of 2000 ms.
-                                // Every other mode returns to 500 ms.
-                                this.serialPort.ReadTimeout = 2000;
-                            }
-                            else
-                            {
-                                this.serialPort.ReadTimeout = 500;
-                            }
-                            ModuleDebug("BrspState = " + this.BrspState.ToString());
-                            break;
+                            case "BRSP":
+                                // The module reports the new BRSP mode as a number cast straight to
+                                // BrspState, so the enum values must match the module's codes.
+                                // Entering DataMode or FirmwareUpdateMode here makes the loop pause on
+                                // its next pass.
+                                this.BrspState = (BrspState)Convert.ToInt16(cmdEventDataSplit[1]);
+                                if (BrspState == BrspState.FirmwareUpdateMode)
+                                {
+                                    // Firmware update mode gets a longer read timeout of 2000 ms.
+                                    // Every other mode returns to 500 ms.
+                                    this.serialPort.ReadTimeout = 2000;
+                                }
+                                else
+                                {
+                                    this.serialPort.ReadTimeout = 500;
+                                }
+                                ModuleDebug("BrspState = " + this.BrspState.ToString());
+                                break;
 
-                        case "SCCPS":
-                            break;
+                            case "SCCPS":
+                                break;
 
-                        case "CPU":
-                            break;
+                            case "CPU":
+                                break;
 
-                        case "GATT_DONE":
-                            break;
+                            case "GATT_DONE":
+                                break;
 
-                        case "GATT_DPS":
-                            break;
+                            case "GATT_DPS":
+                                break;
 
-                        case "GATT_DC":
-                            break;
+                            case "GATT_DC":
+                                break;
 
-                        case "GATT_DCD":
-                            break;
+                            case "GATT_DCD":
+                                break;
 
-                        case "GATT_VAL":
-                            break;
+                            case "GATT_VAL":
+                                break;
 
-                        default:
-                            // Any line that is not a known event is a command reply, for example
-                            // "OK" or a queried value, and is queued for ReadResponse. Lines
-                            // starting with '#' are dropped.
-                            if (cmdEventData.StartsWith("#"))
-                            {
-                                continue;
-                            }
-                            else
-                            {
-                                ModuleDebug(serialPort.PortName + " RX RESP" + this.responseQueue.Count.ToString() + ": " + cmdEventData);
-                                this.responseQueue.Enqueue(cmdEventData);
-                                continue;
-                            }
+                            default:
+                                // Any line that is not a known event is a command reply, for example
+                                // "OK" or a queried value, and is queued for ReadResponse. Lines
+                                // starting with '#' are dropped.
+                                if (cmdEventData.StartsWith("#"))
+                                {
+                                    continue;
+                                }
+                                else
+                                {
+                                    ModuleDebug(serialPort.PortName + " RX RESP" + this.responseQueue.Count.ToString() + ": " + cmdEventData);
+                                    this.responseQueue.Enqueue(cmdEventData);
+                                    continue;
+                                }
+                        }
+                    }
+                    catch
+                    {
+                        // An event line with too few fields, or with a field that is not the
+                        // number or hex expected (for example a DISCOVERY AD element under 4
+                        // characters), is dropped, so the thread reads on and later replies
+                        // still reach responseQueue.
+                        continue;
                     }
                     ModuleDebug(serialPort.PortName + " RX EVENT: " + cmdEventData);
                 }
