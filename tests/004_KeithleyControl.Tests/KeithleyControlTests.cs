@@ -72,6 +72,16 @@ namespace KeithleyControl.Tests
         }
 
         [Fact]
+        public void ReadsAValueAfterTheAcVoltageRead()
+        {
+            m_f.Meter.InputVolts = 0.5;
+            float ac = 0, value = 0;
+            m_f.Keithley.ReadACVoltageAutoRange(ref ac);
+            m_f.Keithley.ReadValue(ref value);
+            Assert.Equal(0.5f, value);
+        }
+
+        [Fact]
         public void ReadsTheCalibrationDates()
         {
             m_f.Meter.CalibrationDate = "2025,11,2";

@@ -3,7 +3,7 @@ using System;
 namespace KeithleyControl.Keithley.Packet
 {
     /// <summary>
-    /// AC sends several lines that reset the meter, set reading and units output, select volt units
+    /// AC sends several lines that reset the meter, set reading-only output, select volt units
     /// and the AC voltage function, then read; DC is a single measure query.
     /// </summary>
     public class KeithleyVoltageAutoRangeReadPacket : BasePacket
@@ -16,7 +16,7 @@ namespace KeithleyControl.Keithley.Packet
                 // Lines are joined with Environment.NewLine and the last one gets CR LF from
                 // ToByte.
                 p_command = "*RST" + System.Environment.NewLine
-                            + ":FORM:ELEM READ,UNITS" + System.Environment.NewLine
+                            + ":FORM:ELEM READ" + System.Environment.NewLine
                             + ":UNIT:VOLT:AC V" + System.Environment.NewLine
                             + ":SENSE:FUNC 'VOLT:AC'" + System.Environment.NewLine
                             + ":READ?";
