@@ -535,8 +535,9 @@ namespace SensorReadout
 
         /// <summary>
         /// On the device, the measuring app is stopped first, and sensorReadout is started only if
-        /// the app is confirmed gone. Success means a sensorReadout process is seen afterwards. The
-        /// SSH shell is created once and reused until StopServer clears it.
+        /// the app is confirmed gone. Success means a sensorReadout process is seen afterwards and
+        /// the client connects to it. The SSH shell is created once and reused until StopServer
+        /// clears it.
         /// </summary>
         private Boolean StartServer()
         {
@@ -557,11 +558,13 @@ namespace SensorReadout
                     comm.StartSensorReadout(FShell);
                     ret = comm.ProcessRunning("sensorReadout");
                 }                
-                // Runs whatever ret is. An exception here is logged and ret keeps its value.
+                // Runs whatever ret is. A failed connection is logged and makes the start fail.
                 OpenClient();
             }
             catch (Exception ex)
             {
+                ret = false;
+                CloseClient();
                 SingletonLogger.Logger.TextBoxLogger.AppendText(logTextBox, true, ex.Message,
                                 SingletonLogger.Logger.TextBoxLogger.GetLogColor(LogLevel.Error), false, true);
             }

@@ -54,6 +54,25 @@ namespace SensorReadout.Tests
         }
 
         [Fact]
+        public void StartServer_FailsWhenTheClientCannotConnectToTheStartedServer()
+        {
+            File.Copy(Path.Combine(F.Repo, "stubs/SensorReadoutDevice/device/sensorReadout"), DevicePath("/sbin/sensorReadout"), true);
+            GARRALIA270Comm.GARRALIA270appStopped = false;
+            GARRALIA270Comm.SensorReadoutRunning = false;
+            TcpListener closed = new TcpListener(System.Net.IPAddress.Parse(HOST), 0);  // a port nothing listens on
+            closed.Start();
+            int port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            using (SensorCalibrationForm form = F.NewForm(port))
+            {
+                bool started = (bool)Call(form, "StartServer");
+                Assert.True(new GARRALIA270Comm(HOST).ProcessRunning("sensorReadout"));
+                Call(form, "StopServer");
+                Assert.False(started, Log(form));
+            }
+        }
+
+        [Fact]
         public void WriteSensor_WritesTheSelectedRowsIdAndNextSerialAndCountsOn()
         {
             using (SensorCalibrationForm form = F.ConnectedForm())
