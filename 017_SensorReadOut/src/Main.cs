@@ -140,7 +140,7 @@ namespace SensorReadout
         }
 
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
-        public static extern int SendMessage(int hWnd, uint Msg, int wParam, int lParam);
+        public static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
 
         /// <summary>
         /// Starts at -1 until the constructor reads the selected index.
@@ -162,17 +162,17 @@ namespace SensorReadout
                     // SendMessage is synchronous, so the embedded form handles the notice before
                     // the main form's own base.WndProc runs.
                     SendMessage(
-                         (int)FTSonic1Form.Handle
-                        , (uint)m.Msg, (int)m.WParam
-                        , (int)m.LParam);
+                         FTSonic1Form.Handle
+                        , (uint)m.Msg, m.WParam
+                        , m.LParam);
                 }
                 else if (tabControl.SelectedTab == tabTSonic9)
                 {
                     SendMessage(
-                        (int)FTSonic9Form.Handle
+                        FTSonic9Form.Handle
                         , (uint)m.Msg
-                        , (int)m.WParam
-                        , (int)m.LParam
+                        , m.WParam
+                        , m.LParam
                         );
                 }
             }
