@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using RenlaLix.Persistency.DAL;
 using RenlaLix.Persistency.Model;
 using Xunit;
@@ -30,6 +31,24 @@ namespace RenlaLix.Tests
             Assert.Contains(PersistenceFacade.GetInstance.Get(VerificationSession.ClassName), o => ((VerificationSession)o).p_id == back.p_id);
         }
     
+        [Fact]
+        public void SessionMapper_StoresSessionInTableItCreated()
+        {
+            global::Persistency.DAL.MySQL.VerificationSessionMapper mapper = new global::Persistency.DAL.MySQL.VerificationSessionMapper();
+            // A table of its own, so the schema's verificationSession stays as it is.
+            mapper.GetType().GetField("m_tableName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mapper, "verificationSessionCreated");
+            DateTime at = new DateTime(2026, 3, 6, 17, 18, 19);
+            mapper.CreateTable();
+            try
+            {
+                mapper.Set(new VerificationSession { p_equipmentNr = 270124, p_timestamp = at, p_active = true });
+                VerificationSession back = new VerificationSession();
+                mapper.GetVerificationSessionOnTimeStamp(at, back);
+                Assert.Equal(270124, back.p_equipmentNr);
+            }
+            finally { mapper.DropTable(); }
+        }
+
         [Fact]
         public void Facade_UnregisteredClassRefused()
         {

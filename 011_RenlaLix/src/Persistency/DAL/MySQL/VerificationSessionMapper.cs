@@ -132,8 +132,8 @@ namespace Persistency.DAL.MySQL
         }
 
         /// <summary>
-        /// The column names here are lastVerification and nextVerification, while Set writes
-        /// lastCalibration and nextCalibration.
+        /// Makes the columns Set writes; lastCalibration and nextCalibration are DATETIME, as in
+        /// schema.sql, since a TIMESTAMP column refuses their default DateTime.MinValue.
         /// </summary>
         public void CreateTable()
         {
@@ -142,7 +142,7 @@ namespace Persistency.DAL.MySQL
             {
                 query = string.Format("CREATE TABLE {0} (id int unsigned AUTO_INCREMENT primary key, ", m_tableName);
                 query += "operatorId INTEGER, sinutestId INTEGER, equipmentNr INTEGER, pcbNr INTEGER, pcbId INTEGER, temperature FLOAT, statusId INTEGER, batchNr INTEGER, batchMonth INTEGER, batchYear INTEGER,";
-                query += "uptime INTEGER, nrMeasurements INTEGER, bootup INTEGER, datetime TIMESTAMP, lastVerification TIMESTAMP, nextVerification TIMESTAMP, active INTEGER);";
+                query += "uptime INTEGER, nrMeasurements INTEGER, bootup INTEGER, datetime TIMESTAMP, lastCalibration DATETIME, nextCalibration DATETIME, active INTEGER);";
 
                 ExecuteNonQuery(query);
             }
