@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using RenlaLix.Persistency.DAL;
 using RenlaLix.Persistency.Model;
 using Xunit;
@@ -31,6 +33,19 @@ namespace RenlaLix.Tests
             Assert.Contains(PersistenceFacade.GetInstance.Get(VerificationSession.ClassName), o => ((VerificationSession)o).p_id == back.p_id);
         }
     
+        [Fact]
+        public void Facade_StoresSessionFromThreadWithCommaDecimalCulture()
+        {
+            DateTime at = new DateTime(2026, 3, 5, 16, 17, 18);
+            PersistenceFacade facade = PersistenceFacade.GetInstance;
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try { facade.Set(new VerificationSession { p_temperature = 23.5f, p_timestamp = at, p_active = true }); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+            VerificationSession back = (VerificationSession)facade.Get(new VerificationSession { p_timestamp = at }, VerificationSession.ClassName).Single();
+            Assert.Equal(23.5f, back.p_temperature);
+        }
+
         [Fact]
         public void SessionMapper_StoresSessionInTableItCreated()
         {

@@ -111,7 +111,7 @@ namespace Persistency.DAL.MySQL
             try
             {
                 query = string.Format(" insert into {0} (equipmentNr, pcbNr, pcbId, statusId, temperature, batchNr, batchMonth, batchYear, uptime, nrMeasurements, bootup, datetime, lastCalibration, nextCalibration, active, sinutestId, operatorId) ", m_tableName);
-                query += string.Format(" values ({0},{1},{2},{3},{4},{5},{6},{7},{8},{9}", vs.p_equipmentNr, vs.p_pcbNr, vs.p_pcbId, vs.p_statusId, vs.p_temperature, vs.p_batchNr, vs.p_batchMonth, vs.p_batchYear, vs.p_uptime, vs.p_nrMeasurements);
+                query += string.Format(System.Globalization.CultureInfo.InvariantCulture, " values ({0},{1},{2},{3},{4},{5},{6},{7},{8},{9}", vs.p_equipmentNr, vs.p_pcbNr, vs.p_pcbId, vs.p_statusId, vs.p_temperature, vs.p_batchNr, vs.p_batchMonth, vs.p_batchYear, vs.p_uptime, vs.p_nrMeasurements);
                 query += string.Format(",{0},'{1}','{2}','{3}',{4},{5},{6});", vs.p_bootup, vs.p_timestamp.ToString("yyyy-MM-dd HH:mm:ss"), vs.p_lastCalibration.ToString("yyyy-MM-dd HH:mm:ss"), vs.p_nextCalibration.ToString("yyyy-MM-dd HH:mm:ss"), vs.p_active, vs.p_sinutestId, vs.p_operatorId);
 
                 ExecuteNonQuery(query);
