@@ -85,6 +85,21 @@ namespace RenlaLix.Tests
         }
 
         [Fact]
+        public void DataMapper_StoresRowInTableItCreated()
+        {
+            global::Persistency.DAL.MySQL.VerificationDataMapper mapper = new global::Persistency.DAL.MySQL.VerificationDataMapper();
+            // A table of its own, so the schema's calibrationData stays as it is.
+            mapper.GetType().GetField("m_tableName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mapper, "calibrationDataCreated");
+            mapper.CreateTable();
+            try
+            {
+                mapper.Set(new VerificationData { m_sessionId = 9002, m_inputChannel = 2, m_output30dB = 3.5f, m_timestamp = new DateTime(2026, 5, 7, 18, 1, 2) });
+                Assert.Equal(3.5f, mapper.GetVerificationDataOnSessionId(9002).Single().m_output30dB);
+            }
+            finally { mapper.DropTable(); }
+        }
+
+        [Fact]
         public void KeyDAL_BackupDumpsDatabaseIntoFile()
         {
             string file = Path.Combine(Path.GetTempPath(), "renlalix-backup.sql");

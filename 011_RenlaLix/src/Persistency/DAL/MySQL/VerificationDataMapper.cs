@@ -116,8 +116,7 @@ namespace Persistency.DAL.MySQL
         }
 
         /// <summary>
-        /// Builds the table one column at a time; the column names differ from those that Set
-        /// inserts into.
+        /// Builds the table one column at a time, with the columns Set inserts into.
         /// </summary>
         public void CreateTable()
         {
@@ -128,27 +127,22 @@ namespace Persistency.DAL.MySQL
 
                 query += string.Format("id int unsigned AUTO_INCREMENT primary key,");
                 query += string.Format("sessionId INTEGER, ");
-                query += string.Format("upperFrequency INTEGER, ");
-                query += string.Format("lowerFrequency INTEGER, ");
-                query += string.Format("signalType INTEGER, ");
-                query += string.Format("stage1ch1_0dB FLOAT, ");
-                query += string.Format("stage1ch1_30dB FLOAT, ");
-                query += string.Format("stage1ch2_0dB FLOAT, ");
-                query += string.Format("stage1ch2_30dB FLOAT, ");
-                query += string.Format("stage1ch3_0dB FLOAT, ");
-                query += string.Format("stage1ch3_30dB FLOAT, ");
-                query += string.Format("stage2_0dB FLOAT, ");
-                query += string.Format("stage2_10dB FLOAT, ");
-                query += string.Format("stage2_20dB FLOAT, ");
-                query += string.Format("stage2_30dB FLOAT, ");
-                query += string.Format("stage3_0dB FLOAT, ");
-                query += string.Format("stage3_10dB FLOAT, ");
-                query += string.Format("stage3_20dB FLOAT, ");
-                query += string.Format("stage3_30dB FLOAT, ");
-                query += string.Format("pot1 INTEGER, ");
-                query += string.Format("pot2 INTEGER, ");
-                query += string.Format("vgnd_0dB FLOAT, ");
-                query += string.Format("mixer FLOAT, ");
+                query += string.Format("inputTypeId INTEGER, ");
+                query += string.Format("inputChannel INTEGER, ");
+                query += string.Format("inputLevel FLOAT, ");
+                query += string.Format("inputFreqDown FLOAT, ");
+                query += string.Format("inputFreqTop FLOAT, ");
+                query += string.Format("temperature FLOAT, ");
+                query += string.Format("output0dB FLOAT, ");
+                query += string.Format("output10dB FLOAT, ");
+                query += string.Format("output20dB FLOAT, ");
+                query += string.Format("output30dB FLOAT, ");
+                query += string.Format("output40dB FLOAT, ");
+                query += string.Format("output50dB FLOAT, ");
+                query += string.Format("output60dB FLOAT, ");
+                query += string.Format("output70dB FLOAT, ");
+                query += string.Format("output80dB FLOAT, ");
+                query += string.Format("output90dB FLOAT, ");
 
                 query += string.Format("active INTEGER, ");
                 query += string.Format("datetime TIMESTAMP);");
